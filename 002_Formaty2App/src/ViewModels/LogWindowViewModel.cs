@@ -1,0 +1,26 @@
+using System.Reactive;
+using System.Reactive.Linq;
+using Avalonia.Threading;
+using ReactiveUI;
+using ReactiveUI.Fody.Helpers;
+using Synenia.Driver.Api.Executor;
+
+namespace Formaty2.App.ViewModels
+{
+    public class LogWindowViewModel : ViewModelBase
+    {
+        [Reactive]
+        public string Logs { get; set; }
+        
+        [Reactive]
+        public SyncResult Result { get; set; }
+        
+        /// <summary>
+        /// Logs starts as an empty string, not null. Result stays null until assigned.
+        /// </summary>
+        public LogWindowViewModel()
+        {
+            this.Logs = "";
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using ReactiveUI.Fody.Helpers;
+
+namespace Formaty2.App.ViewModels
+{
+    /// <summary>
+    /// One job parameter. Only Value raises change notifications when edited.
+    /// </summary>
+    public class TaskParameterViewModel : ViewModelBase
+    {
+        public string Key { get; set; }
+        public string Label { get; set; }
+
+        [Reactive]
+        public string Value { get; set; }
+    }
+}

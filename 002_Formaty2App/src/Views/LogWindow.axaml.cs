@@ -1,0 +1,23 @@
+using Avalonia.Controls;
+using Avalonia.Interactivity;
+using Avalonia.Markup.Xaml;
+
+namespace Formaty2.App.Views
+{    
+    public class LogWindow : Avalonia.Controls.Window
+    {
+        /// <summary>
+        /// Shows the Logs property of its DataContext as monospaced text.
+        /// </summary>
+        public LogWindow()
+
+        {
+            this.InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

@@ -1,0 +1,321 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using Synenia.Driver.YapDataInterface;
+using Synenia.Driver.YapDataInterface.DataObjects;
+using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
+using Synenia.Driver.YapDataInterface.DataObjects.Comon.Item;
+using Synenia.Driver.YapDataInterface.DataObjects.Komunals;
+using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
+using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items;
+using Synenia.Driver.YapDataInterface.Enums;
+using Synenia.Driver.YapDataInterface.Helpers;
+using Synenia.Driver.YapDevice;
+using Synenia.Driver.YapDevice.Enums;
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
+using Synenia.Driver.YapDigiSMTCPDevice;
+using Synenia.YapLog;
+using Synenia.YapTools;
+using Synenia.Driver.YapDataInterface.DataObjects.PML;
+
+namespace TextListExport
+{
+	internal partial class TextListProcessor : UeDWhg447TxHKWUnLkk.TextListProcessorBase
+	{
+		// Methods
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public TextListProcessor(YapLogController log, string LogCategory, YapDataFileTypes type, List<string> errList, YapArgs driver_args)
+		{
+			this.fileType = 0;
+			this.logCategory = string.Empty;
+			this.dataInterfaceController = null;
+			this.logController = log;
+			this.logCategory = LogCategory;
+			this.fileType = type;
+			this.errorsList = errList;
+			this.driverArgs = driver_args;
+		}
+
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void Read(Hashtable hash, IYapDataObjectFile dataFile)
+		{
+			switch (this.fileType)
+			{
+			case YapDataFileTypes.NET_Labels:
+				this.ReadNetLabelTexts(hash, dataFile);
+				break;
+			case YapDataFileTypes.LTT_LanvovoLabelRead:
+				this.ReadBraritoLabelTexts(hash, dataFile);
+				break;
+			case YapDataFileTypes.LTT_SalesTraceabilityCarcass:
+			case YapDataFileTypes.LTT_SalesTraceabilityEtc:
+				this.ReadTraceabilityTexts(hash, dataFile);
+				break;
+			default:
+				throw new Exception(("Nieznany typ obiektu: " + this.fileType.ToString()) + ".");
+			}
+			this.logController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this.logCategory, "", "", "Lista tekstow odczytana.");
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public Hashtable ReadAll(Hashtable hash)
+		{
+			Hashtable retList = new Hashtable();
+
+			List<YapDigiAbstractFile> List = new List<YapDigiAbstractFile>();
+			// A missing text entry leaves the list empty, so the result is an empty table rather
+			// than an error.
+			if (hash.ContainsKey(YapDataTypes.Teksty))
+			{
+				List = (List<YapDigiAbstractFile>)hash[YapDataTypes.Teksty];
+			}
+			YapDigiTextFile textFile = null;
+			IYapDataTextAndFontLabel label = null;
+			// The controller must exist before GenerujObiekt is used below; it is created lazily
+			// and reused.
+			this.EnsureDataInterfaceController();
+			// Every entry is cast to YapDigiTextFile; any other file type in the list throws
+			// InvalidCastException.
+			foreach (YapDigiTextFile abstractFile in List)
+			{
+				label = (IYapDataTextAndFontLabel)this.dataInterfaceController.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFontLabel);
+				textFile = abstractFile;
+				label.LabelNumber = textFile.TextLabelNumber.ToString();
+				label.Number = textFile.TextNumber;
+				// Cleared in case the generated object arrives with preset texts, so only the
+				// file's texts remain.
+				label.TextList.Clear();
+				foreach (YapDigiDeviceString deviceString in textFile.TextNames)
+				{
+					IYapDataTextAndFont text = (IYapDataTextAndFont)this.dataInterfaceController.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFont);
+					text.Font = deviceString.FontSize.ToString();
+					text.Text = deviceString.Text;
+					label.TextList.Add(text);
+				}
+				// Keyed by text number; two files with the same number make Hashtable.Add throw
+				// ArgumentException.
+				retList.Add(label.Number, label);
+			}
+			return retList;
+		}
+
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void Write(List<YapDigiAbstractFile> fileList, IYapDataObjectFile dataFile)
+		{
+			this.logController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this.logCategory, "", "", "Generowanie listy tekstów.");
+			// No default branch, so unsupported types produce no entries but are still logged as
+			// generated.
+			switch (this.fileType)
+			{
+			case YapDataFileTypes.NET_Labels:
+				this.BuildTextList(fileList, dataFile);
+				break;
+			case YapDataFileTypes.LTT_LanvovoLabelRead:
+				// Writing is rejected for this type; the exception leaves this method before the
+				// closing log lines.
+				this.RejectTextWrite(fileList, dataFile);
+				break;
+			case YapDataFileTypes.LTT_SalesTraceabilityCarcass:
+			case YapDataFileTypes.LTT_SalesTraceabilityEtc:
+				this.BuildTraceabilityTextList(fileList, dataFile);
+				break;
+			}
+			this.logController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this.logCategory, "", "", "Odczytano " + fileList.Count + " pozycji.");
+			this.logController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this.logCategory, "", "", "Lista tekstów wygenerowana.");
+		}
+
+
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void BuildTraceabilityTextList(List<YapDigiAbstractFile> fileList, IYapDataObjectFile dataFile)
+		{
+			// Traceability sources share the same label item layout, so the common builder is
+			// reused.
+			this.BuildTextList(fileList, dataFile);
+		}
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void BuildTextList(List<YapDigiAbstractFile> fileList, IYapDataObjectFile dataFile)
+		{
+			YapDigiTextFile textFile;
+			// Never assigned, so error messages always show an empty context.
+			string context = "";
+			try
+			{
+				YapDataTypes dataType = dataFile.Type;
+				// Only Komunal data is accepted; other types are reported through the error list,
+				// not rethrown.
+				if (dataType != YapDataTypes.Komunal)
+				{
+					throw new Exception("Nieznany typ danych dla generowania listy tekstów: " + dataFile.Type);
+				}
+				List<IYapNETLabelItem> labelItems = new List<IYapNETLabelItem>();
+				if (dataFile.DaneInterface == YapDataFileTypes.NET_Labels)
+				{
+					// Only the first label is read; an empty LabelList throws and ends up in the
+					// error list.
+					labelItems = ((IYapNET_File)dataFile).LabelList[0].ItemsList;
+				}
+				else if (dataFile.DaneInterface == YapDataFileTypes.LTT_SalesTraceabilityCarcass || dataFile.DaneInterface == YapDataFileTypes.LTT_SalesTraceabilityEtc)
+				{
+					labelItems = ((IYapLanvovo_File)dataFile).LabelList[0].ItemsList;
+				}
+				foreach (IYapNETLabelItem labelItem in labelItems)
+				{
+					textFile = new YapDigiTextFile();
+					int num = -1;
+					bool flag = false;
+					// Enum.Parse throws on a field name outside YapFieldNames, which aborts the
+					// whole loop, so later items are also skipped.
+					switch ((YapFieldNames)Enum.Parse(typeof(YapFieldNames), labelItem.FieldName))
+					{
+					case YapFieldNames.plText1:
+						num = 1;
+						flag = true;
+						break;
+					case YapFieldNames.plText2:
+						num = 2;
+						flag = true;
+						break;
+					case YapFieldNames.plText3:
+						num = 3;
+						flag = true;
+						break;
+					case YapFieldNames.plText4:
+						num = 4;
+						flag = true;
+						break;
+					case YapFieldNames.plText5:
+						num = 5;
+						flag = true;
+						break;
+					case YapFieldNames.plText6:
+						num = 6;
+						flag = true;
+						break;
+					case YapFieldNames.plText7:
+						num = 7;
+						flag = true;
+						break;
+					case YapFieldNames.plText8:
+						num = 8;
+						flag = true;
+						break;
+					case YapFieldNames.plText9:
+						num = 9;
+						flag = true;
+						break;
+					case YapFieldNames.plText10:
+						num = 10;
+						flag = true;
+						break;
+					case YapFieldNames.plText11:
+						num = 11;
+						flag = true;
+						break;
+					case YapFieldNames.plText12:
+						num = 12;
+						flag = true;
+						break;
+					case YapFieldNames.plText13:
+						num = 13;
+						flag = true;
+						break;
+					case YapFieldNames.plText14:
+						num = 14;
+						flag = true;
+						break;
+					case YapFieldNames.plText15:
+						num = 15;
+						flag = true;
+						break;
+					case YapFieldNames.plText16:
+						num = 16;
+						flag = true;
+						break;
+					case YapFieldNames.plText17:
+						num = 17;
+						flag = true;
+						break;
+					case YapFieldNames.plText18:
+						num = 18;
+						flag = true;
+						break;
+					case YapFieldNames.plText19:
+						num = 19;
+						flag = true;
+						break;
+					case YapFieldNames.plText20:
+						num = 20;
+						flag = true;
+						break;
+					}
+					if (flag)
+					{
+						textFile.TextNumber = num;
+						// Fields with no texts produce no file, so the number stays unused rather
+						// than becoming an empty table.
+						if (labelItem.TextList.Count > 0)
+						{
+							foreach (IYapDataTextAndFont item in labelItem.TextList)
+							{
+								// Font must name a YapFontSizeTypes member; any other value throws
+								// and stops the build.
+								textFile.TextNames.Add(new YapDigiDeviceString(item.Text, (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), item.Font)));
+							}
+							fileList.Add((textFile));
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				// Errors are collected instead of thrown, so entries added before the failure stay
+				// in fileList.
+				errorsList.Add("Błąd generowania listy tekstów: (" + this.fileType.ToString() + "):(" + context + "): " + ex.Message);
+			}
+		}
+
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void RejectTextWrite(List<YapDigiAbstractFile> fileList, IYapDataObjectFile dataFile)
+		{
+			throw new Exception("Zapis tekstów nie jest dostępny.");
+		}
+
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void EnsureDataInterfaceController()
+		{
+			// Created only on first use, so callers that only write never build the controller.
+			if (this.dataInterfaceController == null)
+			{
+				this.dataInterfaceController = new YapDataInterfaceController(this.driverArgs);
+			}
+		}
+
+		// Fields
+		private YapDataFileTypes fileType;
+		private List<string> errorsList;
+		private string
+			logCategory; 
+		 
+
+		private YapLogController logController;
+
+		private YapArgs driverArgs;
+
+		private IYapDataInterfaceController dataInterfaceController;
+	}
+
+
+}

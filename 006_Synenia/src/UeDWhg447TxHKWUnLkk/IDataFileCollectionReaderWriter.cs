@@ -1,0 +1,15 @@
+using System.Collections;
+using System.Collections.Generic;
+using Synenia.Driver.YapDataInterface.DataObjects;
+using Synenia.Driver.YapDigiFiles;
+
+namespace UeDWhg447TxHKWUnLkk {
+	/// <summary>
+	/// ReadAll maps a whole Hashtable at once, while Read fills a single data object.
+	/// </summary>
+	internal interface IDataFileCollectionReaderWriter {
+		void Read(Hashtable dataListIn, IYapDataObjectFile dataOut);
+		Hashtable ReadAll(Hashtable dataList);
+		void Write(List<YapDigiAbstractFile> dataListOut, IYapDataObjectFile dataIn);
+	}
+}

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Xml.Linq;
+using System.Threading;
+namespace Synenia.YapLog
+{
+    /// <summary>
+    /// Writes each event to the database and to a text log file; one file per day unless a file
+    /// name is given.
+    /// </summary>
+    public class YapLogController
+    {
+        private string _defaultFileName;
+        private string _fileName;
+        private string _currentFilePath;
+        private static Semaphore _fileLock = new Semaphore(initialCount: 1, maximumCount: 1);
+        private static Mutex _globalMutex = null;
+        private string _logDirectory;
+        private bool _dailyFile;
+        private Synenia.YapLogDB.YapLogDBController _dbController;
+
+        public string LogPlikSciezkaOdczytaj {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return _logDirectory + _fileName;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public YapLogController(String LogSciezka, String PlikNazwa)
+        {
+            _defaultFileName = string.Empty;
+            _fileName = string.Empty;
+            _currentFilePath = string.Empty;
+            _logDirectory = string.Empty;
+            _dailyFile = false;
+            _dbController = null;
+            Initialize(LogSciezka, PlikNazwa);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public YapLogController(String LogSciezka)
+        {
+            _defaultFileName = string.Empty;
+            _fileName = string.Empty;
+            _currentFilePath = string.Empty;
+            _logDirectory = string.Empty;
+            _dailyFile = false;
+            _dbController = null;
+            Initialize(LogSciezka, "");
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public YapLogController() {
+            _defaultFileName = string.Empty;
+            _fileName = string.Empty;
+            _currentFilePath = string.Empty;
+            _logDirectory = string.Empty;
+            _dailyFile = false;
+            _dbController = null;
+            Initialize("", "");
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LogAplikacjaDodaj(EventLogEntryType Typ, DateTime DataIGodzina, string PlikNazwa, string UrzadzenieID, string UrzadzenieOpis, string Info) {
+            StreamWriter o = null;
+            bool mutexHeld = false;
+            bool lockHeld = false;
+            // Every failure, including the database write, is caught below, so logging never
+            // throws to the caller.
+            try
+            {
+                // Only the bare file name is stored. A name without a directory part is kept as it
+                // is.
+                if ((PlikNazwa.Length > 0) && (Path.GetDirectoryName(PlikNazwa).Length > 0)) {
+                    PlikNazwa = Path.GetFileName(PlikNazwa);
+                }
+
+                // The database gets the event before the Info check, so events with empty Info are
+                // stored there but not in the file.
+                _dbController.LogAplikacjaDodaj(Typ, DataIGodzina, PlikNazwa, UrzadzenieID, UrzadzenieOpis, Info);
+
+                // The Global\ prefix makes this one mutex shared by every process and session on
+                // the machine.
+                _globalMutex = new Mutex(false, "Global\\YapNet");
+                if (string.IsNullOrEmpty(Info)) return;
+                // The name is rebuilt on every call, so daily files roll over when the date
+                // changes.
+                if (_dailyFile) {
+                    _fileName = Timestamps.TimestampFormatter.GetDateStamp() + ".log";
+                }
+                if (_fileName.Equals(string.Empty))
+                {
+                    _currentFilePath = _logDirectory + _defaultFileName;
+                }
+                else
+                {
+                    _currentFilePath = _logDirectory + _fileName;
+                }
+                StringBuilder s = new StringBuilder();
+                if (s.Length > 0) s.Remove(0, s.Length);
+                s.Append(Typ.ToString() + " \t ");
+                // The date and time are separated by a tab, and the time reads like 14:05:09:123.
+                s.Append(DataIGodzina.ToString("yyyy-MM-dd \t HH:mm:ss:fff") + " \t ");
+
+                // Empty fields are replaced by as many tabs as they would use, which keeps the
+                // columns aligned.
+                if (PlikNazwa != "") 
+                    s.Append("Plik: \t" + PlikNazwa + "\t");
+                else
+                    s.Append("\t\t");
+                if (UrzadzenieID != "") 
+                    s.Append("Urządzenie ID: \t" + UrzadzenieID + "\t");
+                else
+                    s.Append("\t\t");
+                if (UrzadzenieOpis != "")
+                    s.Append(UrzadzenieOpis + "\t");
+                else
+                    s.Append("\t");
+                s.Append(Info);
+
+                // The mutex guards against other processes and the static semaphore against other
+                // threads here. Each flag is set only after its wait returns, so finally releases
+                // only what was taken.
+                _globalMutex.WaitOne();
+                mutexHeld = true;
+                _fileLock.WaitOne();
+                lockHeld = true;
+
+                o = null;
+                if (!File.Exists(_currentFilePath))
+                {
+                    // Creating and appending both use windows-1250, so the whole file has one
+                    // encoding.
+                    o = new StreamWriter(File.Open(_currentFilePath, FileMode.CreateNew), System.Text.Encoding.GetEncoding("windows-1250"));
+                }
+                else
+                {
+                    // Appending is retried up to 100 times, 50 ms apart, about 5 s in all. After
+                    // that the loop ends without a writer and the line is not written.
+                    int i = 0;
+                    int ii = 100;
+                    bool b = false;
+                    while (!b)
+                    {
+                        try
+                        {
+                            o = new StreamWriter(File.Open(_currentFilePath, FileMode.Append), System.Text.Encoding.GetEncoding("windows-1250"));
+                            b = true;
+                        }
+                        catch (Exception e)
+                        {
+                            if (i < ii)
+                            {
+                                i++;
+                                System.Threading.Thread.Sleep(50);
+                            }
+                            else
+                            {
+                                b = true;
+                            }
+                        }
+
+                    }
+                }
+
+                o.WriteLine(s.ToString());
+            }
+            catch (Exception e)
+            {
+            }
+            finally
+            {
+                // The file is closed before access is set and before the locks are released.
+                if (o != null) o.Close();
+                Synenia.YapTools.YapPlikKontroler.PlikUstawDostepFull(_currentFilePath);
+                if (mutexHeld) _globalMutex.ReleaseMutex();
+                if (lockHeld) _fileLock.Release();
+            }
+        }
+        #region Methods
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void EnsureDirectory(String o)
+        {
+            String s = o;
+            if (!Directory.Exists(s))
+            {
+                Directory.CreateDirectory(s);
+                Synenia.YapTools.YapPlikKontroler.KatalogUstawDostepFull(o);
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Initialize(String o, String s)
+        {
+            try
+            {
+                _dbController = new Synenia.YapLogDB.YapLogDBController();
+
+                _logDirectory = o;
+                // With no directory given, each level under the common application data folder is
+                // created in turn.
+                if (_logDirectory == "")
+                {
+                    _logDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
+                    _logDirectory = _logDirectory + @"\SyneniaPlus\";
+                    EnsureDirectory(_logDirectory);
+                    _logDirectory = _logDirectory + "YapNetDriver\\";
+                    EnsureDirectory(_logDirectory);
+                    _logDirectory = _logDirectory + "Log\\";
+                    EnsureDirectory(_logDirectory);
+
+                }
+                _fileName = s;
+                if (_fileName == "")
+                {
+                    _dailyFile = true;
+                }
+            }
+            catch (Exception e)
+            {
+                // Only the message of the inner exception is carried over.
+                throw new Exception("Błąd inicjacji scieżki: " + e.Message);
+            }
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace POS
+{
+    /// <summary>
+    /// Wyjatek sigana, gdy wersja architektury systemu POS jest niezgodna.
+    /// </summary>
+    [Serializable]    
+    public class NiezgodnaWersjaArchitektury : Exception
+    {
+        public NiezgodnaWersjaArchitektury(string mes) : 
+            base(mes)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+namespace Synenia.Driver.Api.Models.DataUpdate.Barcodes
+{
+    /// <summary>
+    /// Application identifier array
+    /// </summary>
+    public class DataUpdateApplicationIdentifiers : DataUpdateDataSet<DataUpdateApplicationIdentifier>
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace Synenia.Driver.Api.Models.DataUpdate.Barcodes
+{
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Converters;
+
+    /// <summary>
+    /// Print is 0, so it is the default field status.
+    /// </summary>
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum DataUpdateBarcodeFieldStatus
+    {
+        Print,
+
+        NotPrint,
+
+        PrintWithout
+    }
+}

@@ -1,0 +1,16 @@
+namespace Synenia.Driver.Api.Models.DataUpdate.Images
+{
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Converters;
+
+    /// <summary>
+    /// Plu is 0 and therefore the default image type.
+    /// </summary>
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum DataUpdateImageType
+    {
+        Plu,
+
+        Fixed
+    }
+}

@@ -1,0 +1,16 @@
+namespace Synenia.Driver.Api.Models.DataUpdate.JobBatchSchedule
+{
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Converters;
+
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum DataUpdateFlagForReserve
+    {
+        /// <summary>
+        /// Pack = 0 is the default reserve flag.
+        /// </summary>
+        Pack = 0,
+
+        Weight = 1
+    }
+}

@@ -1,0 +1,21 @@
+namespace Synenia.Driver.Api.Models.DataUpdate.JobBatchSchedule
+{
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Converters;
+
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum DataUpdateJobStatus
+    {
+        /// <summary>
+        /// Value 2 has no name. InProgres keeps its spelling because the name is what gets
+        /// serialized.
+        /// </summary>
+        Scheduled = 0,
+
+        Complete = 1,
+
+        InProgres = 3,
+
+        OnHold = 4
+    }
+}

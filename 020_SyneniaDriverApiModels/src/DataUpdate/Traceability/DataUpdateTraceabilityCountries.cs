@@ -1,0 +1,7 @@
+namespace Synenia.Driver.Api.Models.DataUpdate.Traceability
+{
+    /// <summary>
+    /// Country entries as repeated Item elements; a null Items reports empty.
+    /// </summary>
+    public class DataUpdateTraceabilityCountries : DataUpdateDataSet<DataUpdateTraceabilityCountry> { }
+}

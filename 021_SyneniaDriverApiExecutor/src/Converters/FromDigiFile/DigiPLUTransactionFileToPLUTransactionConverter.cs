@@ -1,0 +1,40 @@
+using Synenia.Driver.Api.Models.Reports.PluTransactions;
+using Synenia.Driver.YapDigiFiles;
+
+namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
+{
+    /// <summary>
+    /// Конвертер из <see cref="YapDigiPluTransactionFile"/> в <see cref="PluTransaction"/>
+    /// </summary>
+    internal class DigiPLUTransactionFileToPLUTransactionConverter : IFileConverter<YapDigiPluTransactionFile, PluTransaction>
+    {
+        /// <summary>
+        /// Преобразовать
+        /// </summary>
+        /// <param name="source">Источник</param>
+        /// <returns>Конвертированный</returns>
+        public PluTransaction Convert(YapDigiPluTransactionFile source)
+        {
+            // This copies a sales record directly. ItemName is read through its Text property, so
+            // a null ItemName throws NullReferenceException. CreationDate becomes Created.
+            return new PluTransaction()
+            {
+                TransactionNumber = source.TransactionNumber,
+                FlagForDeleting = source.FlagForDeleting,
+                PluNumber = source.PluNumber,
+                UnitPrice = source.UnitPrice,
+                Weight = source.Weight,
+                Quantity = source.Quantity,
+                TotalPrice = source.TotalPrice,
+                TraceabilityCode = source.TraceabilityCode,
+                ScaleNumber = source.ScaleNumber,
+                BeforePrice = source.BeforePrice,
+                AfterPrice = source.AfterPrice,
+                ItemCode = source.ItemCode,
+                ItemName = source.ItemName.Text,
+                Created = source.CreationDate,
+                ClerkNumber = source.ClerkNumber
+            };
+        }
+    }
+}

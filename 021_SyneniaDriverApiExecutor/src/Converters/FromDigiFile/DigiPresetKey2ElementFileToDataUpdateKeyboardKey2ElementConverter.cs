@@ -1,0 +1,32 @@
+using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
+using Synenia.Driver.YapDigiFiles;
+
+namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
+{
+    /// <summary>
+    /// Конвертер из <see cref="YapDigiRMPresetKeyElementFile"/> в <see cref="DataUpdateKeyboardKey2Element"/>
+    /// </summary>
+    public class DigiPresetKey2ElementFileToDataUpdateKeyboardKey2ElementConverter : IFileConverter<YapDigiRMPresetKeyElementFile, DataUpdateKeyboardKey2Element>
+    {
+        /// <summary>
+        /// This copies a preset key element one to one. The source field PresetKeyParametr feeds
+        /// PresetKeyParameter, and no value is checked.
+        /// </summary>
+        public DataUpdateKeyboardKey2Element Convert(YapDigiRMPresetKeyElementFile source)
+        {
+            return new DataUpdateKeyboardKey2Element()
+                       {
+                           PresetNumber = source.PresetNumber,
+                           PresetGroupNumber = source.PresetGroupNumber,
+                           PresetKeyMode = source.PresetKeyMode,
+                           PresetPageNumber = source.PresetPageNumber,
+                           PresetKeyCode = source.PresetKeyCode,
+                           PresetKeyParameter = source.PresetKeyParametr,
+                           PresetBtnTemplate = source.PresetBtnTemplate,
+                           PresetElementType = source.PresetElementType,
+                           PresetElementValue = source.PresetElementValue,
+                           PresetElementValueValue = source.PresetElementValueValue
+                       };
+        }
+    }
+}

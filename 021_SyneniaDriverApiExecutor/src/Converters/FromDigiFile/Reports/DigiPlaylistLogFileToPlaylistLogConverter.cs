@@ -1,0 +1,31 @@
+using Synenia.Driver.Api.Executor.Converters;
+using Synenia.Driver.Api.Models.Reports.Playlists;
+using Synenia.Driver.YapDigiFiles;
+
+namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile.Reports
+{
+    /// <summary>
+    /// Maps one playlist log entry from the scale into a PlaylistLog.
+    /// </summary>
+    public class DigiPlaylistLogFileToPlaylistLogConverter : IFileConverter<YapDigiPlaylistLogFile, PlaylistLog>
+    {
+        /// <summary>
+        /// Duration, result and screen keep the scale's own encoding; no conversion or validation
+        /// is done.
+        /// </summary>
+        public PlaylistLog Convert(YapDigiPlaylistLogFile source)
+        {
+            return new PlaylistLog
+            {
+                Count = source.Count, 
+                Duration = source.Duration, 
+                FileName = source.FileName, 
+                LogDateTime = source.LogDateTime,
+                LogNumber = source.LogNumber, 
+                Result = source.Result, 
+                ScaleNumber = source.ScaleNumber, 
+                Screen = source.Screen
+            };
+        }
+    }
+}

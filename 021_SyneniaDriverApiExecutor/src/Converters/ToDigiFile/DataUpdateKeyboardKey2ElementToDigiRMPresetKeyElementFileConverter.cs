@@ -1,0 +1,37 @@
+using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
+using Synenia.Driver.YapDigiFiles;
+
+namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
+{
+    /// <summary>
+    /// A deleted key element sends only its preset number and the delete flag.
+    /// </summary>
+    public class DataUpdateKeyboardKey2ElementToDigiRMPresetKeyElementFileConverter : IFileConverter<DataUpdateKeyboardKey2Element, YapDigiRMPresetKeyElementFile>
+    {
+        public YapDigiRMPresetKeyElementFile Convert(DataUpdateKeyboardKey2Element source)
+        {
+            var target = new YapDigiRMPresetKeyElementFile();
+            target.PresetNumber = source.PresetNumber;
+
+            if (source.IsDeleted)
+            {
+                target.FlagForDeleting = true;
+                return target;
+            }
+
+            // The device property is spelled Parametr while the source uses Parameter; both hold
+            // the same value.
+            target.PresetGroupNumber = source.PresetGroupNumber;
+            target.PresetKeyMode = source.PresetKeyMode;
+            target.PresetPageNumber = source.PresetPageNumber;
+            target.PresetKeyCode = source.PresetKeyCode;
+            target.PresetKeyParametr = source.PresetKeyParameter;
+            target.PresetBtnTemplate = source.PresetBtnTemplate;
+            target.PresetElementType = source.PresetElementType;
+            target.PresetElementValue = source.PresetElementValue;
+            target.PresetElementValueValue = source.PresetElementValueValue;
+
+            return target;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Synenia.Driver.YapDevice;
+
+namespace Synenia.Driver.Api.Executor.Jobs
+{
+    /// <summary>
+    /// 情報転送処理インターフェイス
+    /// </summary>
+    internal interface ITransmissionSendJob
+    {
+        /// <summary>
+        /// 最大の進捗状況
+        /// </summary>
+        double MaxProgress { get; }
+
+        /// <summary>
+        /// 情報転送を実施する
+        /// </summary>
+        void Execute(IDevice device);
+    }
+}

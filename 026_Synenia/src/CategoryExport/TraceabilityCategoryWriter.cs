@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Text;
+using Dps5600Labels;
+using Synenia.Driver.YapDevice;
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiDPSDevice;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiDPS5600Device.Enums;
+
+namespace CategoryExport
+{
+    /// <summary>
+    /// Writes a category as one line: date, empty type, line number 0, number, deletion flag, font
+    /// size and quoted name.
+    /// </summary>
+    internal sealed class TraceabilityCategoryWriter : Dps5600EncodeJobBase
+    {
+        public TraceabilityCategoryWriter(YapDigiAbstractDevice device)
+            : base(device)
+        {
+        }
+
+        public override void ProcessJob(YapDigiAbstractFile file, Stream stream)
+        {
+            YapDigiTraceabilityCategoryFile rfile = file as YapDigiTraceabilityCategoryFile;
+            string ejsstr = string.Empty;
+            // The date written is today's date, not a value taken from the record.
+            ejsstr += DateTime.Now.ToString("yyyyMMdd") + ",";
+            ejsstr += "" + ","; //Type of file
+            ejsstr += "0" + ","; //Line number
+            ejsstr += rfile.CategoryNumber + ","; //Category number
+            ejsstr += Convert.ToByte(rfile.FlagForDeleting) + ","; //Flag for deleting
+            ejsstr += (int)ToDps5600FontSizeType(rfile.CategoryName.FontSize) + ","; //Font size
+
+            int correctLength = 80; //The maximum length of text.
+            string text = rfile.CategoryName.Text;
+            // Quotes are doubled before truncation, so the 80-character limit counts the escaped
+            // text; a 79-character name with one quote becomes 81 and is cut to 80.
+            text = text.Replace("\"", "\"\"");
+            int textLength = text.Length;
+            if (textLength > correctLength) textLength = correctLength;
+
+            ejsstr += "\"";
+            for (int i = 0; i < textLength; i++, correctLength--) ejsstr += text[i];
+            ejsstr += "\",";
+
+            // The text encoding comes from the device, so characters outside its code page are not
+            // kept as they are.
+            StreamWriter sw = new StreamWriter(stream, Encoding.GetEncoding((int)Device.EncodingCharacters));
+            sw.WriteLine(ejsstr);
+            sw.Flush();
+        }
+    }
+}

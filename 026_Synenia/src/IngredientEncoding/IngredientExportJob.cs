@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Linq;
+
+using Synenia.Driver.YapDigiFiles;
+using Dps5600Labels;
+using YapDigiDevice = Synenia.Driver.YapDigiDevice;
+using YapDigiFiles = Synenia.Driver.YapDigiFiles;
+
+namespace IngredientEncoding
+{
+    /// <summary>
+    /// Представляет инструмент преобразования внутреннего представления данных вида ингридиента продуктов, в данные пригодные для записи.
+    /// </summary>
+    internal sealed class IngredientExportJob : Dps5600EncodeJobBase
+    {
+        /// <summary>
+        /// Инициализирует функциональный экземпляр класса <see cref="IngredientExportJob"/>.
+        /// </summary>
+        /// <param name="device">Устройство к которому будет принадлежать данный экземпляр.</param>
+        public IngredientExportJob(YapDigiDevice.YapDigiAbstractDevice device)
+            :
+            base(device)
+        {
+
+        }
+
+        #region ''EXTENSIONS OF abstract Dps5600EncodeJobBase class
+
+        /// <summary>
+        /// Обработать задание управляемого преобразования.
+        /// </summary>
+        /// <param name="input">Файл источник.</param>
+        /// <param name="output">Поток результата.</param>
+        public override void ProcessJob(YapDigiFiles.YapDigiAbstractFile input, Stream output)
+        {
+            // The input must be an ingredient file; any other type makes ingr null and the first
+            // member access throws.
+            YapDigiFiles.YapDigiIngredientFile ingr = input as YapDigiFiles.YapDigiIngredientFile;
+            string ts = string.Empty;
+            ts += DateTime.Now.ToString("yyyyMMdd") + ",";
+            ts += ",";
+            ts += "0" + ",";
+
+            ts += ingr.IngredientNumber + ",";
+
+            ts += Convert.ToByte(ingr.FlagForDeleting).ToString() + ",";
+
+            // Exactly 40 name slots are always written; names after the fortieth are dropped.
+            int count = ingr.IngredientNames.Count();
+            for (int i = 0; i < 40; i++)
+            {
+                #region ''''''name
+
+                if (i < count)
+                {
+                    YapDigiFiles.CustomDataTypes.YapDigiDeviceString s = ingr.IngredientNames[i];
+
+                    // Each name is cut to 110 characters, counted after quote doubling.
+                    int maximumLength = 110;
+
+                    // This replaces the text stored on the input name object itself, so each
+                    // export doubles its quotes once more.
+                    s.Text = s.Text.Replace("\"", "\"\"");
+                    int actuall = s.Text.Length;
+                    if (actuall > maximumLength)
+                    {
+                        actuall = maximumLength;
+                    }
+
+                    ts += ((int)ToDps5600FontSizeType(s.FontSize)).ToString() + ",";
+
+                    ts += "\"";
+                    for (int k = 0; k < actuall; k++, maximumLength--)
+                    {
+                        ts += s.Text[k].ToString();
+                    }
+                    ts += "\",";
+                }
+                else
+                {
+                    // An unused slot writes an empty font size and an empty text, keeping every
+                    // line at the same field count.
+                    ts += "," + ",";
+                }
+
+                #endregion
+            }
+
+            // Flushed and not disposed, so the output stream stays open for the caller.
+            StreamWriter sw = new StreamWriter(output, System.Text.Encoding.GetEncoding((int)base.Device.EncodingCharacters));
+            sw.WriteLine(ts);
+            sw.Flush();
+        }
+
+        #endregion
+    }
+}

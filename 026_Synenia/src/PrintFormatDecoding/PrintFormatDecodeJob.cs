@@ -1,0 +1,107 @@
+using System;
+using System.Linq;
+using System.IO.Ports;
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiDevice.Jobs;
+using Synenia.Driver.YapDigiDevice.Collections;
+using Synenia.Driver.YapDigiDevice.Interfaces;
+using Synenia.Driver.YapDigiDevice.Attributes;
+using Synenia.Driver.YapDigiDevice.Tools;
+using Synenia.Driver.YapDigiDPSDevice;
+using Synenia.Driver.YapDigiDPSDevice.Enums;
+using Synenia.Driver.YapDigiDPSDevice.Jobs;
+
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
+using Dps5600Printing;
+
+namespace PrintFormatDecoding
+{
+    internal sealed class PrintFormatDecodeJob : Dps5600FormatJob
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public PrintFormatDecodeJob (Synenia.Driver.YapDigiDevice.YapDigiAbstractDevice YapDevice) : base(YapDevice) {}
+        
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override YapDigiAbstractFile ProcessJob(string Data)
+        {
+            YapDigiPrintFormatFile RetVal = new YapDigiPrintFormatFile();
+            int i = 0;
+            string[] TmpSplitted = YapCSVKontroler.Interpretuj(Data, ',').ToArray();
+            PrintJobFields.PrintFormatFieldParser jd;
+            try
+            {
+                i++;
+                i++;
+                i++;
+                // The device stores the label type offset by 30 from the enum, so a field of 2
+                // maps to enum value 32.
+                RetVal.LabelType = GetLabelType((YapDigiDPSLabelTypes)((int)int.Parse(TmpSplitted[i++]) + 30));
+
+                i++;
+                i++;//5
+                i++;//6
+                // double.Parse uses the current culture, so a decimal separator differing from the
+                // device's throws or misreads.
+                RetVal.PrintFormatWidth = (double)double.Parse(TmpSplitted[i++]);//7                
+                RetVal.PrintFormatHeight = (double)double.Parse(TmpSplitted[i++]);
+                RetVal.GAP = (double)double.Parse(TmpSplitted[i++]);
+                RetVal.PrePrint = (double)double.Parse(TmpSplitted[i++]);//10
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                i++;
+                // Skips seven more fields, so the field list starts at index 31.
+                for (int x = 0; x < 7; x++)
+                {
+                    i++;
+
+                }
+                // Runs 194 times, one field per column; a line with fewer columns throws
+                // IndexOutOfRange and marks the whole file corrupted.
+                for (int x = 30 + 9; x < 30 + 203; x++)
+                { jd = new PrintJobFields.PrintFormatFieldParser(Device);
+                    RetVal.Fields.Add((YapDigiPrintFormatField)jd.ProcessJob(TmpSplitted[i++]));
+                }
+
+                // A corrupted field marks the whole file; the messages of all corrupted fields are
+                // concatenated.
+                foreach(YapDigiPrintFormatField field in RetVal.Fields)
+                {
+                    if(field.IsCorrupted)
+                    {
+
+                    RetVal.IsCorrupted = field.IsCorrupted;
+                    RetVal.CorruptedInfo += field.CorruptedInfo;
+                    }
+                }
+
+            }
+            catch(Exception e)
+            {
+                RetVal.IsCorrupted = true;
+                RetVal.CorruptedInfo = "i: " + i.ToString() + " - " + e.ToString();
+            }
+
+
+            return RetVal;
+        }
+       
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Text;
+using Dps5600Labels;
+using Synenia.Driver.YapDevice;
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiDPSDevice;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiDPS5600Device.Enums;
+
+namespace ThirdTextExport
+{
+    /// <summary>
+    /// Writes a third-text record as one line with exactly 5 font-size and text pairs after the
+    /// header fields.
+    /// </summary>
+    internal sealed class ThirdTextWriter : Dps5600EncodeJobBase
+    {
+        public ThirdTextWriter(YapDigiAbstractDevice device)
+            : base(device)
+        {
+        }
+
+        public override void ProcessJob(YapDigiAbstractFile file, Stream stream)
+        {
+            YapDigiThirdTextFile rfile = file as YapDigiThirdTextFile;
+            string ejsstr = string.Empty;
+            ejsstr += DateTime.Now.ToString("yyyyMMdd") + ",";
+            ejsstr += "" + ","; //Type of file
+            ejsstr += "0" + ","; //Line number
+            ejsstr += rfile.TextNumber + ","; //Text number
+            ejsstr += Convert.ToByte(rfile.FlagForDeleting) + ","; //Flag for deleting
+            int filescount = rfile.TextNames.Count;
+            // Always 5 slots; items past the fifth are dropped and missing ones are written as
+            // empty pairs so the column count stays fixed.
+            for (int i = 0; i < 5; i++)
+            {
+                if (i < filescount)
+                {
+                    int correctLength = 110; //Maximum length of text.
+                    YapDigiDeviceString rstr = rfile.TextNames[i];
+                    // This escapes the text in the record itself, so writing the same record twice
+                    // doubles its quotes again.
+                    rstr.Text = rstr.Text.Replace("\"", "\"\"");
+                    int textLength = rstr.Text.Length;
+                    // The 110 limit applies to the escaped text.
+                    if (textLength > correctLength) textLength = correctLength;
+                    ejsstr += (int)ToDps5600FontSizeType(rstr.FontSize) + ",";
+                    ejsstr += "\"";
+                    for (int j = 0; j < textLength; j++, correctLength--) ejsstr += rstr.Text[j];
+                    ejsstr += "\",";
+                }
+                else
+                    ejsstr += ",,"; //Line of text - font size and text
+            }
+
+            StreamWriter sw = new StreamWriter(stream, Encoding.GetEncoding((int)Device.EncodingCharacters));
+            sw.WriteLine(ejsstr);
+            sw.Flush();
+        }
+
+    }
+}

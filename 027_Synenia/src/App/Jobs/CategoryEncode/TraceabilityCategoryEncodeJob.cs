@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiDPSDevice.Jobs;
+using Synenia.Driver.YapDigiFiles;
+
+namespace App.Jobs.CategoryEncode
+{
+    /// <summary>
+    /// Writes one category file as a single record line, in the field order the category decode job
+    /// reads.
+    /// </summary>
+    internal sealed class TraceabilityCategoryEncodeJob : YapDigiDPSAbstractEncodeJob
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TraceabilityCategoryEncodeJob(YapDigiAbstractDevice device) : base(device)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ProcessJob(YapDigiAbstractFile file, Stream stream)
+        {
+            var categoryFile = file as YapDigiTraceabilityCategoryFile;
+
+            var csv = string.Empty;
+
+            // Field A is today's local date as yyyyMMdd. The decode side skips it.
+            csv += DateTime.Now.ToString("yyyyMMdd") + ","; //A
+            csv += ","; //B
+            csv += "0,"; //C
+            csv += categoryFile.CategoryNumber + ","; //D
+            // A bool converts to 1 when the record is flagged for deleting and 0 otherwise.
+            csv += Convert.ToByte(file.FlagForDeleting) + ","; //E
+            csv += (int) GetFontSize(categoryFile.CategoryName.FontSize) + ","; //F
+            var max       = 100;
+            var stringSrc = categoryFile.CategoryName.Text;
+            // Quotes are doubled before the length cut, so the 100-character limit counts each
+            // doubled quote as two.
+            stringSrc = stringSrc.Replace("\"", "\"\"");
+            var podanyText = stringSrc.Length;
+
+            if (podanyText > max) podanyText = max;
+            csv += "\"";
+            for (var i = 0; i < podanyText; i++, max--) csv += stringSrc[i]; //G
+
+            csv += "\",";
+
+            // Only flushed, not disposed, so the caller keeps ownership of the stream.
+            var sw = new StreamWriter(stream, Encoding.GetEncoding((int) Device.EncodingCharacters));
+            sw.WriteLine(csv);
+            sw.Flush();
+        }
+    }
+}

@@ -1,0 +1,61 @@
+namespace DUTuV1GOtQhfurj1OB9
+{
+    using Synenia.Driver.YapDigiDevice;
+    using Synenia.Driver.YapDigiDevice.Tools;
+    using Synenia.Driver.YapDigiDPSDevice.Enums;
+    using Synenia.Driver.YapDigiDPSDevice.Jobs;
+    using Synenia.Driver.YapDigiFiles;
+    using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+    using System;
+    using System.Drawing.Imaging;
+    using System.IO;
+    using System.Text;
+
+    internal sealed class CuttingHallEncodeJob : YapDigiDPSAbstractEncodeJob
+    {
+        public CuttingHallEncodeJob(YapDigiAbstractDevice device)
+            : base(device)
+        {
+        }
+
+        public override void ProcessJob(YapDigiAbstractFile file, Stream output)
+        {
+            YapDigiCuttingHallFile countryFile = file as YapDigiCuttingHallFile;
+            string returns = string.Empty;
+
+            // The header matches the country line: date, an empty field, 0, then the number, so
+            // the decoder finds the number in field 3.
+            returns += DateTime.Now.ToString("yyyyMMdd") + ",";
+            returns += "," + "0,";
+            returns += countryFile.CuttingHallNumber + ",";
+            returns += Convert.ToByte(countryFile.FlagForDeleting) + ",";
+            // The linked country goes between the delete flag and the font size, giving the field
+            // 5 the cutting hall decoder reads.
+            returns += countryFile.LinkedCuttingHallCountry + ",";
+            returns += (int)this.GetFontSize(countryFile.CuttingHallName.FontSize) + ",";
+            int len = 100;
+            string text = countryFile.CuttingHallName.Text;
+            // Quotes are doubled before truncation, so the 100-character limit counts each doubled
+            // quote as two.
+            text = text.Replace("\"", "\"\"");
+
+            int counter = text.Length;
+            if (counter > len)
+            {
+                counter = len;
+            }
+            returns += "\"";
+            for (int l = 0; l < counter; l++, len--)
+            {
+                returns += text[l];
+            }
+            returns += "\",";
+
+            // The stream is flushed and left open; disposing the writer here would close the
+            // caller's stream.
+            StreamWriter writer = new StreamWriter(output, Encoding.GetEncoding((int)this.Device.EncodingCharacters));
+            writer.WriteLine(returns);
+            writer.Flush();
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
+
+namespace Synenia.Driver.YapDigiDPSDevice.Jobs
+{
+    /// <summary>
+    /// Encodes a barcode format. The link count written must match the number of filled slots in
+    /// both 12-slot blocks.
+    /// </summary>
+    internal sealed class YapDigiDPSEncodeBarcodeFormatCsvJob : YapDigiDPSAbstractEncodeJob
+    {
+        public YapDigiDPSEncodeBarcodeFormatCsvJob(YapDigiAbstractDevice device)
+            : base(device)
+        {
+
+        }
+        public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream)
+        {
+            var supportedFile_ = supportedFile as YapDigiBarcodeFormatFile;
+
+            string lineStr = string.Empty;
+
+            lineStr += DateTime.Now.ToString("yyyyMMdd") + ",";
+            lineStr += ",";
+            lineStr += "0,";
+            lineStr += supportedFile_.BarcodeNumber.ToString() + ",";
+            lineStr += Convert.ToByte(supportedFile_.FlagForDeleting).ToString() + ",";
+
+            lineStr += ((int)supportedFile_.BarcodeType).ToString() + ",";
+            lineStr += ((int)GetFontSize(supportedFile_.BarcodeName.FontSize)).ToString() + ",";
+            // The name is cut to 20 characters after quotes have been doubled.
+            int editlength = 20;
+            string tempText = supportedFile_.BarcodeName.Text;
+            tempText = tempText.Replace("\"", "\"\"");
+            int textlength = tempText.Length;
+            if (textlength > editlength)
+                textlength = editlength;
+            lineStr += "\"";
+            for (int i = 0; i < textlength; i++)
+            {
+                lineStr += tempText[i].ToString(); ;
+                editlength--;
+            }
+            lineStr += "\",";
+
+            int num = supportedFile_.BarcodeFields.Count;
+            // If there are more than 12 fields, the full count is still written while only 12
+            // slots are filled.
+            lineStr += num.ToString() + ",";
+            for (int i = 0; i < 12; i++)
+            {
+                if (i < num)
+                    lineStr += supportedFile_.BarcodeFields[i].AICodeLinkedNumber.ToString() + ",";
+                else
+                    lineStr += ",";
+            }
+            // These are three empty columns that separate the link block from the status block.
+            lineStr += ",,,";
+            for (int i = 0; i < 12; i++)
+            {
+                if (i < num)
+                    lineStr += ((int)supportedFile_.BarcodeFields[i].StatusField).ToString() + ",";
+                else
+                    lineStr += ",";
+            }
+
+            StreamWriter sr = new StreamWriter(dataStream, this.CharacterEncoding);
+            sr.WriteLine(lineStr);
+            sr.Flush();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums
+{
+    /// <summary>
+    /// These numbers are file codes; Narrow is 3 even though it is listed after Wide.
+    /// </summary>
+    public enum YapBarcodeSizes
+    {
+        Standard = 0,
+
+        Medium = 1,
+
+        Wide = 2,
+
+        Narrow = 3,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums
+{
+    /// <summary>
+    /// Master is zero, so an unset value reads as Master.
+    /// </summary>
+    public enum YapFieldFontPriority
+    {
+        Master = 0,
+
+        Format = 1,
+    }
+}

@@ -1,0 +1,27 @@
+namespace Synenia.Driver.YapDigiFiles.Enums
+{
+    /// <summary>
+    /// These model codes are separate from YapMainBoardTypes even though 0 and 5 carry similar
+    /// names.
+    /// </summary>
+    public enum YapModelTypes
+    {
+        SM90_TWB1600 = 0,
+
+        SM90_SM500_TWB215x = 1,
+
+        SM500LCD = 2,
+
+        SM90TS_SM500TS = 3,
+
+        SM500TS_LCD = 4,
+
+        SM300 = 5,
+
+        SM500_V2 = 6,
+
+        SM500TS_V2 = 7,
+
+        SM500_MK4 = 8,
+    }
+}

@@ -1,0 +1,17 @@
+namespace Synenia.Driver.YapDigiFiles.Enums
+{
+	/// <summary>
+	/// Sell By Date type
+	/// </summary>
+	public enum YapSellByDateSource
+	{
+		/// <summary>
+		/// Date from device
+		/// </summary>
+		RtcDate,
+		/// <summary>
+		/// Date entered during item init
+		/// </summary>
+		PackedDate
+	}
+}

@@ -1,0 +1,17 @@
+namespace Synenia.Driver.YapDigiFiles.Enums
+{
+	/// <summary>
+	/// Tag File update result
+	/// </summary>
+	public enum YapTagRunStateUpdateStatusTypes
+	{
+		Unknown,
+		UpdateSuccessful = 1,
+		UpdateInProgress,
+		/// <summary>
+		/// Codes are sparse; UpdateInProgress is 2 by implicit increment.
+		/// </summary>
+		UpdateFailed = 10,
+		Validation = 12
+	}
+}

@@ -1,0 +1,109 @@
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiFiles;
+
+namespace Jobs.InfomatWrite
+{
+    internal sealed class InfomatWriter : EncodeJobs.YapDigiSM5500AbstractEncodeJob
+    {
+        public InfomatWriter(YapDigiAbstractDevice device) : base(device)
+        {
+        }
+
+        /// <summary>
+        /// Field order and widths must match InfomatReader exactly, or reads and writes will
+        /// misalign.
+        /// </summary>
+        public override void ProcessJob(YapDigiAbstractFile reference, ref byte[] resp, ref int i)
+        {
+            YapDigiInfomatFile form = reference as YapDigiInfomatFile;
+            int start = i;
+
+            // 4b, info number
+            var b = IntToBCD(form.Number, 4);
+            resp[i++] = b[0];
+            resp[i++] = b[1];
+            resp[i++] = b[2];
+            resp[i++] = b[3];
+
+            // 2b, dataSize
+            int idx = i;
+            i++;
+            i++;
+
+            // 32b, name
+            var str = form.Name.Text;
+            b = StringToBytes(str);
+            var max = b.Length;
+            for (int j = 0; j < 32; j++)
+            {
+                if (j < max)
+                {
+                    resp[i++] = b[j];
+                }
+                else
+                {
+                    i++;
+                }
+            }
+
+            // 32b, ipAddress
+            str = form.IpAddress;
+            b = StringToBytes(str);
+            max = b.Length;
+            for (int j = 0; j < 32; j++)
+            {
+                if (j < max)
+                {
+                    resp[i++] = b[j];
+                }
+                else
+                {
+                    i++;
+                }
+            }
+
+            // 4b, port
+            b = IntToBCD(form.Port, 4);
+            resp[i++] = b[0];
+            resp[i++] = b[1];
+            resp[i++] = b[2];
+            resp[i++] = b[3];
+
+            // 4b, manual playlist number
+            b = IntToBCD(form.PlaylistManual, 4);
+            resp[i++] = b[0];
+            resp[i++] = b[1];
+            resp[i++] = b[2];
+            resp[i++] = b[3];
+
+            // 4b, data
+            var data = (int)form.DisplayType | (int)form.Status |
+                (int)form.PlaylistStatus | (int)form.FileStatus;
+            b = IntToBCD(data, 4);
+            resp[i++] = b[0];
+            resp[i++] = b[1];
+            resp[i++] = b[2];
+            resp[i++] = b[3];
+
+            // 4b, auto playlist number
+            b = IntToBCD(form.PlaylistAuto, 4);
+            resp[i++] = b[0];
+            resp[i++] = b[1];
+            resp[i++] = b[2];
+            resp[i++] = b[3];
+
+            // 4b, second playlist number
+            b = IntToBCD(form.SecondPlaylist, 4);
+            resp[i++] = b[0];
+            resp[i++] = b[1];
+            resp[i++] = b[2];
+            resp[i++] = b[3];
+
+            // The size covers the full record from its start; with full fields it is 4 + 2 + 32 +
+            // 32 + 5 * 4 = 90.
+            b = IntToHexBigEndian(i - start, 2);
+            resp[idx++] = b[0];
+            resp[idx] = b[1];
+        }
+    }
+}

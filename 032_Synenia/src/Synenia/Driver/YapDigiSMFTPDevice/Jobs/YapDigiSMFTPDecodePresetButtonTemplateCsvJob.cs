@@ -1,0 +1,35 @@
+using System;
+using Synenia.Driver.YapDevice.Interfaces;
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatText;
+using Synenia.Driver.YapDigiSMFTPDevice.Enums;
+using Synenia.Driver.YapDigiFiles.StaticHelperClasses;
+
+namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
+{
+    internal sealed class YapDigiSMFTPDecodePresetButtonTemplateCsvJob : YapDigiSMFTPAbstractDecodeCsvJob
+    {
+        public YapDigiSMFTPDecodePresetButtonTemplateCsvJob(YapDigiAbstractDevice device) : base(device) { }
+
+        public override YapDigiAbstractFile ProcessJob(String[] fields)
+        {
+            YapDigiRMPresetButtonTemplateFile file = new YapDigiRMPresetButtonTemplateFile();
+            int i = 0;
+            try
+            {
+                file.PresetBtnTemplateCode = fields[i++];
+                i++;
+                file.PresetButtonWidth = Double.Parse(fields[i++]);
+                file.PresetButtonHeight = Double.Parse(fields[i++]);
+            }
+            catch (Exception ex)
+            {
+                file.IsCorrupted = true;
+                file.CorruptedInfo = "i: " + i.ToString() + " - " + ex.ToString();
+            }
+            return file;
+        }
+    }
+}

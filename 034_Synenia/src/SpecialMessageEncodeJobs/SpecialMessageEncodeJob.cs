@@ -1,0 +1,102 @@
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
+
+namespace SpecialMessageEncodeJobs
+{
+	/// <summary>
+	/// Writes a special message record whose entries share a budget of 823 bytes.
+	/// </summary>
+	sealed internal class SpecialMessageEncodeJob : YapDigiSMTCPAbstractEncodeJob
+	{
+		public SpecialMessageEncodeJob(YapDigiAbstractDevice device) : base(device)
+		{
+		}
+
+		public override void ProcessJob(YapDigiAbstractFile file, ref byte[] bytes, ref int index)
+		{
+			YapDigiSpecialMessageFile f = file as YapDigiSpecialMessageFile;
+			int startIndex = index;
+			byte[] temp;
+
+			temp = this.IntToBCD(f.SpecialMessageNumber, 4);
+			bytes[index++] = temp[0];
+			bytes[index++] = temp[1];
+			bytes[index++] = temp[2];
+			bytes[index++] = temp[3];
+
+			int specialMessageLengthIndex = index;
+			index++;
+			index++;
+
+			temp = this.IntToHexLittleEndian((int)this.GetLabelType(f.SpecialMessageLabelNumber), 2);
+			bytes[index++] = temp[0];
+			bytes[index++] = temp[1];
+
+			// The budget covers separators, font bytes and length bytes as well as the text.
+			int charCount = 823;
+
+			int specialMessageCount = f.SpecialMessageNames.Count;
+			if (specialMessageCount > 0)
+			{
+				for (int i = 0; i < specialMessageCount; i++)
+				{
+					YapDigiDeviceString s = f.SpecialMessageNames[i];
+					// Empty texts write nothing. The next non-empty entry still gets a separator
+					// when i > 0.
+					if (s.Text != string.Empty)
+					{
+						string text = s.Text;
+						temp = this.StringToBytes(text);
+						int textLength = temp.Length;
+
+						if (i > 0)
+						{
+							bytes[index++] = 13;
+							charCount--;
+						}
+
+						bytes[index++] = (byte)this.GetFontSize(s.FontSize);
+						charCount--;
+
+						if (textLength > 255)
+						{
+							textLength = 255;
+						}
+
+						// Cuts the text to fit what is left of the budget. A single length byte
+						// also limits it to 255.
+						if (textLength > charCount)
+						{
+							textLength = charCount - 1;
+						}
+						bytes[index++] = (byte)textLength;
+						charCount--;
+
+
+						for (int j = 0; j < textLength; j++, charCount--)
+						{
+							bytes[index++] = temp[j];
+						}
+					}
+
+					// Stops once fewer than 4 bytes remain, which is the minimum for one more
+					// one-character entry.
+					if (charCount < 4)
+					{
+						break;
+					}
+				}
+
+				// The 12 terminator is only written when the list has entries.
+				bytes[index++] = 12;
+			}
+
+			temp = this.IntToHexBigEndian(index - startIndex, 2);
+			bytes[specialMessageLengthIndex++] = temp[0];
+			bytes[specialMessageLengthIndex] = temp[1];
+		}
+	}
+}

@@ -1,0 +1,60 @@
+using System;
+using Synenia.Driver.YapDigiDevice;
+using Synenia.Driver.YapDigiFiles;
+
+namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
+{
+	internal sealed class YapDigiSMTCPDecodeTraceabilityKindTcpJob : YapDigiSMTCPAbstractDecodeJob
+	{
+		
+		public YapDigiSMTCPDecodeTraceabilityKindTcpJob(YapDigiAbstractDevice device)
+			: base(device)
+		{
+
+		}
+		
+		public override YapDigiAbstractFile ProcessJob(byte[] bytes)
+		{
+			// Same layout as breed and category: BCD number, 2 length bytes, 17-byte name.
+			var file = new YapDigiTraceabilityKindFile();
+			var currentPosition= 0;
+
+			// Running off the end of the buffer marks the file corrupted.
+			try
+			{
+				var s = new byte[4];
+
+				s[0] = bytes[currentPosition++];
+				s[1] = bytes[currentPosition++];
+				s[2] = bytes[currentPosition++];
+				s[3] = bytes[currentPosition++];
+
+				file.KindNumber = EncodeHelper.BCDToInt(s);
+
+				// Record length bytes, not needed for fixed offsets.
+				currentPosition++;//OTD
+				currentPosition++;//OTD
+
+				var str = string.Empty;
+				s = new byte[17];
+				for (var i = 0; i < 17; i++)
+				{
+					s[i] = bytes[currentPosition++];
+				}
+
+				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+
+				// NUL padding is stripped from the name.
+				file.KindName.Text = str.TrimEnd('\0');
+			}
+			catch (Exception ex)
+			{
+				file.IsCorrupted = true;
+				file.CorruptedInfo = "i: " + currentPosition + " - " + ex;
+			}
+
+
+			return file;
+		}
+	}
+}
