@@ -133,6 +133,6 @@ namespace Synenia.Driver.YapDigiFiles
         }
 
 
-        public abstract void Reset();
+        public virtual void Reset() { }
     }
 }

@@ -283,7 +283,7 @@ namespace PritaRix
 						this.cashierPassword
 					);
 
-					if (czas.status.errorCode != 0)
+					if (czas.status != null)
 					{
 						SetError(czas.status);
 					}
@@ -363,7 +363,7 @@ namespace PritaRix
 					//konwertuj XML
 					Bookings = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (czas.response != null) Logout(s);
+					if (response.response != null) Logout(s);
 				}
 				catch (Exception e)
 				{
@@ -410,7 +410,7 @@ namespace PritaRix
 					//konwertuj XML
 					Booking = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (czas.response != null) Logout(s);
+					if (response.response != null) Logout(s);
 				}
 				catch (Exception e)
 				{
@@ -455,7 +455,7 @@ namespace PritaRix
 					//konwertuj XML
 					Booking = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (czas.response != null) Logout(s);
+					if (response.response != null) Logout(s);
 				}
 				catch (Exception e)
 				{
@@ -499,7 +499,7 @@ namespace PritaRix
 					//konwertuj XML
 					Booking = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (czas.response != null) Logout(s);
+					if (response.response != null) Logout(s);
 				}
 				catch (Exception e)
 				{
@@ -651,6 +651,8 @@ namespace PritaRix
 
 					SetError(response.status);
 
+					Events = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
+
 					if (response.response != null) Logout(s);
 				}
 				catch (Exception wyj)
@@ -694,6 +696,8 @@ namespace PritaRix
 
 					SetError(response.status);
 
+					SubEvents = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
+
 					if (response.response != null) Logout(s);
 				}
 				catch (Exception wyj)
@@ -736,6 +740,8 @@ namespace PritaRix
 					response = _ws_sportdata.getSubEvent(s, subEventId, true);
 
 					SetError(response.status);
+
+					SubEvent = ObiektDoXml(typeof(ServiceResponse), response);
 
 					if (response.response != null) Logout(s);
 				}
@@ -860,7 +866,7 @@ namespace PritaRix
 
 					customerOrders = ObiektDoXml(typeof(ServiceArrayResponse), response);
 
-					if (czas.response != null) Logout(s);
+					if (response.response != null) Logout(s);
 				}
 				catch (Exception e)
 				{
@@ -968,7 +974,7 @@ namespace PritaRix
 						}
 					}
 
-					if (czas.response != null) Logout(s);
+					if (response.response != null) Logout(s);
 				}
 				catch (Exception e)
 				{

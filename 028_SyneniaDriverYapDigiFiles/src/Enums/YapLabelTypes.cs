@@ -10,6 +10,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 
         Unknown = 0,
 
+        NoLabel = Unknown,
+
         T1 = 1,
 
         T2 = 2,

@@ -1,16 +1,15 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Synenia.Driver.SydeVex.Capacities;
-using Synenia.Driver.SydeVex.CustomDataTypes;
-using Synenia.Driver.SydeVex.Enums;
-using Synenia.Driver.SydeVex.Exceptions;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.Enums;
+using Synenia.Driver.YapDigiFiles.Exceptions;
 
-namespace Synenia.Driver.SydeVex
+namespace Synenia.Driver.YapDigiFiles
 {
     [Serializable]
-    public class TaldaTroDepartmentFile :
-        TaldaTroAbstractFile
+    public class YapDigiDepartmentFile :
+        YapDigiAbstractFile
     {
         #region Private members
 
@@ -22,7 +21,7 @@ namespace Synenia.Driver.SydeVex
         /// <summary>
         /// Department name
         /// </summary>
-        private TaldaTroDeviceString name;
+        private YapDigiDeviceString name;
 
         /// <summary>
         /// Processed code type
@@ -36,7 +35,7 @@ namespace Synenia.Driver.SydeVex
         /// Parameter-free constructor
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroDepartmentFile()
+        public YapDigiDepartmentFile()
         {
             // Reset sets code 0, an empty device name and the ASCII code type. Code 0 is below
             // what DepartmentCode accepts.
@@ -49,7 +48,7 @@ namespace Synenia.Driver.SydeVex
         /// <param name="recordNumber">File's record number</param>
         /// <param name="flagForDeleting">Specify whether the record has a delete flag set</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroDepartmentFile(int recordNumber, 
+        public YapDigiDepartmentFile(int recordNumber, 
                                      bool flagForDeleting)
             : base(recordNumber, flagForDeleting) { }
 
@@ -60,7 +59,7 @@ namespace Synenia.Driver.SydeVex
         /// <param name="flagForDeleting">Specify whether the file has a delete flag set</param>
         /// <param name="isCorrupted">Specify whether the file is corrupted</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroDepartmentFile(int recordNumber, 
+        public YapDigiDepartmentFile(int recordNumber, 
                                      bool flagForDeleting,
                                      bool isCorrupted)
             : base(recordNumber, flagForDeleting, isCorrupted) { }
@@ -72,8 +71,8 @@ namespace Synenia.Driver.SydeVex
         /// <param name="departmentName">Department name</param>
         /// <param name="codeType">Code type to process</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroDepartmentFile(int departmentCode,
-                                     TaldaTroDeviceString departmentName,
+        public YapDigiDepartmentFile(int departmentCode,
+                                     YapDigiDeviceString departmentName,
                                      YapCodeTypes codeType)
         {
             // The code is assigned first. If it is 0 or less, the setter throws and neither the
@@ -131,7 +130,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "DepartmentCode");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "DepartmentCode");
                 }
             }
         }
@@ -139,7 +138,7 @@ namespace Synenia.Driver.SydeVex
         /// <summary>
         /// Get or set department name by underlying variable
         /// </summary>
-        public TaldaTroDeviceString DepartmentName
+        public YapDigiDeviceString DepartmentName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -156,7 +155,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "DepartmentName");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "DepartmentName");
                 }
             }
         }
@@ -188,7 +187,7 @@ namespace Synenia.Driver.SydeVex
             // These fields are written directly because the code setter would throw on the default
             // 0. The code type goes back to ASCII, not to the enum's zero value.
             number = 0;
-            name = new TaldaTroDeviceString();
+            name = new YapDigiDeviceString();
             codeType = YapCodeTypes.ASCII;
         }
         #endregion /Public interface

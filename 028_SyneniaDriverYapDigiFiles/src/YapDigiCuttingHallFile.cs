@@ -1,15 +1,14 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Synenia.Driver.SydeVex.Capacities;
-using Synenia.Driver.SydeVex.CustomDataTypes;
-using Synenia.Driver.SydeVex.Exceptions;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.Exceptions;
 
-namespace Synenia.Driver.SydeVex
+namespace Synenia.Driver.YapDigiFiles
 {
     [Serializable]
-    public class TaldaTroCuttingHallFile :
-        TaldaTroAbstractFile
+    public class YapDigiCuttingHallFile :
+        YapDigiAbstractFile
     {
         #region Private members
 
@@ -26,7 +25,7 @@ namespace Synenia.Driver.SydeVex
         /// <summary>
         /// Cutting hall name
         /// </summary>
-        private TaldaTroDeviceString name;
+        private YapDigiDeviceString name;
 
         #endregion /Private members
 
@@ -36,7 +35,7 @@ namespace Synenia.Driver.SydeVex
         /// Parameter-free constructor
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCuttingHallFile()
+        public YapDigiCuttingHallFile()
         {
             // Reset leaves number 0, linked country 0 and an empty device name. The hall number is
             // invalid until it is set.
@@ -49,7 +48,7 @@ namespace Synenia.Driver.SydeVex
         /// <param name="recordNumber">File's record number</param>
         /// <param name="flagForDeleting">Specify whether the record has a delete flag set</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCuttingHallFile(int recordNumber, 
+        public YapDigiCuttingHallFile(int recordNumber, 
                                       bool flagForDeleting)
             : base(recordNumber, flagForDeleting) { }
 
@@ -60,7 +59,7 @@ namespace Synenia.Driver.SydeVex
         /// <param name="flagForDeleting">Specify whether the file has a delete flag set</param>
         /// <param name="isCorrupted">Specify whether the file is corrupted</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCuttingHallFile(int recordNumber,
+        public YapDigiCuttingHallFile(int recordNumber,
                                       bool flagForDeleting,
                                       bool isCorrupted)
             : base(recordNumber, flagForDeleting, isCorrupted) { }
@@ -72,9 +71,9 @@ namespace Synenia.Driver.SydeVex
         /// <param name="linkedCuttingHallCountry">The cutting hall country number to link with</param>
         /// <param name="cuttingHallName">The cutting hall name</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCuttingHallFile(int cuttingHallNumber,
+        public YapDigiCuttingHallFile(int cuttingHallNumber,
                                       int linkedCuttingHallCountry,
-                                      TaldaTroDeviceString cuttingHallName)
+                                      YapDigiDeviceString cuttingHallName)
         {
             // Assignment order matters. If the hall number throws, neither the country link nor
             // the name is assigned.
@@ -132,7 +131,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "CuttingHallNumber");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "CuttingHallNumber");
                 }
             }
         }
@@ -158,7 +157,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "LinkedCuttingHallCountry");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "LinkedCuttingHallCountry");
                 }
             }
         }
@@ -166,7 +165,7 @@ namespace Synenia.Driver.SydeVex
         /// <summary>
         /// Get or set cutting hall name by underlying variable
         /// </summary>
-        public TaldaTroDeviceString CuttingHallName
+        public YapDigiDeviceString CuttingHallName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -183,7 +182,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "CuttingHallName");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "CuttingHallName");
                 }
             }
         }
@@ -198,7 +197,7 @@ namespace Synenia.Driver.SydeVex
             // default of 0.
             number = 0;
             countryNumber = 0;
-            name = new TaldaTroDeviceString();
+            name = new YapDigiDeviceString();
         }
 
         #endregion /Public interface

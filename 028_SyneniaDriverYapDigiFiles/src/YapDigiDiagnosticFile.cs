@@ -1,4 +1,4 @@
-namespace Synenia.Driver.SydeVex
+namespace Synenia.Driver.YapDigiFiles
 {
     using System;
     using System.Runtime.CompilerServices;
@@ -8,7 +8,7 @@ namespace Synenia.Driver.SydeVex
     /// Represents a single diagnostic data file downloaded from a TaldaTroTM device.
     /// </summary>
     [Serializable]
-    public class TaldaTroDiagnosticFile : TaldaTroAbstractFile
+    public class YapDigiDiagnosticFile : YapDigiAbstractFile
     {
         /// <summary>
         /// Record number field
@@ -289,10 +289,10 @@ namespace Synenia.Driver.SydeVex
         private string _baseStationFirmwareVersion;
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="TaldaTroDiagnosticFile"/> class.
+        /// Initializes a new instance of the <see cref="YapDigiDiagnosticFile"/> class.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroDiagnosticFile()
+        public YapDigiDiagnosticFile()
         {
             // Reset gives every string field an empty value and every number zero, with record
             // number 1. XmlSerializer creates instances through this public parameterless
@@ -303,24 +303,24 @@ namespace Synenia.Driver.SydeVex
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="TaldaTroDiagnosticFile"/> class.
+        /// Initializes a new instance of the <see cref="YapDigiDiagnosticFile"/> class.
         /// </summary>
         /// <param name="recordNumber">Record number</param>
         /// <param name="flagForDeleting">Flag this record for deletion</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroDiagnosticFile(int recordNumber, bool flagForDeleting)
+        public YapDigiDiagnosticFile(int recordNumber, bool flagForDeleting)
             : base(recordNumber, flagForDeleting)
         {
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="TaldaTroDiagnosticFile"/> class.
+        /// Initializes a new instance of the <see cref="YapDigiDiagnosticFile"/> class.
         /// </summary>
         /// <param name="recordNumber">Record number</param>
         /// <param name="flagForDeleting">Flag this record for deletion</param>
         /// <param name="isCorrupted">Flag this record as is corrupted</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroDiagnosticFile(int recordNumber, bool flagForDeleting, bool isCorrupted)
+        public YapDigiDiagnosticFile(int recordNumber, bool flagForDeleting, bool isCorrupted)
             : base(recordNumber, flagForDeleting, isCorrupted)
         {
         }
@@ -1329,6 +1329,12 @@ namespace Synenia.Driver.SydeVex
                 this._baseStationFirmwareVersion = value;
             }
         }
+
+        public long CutterOilCount { get; set; }
+
+        public long CutterOilPlacementCount { get; set; }
+
+        public string ScaleSerialNumber { get; set; }
 
         /// <summary>
         /// Resets the data file

@@ -1,15 +1,14 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Synenia.Driver.SydeVex.Capacities;
-using Synenia.Driver.SydeVex.CustomDataTypes;
-using Synenia.Driver.SydeVex.Exceptions;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.Exceptions;
 
-namespace Synenia.Driver.SydeVex
+namespace Synenia.Driver.YapDigiFiles
 {
     [Serializable]
-    public class TaldaTroCustomerFile :
-        TaldaTroAbstractFile
+    public class YapDigiCustomerFile :
+        YapDigiAbstractFile
     {
         #region Private members
 
@@ -21,7 +20,7 @@ namespace Synenia.Driver.SydeVex
         /// <summary>
         /// Customer's name
         /// </summary>
-        private TaldaTroDeviceString name;
+        private YapDigiDeviceString name;
 
         #endregion /Private members
 
@@ -31,7 +30,7 @@ namespace Synenia.Driver.SydeVex
         /// Parameter-free constructor
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCustomerFile()
+        public YapDigiCustomerFile()
         {
             // Reset leaves the number at 0 and the name as an empty device string. The number
             // stays outside the range that CustomerNumber accepts until it is set.
@@ -44,7 +43,7 @@ namespace Synenia.Driver.SydeVex
         /// <param name="recordNumber">File's record number</param>
         /// <param name="flagForDeleting">Specify whether the record has a delete flag set</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCustomerFile(int recordNumber,
+        public YapDigiCustomerFile(int recordNumber,
                                    bool flagForDeleting)
             : base(recordNumber, flagForDeleting) { }
 
@@ -55,7 +54,7 @@ namespace Synenia.Driver.SydeVex
         /// <param name="flagForDeleting">Specify whether the file has a delete flag set</param>
         /// <param name="isCorrupted">Specify whether the file is corrupted</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCustomerFile(int recordNumber,
+        public YapDigiCustomerFile(int recordNumber,
                                    bool flagForDeleting,
                                    bool isCorrupted)
             : base(recordNumber, flagForDeleting, isCorrupted) { }
@@ -66,8 +65,8 @@ namespace Synenia.Driver.SydeVex
         /// <param name="customerNumber">Customer number</param>
         /// <param name="customerName">Customer name</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCustomerFile(int customerNumber,
-                                   TaldaTroDeviceString customerName)
+        public YapDigiCustomerFile(int customerNumber,
+                                   YapDigiDeviceString customerName)
         {
             // The number is assigned first. If it is 0 or less, the setter throws before the name
             // is checked, and neither field is assigned.
@@ -123,7 +122,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "CustomerNumber");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "CustomerNumber");
                 }
             }
         }
@@ -131,7 +130,7 @@ namespace Synenia.Driver.SydeVex
         /// <summary>
         /// Get or set customer name by underlying variable
         /// </summary>
-        public TaldaTroDeviceString CustomerName
+        public YapDigiDeviceString CustomerName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -148,7 +147,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "CustomerName");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "CustomerName");
                 }
             }
         }
@@ -162,7 +161,7 @@ namespace Synenia.Driver.SydeVex
             // These fields are written directly because the setter would reject the default number
             // 0.
             number = 0;
-            name = new TaldaTroDeviceString();
+            name = new YapDigiDeviceString();
         }
 
         #endregion /Public interface

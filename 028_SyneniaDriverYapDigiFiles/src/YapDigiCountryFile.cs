@@ -1,18 +1,17 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Synenia.Driver.SydeVex.Capacities;
-using Synenia.Driver.SydeVex.CustomDataTypes;
-using Synenia.Driver.SydeVex.Exceptions;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.Exceptions;
 
-namespace Synenia.Driver.SydeVex
+namespace Synenia.Driver.YapDigiFiles
 {
     /// <summary>
     /// Represents Digi's country file data
     /// </summary>
     [Serializable]
-    public class TaldaTroCountryFile :
-        TaldaTroAbstractFile
+    public class YapDigiCountryFile :
+        YapDigiAbstractFile
     {
         #region Private members
 
@@ -24,7 +23,7 @@ namespace Synenia.Driver.SydeVex
         /// <summary>
         /// Country name
         /// </summary>
-        private TaldaTroDeviceString name;
+        private YapDigiDeviceString name;
 
         /// <summary>
         /// Country cool class number
@@ -44,7 +43,7 @@ namespace Synenia.Driver.SydeVex
         /// Parameter-free constructor
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCountryFile()
+        public YapDigiCountryFile()
         {
             // Reset puts the record in its default state: number 0, an empty device name, cool
             // class 0 and an empty code. A number of 0 is below what CountryNumber accepts, so a
@@ -58,7 +57,7 @@ namespace Synenia.Driver.SydeVex
         /// <param name="recordNumber">File's record number</param>
         /// <param name="flagForDeleting">Specify whether the record has a delete flag set</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCountryFile(int recordNumber,
+        public YapDigiCountryFile(int recordNumber,
                                   bool flagForDeleting)
             : base(recordNumber, flagForDeleting) { }
 
@@ -69,7 +68,7 @@ namespace Synenia.Driver.SydeVex
         /// <param name="flagForDeleting">Specify whether the file has a delete flag set</param>
         /// <param name="isCorrupted">Specify whether the file is corrupted</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCountryFile(int recordNumber,
+        public YapDigiCountryFile(int recordNumber,
                                   bool flagForDeleting,
                                   bool isCorrupted)
             : base(recordNumber, flagForDeleting, isCorrupted) { }
@@ -81,8 +80,8 @@ namespace Synenia.Driver.SydeVex
         /// <param name="countryName">Country name</param>
         /// <param name="countryCode">Country code</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TaldaTroCountryFile(int countryNumber,
-                                  TaldaTroDeviceString countryName,
+        public YapDigiCountryFile(int countryNumber,
+                                  YapDigiDeviceString countryName,
                                   string countryCode)
         {
             // Each value passes through its property setter, so a non-positive number or a null
@@ -145,7 +144,7 @@ namespace Synenia.Driver.SydeVex
                 {
                     // The exception reports RecordNumber as it stands before the assignment.
                     // During the values constructor that is still 0, the default of the int field.
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "CountryNumber");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "CountryNumber");
                 }
             }
         }
@@ -153,7 +152,7 @@ namespace Synenia.Driver.SydeVex
         /// <summary>
         /// Get or set a country name by underlying variable.
         /// </summary>
-        public TaldaTroDeviceString CountryName
+        public YapDigiDeviceString CountryName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -171,7 +170,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "CountryName");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "CountryName");
                 }
             }
         }
@@ -197,7 +196,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "CountryCoolClassNumber");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "CountryCoolClassNumber");
                 }
             }
         }
@@ -223,7 +222,7 @@ namespace Synenia.Driver.SydeVex
                 }
                 else
                 {
-                    throw new TaldaTroFileInvalidFieldValueException(GetType().Name, RecordNumber, "CountryCode");
+                    throw new YapDigiFileInvalidFieldValueException(GetType().Name, RecordNumber, "CountryCode");
                 }
             }
         }
@@ -237,7 +236,7 @@ namespace Synenia.Driver.SydeVex
             // These writes go to the fields directly rather than through the setters. A setter
             // would throw on the 0 number, which is below its minimum of 1.
             number = 0;
-            name = new TaldaTroDeviceString();
+            name = new YapDigiDeviceString();
             coolClassNumber = 0;
             shortCode = string.Empty;
         }

@@ -1,0 +1,7 @@
+[System.Serializable]
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.1432")]
+[System.ComponentModel.DesignerCategory("code")]
+[System.Xml.Serialization.XmlType(Namespace = "http://types.webservices.ticketing.vendor.example/xsd")]
+[System.Diagnostics.DebuggerStepThrough]
+public class Customer : ServiceObject {
+}

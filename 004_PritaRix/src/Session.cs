@@ -1,0 +1,11 @@
+// The service's session handle: only passed back to the service. sessionId carries it between calls.
+[System.Serializable]
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.1432")]
+[System.ComponentModel.DesignerCategory("code")]
+[System.Xml.Serialization.XmlType(Namespace = "http://types.webservices.ticketing.vendor.example/xsd")]
+[System.Diagnostics.DebuggerStepThrough]
+public class Session : ServiceObject {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElement(IsNullable = true)]
+    public string sessionId { get; set; }
+}

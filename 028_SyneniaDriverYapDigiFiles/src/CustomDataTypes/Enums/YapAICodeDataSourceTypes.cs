@@ -1,0 +1,10 @@
+namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums
+{
+    /// <summary>
+    /// Source the scale takes an AI code's data from.
+    /// </summary>
+    public enum YapAICodeDataSourceTypes
+    {
+        None
+    }
+}

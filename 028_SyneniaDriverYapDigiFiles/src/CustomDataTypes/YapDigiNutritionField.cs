@@ -1,0 +1,32 @@
+using System;
+
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
+
+namespace Synenia.Driver.YapDigiFiles.CustomDataTypes
+{
+    /// <summary>
+    /// One nutrition value of a PLU: which value it is, the amount with its unit, the percentage
+    /// of the daily intake and the texts printed around them.
+    /// </summary>
+    [Serializable]
+    public class YapDigiNutritionField
+    {
+        public YapNutritionFieldNames FieldName { get; set; }
+
+        public string CustomFieldName { get; set; }
+
+        public double NumericValue { get; set; }
+
+        public YapNutritionUnitSymbolTypes NumericValueUnitSymbol { get; set; }
+
+        public double PercentageValue { get; set; }
+
+        public string PrefixNumericValue { get; set; }
+
+        public string SuffixNumericValue { get; set; }
+
+        public string PrefixPercentageValue { get; set; }
+
+        public string SuffixPercentageValue { get; set; }
+    }
+}

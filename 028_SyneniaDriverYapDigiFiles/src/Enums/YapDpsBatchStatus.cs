@@ -1,0 +1,13 @@
+namespace Synenia.Driver.YapDigiFiles.Enums
+{
+    /// <summary>
+    /// State of a DPS batch.
+    /// </summary>
+    public enum YapDpsBatchStatus
+    {
+        Registration,
+        Transmission,
+        NotComplete,
+        Completed
+    }
+}

@@ -1,0 +1,13 @@
+namespace Synenia.Driver.YapDigiFiles.Enums
+{
+    /// <summary>
+    /// Reserve flag of a DPS batch schedule job.
+    /// </summary>
+    public enum YapDpsFlagForReserve
+    {
+        ReserveNumber,
+        NotReserveNumber,
+        OutOutput,
+        NotOutOutput
+    }
+}
