@@ -1,5 +1,4 @@
 using System;
-using System.Net.FtpClient;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Collections.Concurrent;

@@ -752,7 +752,10 @@ namespace Synenia.Driver.YapFtpClient
             int bytesReceived = 0;
             this.ConfigureDataSocket();
             this.SendCommand("RETR " + remoteFileName);
-            if (this.ftpResponse.ID != YapFtpResponseCodeTypes.ConnectionAlreadyOpen && this.ftpResponse.ID != YapFtpResponseCodeTypes.FileStatusOK)
+            // A fast server may send the transfer-start and the transfer-complete replies in one read;
+            // the complete reply then is the one parsed, and no further reply is waited for.
+            bool completed = this.ftpResponse.ID == YapFtpResponseCodeTypes.ClosingConnection || this.ftpResponse.ID == YapFtpResponseCodeTypes.FileActionComplete;
+            if (!completed && this.ftpResponse.ID != YapFtpResponseCodeTypes.ConnectionAlreadyOpen && this.ftpResponse.ID != YapFtpResponseCodeTypes.FileStatusOK)
             {
                 throw new YapFtpClientException(this.ftpResponse.Text);
             }
@@ -816,7 +819,8 @@ namespace Synenia.Driver.YapFtpClient
                 this.dataSocket.Close();
             }
 
-            this.ReceiveResponseFromServer();
+            if (!completed)
+                this.ReceiveResponseFromServer();
             if (this.ftpResponse.ID != YapFtpResponseCodeTypes.ClosingConnection && this.ftpResponse.ID != YapFtpResponseCodeTypes.FileActionComplete)
                 throw new YapFtpClientException(this.ftpResponse.Text);
         }
@@ -1053,7 +1057,7 @@ namespace Synenia.Driver.YapFtpClient
                 string substring = this.ftpResponse.Text.Substring(openBraceIndex + 1, closeBraceIndex - openBraceIndex - 1);
                 string[] substringArray = substring.Split(new char[] { ',' });
                 address = substringArray[0] + "." + substringArray[1] + "." + substringArray[2] + "." + substringArray[3];
-                ipAddress = IPAddress.Parse(address);
+                ipAddress = System.Net.IPAddress.Parse(address);
                 port = (int.Parse(substringArray[4]) << 8) + int.Parse(substringArray[5]);
                 this.dataSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 IPEndPoint ipEndPoint = new IPEndPoint(ipAddress, port);
@@ -1141,7 +1145,7 @@ namespace Synenia.Driver.YapFtpClient
                 // The first dotted-quad in the reply is taken. Any failure, including no match, a
                 // network error or an unset URL, falls back to the command socket's local address.
                 replyString = new Regex(@"(\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3})").Matches(replyString)[0].ToString();
-                return IPAddress.Parse(replyString);
+                return System.Net.IPAddress.Parse(replyString);
             }
             catch
             {

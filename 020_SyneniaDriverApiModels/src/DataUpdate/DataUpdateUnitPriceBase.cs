@@ -11,6 +11,7 @@ namespace Synenia.Driver.Api.Models.DataUpdate
     {
         PriceBasedPerKG,
 
-        PriceBasedPer100G
+        PriceBasedPer100G,
+        KG = PriceBasedPerKG
     }
 }

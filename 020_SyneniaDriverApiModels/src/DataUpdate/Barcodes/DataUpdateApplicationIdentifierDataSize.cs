@@ -11,6 +11,10 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Barcodes
     {
         Fixed,
 
-        Variable
+        Variable,
+
+        CONSTANT = Fixed,
+
+        VARIABLE = Variable
     }
 }

@@ -11,6 +11,10 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Barcodes
     {
         Numeric,
 
-        AlphaNumeric
+        AlphaNumeric,
+
+        DECIMAL = Numeric,
+
+        ALPHA = AlphaNumeric
     }
 }

@@ -13,6 +13,12 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Barcodes
 
         NotPrint,
 
-        PrintWithout
+        PrintWithout,
+
+        CONST = 3,
+
+        ENTRY = 4,
+
+        NOENTRY = 5
     }
 }

@@ -32,6 +32,30 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Barcodes
 
         Code39 = 6,
 
-        QrCode = 11
+        QrCode = 11,
+
+        C128 = Code128,
+
+        I2OF5 = ITF,
+
+        RSSE = GS1DataBarExpanded,
+
+        C128GS1LHC = 14,
+
+        C128GS1LHCPAR = 15,
+
+        C2OF5 = 16,
+
+        CODABAR = 17,
+
+        RSS14 = 18,
+
+        RSSL = 19,
+
+        UPCA = 20,
+
+        UPCAAD2 = 21,
+
+        UPCAAD5 = 22
     }
 }

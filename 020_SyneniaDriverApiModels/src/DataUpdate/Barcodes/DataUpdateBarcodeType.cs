@@ -11,6 +11,10 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Barcodes
     {
         WithAi,
 
-        NonAi
+        NonAi,
+
+        GS1 = WithAi,
+
+        CF = NonAi
     }
 }

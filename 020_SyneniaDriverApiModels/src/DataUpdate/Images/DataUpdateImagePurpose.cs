@@ -11,6 +11,8 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Images
         /// </summary>
         Label,
 
-        NonLabel
+        NonLabel,
+
+        Unknow = Label
     }
 }

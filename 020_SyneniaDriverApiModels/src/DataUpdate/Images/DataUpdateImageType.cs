@@ -11,6 +11,12 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Images
     {
         Plu,
 
-        Fixed
+        Fixed,
+
+        Unknow = Plu,
+
+        Goods = Plu,
+
+        Hospital = 2
     }
 }

@@ -11,6 +11,14 @@ namespace Synenia.Driver.Api.Models.DataUpdate.JobBatchSchedule
         /// </summary>
         Scheduled = 0,
 
-        Complete = 1
+        Complete = 1,
+
+        COMPLETED = Complete,
+
+        NOT_COMPLETE = 2,
+
+        Registration = 3,
+
+        Transmission = 4
     }
 }

@@ -11,6 +11,12 @@ namespace Synenia.Driver.Api.Models.DataUpdate.JobBatchSchedule
         /// </summary>
         Pack = 0,
 
-        Weight = 1
+        Weight = 1,
+
+        OutOutput = 2,
+
+        NotOutOutput = 3,
+
+        RESERVE_NUMBER = 4
     }
 }

@@ -16,6 +16,20 @@ namespace Synenia.Driver.Api.Models.DataUpdate.JobBatchSchedule
 
         InProgres = 3,
 
-        OnHold = 4
+        OnHold = 4,
+
+        COMPLETED = Complete,
+
+        NOT_COMPLETE = 5,
+
+        CANCELED = 6,
+
+        None = 7,
+
+        EndingProcessing = 8,
+
+        Inoperative = 9,
+
+        Operation = 10
     }
 }

@@ -23,6 +23,23 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Keyboards
         
         Clerk = 7,
         
-        Tray = 8
+        Tray = 8,
+        Ignore = 9,
+        Visible = 10,
+        InvisiblePlayable = 11,
+        Inhibited = 12,
+        BlankHidden = 13,
+        BlankPlayable = 14,
+        BlankVisible = 15,
+        InhibitedAlt = 16,
+        CodeLookup = 17,
+        ProductCode = 18,
+        Switch = 19,
+        CustomFunction = 20,
+        Disabled = 21,
+        Macro = 22,
+        Digit = 23,
+        Symbol = 24,
+        InternetSwitch = 25
     }
 }

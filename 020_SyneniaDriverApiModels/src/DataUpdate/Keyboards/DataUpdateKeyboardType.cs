@@ -11,6 +11,10 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Keyboards
     {
         Mechanical = 0,
 
-        TouchScreen = 1
+        TouchScreen = 1,
+        Normal = 2,
+        Switching = 3,
+        GeneralKeyboard = 4,
+        InternetKeyboard = 5
     }
 }

@@ -11,6 +11,7 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Labels
     {
         TopLeft = 0,
 
-        BottomLeft = 1
+        BottomLeft = 1,
+        Center = 2
     }
 }

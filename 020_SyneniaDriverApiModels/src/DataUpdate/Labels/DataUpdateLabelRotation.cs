@@ -16,5 +16,7 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Labels
         Angle180 = 180,
 
         Angle270 = 270,
+
+        None = Angle0,
     }
 }

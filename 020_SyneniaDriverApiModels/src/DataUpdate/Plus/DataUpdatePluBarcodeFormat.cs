@@ -50,6 +50,7 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Plus
 
         CCC_WWWW_PPPPP_CD = 19,
 
-        F1F2_CCCCC_PCD_XXXX_CD = 20
+        F1F2_CCCCC_PCD_XXXX_CD = 20,
+        EAN128 = 21
     }
 }

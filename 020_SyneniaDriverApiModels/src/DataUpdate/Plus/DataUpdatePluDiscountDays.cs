@@ -56,6 +56,16 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Plus
         /// <summary>
         /// All day is selected
         /// </summary>
-        AllDays = 0x7F
+        AllDays = 0x7F,
+        NONE = None,
+        MONDAY = Monday,
+        TUESDAY = Tuesday,
+        WEDNESDAY = Wednesday,
+        THURSDAY = Thursday,
+        FRIDAY = Friday,
+        SATURDAY = Saturday,
+        SUNDAY = Sunday,
+        EVERYDAY = AllDays,
+        All = AllDays
     }
 }

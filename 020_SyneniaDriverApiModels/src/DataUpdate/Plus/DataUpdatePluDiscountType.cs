@@ -23,6 +23,7 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Plus
         WeightPublicity = 12,
         QuantityFixedPriceDiscount = 13,
         Colli = 14,
-        IssueCoupon = 15
+        IssueCoupon = 15,
+        None = NoDiscount
     }
 }

@@ -42,6 +42,20 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Plus
         /// <summary>
         /// Ounce
         /// </summary>
-        Oz = 6
+        Oz = 6,
+        PCS = Pcs,
+        KG = Kg,
+        METRE = 7,
+        LITRE = 8,
+        M2 = 9,
+        M3 = 10,
+        Atmark = 11,
+        Colon = 12,
+        MinusSign = 13,
+        MultiplicationSign = 14,
+        Sharp = 15,
+        Slash = 16,
+        PluQuantityNotAvailable = 17,
+        NONE = 18
     }
 }

@@ -13,6 +13,8 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Plus
 
         SubTotal = 1,
 
-        GrandTotal = 2
+        GrandTotal = 2,
+
+        Standard = Normal
     }
 }

@@ -18,6 +18,10 @@ namespace Synenia.Driver.Api
         /// <summary>
         /// Error
         /// </summary>
-        Error = 3
+        Error = 3,
+
+        Transmitted = Updated,
+
+        TransmissionFailed = Error
     }
 }

@@ -17,5 +17,7 @@ namespace Synenia.Driver.Api
     {
         Success,
         Error,
+        Successful = Success,
+        Failed = Error,
     }
 }

@@ -38,6 +38,42 @@ namespace Synenia.Driver.Api.Executor
 
         DeleteError,
 
-        OtherTransmissionInProgress
+        OtherTransmissionInProgress,
+
+        FatalFailure = UnhandledException,
+
+        WrongArguments = InvalidArguments,
+
+        WrongInputFile = InvalidInputFile,
+
+        ConnectionFailure = ConnectionFailed,
+
+        ConnectionError = ConnectionFailed,
+
+        AuthenticationFailure = AuthenticationFailed,
+
+        AuthorizationError = AuthenticationFailed,
+
+        NoAction = NoData,
+
+        OperationDataOutOfMemoryFailure = OutOfMemory,
+
+        NoMemory = OutOfMemory,
+
+        OperationDataReadFailure = ReadError,
+
+        ReadRecordData = ReadError,
+
+        OperationDataWriteFailure = WriteError,
+
+        WriteRecordData = WriteError,
+
+        OperationDataDeleteFailure = DeleteError,
+
+        DeleteRecord = DeleteError,
+
+        OtherConnectionInProgress = OtherTransmissionInProgress,
+
+        TransmissionInProgress = OtherTransmissionInProgress
     }
 }

@@ -9,6 +9,10 @@ namespace Synenia.Driver.Api.Listeners
 
         Online,
 
-        Offline
+        Offline,
+
+        Connected = Online,
+
+        ConnectionFailed = Offline
     }
 }

@@ -1,0 +1,10 @@
+namespace Synenia.Driver.YapFtpClient.Enums
+{
+    /// <summary>
+    /// FTP sunucu tipi.
+    /// </summary>
+    public enum YapFtpServerTypes
+    {
+        Unknown
+    }
+}
