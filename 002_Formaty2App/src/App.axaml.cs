@@ -30,8 +30,13 @@ namespace Formaty2.App
 
         public App()
         {                        
-            _licenceManager = LicenceManager.Create<IFormaty2Licence, Formaty2Licence>(ProductName, PublicKey, null);            
+            _licenceManager = LicenceManager.Create<IFormaty2Licence, Formaty2Licence>(ProductName, PublicKey, new GetSettingsService().GetSettings("").LicenceServerUrl);            
         }
+
+        /// <summary>
+        /// The licence manager the windows check the licence with.
+        /// </summary>
+        internal ILicenceManager<IFormaty2Licence> Licences => _licenceManager;
 
         public override void Initialize()
         {            

@@ -78,13 +78,13 @@ namespace Synenia.Driver.YapDigiDevice
         ///     Job dekodowania danych przychodzących
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private YapDigiAbstractDecodeJob DecodeJob_;
+        private IDecodeJob<YapDigiAbstractFile> DecodeJob_;
 
         /// <summary>
         ///     Zadanie odpowiedzialne za enkodowanie danych
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private YapDigiAbstractEncodeJob EncodeJob_;
+        private IEncodeJob<YapDigiAbstractFile> EncodeJob_;
 
         /// <summary>
         ///     Tablica fontów - rozmiarów dla typów drukarek, oraz ich właściwości.
@@ -223,6 +223,22 @@ namespace Synenia.Driver.YapDigiDevice
                 string[] splited = value.Split('.');
 
                 Port = int.Parse(splited[3]) + 2000;
+            }
+        }
+
+        /// <summary>
+        ///     Nazwa hosta urządzenia: jego adres ip (bez zmiany portu)
+        /// </summary>
+        public override string Hostname
+        {
+            get
+            {
+                return device_ipAddress?.ToString();
+            }
+
+            set
+            {
+                device_ipAddress = IPAddress.Parse(value);
             }
         }
 
@@ -398,7 +414,7 @@ namespace Synenia.Driver.YapDigiDevice
         /// <summary>
         ///     Pobranie/Ustawienie job dekodowania
         /// </summary>
-        protected YapDigiAbstractDecodeJob DecodeJob
+        protected IDecodeJob<YapDigiAbstractFile> DecodeJob
         {
             get
             {
@@ -414,7 +430,7 @@ namespace Synenia.Driver.YapDigiDevice
         /// <summary>
         ///     Pobranie/Ustawienie job enkodowania
         /// </summary>
-        protected YapDigiAbstractEncodeJob EncodeJob
+        protected IEncodeJob<YapDigiAbstractFile> EncodeJob
         {
             get
             {
@@ -619,6 +635,14 @@ namespace Synenia.Driver.YapDigiDevice
 
                 field.Width = width * ((double)(font.FontWidth + font.FontSpace - font.FontCorrection) / DotsVertical);
             }
+        }
+
+        /// <summary>
+        ///     Wyliczenie rozmiaru pola (nazwa używana przez zadania kodowania)
+        /// </summary>
+        public void UpadateFieldSize(YapDigiPrintFormatField field, YapDigiTextFile text)
+        {
+            CalculateFieldSize(field, text);
         }
 
         /// <summary>

@@ -2,18 +2,18 @@ using System.Reactive;
 using System.Reactive.Linq;
 using Avalonia.Threading;
 using ReactiveUI;
-using ReactiveUI.Fody.Helpers;
+using ReactiveUI.SourceGenerators;
 using Synenia.Driver.Api.Executor;
 
 namespace Formaty2.App.ViewModels
 {
-    public class LogWindowViewModel : ViewModelBase
+    public partial class LogWindowViewModel : ViewModelBase
     {
         [Reactive]
-        public string Logs { get; set; }
+        public partial string Logs { get; set; }
         
         [Reactive]
-        public SyncResult Result { get; set; }
+        public partial SyncResult Result { get; set; }
         
         /// <summary>
         /// Logs starts as an empty string, not null. Result stays null until assigned.

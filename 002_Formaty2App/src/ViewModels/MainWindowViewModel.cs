@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json;
 using Prism.Commands;
 using ReactiveUI;
-using ReactiveUI.Fody.Helpers;
+using ReactiveUI.SourceGenerators;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -19,9 +19,24 @@ namespace Formaty2.App.ViewModels
     /// serialization includes Hostname and nothing else.
     /// </summary>
     [DataContract]
-    public class MainWindowViewModel : ViewModelBase
+    public partial class MainWindowViewModel : ViewModelBase
     {
         public ReactiveCommand<Unit, Unit> AddNewDevice_OnClickBeta { get; }
+
+        /// <summary>
+        /// Wires the button and form states to the values their rules read.
+        /// </summary>
+        public MainWindowViewModel()
+        {
+            _detectButtonEnabled = this.WhenAnyValue(x => x.Hostname, x => x.IsDetecting, x => x.IsSyncInProgress)
+                .Select(IsDetectButtonEnabled).ToProperty(this, x => x.DetectButtonEnabled);
+            _syncButtonEnabled = this.WhenAnyValue(x => x.Hostname, x => x.IsDetecting, x => x.IsSyncInProgress, x => x.SelectedDeviceType)
+                .Select(IsSyncButtonEnabled).ToProperty(this, x => x.SyncButtonEnabled);
+            _formInputEnabled = this.WhenAnyValue(x => x.IsDetecting, x => x.IsSyncInProgress)
+                .Select(IsFormInputActive).ToProperty(this, x => x.FormInputEnabled);
+            AddNewDevice_OnClickBeta = ReactiveCommand.Create(AddDevice);
+        }
+
         /// <summary>
         /// Fixed Polish UI texts, exposed as read-only properties for the view to bind to.
         /// </summary>
@@ -37,12 +52,12 @@ namespace Formaty2.App.ViewModels
         /// </summary>
         [DataMember]
         [Reactive]
-        public string Hostname { get; set; }
+        public partial string Hostname { get; set; }
 
         public string DeviceTypeLabel => "Model urządzenia:";
 
         [Reactive]
-        public DeviceTypeViewModel SelectedDeviceType { get; set; }
+        public partial DeviceTypeViewModel SelectedDeviceType { get; set; }
 
         public List<DeviceTypeViewModel> DeviceTypesOptions { get; set; }
 
@@ -52,48 +67,48 @@ namespace Formaty2.App.ViewModels
         /// ObservableAsProperty values have no setter. They change only through the observable
         /// pipeline attached to them.
         /// </summary>
-        [ObservableAsProperty]
-        public bool DetectButtonEnabled { get; }
+        readonly ObservableAsPropertyHelper<bool> _detectButtonEnabled;
+        public bool DetectButtonEnabled => _detectButtonEnabled.Value;
 
-        [ObservableAsProperty]
-        public bool FormInputEnabled { get; }
-
-        [Reactive]
-        public bool IsDetecting { get; set; }
+        readonly ObservableAsPropertyHelper<bool> _formInputEnabled;
+        public bool FormInputEnabled => _formInputEnabled.Value;
 
         [Reactive]
-        public bool ShowDetectDeviceTypeError { get; set; }
+        public partial bool IsDetecting { get; set; }
 
         [Reactive]
-        public string DetectDeviceTypeError { get; set; }
+        public partial bool ShowDetectDeviceTypeError { get; set; }
+
+        [Reactive]
+        public partial string DetectDeviceTypeError { get; set; }
 
         public string DetectDeviceTypeErrorText => "Nie udało się wykryć modelu urządzenia.";
         public string DetectingInProgressText => "Wykrywanie...";
         public string IpAdressErrorText => "Błędny adres IP";
 
         [Reactive]
-        public bool IpAdressError { get; set; }
+        public partial bool IpAdressError { get; set; }
 
         [Reactive]
-        public bool IsSyncInProgress { get; set; }
+        public partial bool IsSyncInProgress { get; set; }
 
-        [ObservableAsProperty]
-        public bool SyncButtonEnabled { get; }
+        readonly ObservableAsPropertyHelper<bool> _syncButtonEnabled;
+        public bool SyncButtonEnabled => _syncButtonEnabled.Value;
 
         public string SendButtonText => "Wyślij dane";
         public string DataToSendLabel => "Dane do wysłania:";
 
         [Reactive]
-        public List<TaskViewModel> DataToSendOptions { get; set; }
+        public partial List<TaskViewModel> DataToSendOptions { get; set; }
 
         [Reactive]
-        public bool ShowSyncSuccessText { get; set; }
+        public partial bool ShowSyncSuccessText { get; set; }
 
         [Reactive]
-        public bool ShowSyncErrorText { get; set; }
+        public partial bool ShowSyncErrorText { get; set; }
 
         [Reactive]
-        public bool ShowNoDataToSendText { get; set; }
+        public partial bool ShowNoDataToSendText { get; set; }
 
         public string SyncSuccessText => "Transmisja zakończona sukcesem.";
         public string SyncErrorText => "Transmisja zakończona błędem.";
@@ -106,50 +121,50 @@ namespace Formaty2.App.ViewModels
         public string LicenceIsValidText => "Posiadasz ważną licencję.";
 
         [Reactive]
-        public SyncResults SyncResults { get; set; }
+        public partial SyncResults SyncResults { get; set; }
 
         [Reactive]
-        public string SyncErrorMessage { get; set; }
+        public partial string SyncErrorMessage { get; set; }
 
         [Reactive]
-        public bool Backfeed { get; set; }
+        public partial bool Backfeed { get; set; }
 
         [Reactive]
-        public TimeSpan ReportsTime { get; set; }
+        public partial TimeSpan ReportsTime { get; set; }
 
         [Reactive]
-        public string OutputDirectory { get; set; }
+        public partial string OutputDirectory { get; set; }
 
         [Reactive]
-        public bool OutputDirectoryError { get; set; }
+        public partial bool OutputDirectoryError { get; set; }
 
         [Reactive]
-        public bool SaveReportsSettingsSucces { get; set; }
+        public partial bool SaveReportsSettingsSucces { get; set; }
 
         [Reactive]
-        public bool SaveReportsSettingsError { get; set; }
+        public partial bool SaveReportsSettingsError { get; set; }
 
         [Reactive]
-        public string SaveReportsSettingsErrorText { get; set; }
+        public partial string SaveReportsSettingsErrorText { get; set; }
 
         public ObservableCollection<Device> Devices { get; set; }
 
         [Reactive]
-        public bool DevicesIpAdressIsValid { get; set; }
+        public partial bool DevicesIpAdressIsValid { get; set; }
 
         public List<string> LicenceErrors { get; set; }
 
         [Reactive]
-        public string Hid { get; set; }
+        public partial string Hid { get; set; }
 
         [Reactive]
-        public string LicenceInfo { get; set; }
+        public partial string LicenceInfo { get; set; }
 
         [Reactive]
-        public bool LicenceIsValid { get; set; }
+        public partial bool LicenceIsValid { get; set; }
 
         [Reactive]
-        public bool GetReports { get; set; }
+        public partial bool GetReports { get; set; }
 
         public string Owner { get; set; }
         public DateTime? ValidTo { get; set; }
@@ -161,15 +176,15 @@ namespace Formaty2.App.ViewModels
         public string LicenceCode { get; set; }
 
         [Reactive]
-        public string LicenceLoadError { get; set; }
+        public partial string LicenceLoadError { get; set; }
 
         public string LicenceLoadErrorText => "Nieprawidłowy klucz licencji";
 
         [Reactive]
-        public bool ShowLicenceLoadError { get; set; }
+        public partial bool ShowLicenceLoadError { get; set; }
 
         [Reactive]
-        public List<string> DeviceTypes { get; set; }
+        public partial List<string> DeviceTypes { get; set; }
 
         private DelegateCommand<Device> _deleteCommand;
         /// <summary>

@@ -1,16 +1,16 @@
-using ReactiveUI.Fody.Helpers;
+using ReactiveUI.SourceGenerators;
 
 namespace Formaty2.App.ViewModels
 {
     /// <summary>
     /// One job parameter. Only Value raises change notifications when edited.
     /// </summary>
-    public class TaskParameterViewModel : ViewModelBase
+    public partial class TaskParameterViewModel : ViewModelBase
     {
         public string Key { get; set; }
         public string Label { get; set; }
 
         [Reactive]
-        public string Value { get; set; }
+        public partial string Value { get; set; }
     }
 }

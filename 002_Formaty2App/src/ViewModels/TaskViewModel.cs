@@ -1,18 +1,18 @@
 using System.Collections.Generic;
-using ReactiveUI.Fody.Helpers;
+using ReactiveUI.SourceGenerators;
 
 namespace Formaty2.App.ViewModels
 {
     /// <summary>
     /// One selectable job. IsChecked is reactive, so the view sees selection changes.
     /// </summary>
-    public class TaskViewModel : ViewModelBase
+    public partial class TaskViewModel : ViewModelBase
     {
         public string Name { get; set; }
         public string Path { get; set; }
 
         [Reactive]
-        public bool IsChecked { get; set; }
+        public partial bool IsChecked { get; set; }
 
         public List<TaskParameterViewModel> Parameters { get; set; } = new List<TaskParameterViewModel>();
 

@@ -4,7 +4,7 @@ using Avalonia.Markup.Xaml;
 
 namespace Formaty2.App.Views
 {    
-    public class LogWindow : Avalonia.Controls.Window
+    public partial class LogWindow : Avalonia.Controls.Window
     {
         /// <summary>
         /// Shows the Logs property of its DataContext as monospaced text.

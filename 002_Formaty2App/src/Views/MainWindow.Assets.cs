@@ -5,6 +5,7 @@ using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
 using Avalonia.Controls.Shapes;
 using Avalonia.Data;
+using Avalonia.Input;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml.MarkupExtensions;
 using Avalonia.Markup.Xaml.Templates;
@@ -13,6 +14,7 @@ using Avalonia.Media;
 using Avalonia.Media.Imaging;
 using Avalonia.Platform;
 using Avalonia.Styling;
+using Avalonia.Controls.Templates;
 
 namespace Formaty2.App.Views
 {
@@ -21,14 +23,13 @@ namespace Formaty2.App.Views
         internal static void PopulateLayout(IServiceProvider serviceProvider, MainWindow window)
         {
             var nameScope = new NameScope();
-            var assets = AvaloniaLocator.Current.GetService<IAssetLoader>();
 
             // All children and bindings are added between BeginInit and EndInit, so the window
             // finishes initialising once, with the whole tree in place.
             window.BeginInit();
             // The icon is opened from an avares resource URI. The file must be packaged under
             // exactly this assembly and path, or opening it fails and no window is built.
-            window.Icon = new WindowIcon(assets.Open(new Uri("avares://Formaty2.App/Assets/icon.ico")));
+            window.Icon = new WindowIcon(AssetLoader.Open(new Uri("avares://Formaty2.App/Assets/icon.ico")));
             window.Title = "FENTETOR Formaty";
             window.Name = "_window";
             nameScope.Register("_window", window);
@@ -108,7 +109,7 @@ namespace Formaty2.App.Views
             // Items, SelectedItem and IsEnabled all come from bindings. The SelectionChanged
             // handler runs in addition to the SelectedDeviceType binding, not instead of it.
             var deviceTypeBox = new ComboBox { SelectedIndex = 0, Width = 200d };
-            deviceTypeBox.Bind(ItemsControl.ItemsProperty, new Binding("DeviceTypesOptions"));
+            deviceTypeBox.Bind(ItemsControl.ItemsSourceProperty, new Binding("DeviceTypesOptions"));
             deviceTypeBox.Bind(SelectingItemsControl.SelectedItemProperty, new Binding("SelectedDeviceType"));
             deviceTypeBox.Bind(InputElement.IsEnabledProperty, new Binding("FormInputEnabled"));
             deviceTypeBox.SelectionChanged += window.ComboBox_SelectionChanged;
@@ -158,7 +159,7 @@ namespace Formaty2.App.Views
             syncPanel.Children.Add(dataToSendPanel);
 
             var dataToSendItems = new ItemsControl();
-            dataToSendItems.Bind(ItemsControl.ItemsProperty, new Binding("DataToSendOptions"));
+            dataToSendItems.Bind(ItemsControl.ItemsSourceProperty, new Binding("DataToSendOptions"));
             dataToSendItems.ItemTemplate = CreateTemplate(XamlClosure_2.Build, serviceProvider);
             dataToSendPanel.Children.Add(dataToSendItems);
 
@@ -225,7 +226,7 @@ namespace Formaty2.App.Views
             // viewer's automatic scroll bars make a larger image reachable rather than shrunk.
             printFormatPanel.Children.Add(new Image
             {
-                Source = new Bitmap(assets.Open(new Uri("avares://Formaty2.App/Assets/PodgladEtykiet.jpg"))),
+                Source = new Bitmap(AssetLoader.Open(new Uri("avares://Formaty2.App/Assets/PodgladEtykiet.jpg"))),
                 Stretch = Stretch.None
             });
 
@@ -328,7 +329,7 @@ namespace Formaty2.App.Views
 
             var devicesGrid = new DataGrid { Name = "MyDataGrid" };
             nameScope.Register("MyDataGrid", devicesGrid);
-            devicesGrid.Bind(DataGrid.ItemsProperty, new Binding("Devices"));
+            devicesGrid.Bind(DataGrid.ItemsSourceProperty, new Binding("Devices"));
             // Only the two template columns declared below are shown. Properties of the Devices
             // items do not produce extra columns.
             devicesGrid.AutoGenerateColumns = false;
@@ -460,12 +461,9 @@ namespace Formaty2.App.Views
         /// Each template wraps build in a deferred factory. The item control is created each time
         /// the template is applied, with the same serviceProvider given to PopulateLayout.
         /// </summary>
-        private static DataTemplate CreateTemplate(Func<IServiceProvider, object> build, IServiceProvider serviceProvider)
+        private static IDataTemplate CreateTemplate(Func<IServiceProvider, object> build, IServiceProvider serviceProvider)
         {
-            return new DataTemplate
-            {
-                Content = XamlIlRuntimeHelpers.DeferredTransformationFactoryV2<IControl>(build, serviceProvider)
-            };
+            return new FuncDataTemplate<object>((item, scope) => (Control)build(serviceProvider));
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Formaty2.App.Views
 {
     public partial class MainWindow : Window
     {
-        private readonly ILicenceManager<IFormaty2Licence> _licenceManager = LicenceManager.Create<IFormaty2Licence, Formaty2Licence>("formaty2", "LICENCE_PUBLIC_KEY", null);
+        private readonly ILicenceManager<IFormaty2Licence> _licenceManager = ((App)Application.Current).Licences;
         private static readonly NLog.Logger _log = NLog.LogManager.GetCurrentClassLogger();
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace Formaty2.App.Views
 
         private void InitializeComponent()
         {
-            AvaloniaXamlLoader.Load(this);
+            PopulateLayout(null, this);
         }
         /// <summary>
         /// The address is validated before any detect state is changed. An invalid address only
@@ -66,9 +66,7 @@ namespace Formaty2.App.Views
             string? deviceType = null;
             Task.Run(async () =>
             {
-
-                
-                
+                await DetectDeviceTypeAsync(hostname);
             });
         }
 
@@ -447,7 +445,7 @@ namespace Formaty2.App.Views
             ViewModel.Devices.Add(new Device { IpAddress = "0.0.0.0", Dpi = "200", Type = ViewModel.SelectedDeviceType.Type });
             ObservableCollection<Device> list = ViewModel.Devices;
             list.Add(new Device { IpAddress = "2.3.4.5", Dpi = "200", Type = ViewModel.SelectedDeviceType.Type });
-            dataGrid.Items = list;
+            dataGrid.ItemsSource = list;
         }
 
         private async Task<string> ChooseOutputDirectory()
@@ -531,8 +529,7 @@ namespace Formaty2.App.Views
         /// </summary>
         private void RestartReportsService()
         {
-            ServiceController service = new ServiceController("yreportsserver");
-            if (service.Status != ServiceControllerStatus.Running)
+            if (ReportsServiceStatus() != ServiceControllerStatus.Running)
             {
                 startBatFile("StartService.bat");
             }
@@ -548,8 +545,7 @@ namespace Formaty2.App.Views
         /// </summary>
         public void HandleGetReports_OnClick(object sender, RoutedEventArgs args)
         {
-            ServiceController service = new ServiceController("yreportsserver");
-            if (service.Status == ServiceControllerStatus.Running)
+            if (ReportsServiceStatus() == ServiceControllerStatus.Running)
             {
                 startBatFile("StopService.bat");
                 ViewModel.GetReports = false;

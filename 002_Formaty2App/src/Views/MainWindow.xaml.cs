@@ -73,14 +73,14 @@ namespace Formaty2.App.Views
             }, DispatcherPriority.Normal);
         }
 
-        private static IControl CreateNameItemTemplate()
+        private static Control CreateNameItemTemplate()
         {
             var nameText = new TextBlock();
             nameText.Bind(TextBlock.TextProperty, new Binding("Name"));
             return nameText;
         }
 
-        private static IControl CreateParameterGroupTemplate()
+        private static Control CreateParameterGroupTemplate()
         {
             var panel = new StackPanel();
 
@@ -92,7 +92,7 @@ namespace Formaty2.App.Views
 
             var parameters = new ItemsControl();
             panel.Children.Add(parameters);
-            parameters.Bind(ItemsControl.ItemsProperty, new Binding("Parameters"));
+            parameters.Bind(ItemsControl.ItemsSourceProperty, new Binding("Parameters"));
             // A group's parameters show only while its checkbox is checked.
             parameters.Bind(Visual.IsVisibleProperty, new Binding("IsChecked"));
             parameters.Padding = new Thickness(28, 0, 0, 5);
@@ -101,7 +101,7 @@ namespace Formaty2.App.Views
             return panel;
         }
 
-        private static IControl CreateParameterTemplate()
+        private static Control CreateParameterTemplate()
         {
             var panel = new StackPanel { Spacing = 5 };
 
@@ -121,7 +121,7 @@ namespace Formaty2.App.Views
             return panel;
         }
 
-        private static IControl CreateIpAddressEditor()
+        private static Control CreateIpAddressEditor()
         {
             var border = new Border
             {
@@ -141,7 +141,7 @@ namespace Formaty2.App.Views
             return border;
         }
 
-        private static IControl CreateDeviceTypeSelector()
+        private static Control CreateDeviceTypeSelector()
         {
             var comboBox = new ComboBox();
             // The chosen entry is written back to the row's Type.
@@ -156,7 +156,7 @@ namespace Formaty2.App.Views
                 RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor) { AncestorType = typeof(Window) },
                 Mode = BindingMode.TwoWay
             };
-            comboBox.Bind(ItemsControl.ItemsProperty, deviceTypesBinding);
+            comboBox.Bind(ItemsControl.ItemsSourceProperty, deviceTypesBinding);
 
             return comboBox;
         }

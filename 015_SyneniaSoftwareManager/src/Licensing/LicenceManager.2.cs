@@ -13,6 +13,7 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Synenia.SoftwareManager.Licensing.Utils;
+using Synenia.SoftwareManager.Utils;
 
 namespace Synenia.SoftwareManager.Licensing
 {

@@ -27,7 +27,7 @@ namespace Synenia.SoftwareManager.Licensing
         {
             // Binds the interface ILicence to the concrete Licence type, which is the type the
             // manager instantiates for licences. apiUrl may stay null.
-            return new LicenceManager<ILicence, Licence>(productName, publicKey, apiUrl);
+            return new LicenceManager<ILicence, Licence>(productName, LicenceManager<ILicence, Licence>.GetPublicKey(publicKey), apiUrl);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace Synenia.SoftwareManager.Licensing
             // The constraints require TLicenceObj to derive from Licence, implement TLicence and
             // have a parameterless constructor, so the manager can create instances that satisfy
             // the interface.
-            return new LicenceManager<TLicence, TLicenceObj>(productName, publicKey, apiUrl);
+            return new LicenceManager<TLicence, TLicenceObj>(productName, LicenceManager<TLicence, TLicenceObj>.GetPublicKey(publicKey), apiUrl);
         }
     }
 }

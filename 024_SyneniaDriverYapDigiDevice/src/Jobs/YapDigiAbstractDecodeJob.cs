@@ -13,7 +13,7 @@ namespace Synenia.Driver.YapDigiDevice.Jobs
 	/// Base for jobs that read protocol bytes, a stream or a string back into a device file, using
 	/// the same code page as the encode jobs.
 	/// </summary>
-	public abstract class YapDigiAbstractDecodeJob
+	public abstract class YapDigiAbstractDecodeJob : IDecodeJob<YapDigiAbstractFile>
 	{
 		//Constructor
 		[TargetedPatchingOptOut("Performance critical to inline across NGen image boundaries")]

@@ -13,7 +13,7 @@ namespace Synenia.Driver.YapDigiDevice.Jobs
 	/// Base for jobs that write a device file into protocol bytes, a stream or a string. It
 	/// supplies BCD, hex, text and bitmap encoders that use the device's code page.
 	/// </summary>
-	public abstract class YapDigiAbstractEncodeJob
+	public abstract class YapDigiAbstractEncodeJob : IEncodeJob<YapDigiAbstractFile>
 	{
 		//Constructor
 		[TargetedPatchingOptOut("Performance critical to inline across NGen image boundaries")]

@@ -104,6 +104,12 @@ namespace Synenia.Driver.YapDigiDevice.Tools
             RECT rect;
             Bitmap result;
 
+            // GDI exists on Windows only; elsewhere the same conversion is done in managed code.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return ConvertImageTo1bbManaged(b, invertColors);
+            }
+
             width = b.Width;
             height = b.Height;
             sourceHbitmap = b.GetHbitmap();
@@ -189,6 +195,48 @@ namespace Synenia.Driver.YapDigiDevice.Tools
             DeleteObject(sourceHbitmap);
             DeleteObject(resultHbitmap);
             DeleteObject(brush);
+
+            return result;
+        }
+
+        /// <summary>
+        /// Managed form of the GDI copy above: a 1-bit bitmap with black at palette index 0 and
+        /// white at 1. Each pixel (laid over light grey where transparent, as GetHbitmap does)
+        /// takes the nearer of black and white; with invertColors the pixel is inverted first.
+        /// </summary>
+        public static Bitmap ConvertImageTo1bbManaged(Bitmap b, bool invertColors)
+        {
+            int width = b.Width;
+            int height = b.Height;
+            Bitmap result = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format1bppIndexed);
+            System.Drawing.Imaging.ColorPalette palette = result.Palette;
+            palette.Entries[0] = Color.Black;
+            palette.Entries[1] = Color.White;
+            result.Palette = palette;
+            result.SetResolution(200, 200);
+
+            System.Drawing.Imaging.BitmapData bits = result.LockBits(new Rectangle(0, 0, width, height),
+                System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format1bppIndexed);
+            byte[] row = new byte[bits.Stride];
+            for (int y = 0; y < height; y++)
+            {
+                Array.Clear(row, 0, row.Length);
+                for (int x = 0; x < width; x++)
+                {
+                    Color c = b.GetPixel(x, y);
+                    int sum = (c.R + c.G + c.B) * c.A / 255 + 3 * Color.LightGray.R * (255 - c.A) / 255;
+                    if (invertColors)
+                    {
+                        sum = 765 - sum;
+                    }
+                    if (sum * 2 > 765)
+                    {
+                        row[x >> 3] |= (byte)(0x80 >> (x & 7));
+                    }
+                }
+                Marshal.Copy(row, 0, bits.Scan0 + y * bits.Stride, row.Length);
+            }
+            result.UnlockBits(bits);
 
             return result;
         }

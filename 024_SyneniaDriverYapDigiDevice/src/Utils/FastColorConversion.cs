@@ -69,6 +69,9 @@ namespace Synenia.Driver.YapDigiDevice.Utils
         /// </summary>
         public static Bitmap ConvertImageTo1bb(Bitmap b, bool invertColors)
         {
+            // GDI exists on Windows only; elsewhere the managed copy of this conversion is used.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return Tools.YapFastColorConversion.ConvertImageTo1bbManaged(b, invertColors);
             int ix = b.Width, iy = b.Height;
             IntPtr hbmOld = b.GetHbitmap();
             Bitmapinfo bi = new Bitmapinfo();

@@ -68,5 +68,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         FlexiBarcode8 = 28,
 
         FlexiBarcode9 = 29,
+
+        NoBarcode = NonBarcode,
+        Code128 = 30,
     }
 }

@@ -8,5 +8,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         Plu = 1,
 
         Fixed = 2,
+        // Goods images are the PLU images; Hospital is a category of its own.
+        Commdty = Plu,
+        Hospital = 3,
     }
 }

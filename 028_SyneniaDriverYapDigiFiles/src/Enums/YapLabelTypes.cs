@@ -247,5 +247,7 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         F99 = 115,
 
         F100 = 116,
+        // The label used when a PLU names none: the first POD label.
+        Label1 = F1,
     }
 }

@@ -9,6 +9,10 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 
         SM90_TWB2150_2151 = 1,
 
+        SM90_MAINBOARD_TYPE_V1 = SM90_TWB1600,
+
+        SM90_MAINBOARD_TYPE_V2 = SM90_TWB2150_2151,
+
         SM500 = 2,
 
         SM90_TouchScreen = 3,

@@ -23,5 +23,25 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         SM500TS_V2 = 7,
 
         SM500_MK4 = 8,
+
+        SM500MK4 = SM500_MK4,
+
+        // Model names the model detection maps; the scale's codes for them are not known here,
+        // so each has a code of its own.
+        SM90 = 9,
+
+        SM80 = 10,
+
+        SM80L = 11,
+
+        CM10 = 12,
+
+        SM500 = 13,
+
+        SM500T = 14,
+
+        SM500TC = 15,
+
+        SM320 = 16,
     }
 }

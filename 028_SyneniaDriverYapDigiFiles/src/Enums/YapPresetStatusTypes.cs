@@ -27,5 +27,24 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         DepartmentKey = 16,
 
         GroupKey = 32
+,
+        Function = FunctionKey,
+        // Statuses of FreeStyle keyboard keys (written by the driver).
+        Switch = 33,
+        CustomFunction = 34,
+        Disabled = 35,
+        Macro = 36,
+        Digit = 37,
+        Symbol = 38,
+        InternetSwitch = 39,
+        // Statuses of keys read back from a scale keyboard.
+        FunctionKeyHidden = 40,
+        FunctionKeyVisible = 41,
+        FunctionKeyInvisibleButAvailable = 42,
+        MomentaryScanInhibited = 43,
+        BlankKeyHidden = 44,
+        BlankKeyInvisibleButAvailable = 45,
+        BlankKeyVisible = 46,
+        MomentaryScanInhibitedAlt = 47
     }
 }

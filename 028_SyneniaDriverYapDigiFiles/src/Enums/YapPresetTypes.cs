@@ -7,5 +7,9 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         Additional = 1,
 
         Mechanical = 2,
+        InNormalLayer = Normal,
+        InSwitchingLayer = 3,
+        FreeStyle2GKeyboard = 4,
+        FreeStyle2IKeyboard = 5,
     }
 }

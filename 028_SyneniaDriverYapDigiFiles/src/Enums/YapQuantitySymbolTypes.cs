@@ -26,5 +26,24 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         MeterSquare = 9,
 
         L = 10
+,
+        // Other spellings of the symbols above.
+        None = NoSymbol,
+        PCs = PCS,
+        Kg = KG,
+        M = Meter,
+        METRE = Meter,
+        M2 = MeterSquare,
+        Litr = L,
+        LITRE = L,
+        M3 = 19,
+        // Marks printed in place of a unit.
+        Atmark = 11,
+        Colon = 12,
+        MinusSign = 13,
+        MultiplicationSign = 14,
+        Sharp = 15,
+        Slash = 16,
+        PluQuantityNotAvailable = 17
     }
 }

@@ -13,5 +13,11 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 		/// </summary>
 		UpdateFailed = 10,
 		Validation = 12
+		,
+		/// <summary>
+		/// Set by the driver when it writes a tag record: no result yet, the scale sets one after
+		/// the update.
+		/// </summary>
+		Changed = Unknown
 	}
 }

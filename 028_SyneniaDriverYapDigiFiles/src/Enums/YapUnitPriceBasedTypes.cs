@@ -5,5 +5,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         PriceBasedPerKG = 0,
 
         PriceBasedPer100G = 1,
+        Kg = PriceBasedPerKG,
+        UnitPriceBased_kg = PriceBasedPerKG,
+        UnitPriceBased_100g = PriceBasedPer100G,
     }
 }

@@ -458,7 +458,7 @@ namespace Synenia.Driver
             bitmap.RotateFlip(
                 System.Drawing.RotateFlipType.Rotate180FlipX);
 
-            System.Drawing.Bitmap rgbimage = YapDevice.Utils.YapFastColorConversion
+            System.Drawing.Bitmap rgbimage = YapDigiDevice.Tools.YapFastColorConversion
                 .ConvertImageTo1bb(bitmap, invertColors);
 
             var rgbstream = new System.IO.MemoryStream();

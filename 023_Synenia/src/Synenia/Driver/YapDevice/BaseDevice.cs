@@ -134,7 +134,7 @@ namespace Synenia.Driver.YapDevice
         public virtual string Hostname { get; set; }
 	
 		[Obsolete("Use 'Hostname' instead")]
-		public string DeviceIPAddress
+		public virtual string DeviceIPAddress
 		{
 			get
 			{

@@ -58,9 +58,9 @@ namespace Synenia.Driver.YapDigiDevicesController
 
             //Set parameters
             object[] parameters;
-            // Zero or negative ports are passed as 0, and the four arguments are always in the
-            // order host, port, connection type, FTP port, which the device constructor must
-            // match.
+            // Zero or negative ports are passed as 0. The DLL route passes the four arguments in
+            // the order host, port, connection type, FTP port, which the device constructor must
+            // match; device types found in the cache are built by CreateDevice.
             if ((devicePort > 0) && (deviceFtpPort > 0))
             {
                 parameters = new object[] { deviceIPAddress, devicePort,
@@ -91,7 +91,7 @@ namespace Synenia.Driver.YapDigiDevicesController
                 {
                     // Any failure to build the cached type is swallowed and the DLL route is tried
                     // instead.
-                    device = (IDevice)Activator.CreateInstance(type, parameters);
+                    device = (IDevice)CreateDevice(type, deviceIPAddress, connectionType, devicePort, deviceFtpPort);
                 }
             }
             catch (Exception)
@@ -138,6 +138,40 @@ namespace Synenia.Driver.YapDigiDevicesController
             device.DeviceType = deviceType;
 
             return device;
+        }
+
+        /// <summary>
+        /// Device families declare different constructors; the first of these that the type has
+        /// builds it. With both ports given: (host, port, connection type, FTP port), then (host,
+        /// port, FTP port, connection type). Then the ones that take only the ports given, so a
+        /// port not given (zero or less) keeps the device's own default (TCP 2000 + last octet of
+        /// the address): (host, port, connection type), (host, connection type, FTP port), (host,
+        /// connection type). Last the two four-argument forms with 0 for a port not given.
+        /// </summary>
+        private static object CreateDevice(Type type, string host, YapDeviceConnectionTypes connectionType, int port, int ftpPort)
+        {
+            object[][] full =
+            {
+                new object[] { host, Math.Max(port, 0), connectionType, Math.Max(ftpPort, 0) },
+                new object[] { host, Math.Max(port, 0), Math.Max(ftpPort, 0), connectionType }
+            };
+            var candidates = new List<object[]>();
+            if (port > 0 && ftpPort > 0) candidates.AddRange(full);
+            if (port > 0) candidates.Add(new object[] { host, port, connectionType });
+            if (ftpPort > 0) candidates.Add(new object[] { host, connectionType, ftpPort });
+            candidates.Add(new object[] { host, connectionType });
+            candidates.AddRange(full);
+
+            foreach (object[] arguments in candidates)
+            {
+                Type[] signature = Array.ConvertAll(arguments, a => a == null ? typeof(string) : a.GetType());
+                ConstructorInfo constructor = type.GetConstructor(signature);
+                if (constructor != null)
+                {
+                    return constructor.Invoke(arguments);
+                }
+            }
+            throw new MissingMethodException(type.FullName, ".ctor");
         }
 
         /// <summary>

@@ -13,5 +13,9 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         Angle180 = 128,
 
         Angle270 = 192,
+        Rotate0 = Angle0,
+        Rotate90 = Angle90,
+        Rotate180 = Angle180,
+        Rotate270 = Angle270,
     }
 }

@@ -12,5 +12,7 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         Wide = 2,
 
         Narrow = 3,
+        // The size used when a label field names none.
+        Size1mm = Standard,
     }
 }

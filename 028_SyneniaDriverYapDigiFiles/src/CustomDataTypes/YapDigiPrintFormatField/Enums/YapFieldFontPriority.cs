@@ -8,5 +8,7 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         Master = 0,
 
         Format = 1,
+        // No priority given: read as Master, like an unset value.
+        None = Master,
     }
 }

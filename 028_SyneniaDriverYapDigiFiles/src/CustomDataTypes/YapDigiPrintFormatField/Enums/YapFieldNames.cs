@@ -611,5 +611,21 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
 
         ////No.168 Sub Total Label
         SubTotalLabelCount = 296,
+
+        BarCode = Barcode,
+
+        Total = 297,
+
+        Extras = 298,
+
+        TurnOver = 299,
+
+        CustomerNRIP = 300,
+
+        AmountReceived = 301,
+
+        RegisterNr = 302,
+
+        User = 303,
     }
 }

@@ -1,0 +1,12 @@
+namespace Synenia.Driver.YapDevice.Enums
+{
+	/// <summary>
+	/// Makers of the supported devices.
+	/// </summary>
+	public enum YapDeviceManufacturers
+	{
+		Digi,
+		DigiTechnology,
+		Lanvovo
+	}
+}

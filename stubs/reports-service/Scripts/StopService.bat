@@ -1,0 +1,7 @@
+#!/bin/sh
+# Stand-in for the StopService.bat script of the reports service "yreportsserver" (a Windows
+# service that is not in the tree). Formaty2.App runs it from Reports/Scripts/ beside the program.
+# It only records the request: the service's state (read back by Formaty2.App) and a log line.
+dir="$(cd "$(dirname "$0")/.." && pwd)"
+echo "Stopped" > "$dir/yreportsserver.state"
+echo "$(date '+%Y-%m-%d %H:%M:%S') StopService -> Stopped" >> "$dir/yreportsserver.log"
