@@ -20,7 +20,7 @@ bash stubs/start-all.sh
 
 pkgs=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$pkgs/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
-xvfb-run -a mono "$runner" tests/Synenia.Tests/bin/Release/net48/Synenia.Tests.dll -xml "$out/synenia.xml" -parallel none
+xvfb-run -a mono "$runner" tests/Synenia.Tests/bin/Release/net48/Synenia.Tests.dll -xml "$out/synenia.xml" -parallel none -noshadow
 dotnet test tests/Formaty2.Tests/Formaty2.Tests.csproj -c Release --no-build --logger "trx;LogFileName=formaty2.trx" --results-directory "$out"
 
 python3 - "$out" <<'PY'

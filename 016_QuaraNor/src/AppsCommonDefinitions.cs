@@ -30,6 +30,7 @@ namespace QuaraNor
         COUPAPP     = 9,
         GIFTAPP     = 10,
         PAYOPTMJR   = 21,
+        FLEET       = UTAOPT,
     }
 
     public delegate void FnAppsProcessInfo(POS_APPS application, int phase_id, string phase_description);
@@ -62,6 +63,11 @@ namespace QuaraNor
         MERCHANT_PROFILE_2          = 0x20000,
         MERCHANT_PROFILE_3          = 0x40000,
         MERCHANT_PROFILE_4          = 0x80000,
+        // names used by PePTerminalNet
+        FLAG_APPLICATION            = NONE,
+        FLAG_DEFAULT                = DEAFULT,
+        FLAG_MERCHANT_PROFILE_1     = MERCHANT_PROFILE_1,
+        FLAG_MERCHANT_PROFILE_2     = MERCHANT_PROFILE_2,
     } 
     #endregion
     

@@ -30,6 +30,8 @@ namespace QuaraNor
 
         #endregion
 
+        public enum ANSWER { ANS__NO = 0, ANS__YES = 1 }
+
         #region PosBridge API DLL Import
 
         /// <summary>

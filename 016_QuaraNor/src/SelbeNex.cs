@@ -245,7 +245,7 @@ namespace QuaraNor
             using (MemoryStream ms = new MemoryStream())
             {
                 store.Save(ms, new char[0], new SecureRandom()); // parametr 3: SecureRandom 
-                pkcs12data = ms.GetBuffer();
+                pkcs12data = ms.ToArray();
                 pkcs12data = Pkcs12Utilities.ConvertToDefiniteLength(pkcs12data, new char[0]);
             }
 

@@ -49,6 +49,14 @@ namespace QuaraNor
 		PRODUCT_SALE_LIMIT_EXCEEDED     = 0x82,
 		PRODUCT_OUT_OF_STOCK			= 0x83,
 		MISSING_PRODUCT_CUST_PROVISION  = 0x84,
+
+        // names used by PePTerminalNet: NONE/TRX_IDLE = no answer yet, TRX_APPROVED = a report record
+        NONE                            = 0xFF,
+        TRX_IDLE                        = NONE,
+        TRANSAKCJA_ZAAKCEPTOWANA        = OK,
+        TRX_CHOICE                      = OK_WAIT_FOR_OPERATOR_DECISION,
+        TRX_APPROVED                    = OK_REPORT_DATA,
+        TRX_ERROR                       = GENERAL_ERROR,
     }   
 
 

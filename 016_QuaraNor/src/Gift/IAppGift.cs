@@ -7,6 +7,7 @@ namespace QuaraNor.Gift
         PRODUCT_ACK,
         AMOUNT_REQUEST,
         PRODUCT_SELECT,
+        PRODUCT_CONFIRM = PRODUCT_ACK,
     }
 
     /// <summary>

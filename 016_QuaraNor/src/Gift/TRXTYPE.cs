@@ -1,4 +1,3 @@
-using QuaraNor.WsRefGift;
 
 namespace QuaraNor.Gift
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using QuaraNor;
 using QuaraNor.Payment;
 using System.Windows.Forms;
-using XML;
 
 namespace PePTerminalNet
 {
@@ -462,8 +461,8 @@ namespace PePTerminalNet
                                 pb.ProccessInfo += BrateVelOnProcessInfoLog;
                                 throw new Exception("Przekroczenie czasu wykonania operacji pobrania raportu");
                             }
-                            trxout = _l_trx_status;
-                            if (_l_trx_status != TRX_STATUS.TRX_APPROVED)
+                            trxout = (_l_trx_status == TRX_STATUS.TRX_APPROVED && r_count == 0) ? TRX_STATUS.TRANSAKCJA_ZAAKCEPTOWANA : _l_trx_status;
+                            if (trxout != TRX_STATUS.TRX_APPROVED)
                             {
                                _ZmianaStatusu("");
                                 // Records are appended to the caller's list and existing entries
@@ -537,7 +536,7 @@ namespace PePTerminalNet
                                 pb.ProccessInfo += BrateVelOnProcessInfoLog;
                                 throw new Exception("Przekroczenie czasu wykonania operacji pobrania raportu");
                             }
-                            if (DANE_OPERACJI.TrxStatus == TRX_STATUS.TRX_ERROR)
+                            if (DANE_OPERACJI.TrxStatus != TRX_STATUS.TRX_IDLE)
                             {
                                _ZmianaStatusu("");
                                 trxout = DANE_OPERACJI.TrxStatus;
