@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.Exceptions;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 
 namespace Synenia.Driver.YapDigiFiles
 {
@@ -132,5 +133,18 @@ namespace Synenia.Driver.YapDigiFiles
             _aiCode = new YapDigiAICodeField();
             _aiCodeFields = new List<YapDigiAICodeField>();
         }
+
+        /// <summary>
+        /// The application identifier's own data: digits, preset value, size, source and type.
+        /// </summary>
+        public int IdentifierDataDigits { get; set; }
+
+        public string IdentifierDataPreset { get; set; }
+
+        public YapAICodeDataSizeTypes IdentifierDataSize { get; set; }
+
+        public YapAICodeDataSourceTypes IdentifierDataSourceCode { get; set; }
+
+        public YapAICodeDataTypes IdentifierDataType { get; set; }
     }
 }

@@ -211,5 +211,10 @@ namespace Synenia.Driver.YapDigiFiles
             this.barcodeName = new YapDigiDeviceString();
             this.barcodeFields = new List<YapDigiBarcodeField>();
         }
+
+        /// <summary>
+        /// The symbology of the barcode (UPCA, RSS14, C128 …); BarcodeType holds its kind.
+        /// </summary>
+        public YapBarcodeTypes BarcodeFormatType { get; set; }
     }
 }

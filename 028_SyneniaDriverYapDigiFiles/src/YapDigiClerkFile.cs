@@ -406,5 +406,12 @@ namespace Synenia.Driver.YapDigiFiles
             this.ClerkAlphanumericPassword = string.Empty;
             this.employeeName = new List<YapDigiDeviceString>();
         }
+
+        /// <summary>
+        /// The range of PLU numbers the clerk may sell.
+        /// </summary>
+        public int ClerkLowerPluRange { get; set; }
+
+        public int ClerkUpperPluRange { get; set; }
     }
 }

@@ -157,5 +157,9 @@ namespace Synenia.Driver.YapDigiFiles
         public YapFlexiBarcodeProgramDataShiftTypes ProgramData2Shift { get; set; }
 
         #endregion
+
+        public bool FlagOfLastCheckDigit { get; set; }
+
+        public bool FlagOfIndiaCode128 { get; set; }
     }
 }

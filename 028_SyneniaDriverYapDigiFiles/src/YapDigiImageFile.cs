@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Xml.Serialization;
 using Synenia.Driver.YapDigiFiles.Exceptions;
+using Synenia.Driver.YapDigiFiles.Enums;
 
 namespace Synenia.Driver.YapDigiFiles
 {
@@ -156,5 +157,33 @@ namespace Synenia.Driver.YapDigiFiles
         }
 
         #endregion Public methods
+
+        #region Loading
+
+        [NonSerialized]
+        private Func<Bitmap> loadImageData;
+
+        /// <summary>
+        /// Loads the bitmap to send; the caller disposes what it returns. Unless a loader was set
+        /// (an image read from a file when it is sent), it gives a copy of ImageData, or null when
+        /// there is none.
+        /// </summary>
+        [XmlIgnore]
+        public Func<Bitmap> LoadImageData
+        {
+            get { return this.loadImageData ?? (() => this.imageData == null ? null : new Bitmap(this.imageData)); }
+            set { this.loadImageData = value; }
+        }
+
+        public Bitmap GetImageData()
+        {
+            return this.LoadImageData();
+        }
+
+        public YapImagePurpose Purpose { get; set; }
+
+        public string ImagePath { get; set; }
+
+        #endregion Loading
     }
 }

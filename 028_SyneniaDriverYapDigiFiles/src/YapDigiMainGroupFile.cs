@@ -232,5 +232,10 @@ namespace Synenia.Driver.YapDigiFiles
         }
 
         #endregion Public methods
+
+        /// <summary>
+        /// Local path of the main group's image, sent beside the record.
+        /// </summary>
+        public string ImagePath { get; set; }
     }
 }

@@ -378,5 +378,19 @@ namespace Synenia.Driver.YapDigiFiles
             _mModePassword = 0;
             _schedulePassword = 0;
         }
+
+        public int RModeFunctionPassword { get; set; }
+
+        public int SModeFunctionPassword { get; set; }
+
+        public int AdvancePassword { get; set; }
+
+        public int LockPassword { get; set; }
+
+        public int ExtraExitPassword { get; set; }
+
+        public int MainMenuPassword { get; set; }
+
+        public int TurnOffPassword { get; set; }
     }
 }

@@ -192,5 +192,22 @@ namespace Synenia.Driver.YapDigiFiles
         }
 
         #endregion // Public methods
+
+        /// <summary>
+        /// The same value as HTMLFile.
+        /// </summary>
+        [XmlIgnore]
+        public string HtmlFile
+        {
+            get { return HTMLFile; }
+            set { HTMLFile = value; }
+        }
+
+        /// <summary>
+        /// Where the HTML and video files go on the scale.
+        /// </summary>
+        public string HtmlFileUploadPath { get; set; }
+
+        public string VideoFileUploadPath { get; set; }
     }
 }

@@ -3,6 +3,7 @@ using System;
 using Synenia.Driver.YapDigiFiles.Enums;
 using System.Diagnostics;
 using System.Xml.Serialization;
+using System.Text;
 
 namespace Synenia.Driver.YapDigiFiles
 {
@@ -213,5 +214,20 @@ namespace Synenia.Driver.YapDigiFiles
             pName3 = String.Empty;
             pName4 = String.Empty;
         }
+
+        /// <summary>
+        /// Encodings of the four names; null means the device's own encoding.
+        /// </summary>
+        [XmlIgnore]
+        public Encoding Name1Encoding { get; set; }
+
+        [XmlIgnore]
+        public Encoding Name2Encoding { get; set; }
+
+        [XmlIgnore]
+        public Encoding Name3Encoding { get; set; }
+
+        [XmlIgnore]
+        public Encoding Name4Encoding { get; set; }
     }
 }

@@ -520,5 +520,10 @@ namespace Synenia.Driver.YapDigiFiles
             this.m_KeyboardNumber = 0;
             this.m_PresetType = YapPresetTypes.Normal;
         }
+
+        /// <summary>
+        /// Code of the custom function a function key runs.
+        /// </summary>
+        public string CustomFunctionCode { get; set; }
     }
 }

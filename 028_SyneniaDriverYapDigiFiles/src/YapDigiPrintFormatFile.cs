@@ -350,5 +350,9 @@ namespace Synenia.Driver.YapDigiFiles
         }
 
         #endregion
+
+        public YapRmPrinterTypes PrinterType { get; set; }
+
+        public YapRmPrintDotsTypes PrintDots { get; set; }
     }
 }

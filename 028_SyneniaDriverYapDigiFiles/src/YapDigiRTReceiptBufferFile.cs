@@ -1577,5 +1577,25 @@ namespace Synenia.Driver.YapDigiFiles
             _FreeCodeFromPLURecord = String.Empty;
             _TraceabilityChangeDate = 0;
         }
+
+        /// <summary>
+        /// The same value as IPAddress.
+        /// </summary>
+        [XmlIgnore]
+        public String IpAddress
+        {
+            get { return IPAddress; }
+            set { IPAddress = value; }
+        }
+
+        /// <summary>
+        /// The same value as EANData.
+        /// </summary>
+        [XmlIgnore]
+        public String EanData
+        {
+            get { return EANData; }
+            set { EANData = value; }
+        }
     }
 }

@@ -29,5 +29,10 @@ namespace Synenia.Driver.YapDigiFiles
 
         [XmlIgnore]
         public Dictionary<string, string> ThemeFilesAndDirectory { get; set; } = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Path or address of the theme package to send.
+        /// </summary>
+        public string ThemeFile { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 
@@ -9,8 +10,18 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes
     /// of the daily intake and the texts printed around them.
     /// </summary>
     [Serializable]
-    public class YapDigiNutritionField
+    public class YapDigiNutritionField : YapDigiAbstractFile
     {
+        /// <summary>
+        /// The record number is the number of the nutrition value (its field name).
+        /// </summary>
+        [XmlIgnore]
+        public override int RecordNumber
+        {
+            get { return (int)FieldName; }
+            protected set { FieldName = (YapNutritionFieldNames)value; }
+        }
+
         public YapNutritionFieldNames FieldName { get; set; }
 
         public string CustomFieldName { get; set; }

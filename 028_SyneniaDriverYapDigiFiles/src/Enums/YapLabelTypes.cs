@@ -249,5 +249,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         F100 = 116,
         // The label used when a PLU names none: the first POD label.
         Label1 = F1,
+        // Other names of "no label" used by the SM TCP jobs.
+        Nope = Unknown,
+        Unused = Unknown,
     }
 }

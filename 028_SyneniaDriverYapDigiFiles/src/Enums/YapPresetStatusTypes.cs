@@ -46,5 +46,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         BlankKeyInvisibleButAvailable = 45,
         BlankKeyVisible = 46,
         MomentaryScanInhibitedAlt = 47
+,
+        // A barcode key: its key switch is stored as binary, not BCD.
+        Barcode = 48
     }
 }

@@ -45,5 +45,7 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         Sharp = 15,
         Slash = 16,
         PluQuantityNotAvailable = 17
+,
+        Default = NoSymbol
     }
 }

@@ -13,5 +13,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 		/// 12 Dots/mm
 		/// </summary>
 		Dots_12
+		,
+		Dpi203 = Dots_8,
+		Dpi300 = Dots_12
 	}
 }

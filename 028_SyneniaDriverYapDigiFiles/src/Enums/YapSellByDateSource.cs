@@ -13,5 +13,15 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 		/// Date entered during item init
 		/// </summary>
 		PackedDate
+		,
+		/// <summary>
+		/// Relative to the device date
+		/// </summary>
+		Relative = RtcDate,
+		/// <summary>
+		/// An absolute date given with the item
+		/// </summary>
+		Absolute = PackedDate,
+		Item = PackedDate
 	}
 }

@@ -13,5 +13,14 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 		/// Based on levels on scale
 		/// </summary>
 		VariableValue
+		,
+		/// <summary>
+		/// Scale code 0: with a tray
+		/// </summary>
+		Trayload = Normal,
+		/// <summary>
+		/// Any other scale code: without a tray
+		/// </summary>
+		Trayless = VariableValue
 	}
 }
