@@ -240,6 +240,7 @@ namespace _COMSeldeTec
                 SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
                 NTAccount nta = sid.Translate(typeof(NTAccount)) as NTAccount;
                 string worldAccount = nta.ToString();
+                if (global::EvriZo.UprawnieniaUnix.BrakAcl) return global::EvriZo.UprawnieniaUnix.Pelne(Path);
 
                 // The bool result of SetAcl is ignored. Only UnauthorizedAccessException is turned
                 // into -1; other exceptions reach the caller.
@@ -266,6 +267,7 @@ namespace _COMSeldeTec
             int res;
             try
             {
+                if (global::EvriZo.UprawnieniaUnix.BrakAcl) return global::EvriZo.UprawnieniaUnix.Pelne(NazwaPliku);
                 FileSecurity fileSecurity = File.GetAccessControl(NazwaPliku);
                 fileSecurity.AddAccessRule(new FileSystemAccessRule(worldAccount, FileSystemRights.FullControl, AccessControlType.Allow));
                 File.SetAccessControl(NazwaPliku, fileSecurity);

@@ -44,6 +44,7 @@ namespace EvriZo.EmailApi
                     }
                     Assembly smtpAssembly = typeof(System.Net.Mail.SmtpClient).Assembly;
                     Type mailWriterType = smtpAssembly.GetType("System.Net.Mail.MailWriter"); //wewnętrzny typ MailWriter
+                    if (mailWriterType == null) { ZapiszPrzezKatalogOdbioru(message, fsSAI); return; } // Mono has no internal MailWriter
 
                     //Konstruktor konstruktora (wewnętrznego)
                     ConstructorInfo mailWriterContructor = mailWriterType.GetConstructor(
@@ -95,6 +96,27 @@ namespace EvriZo.EmailApi
         }
 
 
+        /// <summary>
+        /// Where the framework has no internal MailWriter (Mono), the message is written by
+        /// SmtpClient into a pickup folder of its own and copied from there behind the header.
+        /// </summary>
+        static void ZapiszPrzezKatalogOdbioru(MailMessage message, Stream cel)
+        {
+            string katalog = Path.Combine(Path.GetTempPath(), "Emails_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(katalog);
+            try
+            {
+                using (SmtpClient smtp = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = katalog })
+                    smtp.Send(message);
+                byte[] eml = File.ReadAllBytes(Directory.GetFiles(katalog)[0]);
+                cel.Write(eml, 0, eml.Length);
+            }
+            finally
+            {
+                Directory.Delete(katalog, true);
+            }
+        }
+
         public static int GenerujEmail(string FListAdresatow, string FTemat, string FTresc, string FListZalacznikow, string FEmailNadawcyLubPusty, out string komunikat)
         {
             try
@@ -132,7 +154,10 @@ namespace EvriZo.EmailApi
                     //np. https://stackoverflow.com/questions/10407810/attach-files-to-mailto-link
                     BudujBody(message, fileMailEml, out komunikat, true); 
                     // Opens the file with whatever program is registered for .eml.
-                    System.Diagnostics.Process.Start(fileMailEml);
+                    // Mono cannot shell-open a file that is not executable ("Access denied"), so there the
+                    // desktop's opener is called by name.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + fileMailEml + "\"");
+                    else System.Diagnostics.Process.Start(fileMailEml);
 
                 }
                 return 0;
