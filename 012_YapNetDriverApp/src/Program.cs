@@ -44,8 +44,8 @@ namespace YapNetDriverApp
                 dataType = (YapDataFileTypes)Properties.Settings.Default.DataType;
                 yapArgs.DaneTyp = dataType.ToString();
                 yapArgs.ARGS = args;
-                yapArgs.KomunikacjaCzasPrzerwyPrzyPonowieniu = Properties.Settings.Default.ErrorRenewalCount;
-                yapArgs.KomunikacjaIloscPonowien = Properties.Settings.Default.ErrorTimeSleep;
+                yapArgs.KomunikacjaCzasPrzerwyPrzyPonowieniu = Properties.Settings.Default.ErrorTimeSleep;
+                yapArgs.KomunikacjaIloscPonowien = Properties.Settings.Default.ErrorRenewalCount;
                 yapArgs.KomunikacjaKolejkaStatus = Properties.Settings.Default.ScaleQueueDataStatus;
                 yapArgs.IloscDanychDoWyslaniaLogowac = false;
 
@@ -53,7 +53,7 @@ namespace YapNetDriverApp
 
                 switch (dataType)
                 {
-                    case YapDataFileTypes.ASAP:
+                    case YapDataFileTypes.YapNET:
                         // The Global\ prefix makes the name visible to every session on the
                         // machine, not just the current one. All three network formats share this
                         // one name, so any two of them exclude each other. When createdNew is
@@ -66,25 +66,28 @@ namespace YapNetDriverApp
                         mutex.WaitOne();
                         // Control continues into the shared execution block used by every accepted
                         // format.
-                        goto case YapDataFileTypes.DummyDataFromSmallAPS;
-                    case YapDataFileTypes.ASAP2:
+                        goto case YapDataFileTypes.Brarito_DigiScales_V1;
+                    case YapDataFileTypes.SM_ETH:
                         mutex = new Mutex(false, @"Global\" + "YapSM_ETH", out createdNew);
                         if (!createdNew)
                             throw new Exception("Wielokrotne uruchomienie aplikacji.");
                         mutex.WaitOne();
-                        goto case YapDataFileTypes.DummyDataFromSmallAPS;
-                    case YapDataFileTypes.YapUmplus:
+                        goto case YapDataFileTypes.Brarito_DigiScales_V1;
+                    case YapDataFileTypes.PelroRo_V1:
                         mutex = new Mutex(false, @"Global\" + "YapSM_ETH", out createdNew);
                         if (!createdNew)
                             throw new Exception("Wielokrotne uruchomienie aplikacji.");
                         mutex.WaitOne();
-                        goto case YapDataFileTypes.DummyDataFromSmallAPS;
-                    case YapDataFileTypes.DummyDataFromSmallAPS:
-                    case YapDataFileTypes.BinaryText:
-                    case YapDataFileTypes.FromFile:
+                        goto case YapDataFileTypes.Brarito_DigiScales_V1;
+                    case YapDataFileTypes.Brarito_DigiScales_V1:
+                    case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                    case YapDataFileTypes.Brarito_DigiScales_V2:
                         {
                             bool showErrorMessage = Properties.Settings.Default.VisualInterface;
                             yapDriverController.Execute(dataType, showErrorMessage);
+                            // The Brarito folder watcher runs on a timer: keep the process alive.
+                            if (dataType != YapDataFileTypes.YapNET && dataType != YapDataFileTypes.SM_ETH && dataType != YapDataFileTypes.PelroRo_V1)
+                                Application.Run();
                             // The single & evaluates both operands. The pause happens only when
                             // debug mode is on and a debugger is attached.
                             if (Properties.Settings.Default.DebugMode & Debugger.IsAttached)
@@ -127,13 +130,13 @@ namespace YapNetDriverApp
                 {
                     switch (dataType)
                     {
-                        case YapDataFileTypes.ASAP:
+                        case YapDataFileTypes.YapNET:
                             mutex.ReleaseMutex();
                             break;
-                        case YapDataFileTypes.ASAP2:
+                        case YapDataFileTypes.SM_ETH:
                             mutex.ReleaseMutex();
                             break;
-                        case YapDataFileTypes.YapUmplus:
+                        case YapDataFileTypes.PelroRo_V1:
                             mutex.ReleaseMutex();
                             break;
                         default:

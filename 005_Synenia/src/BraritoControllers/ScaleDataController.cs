@@ -117,7 +117,7 @@ namespace BraritoControllers
             configDirectory = "";
             if (args.KatalogKonfig != "")
             {
-                configDirectory = configDirectory + args.KatalogKonfig + "\\";
+                configDirectory = configDirectory + args.KatalogKonfig + System.IO.Path.DirectorySeparatorChar;
                 log.LogAplikacjaDodaj(
                             System.Diagnostics.EventLogEntryType.Information,
                             DateTime.Now,
@@ -130,7 +130,7 @@ namespace BraritoControllers
             else
             {
                 configDirectory = configDirectory + System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                configDirectory = configDirectory + "\\SyneniaPlus\\YapNetDriver\\";
+                configDirectory = configDirectory + System.IO.Path.DirectorySeparatorChar + "SyneniaPlus" + System.IO.Path.DirectorySeparatorChar + "YapNetDriver" + System.IO.Path.DirectorySeparatorChar;
                 log.LogAplikacjaDodaj(
                             System.Diagnostics.EventLogEntryType.Information,
                             DateTime.Now,
@@ -151,10 +151,10 @@ namespace BraritoControllers
             #region Ustawienia nazw plików konfiguracyjnych POCZATEK
             devicesFile = "";
             devicesFile += configDirectory;
-            devicesFile += "\\Urzadzenia.xml";
+            devicesFile += System.IO.Path.DirectorySeparatorChar + "Urzadzenia.xml";
             groupsFile = "";
             groupsFile += configDirectory;
-            groupsFile += "\\Grupy.xml";
+            groupsFile += System.IO.Path.DirectorySeparatorChar + "Grupy.xml";
             #endregion Ustawienia nazw plików konfiguracyjnych KONIEC
 
             fileType = (YapDataFileTypes)Enum.Parse(typeof(YapDataFileTypes), args.DaneTyp);
@@ -577,8 +577,8 @@ namespace BraritoControllers
 
             List<string> stringList = new List<string>();
 
-            string scalesFileName = Path.GetDirectoryName(inputFile) + "\\INSCALES";
-            string skladniki = Path.GetDirectoryName(inputFile) + "\\INSKLAD";
+            string scalesFileName = Path.GetDirectoryName(inputFile) + System.IO.Path.DirectorySeparatorChar + "INSCALES";
+            string skladniki = Path.GetDirectoryName(inputFile) + System.IO.Path.DirectorySeparatorChar + "INSKLAD";
             if (!File.Exists(scalesFileName))
             {
                 throw new Exception("Brak pliku INSCALES z danymi wejściowymi.");
@@ -891,7 +891,7 @@ namespace BraritoControllers
             dataFile.Type = YapDataTypes.PLU;
 
             List<string> stringList = new List<string>();
-            string scalesFileName = Path.GetDirectoryName(inputFile) + "\\INSCALES.LAST";
+            string scalesFileName = Path.GetDirectoryName(inputFile) + System.IO.Path.DirectorySeparatorChar + "INSCALES.LAST";
             if (!File.Exists(scalesFileName))
             {
                 throw new Exception("Brak pliku INSCALES z danymi wejściowymi.");
@@ -1135,7 +1135,7 @@ namespace BraritoControllers
 
             string plik = "";
             plik = plik + configDirectory;
-            plik += "\\Machines.ini";
+            plik += System.IO.Path.DirectorySeparatorChar + "Machines.ini";
 
             if (!File.Exists(plik))
             {
@@ -1244,9 +1244,9 @@ namespace BraritoControllers
                     SaveDevices();
                 }
 
-                if (File.Exists(configDirectory + "\\Urzadzenia_OR.xml"))
+                if (File.Exists(configDirectory + System.IO.Path.DirectorySeparatorChar + "Urzadzenia_OR.xml"))
                 {
-                    plik = configDirectory + "\\Urzadzenia_OR.xml";
+                    plik = configDirectory + System.IO.Path.DirectorySeparatorChar + "Urzadzenia_OR.xml";
                     log.LogAplikacjaDodaj(
                             System.Diagnostics.EventLogEntryType.Warning,
                             DateTime.Now,
@@ -1828,7 +1828,7 @@ namespace BraritoControllers
 
             string plik = "";
             plik = plik + configDirectory;
-            plik += "\\Config.ini";
+            plik += System.IO.Path.DirectorySeparatorChar + "Config.ini";
             if (!File.Exists(plik))
             {
                 eventJournal.DodajBlad("Brak pliku config.ini w scieżce: " + plik);
@@ -1927,7 +1927,7 @@ namespace BraritoControllers
                 }
 
                 string plik = "Grupy.xml";
-                if (File.Exists(configDirectory + "\\Grupy_OR.xml"))
+                if (File.Exists(configDirectory + System.IO.Path.DirectorySeparatorChar + "Grupy_OR.xml"))
                 {
                     plik = "Grupy_OR.xml";
                     log.LogAplikacjaDodaj(
@@ -1943,7 +1943,7 @@ namespace BraritoControllers
 
 
                 xmlDocument = new XmlDocument();
-                xmlDocument.Load(configDirectory + "\\" + plik);
+                xmlDocument.Load(configDirectory + System.IO.Path.DirectorySeparatorChar + plik);
 
                 XmlNode groups = xmlDocument.SelectSingleNode("Groups");
 
@@ -2242,7 +2242,7 @@ namespace BraritoControllers
             string extension = Path.GetExtension(inputFile);
             string fileName = Path.GetFileNameWithoutExtension(inputFile);
             string workFile = string.Empty;
-            workFile = workFile + directory + "\\";
+            workFile = workFile + directory + System.IO.Path.DirectorySeparatorChar;
             workFile += fileName;
             workFile += ".tmp";
 
@@ -2323,7 +2323,7 @@ namespace BraritoControllers
 
             #region Utworzenie katalogu dla plików tworzonych w obrębie playlist POCZATEK
 
-            directory = configDirectory + "\\PlayListPluTmp\\";
+            directory = configDirectory + System.IO.Path.DirectorySeparatorChar + "PlayListPluTmp" + System.IO.Path.DirectorySeparatorChar;
             string playListFileName = "PluPlayList.tmp";
 
 

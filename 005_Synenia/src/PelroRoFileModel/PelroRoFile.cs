@@ -5,7 +5,6 @@ namespace PelroRoFileModel
     using Synenia.Driver.YapDataInterface.DataObjects.PelroRo;
     using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
     using Synenia.Driver.YapDataInterface.Enums;
-    using Synenia.Driver.YapTools;
 
     /// <summary>
     /// Holds one imported price-list file; devices and PLUs start as empty lists, while
@@ -45,6 +44,7 @@ namespace PelroRoFileModel
         public YapDataFileTypes DaneInterface
         {
             get { return YapDataFileTypes.PelroRo_V1; }
+            set { }
         }
 
         public YapDataActionTypes Polecenie

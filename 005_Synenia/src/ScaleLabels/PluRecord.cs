@@ -152,6 +152,8 @@ namespace ScaleLabels
 			set { group = value; }
 		}
 		
+		public string Name { get; set; }
+
 		private string htmlFileNamePCScale;
 		public string HtmlFileNamePCScale        {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -27,7 +27,6 @@ using PlayListItems;
 using PlayListData;
 using PlayListScreens;
 using YapNetControllers;
-using N4N26qmE1hnBU805Xn;
 
 namespace SmEthControllers
 {
@@ -100,11 +99,11 @@ namespace SmEthControllers
 
             // The INI files are looked up next to the executing assembly, not in the working
             // directory. This lets the calling system start the driver from any folder.
-            this.configIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Sm_Eth.ini";
-            this.configParamsIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Sm_Eth_Parametry.ini";
+            this.configIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "Sm_Eth.ini";
+            this.configParamsIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "Sm_Eth_Parametry.ini";
 
-            this.devicesIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Wagi.ini";
-            this.devicesParamsIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Wagi_Parametry.ini";
+            this.devicesIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "Wagi.ini";
+            this.devicesParamsIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "Wagi_Parametry.ini";
 
             // This is the default code page for the fixed-width article file. The
             // WejscieStronaKodowa option in Sm_Eth_Parametry.ini can override it.

@@ -21,7 +21,7 @@ namespace AdvertisementDriver
     /// </summary>
     class AdvertisementController : IYapAdvertisementController
     {
-        YapDataFileTypes fileType = YapDataFileTypes.UNDEFINED;
+        YapDataFileTypes fileType = YapDataFileTypes.Unknown;
         List<string> errorList = null;
         string sourceName = String.Empty;
         YapLogController logController = null;
@@ -62,14 +62,16 @@ namespace AdvertisementDriver
             
             switch (fileType)
             {
-                case YapDataFileTypes.XML:  // odczyt z XML
+                case YapDataFileTypes.YapNET:  // odczyt z XML
                     ReadFromXml(data, dataFile);
                     break;
-                case YapDataFileTypes.TCP:  // odczyt z urządzenia przez TCP
+                case YapDataFileTypes.Brarito_DigiScales_V1:  // odczyt z urządzenia przez TCP
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     ReadFromDevice(data, dataFile);
                     break;
-                case YapDataFileTypes.DB:   // odczyt z bazy danych
-                case YapDataFileTypes.NET:   // odczyt z bazy danych (NET_File)
+                case YapDataFileTypes.SM_ETH:   // odczyt z bazy danych
+                case YapDataFileTypes.PelroRo_V1:   // odczyt z bazy danych (NET_File)
                     ReadFromDatabase(data, dataFile);
                     break;
                 default:
@@ -147,14 +149,16 @@ namespace AdvertisementDriver
             
             switch (fileType)
             {
-                case YapDataFileTypes.XML:  // XML
+                case YapDataFileTypes.YapNET:  // XML
                     WriteFromXml(digiFiles, dataFile);
                     break;
-                case YapDataFileTypes.TCP:  // urządzenie przez TCP
+                case YapDataFileTypes.Brarito_DigiScales_V1:  // urządzenie przez TCP
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     WriteFromDevice(digiFiles, dataFile);
                     break;
-                case YapDataFileTypes.DB:   // baza danych
-                case YapDataFileTypes.NET:   // baza danych
+                case YapDataFileTypes.SM_ETH:   // baza danych
+                case YapDataFileTypes.PelroRo_V1:   // baza danych
                     WriteFromDatabase(digiFiles, dataFile);
                     break;
             }

@@ -22,7 +22,7 @@ namespace AiCodeDriver
     /// </summary>
     class AiCodeController : IYapAICodeController
     {
-        YapDataFileTypes fileType = YapDataFileTypes.UNDEFINED;
+        YapDataFileTypes fileType = YapDataFileTypes.Unknown;
         List<string> errorList = null;
         string sourceName = String.Empty;
         YapLogController logController = null;
@@ -64,14 +64,16 @@ namespace AiCodeDriver
 
             switch (fileType)
             {
-                case YapDataFileTypes.XML:  // odczyt z XML
+                case YapDataFileTypes.YapNET:  // odczyt z XML
                     ReadFromData(data, dataFile);
                     break;
-                case YapDataFileTypes.TCP:  // odczyt z urządzenia przez TCP
+                case YapDataFileTypes.Brarito_DigiScales_V1:  // odczyt z urządzenia przez TCP
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     ReadFromDevice(data, dataFile);                    
                     break;
-                case YapDataFileTypes.DB:   // odczyt z bazy danych
-                case YapDataFileTypes.NET:   // odczyt z bazy danych (NET_File)
+                case YapDataFileTypes.SM_ETH:   // odczyt z bazy danych
+                case YapDataFileTypes.PelroRo_V1:   // odczyt z bazy danych (NET_File)
                     ReadFromDatabase(data, dataFile);
                     break;
                 default:
@@ -88,9 +90,9 @@ namespace AiCodeDriver
         {
             List<IYapNETAiCode> aiCodeList = new List<IYapNETAiCode>();
             List<YapDigiAbstractFile> digiFiles = new List<YapDigiAbstractFile>();
-            if (data.ContainsKey(YapDataTypes.AI_CODE_LIST))
+            if (data.ContainsKey(YapDataTypes.AiCode))
             {
-                digiFiles = (List<YapDigiAbstractFile>)data[YapDataTypes.AI_CODE_LIST];
+                digiFiles = (List<YapDigiAbstractFile>)data[YapDataTypes.AiCode];
             }
             YapDigiAICodeFile aiCodeFile = null;
             // A new interface controller is created on each call; the dataInterfaceController
@@ -102,12 +104,12 @@ namespace AiCodeDriver
             foreach (YapDigiAbstractFile digiFile in digiFiles)
             {
                 aiCodeFile = (YapDigiAICodeFile)digiFile;
-                aiCode = (IYapNETAiCode)interfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.YAP_NET_AI_CODE);
+                aiCode = (IYapNETAiCode)interfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.AICode);
                 aiCode.Name = aiCodeFile.AICodeName.Text;
                 aiCode.Number = aiCodeFile.AICodeNumber;
                 // The default field is built separately from the item list, so ItemList holds only
                 // the additional fields and never the default one.
-                aiCode.FieldDefault = (IYapNETAiCodeItem)interfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.YAP_NET_AI_CODE_ITEM);
+                aiCode.FieldDefault = (IYapNETAiCodeItem)interfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.AICodeItem);
                 aiCode.FieldDefault.DataDigits = aiCodeFile.AICode.DataDigits;
                 aiCode.FieldDefault.DataFlag = aiCodeFile.AICode.DataFlag;
                 // Source, type and preset are stored as text. The write path turns source and type
@@ -119,7 +121,7 @@ namespace AiCodeDriver
 
                 foreach (YapDigiAICodeField field in aiCodeFile.AICodeFields)
                 {
-                    aiCodeItem = (IYapNETAiCodeItem)interfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.YAP_NET_AI_CODE_ITEM);
+                    aiCodeItem = (IYapNETAiCodeItem)interfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.AICodeItem);
                     aiCodeItem.DataDigits = field.DataDigits;
                     aiCodeItem.DataFlag = field.DataFlag;
                     aiCodeItem.DataSource = field.DataSource.ToString();
@@ -161,14 +163,16 @@ namespace AiCodeDriver
             
             switch (fileType)
             {
-                case YapDataFileTypes.XML:  // XML
+                case YapDataFileTypes.YapNET:  // XML
                     WriteFromXml(targetList, dataFile);
                     break;
-                case YapDataFileTypes.TCP:  // urządzenie przez TCP
+                case YapDataFileTypes.Brarito_DigiScales_V1:  // urządzenie przez TCP
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     WriteFromDevice(targetList, dataFile);
                     break;
-                case YapDataFileTypes.DB:   // baza danych
-                case YapDataFileTypes.NET:   // baza danych
+                case YapDataFileTypes.SM_ETH:   // baza danych
+                case YapDataFileTypes.PelroRo_V1:   // baza danych
                     WriteFromDatabase(targetList, dataFile);
                     break;
             }

@@ -71,18 +71,20 @@ namespace Barcodes
 
             switch (DetailFileType)
             {
-                case YapDataFileTypes.File:
+                case YapDataFileTypes.YapNET:
                     {
                         this.DigiFileRead(ResultHashTable, DetailObj);
                         break;
                     }
-                case YapDataFileTypes.Kpof:
+                case YapDataFileTypes.SM_ETH:
                     {
                         this.DigiBinRead(ResultHashTable, DetailObj);
                         break;
                     }
-                case YapDataFileTypes.TxtLast:
-                case YapDataFileTypes.TxtDump:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.PelroRo_V1:
                     {
                         this.DigiTxtRead(ResultHashTable, DetailObj);
                         break;
@@ -104,18 +106,20 @@ namespace Barcodes
 
             switch (DetailFileType)
             {
-                case YapDataFileTypes.File:
+                case YapDataFileTypes.YapNET:
                     {
                         this.DigiFileWrite(ResultList2, DetailObj);
                         break;
                     }
-                case YapDataFileTypes.Kpof:
+                case YapDataFileTypes.SM_ETH:
                     {
                         this.DigiBinWrite(ResultList2, DetailObj);
                         break;
                     }
-                case YapDataFileTypes.TxtLast:
-                case YapDataFileTypes.TxtDump:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.PelroRo_V1:
                     {
                         this.DigiTxtWrite(ResultList2, DetailObj);
                         break;
@@ -167,9 +171,9 @@ namespace Barcodes
 
             // If there is no Barcode entry in the table, the list stays empty and the file object
             // still gets an empty barcode list.
-            if (ResultHashTable.ContainsKey(YapDataTypes.Barcode))
+            if (ResultHashTable.ContainsKey(YapDataTypes.BarcodeFormat))
             {
-                ResultList2 = (List<YapDigiAbstractFile>)ResultHashTable[YapDataTypes.Barcode];
+                ResultList2 = (List<YapDigiAbstractFile>)ResultHashTable[YapDataTypes.BarcodeFormat];
             }
 
             YapDigiBarcodeFormatFile BarcodeFileItem = null;

@@ -34,7 +34,7 @@ namespace BreedExport
         {
             // Defaults are assigned before the constructor arguments overwrite them, so they only
             // matter if an argument assignment below is removed.
-            this._dataFileType = YapDataFileTypes.YapDataTypeNone;
+            this._dataFileType = YapDataFileTypes.Unknown;
             this._logLogger = string.Empty;
             // Null marks the breed list as not built yet; ConvertToTextAndFont relies on this to
             // build it lazily.
@@ -85,19 +85,6 @@ namespace BreedExport
             IYapDataObjectFile file = _pid;
             switch (this._dataFileType)
             {
-                case YapDataFileTypes.YapDataTypeCIECH:
-                    this.FileTypeIO_CIECH_ReadDataFile(_dataFile, file);
-                    break;
-
-                case YapDataFileTypes.YapDataTypePIG:
-                    this.FileTypeIO_PIG_ReadDataFile(_dataFile, file);
-                    break;
-
-                case YapDataFileTypes.YapDataTypeBeef:
-                case YapDataFileTypes.YapDataTypeCattle:
-                    this.FileTypeIO_BEEF_ReadDataFile(_dataFile, file);
-                    break;
-
                 default:
                     // Beef and Cattle share one branch; any other type, including YapDataTypeNone,
                     // stops the read with this exception.
@@ -116,18 +103,10 @@ namespace BreedExport
             // still logs completion.
             switch (this._dataFileType)
             {
-                case YapDataFileTypes.YapDataTypeCIECH:
+                case YapDataFileTypes.YapNET:
                     this.FileTypeIO_CIECH_WriteDataFile(list2, file);
                     break;
 
-                case YapDataFileTypes.YapDataTypePIG:
-                    this.FileTypeIO_PIG_WriteDataFile(list2, file);
-                    break;
-
-                case YapDataFileTypes.YapDataTypeBeef:
-                case YapDataFileTypes.YapDataTypeCattle:
-                    this.FileTypeIO_BEEF_WriteDataFile(list2, file);
-                    break;
             }
             // Logs the total count of dataObjectList, which includes any records that were already
             // in the list before this call.
@@ -148,7 +127,7 @@ namespace BreedExport
             {
                 switch (yapDataObjectFile.Type)
                 {
-                    case YapDataTypes.IYapNET_SCL:
+                    case YapDataTypes.Rasa:
                         // Breed numbers start at 1 and follow list order: three distinct breeds
                         // get 1, 2, 3.
                         int numberBreed = 1;

@@ -73,21 +73,8 @@ namespace CattleTraceability
             switch(_dataFileType)
             {
                 //Lobster
-                case YapDataFileTypes.LobsterIdentification:
-                    ReadLobster(hashData, dataObject);
-                    break;
-
                 //Lobster CS20
-                case YapDataFileTypes.LobsterCS20Identification:
-                    ReadLobsterCS20(hashData, dataObject);
-                    break;
-
                 //Lobster CS21
-                case YapDataFileTypes.LobsterCS21Identification:
-                case YapDataFileTypes.LobsterCS21IdentificationGD1:
-                    ReadLobsterCS21(hashData, dataObject);
-                    break;
-
                 //Nieznany
                 default:
                     throw new Exception("Nieznany typ obiektu: " + _dataFileType.ToString() + ".");
@@ -110,20 +97,12 @@ namespace CattleTraceability
             switch (_dataFileType)
             {
                 //Identyfikacja Lobster
-                case YapDataFileTypes.LobsterIdentification:
+                case YapDataFileTypes.YapNET:
                     WriteLobster(digiFiles, dataObject);
                     break;
 
                 //Identyfikacja Lobster CS20
-                case YapDataFileTypes.LobsterCS20Identification:
-                    WriteLobsterCS20(digiFiles, dataObject);
-                    break;
-
                 //Identyfikacja Lobster CS21
-                case YapDataFileTypes.LobsterCS21Identification:
-                case YapDataFileTypes.LobsterCS21IdentificationGD1:
-                    WriteLobsterCS21(digiFiles, dataObject);
-                    break;
             }
 
             // The count is the total size of digiFiles, which includes any entries already in the
@@ -219,7 +198,7 @@ namespace CattleTraceability
                 switch (dataObject.Type)
                 {
                     //YapNET
-                    case YapDataTypes.cYapNET:
+                    case YapDataTypes.PochodzenieDaneIdentyfikacji:
                         var yapnetFile = (IYapNET_File)dataObject;
                         // Record numbers start at 1 and follow the order of TraceabilityList; a
                         // record only gets a number once it has been converted without an
@@ -241,7 +220,7 @@ namespace CattleTraceability
                             // in a fresh text object with font S1 before the lookup; a new object
                             // is generated every time rather than reusing tempTxt, because
                             // FindOrAddText may keep the one it is given in the list.
-                            tempTxt = (IYapDataTextAndFont)api.GenerujObiekt(YapDataInterfaceObjectTypes.cYapDataTextAndFont);
+                            tempTxt = (IYapDataTextAndFont)api.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFont);
                             tempTxt.Font = "S1";
                             tempTxt.Text = item.Category;
                             digiFileYapNET.CategoryNumber = TextListHelper.FindOrAddText(categories, tempTxt) + 1;
@@ -270,7 +249,7 @@ namespace CattleTraceability
 
                             digiFileYapNET.GTINNumber = item.GtinNumber;
 
-                            tempTxt = (IYapDataTextAndFont)api.GenerujObiekt(YapDataInterfaceObjectTypes.cYapDataTextAndFont);
+                            tempTxt = (IYapDataTextAndFont)api.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFont);
                             tempTxt.Font = "S1";
                             tempTxt.Text = item.Kind;
                             digiFileYapNET.KindNumber = TextListHelper.FindOrAddText(kinds, tempTxt) + 1;
@@ -294,7 +273,7 @@ namespace CattleTraceability
                             digiFileYapNET.Slaughterhouse = TextListHelper.FindOrAddText(slaughterhouses, item.SlaughterHouse) + 1;
                             digiFileYapNET.TraceLink = 0;
 
-                            tempTxt = (IYapDataTextAndFont)api.GenerujObiekt(YapDataInterfaceObjectTypes.cYapDataTextAndFont);
+                            tempTxt = (IYapDataTextAndFont)api.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFont);
                             tempTxt.Font = "S1";
                             tempTxt.Text = item.Type;
                             digiFileYapNET.TypeNumber = TextListHelper.FindOrAddText(types, tempTxt) + 1;

@@ -5,7 +5,6 @@ using TextListUtilities;
 using Synenia.Driver.TextFontFileConverters;
 using Synenia.Driver.YapDataInterface;
 using Synenia.Driver.YapDataInterface.DataObjects;
-using Synenia.Driver.YapDataInterface.DataObjects.YapNpower;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items;
 using Synenia.Driver.YapDataInterface.Enums;
@@ -38,7 +37,7 @@ namespace CountryListExport
         {
             // These defaults are overwritten straight away by the constructor arguments below.
             this.countryData = null;
-            this.type = YapDataFileTypes.ypt_None;
+            this.type = YapDataFileTypes.Unknown;
             this.controllerName = string.Empty;
 
             this.log = logController;
@@ -75,22 +74,6 @@ namespace CountryListExport
             // here instead of being logged to the problem list.
             switch (this.type)
             {
-                case YapDataFileTypes.ypt_NET:
-                    {
-                        this.readYapDataNET(pointers, sourceFile);
-                        break;
-                    }
-                case YapDataFileTypes.ypt_Power:
-                    {
-                        this.readYapDataPower(pointers, sourceFile);
-                        break;
-                    }
-                case YapDataFileTypes.ypt_ComputerNET:
-                case YapDataFileTypes.ypt_ComputerPower:
-                    {
-                        this.readDigiTempComputer(pointers, sourceFile);
-                        break;
-                    }
                 default:
                     throw new Exception("Nieznany typ obiektu: " + this.type.ToString() + ".");
             }
@@ -108,20 +91,9 @@ namespace CountryListExport
             // logs a count and a success message.
             switch (this.type)
             {
-                case YapDataFileTypes.ypt_NET:
+                case YapDataFileTypes.YapNET:
                     {
                         this.writeGeneratorNET(digiCountryLines, dataObjectFile);
-                        break;
-                    }
-                case YapDataFileTypes.ypt_Power:
-                    {
-                        this.writeGeneratorPower(digiCountryLines, dataObjectFile);
-                        break;
-                    }
-                case YapDataFileTypes.ypt_ComputerNET:
-                case YapDataFileTypes.ypt_ComputerPower:
-                    {
-                        this.writeGeneratorTempComputer(digiCountryLines, dataObjectFile);
                         break;
                     }
             }
@@ -186,7 +158,7 @@ namespace CountryListExport
                 // through the problem list, not thrown to the caller.
                 switch (objectsData.Type)
                 {
-                    case YapDataTypes.idt_NET:
+                    case YapDataTypes.Kraje:
                         // Country numbers start at 1 and follow the cache order, so the first
                         // distinct country gets number 1, the second gets 2, and so on.
                         int i = 1;

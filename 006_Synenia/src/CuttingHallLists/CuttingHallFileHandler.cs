@@ -69,16 +69,6 @@ namespace CuttingHallLists
 		{
 			switch (fileType)
 			{
-				case YapDataFileTypes.ACCESS:
-					ReadAccess(table, dataFile);
-					break;
-				case YapDataFileTypes.CSV:
-					ReadCsv(table, dataFile);
-					break;
-				case YapDataFileTypes.SII:
-				case YapDataFileTypes.SIIW:
-					ReadSii(table, dataFile);
-					break;
 				default:
 					throw new Exception("Nieznany typ obiektu: " + fileType.ToString() + ".");
 			}
@@ -95,15 +85,8 @@ namespace CuttingHallLists
 
 			switch (fileType)
 			{
-				case YapDataFileTypes.ACCESS:
+				case YapDataFileTypes.YapNET:
 					WriteAccess(files, dataFile);
-					break;
-				case YapDataFileTypes.CSV:
-					WriteCsv(files, dataFile);
-					break;
-				case YapDataFileTypes.SII:
-				case YapDataFileTypes.SIIW:
-					WriteSii(files, dataFile);
 					break;
 			}
 
@@ -150,7 +133,7 @@ namespace CuttingHallLists
 				{
 					// Only SlaughterHalls data is handled; other types turn into one message in
 					// errors.
-					case YapDataTypes.SlaughterHalls:
+					case YapDataTypes.MiejscaRozbioru:
 					{
 						int number = 1;
 

@@ -99,7 +99,7 @@ namespace DataFileExchange
         /// <summary>
         /// PLU read/write.
         /// </summary>
-        private PluDrivers.PluDriverBase pluHandler;
+        private PluFileDriver.PluFileHandler pluHandler;
 
         /// <summary>
         /// PLU texts read/write.
@@ -114,7 +114,7 @@ namespace DataFileExchange
         /// <summary>
         /// Label list read/write.
         /// </summary>
-        private MarkupHandlers.MarkupHandler labelListHandler;
+        private LabelListIo.LabelListHandler labelListHandler;
 
         /// <summary>
         /// Receipt report read.
@@ -124,7 +124,7 @@ namespace DataFileExchange
         /// <summary>
         /// Shop name write.
         /// </summary>
-        private FileWriterReaders.IFileWriterReader shopNameHandler;
+        private Synenia.Driver.FileWriterReaders.IFileWriterReader shopNameHandler;
 
         /// <summary>
         /// Slaughterhouse list write.
@@ -134,7 +134,7 @@ namespace DataFileExchange
         /// <summary>
         /// Text list write.
         /// </summary>
-        private UeDWhg447TxHKWUnLkk.TextListAccessor textListProcessor;
+        private TextListExport.TextListProcessor textListProcessor;
 
         /// <summary>
         /// Origin list write.
@@ -193,7 +193,7 @@ namespace DataFileExchange
         {
             // Every handler starts out null and is built only on first use by its Ensure method,
             // so a processor that handles one data type never builds the others.
-            fileType = YapDataFileTypes.File;
+            fileType = YapDataFileTypes.Unknown;
             fileName = string.Empty;
             breedController = null;
             originCategoryHandler = null;
@@ -257,11 +257,11 @@ namespace DataFileExchange
             {
                 // Only the seven types in this switch can be read. Any other value, including
                 // every write-only type, ends in the default branch and throws.
-                case YapDataTypes.ReceiptReport:
+                case YapDataTypes.RTReceipt:
                     ReadReceiptReport(LocalHashtable, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.PlayListRTList:
+                case YapDataTypes.RTPlayList:
                     ReadPlayListReport(LocalHashtable, LocalIYapDataObjectFile);
                     break;
 
@@ -269,23 +269,23 @@ namespace DataFileExchange
                     ReadPresetKeys(LocalHashtable, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.Labels:
+                case YapDataTypes.Label:
                     ReadLabels(LocalHashtable, LocalIYapDataObjectFile);
                     break;
 
                 // Reading uses ImageList while writing uses Image. Both go to the same image
                 // controller, so one instance serves both directions.
-                case YapDataTypes.ImageList:
+                case YapDataTypes.Image:
                     ReadImages(LocalHashtable, LocalIYapDataObjectFile);
                     break;
 
                 // PLU reads and PLU writes share one handler instance, so a read followed by a
                 // write on this processor reuses the same object.
-                case YapDataTypes.Plu:
+                case YapDataTypes.PLU:
                     ReadPlu(LocalHashtable, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.PluTexts:
+                case YapDataTypes.PLUTexts:
                     ReadPluTexts(LocalHashtable, LocalIYapDataObjectFile);
                     break;
 
@@ -323,13 +323,13 @@ namespace DataFileExchange
             {
                 // The device object is passed on only for PLU and PLU texts. All other writers get
                 // just the file list and the data.
-                case YapDataTypes.Plu:
+                case YapDataTypes.PLU:
                     // Whatever the PLU handler returns becomes the return value of this method
                     // unchanged.
                     err = WritePlu(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile, LocalIYapDeviceTmp);
                     break;
 
-                case YapDataTypes.PluTexts:
+                case YapDataTypes.PLUTexts:
                     // Unlike the PLU branch, this result is not kept, so the method returns 0
                     // after a PLU texts write.
                     WritePluTexts(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile, LocalIYapDeviceTmp);
@@ -341,7 +341,7 @@ namespace DataFileExchange
 
                 // This type is rejected here before any handler is built, so nothing is written
                 // for it.
-                case YapDataTypes.ConfigParam:
+                case YapDataTypes.ConfigPrams:
                     throw new Exception("Typ ConfigParams nie jest obsługiwany.");
 
                 case YapDataTypes.ShopName:
@@ -352,19 +352,19 @@ namespace DataFileExchange
                     WritePasswords(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.Datetime:
+                case YapDataTypes.DateTime:
                     WriteDateTime(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.Image:
+                case YapDataTypes.KeyboardImages:
                     WriteImages(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.Labels:
+                case YapDataTypes.Label:
                     WriteLabels(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.Texts:
+                case YapDataTypes.Text:
                     WriteTexts(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
@@ -373,35 +373,35 @@ namespace DataFileExchange
                 case YapDataTypes.Traceability:
                     throw new Exception("Typ Traceability nie jest obsługiwany.");
 
-                case YapDataTypes.TraceabilityCountry:
+                case YapDataTypes.Kraje:
                     WriteCountries(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.TraceabilityCuttingHall:
+                case YapDataTypes.MiejscaRozbioru:
                     WriteCuttingHalls(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.TraceabilitySlaughterhouse:
+                case YapDataTypes.MiejscaUboju:
                     WriteSlaughterhouses(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.TraceabilityBreed:
+                case YapDataTypes.Rasa:
                     WriteBreeds(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.TraceabilityOriginCategory:
+                case YapDataTypes.KategoriaPochodzenia:
                     WriteOriginCategories(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.TraceabilitySpecies:
+                case YapDataTypes.Gatunek:
                     WriteSpecies(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.TraceabilityOrigin:
+                case YapDataTypes.TypPochodzenia:
                     WriteOrigins(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
-                case YapDataTypes.TraceabilityCattle:
+                case YapDataTypes.PochodzenieDaneIdentyfikacji:
                     WriteTraceability(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
                     break;
 
@@ -411,15 +411,15 @@ namespace DataFileExchange
 
 				// The three IntelgentLabel types each go to their own controller: PLU barcodes, AI
 				// codes and FlexiCode barcodes. The enum names are used exactly as spelled.
-				case YapDataTypes.IntelgentLabel_PLU:
+				case YapDataTypes.BarcodeFormat:
 					WriteBarcodes(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
 					break;
 
-				case YapDataTypes.IntelgentLabel_AI:
+				case YapDataTypes.AiCode:
 					WriteAiCodes(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
 					break;
 
-				case YapDataTypes.IntelgentLabel_Flexi:
+				case YapDataTypes.FlexiBarcode:
 					WriteFlexiBarcodes(LocalListYapDigiAbstractFile, LocalIYapDataObjectFile);
 					break;
 

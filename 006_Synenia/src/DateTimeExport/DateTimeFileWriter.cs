@@ -3,26 +3,19 @@ using System.Collections.Generic;
 using Synenia.YapLog;
 using Synenia.YapTools;
 using Synenia.Driver.YapDataInterface;
-using Synenia.Driver.YapDataInterface.Interfaces;
-using Synenia.Driver.YapDataInterface.Exceptions;
 using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Driver.YapDataInterface.Enums;
-using Synenia.Driver.YapDigiFiles.BasicDataTypes;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 using System.Diagnostics;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
 using Synenia.Driver.YapDeviceDriver.YapDataObject.YapDateTime;
-using Synenia.Driver.YapDigiFiles.Interfaces;
 using Synenia.License;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.YDProtocol;
-using Synenia.Driver.YapDigiDevice.YDProtocol.DS_Protocol;
 using Synenia.Driver.YapMainDevicesController;
-using Synenia.Driver.YapDigiDevice.DigiDeviceCommunication;
 using Synenia.Driver.YapDigiSMTCPDevice;
 
 
@@ -54,16 +47,15 @@ namespace DateTimeExport
             // failures inside CommonWrite.
             switch (fileType)
             {
-                case YapDataFileTypes.GNX:
+                case YapDataFileTypes.YapNET:
                     GNX_Write(boFiles, dataFile);
                     break;
-                case YapDataFileTypes.GX:
-                    GX_Write(boFiles, dataFile);
-                    break;
-                case YapDataFileTypes.ReadyFromDB:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     ReadyFromDB_Write(boFiles, dataFile);
                     break;
-                case YapDataFileTypes.DMX:
+                case YapDataFileTypes.PelroRo_V1:
                     DMX_Write(boFiles, dataFile);
                     break;
                 default:
@@ -107,7 +99,7 @@ namespace DateTimeExport
                 {
                     switch (dataType)
                     {
-                        case YapDataTypes.Date:
+                        case YapDataTypes.DateTime:
                             YapDigiSystemFile boDigiTriggerFile = new YapDigiSystemFile();
                             // The time is taken when the file is built, not when it is sent, so
                             // any delay before transmission makes the device clock lag by that

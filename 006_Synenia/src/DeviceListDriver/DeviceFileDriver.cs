@@ -16,7 +16,6 @@ using Synenia.Driver.YapDeviceDriver;
 using Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice;
 using YapMainDevicesController = Synenia.Driver.YapMainDevicesController;
 using Synenia.YapLog;
-using Synenia.YapLog.Enums;
 using Synenia.YapTools;
 using Synenia.YapTools.YapException;
 
@@ -96,12 +95,12 @@ namespace DeviceListDriver
                     case YapDataFileTypes.SM_ETH:
                         SM_ETHFor(_dataObject, eventList);
                         break;
-                    case YapDataFileTypes.PelroRo:
+                    case YapDataFileTypes.PelroRo_V1:
                         PelroRoFor(_dataObject, eventList);
                         break;
-                    case YapDataFileTypes.Brarito:
-                    case YapDataFileTypes.BraritoBezLabel:
-                    case YapDataFileTypes.Bravivia:
+                    case YapDataFileTypes.Brarito_DigiScales_V1:
+                    case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                    case YapDataFileTypes.Brarito_DigiScales_V2:
                         YapLanvovoFor(_dataObject, eventList);
                         break;
                     default:
@@ -144,11 +143,8 @@ namespace DeviceListDriver
                 case YapDataFileTypes.YapNET:
                     YapNETRead(_dataObject, _eventTmp);
                     break;
-                case YapDataFileTypes.SM_ETH:
-                    SM_ETHRead(_dataObject, _eventTmp);
-                    break;
-                case YapDataFileTypes.Brarito:
-                case YapDataFileTypes.BraritoBezLabel:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     YapLanvovoRead(_dataObject, _eventTmp);
                     break;
                 default:
@@ -235,8 +231,8 @@ namespace DeviceListDriver
                         else
                             throw new Exception("Brak obsługi urzadzenia: " + ((IYapNETDevice)deviceObj).Model);
                         break;
-                    case YapDataFileTypes.Brarito:
-                    case YapDataFileTypes.BraritoBezLabel:
+                    case YapDataFileTypes.Brarito_DigiScales_V1:
+                    case YapDataFileTypes.Brarito_InScalesInSklad_V1:
                         // The model must be in the supported list built at construction, or the
                         // whole run stops with an exception.
                         if (_supportedDevicesList.IndexOf(((IYapLanvovo_Device)deviceObj).Model) >= 0)
@@ -877,7 +873,7 @@ namespace DeviceListDriver
             CreateDataInterfaceController();
             // The record comes from the data controller, so it has that controller's defaults for
             // fields not set below.
-            IYapNETDevice _objectFile = (IYapNETDevice)_dataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.YapDevice);
+            IYapNETDevice _objectFile = (IYapNETDevice)_dataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.Device);
             _objectFile.Firmware = devicesTmp.Firmware;
             _objectFile.Interface = devicesTmp.Interface.ToString();
             _objectFile.IP = devicesTmp.Address;
@@ -910,7 +906,7 @@ namespace DeviceListDriver
 
             // As in the YapNET read, the file list ends up holding only this device.
             CreateDataInterfaceController();
-            IYapLanvovo_Device _objectFile = (IYapLanvovo_Device)_dataInterfaceController.DataControler.GenerujObiekt(YapLanvovoObjectTypes.YapDevice);
+            IYapLanvovo_Device _objectFile = (IYapLanvovo_Device)_dataInterfaceController.DataControler.GenerujObiekt(YapLanvovoObjectTypes.Device);
             _objectFile.Firmware = devicesTmp.Firmware;
             // The interface name must exist in both enums; a name missing from
             // YapDeviceInterfaceType throws.

@@ -62,10 +62,11 @@ namespace FlexiBarcodeDriver
             {
                 switch (_YapDataFileType)
                 {
-                    case YapDataFileTypes.ETH: _Read_ETH(settings, file); break;
-                    case YapDataFileTypes.SM: _Read_SM(settings, file); break;
-                    case YapDataFileTypes.SMTCP:
-                    case YapDataFileTypes.TCP: _Read_TCP(settings, file); break;
+                    case YapDataFileTypes.SM_ETH: _Read_ETH(settings, file); break;
+                    case YapDataFileTypes.YapNET: _Read_SM(settings, file); break;
+                    case YapDataFileTypes.Brarito_DigiScales_V1:
+                    case YapDataFileTypes.Brarito_DigiScales_V2:
+                    case YapDataFileTypes.Brarito_InScalesInSklad_V1: _Read_TCP(settings, file); break;
                     default: throw new Exception("Nieznany typ obiektu: " + _YapDataFileType.ToString() + ".");
                 }
                 _DriverVerbose.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DeviceUUID, "", "", "Lista flexibarcode odczytana.");
@@ -81,11 +82,12 @@ namespace FlexiBarcodeDriver
 
                 switch (_YapDataFileType)
                 {
-                    case YapDataFileTypes.ETH: _Write_ETH(yDigiObjectList, file); break;
-                    case YapDataFileTypes.PelroRo: _Write_PelroRo(yDigiObjectList, file); break;
-                    case YapDataFileTypes.SM: _Write_SM(yDigiObjectList, file); break;
-                    case YapDataFileTypes.SMTCP:
-                    case YapDataFileTypes.TCP: _Write_TCP(yDigiObjectList, file); break;
+                    case YapDataFileTypes.SM_ETH: _Write_ETH(yDigiObjectList, file); break;
+                    case YapDataFileTypes.PelroRo_V1: _Write_PelroRo(yDigiObjectList, file); break;
+                    case YapDataFileTypes.YapNET: _Write_SM(yDigiObjectList, file); break;
+                    case YapDataFileTypes.Brarito_DigiScales_V1:
+                    case YapDataFileTypes.Brarito_DigiScales_V2:
+                    case YapDataFileTypes.Brarito_InScalesInSklad_V1: _Write_TCP(yDigiObjectList, file); break;
                 }
 
                 // The count is the total size of yDigiObjectList, so it includes entries the list

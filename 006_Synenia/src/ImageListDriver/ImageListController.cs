@@ -18,7 +18,6 @@ using Synenia.Driver.YapDataInterface.Enums;
 
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.YapSMlMTCP;
 
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -64,9 +63,9 @@ namespace ImageListDriver
 
             //Pobierz atrybuty zwiaząne z odczytem z pliku/folderu
             List<YapDigiAbstractFile> files = new List<YapDigiAbstractFile>();
-            if (source.ContainsKey(YapDataTypes.YapDataType_Image))
+            if (source.ContainsKey(YapDataTypes.Image))
             {
-                files = (List<YapDigiAbstractFile>)source[YapDataTypes.YapDataType_Image];
+                files = (List<YapDigiAbstractFile>)source[YapDataTypes.Image];
             }
 
             //Przygotuj wszystkie instancje obiektow do przetwarzania danych
@@ -78,7 +77,7 @@ namespace ImageListDriver
             foreach (YapDigiAbstractFile file in files)
             {
                 //Instancja obiektu
-                imageItem = (IYapNETImageItem)dataInterface.DataControler.GenerujObiekt(YapNETObjectTypes.YapObject_ImageItem);
+                imageItem = (IYapNETImageItem)dataInterface.DataControler.GenerujObiekt(YapNETObjectTypes.ImageItem);
                 //Pobierz instancje obiektu
                 imageFile = (YapDigiImageFile)file;
                 imageItem.Numer = imageFile.ImageNumber;
@@ -100,14 +99,14 @@ namespace ImageListDriver
             // folder type; YapNET FTP reading always throws.
             switch (this.fileType)
             {
-                case YapDataFileTypes.YapDataFileType_YapNET_Folder:
+                case YapDataFileTypes.YapNET:
                     ReadYapNetFolder(source, target);
                     break;
-                case YapDataFileTypes.YapDataFileType_YapNET_Ftp:
+                case YapDataFileTypes.SM_ETH:
                     ReadYapNetFtp(source, target);
                     break;
-                case YapDataFileTypes.YapDataFileType_Brarito_FtpIncrem:
-                case YapDataFileTypes.YapDataFileType_Brarito_NfsIncrem:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     ReadBrarito(source, target);
                     break;
                 default:
@@ -134,16 +133,16 @@ namespace ImageListDriver
             // type share the same generator.
             switch (this.fileType)
             {
-                case YapDataFileTypes.YapDataFileType_YapNET_Folder:
+                case YapDataFileTypes.YapNET:
                     GenerateImageList(target, source);
                     break;
-                case YapDataFileTypes.YapDataFileType_YapNET_Ftp:
+                case YapDataFileTypes.SM_ETH:
                     WriteYapNetFtp(target, source);
                     break;
-                case YapDataFileTypes.YapDataFileType_Brarito_FtpIncrem:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
                     WriteBraritoFtp(target, source);
                     break;
-                case YapDataFileTypes.YapDataFileType_Brarito_NfsIncrem:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     WriteBraritoNfs(target, source);
                     break;
                 default:
@@ -233,7 +232,7 @@ namespace ImageListDriver
                 // as an entry in the errors list.
                 switch (source.Type)
                 {
-                    case YapDataTypes.YapDataType_YapNet_Plu:
+                    case YapDataTypes.PLU:
                         Hashtable images;
                         images = new Hashtable();
 
@@ -285,18 +284,18 @@ namespace ImageListDriver
                             target.Add(CreateImageFile(image.Key.ToString(), image.Value.ToString()));
                         }//foreach obrazki
                         break;
-                    case YapDataTypes.YapDataType_YapNet_PresetKeys:
+                    case YapDataTypes.PresetKeys:
                         //var: PresetKeyList - pobierz PresetKeyList
                         List<IYapNETPresetKey> presetKeys;
                         presetKeys = new List<IYapNETPresetKey>();
 
                         //Sprawdz ktory typ danych jest obslugiwany
-                        if (source.DaneInterface == YapDataFileTypes.YapDataFileType_YapNET_Folder)
+                        if (source.DaneInterface == YapDataFileTypes.YapNET)
                         {
                             presetKeys = ((IYapNET_File)source).PresetKeyList;
                         }
-                        else if (source.DaneInterface == YapDataFileTypes.YapDataFileType_Brarito_FtpIncrem ||
-                                source.DaneInterface == YapDataFileTypes.YapDataFileType_Brarito_NfsIncrem)
+                        else if (source.DaneInterface == YapDataFileTypes.Brarito_DigiScales_V1 ||
+                                source.DaneInterface == YapDataFileTypes.Brarito_InScalesInSklad_V1)
                         {
                             presetKeys = ((IYapLanvovo_File)source).PresetKeyList;
                         }
@@ -316,7 +315,7 @@ namespace ImageListDriver
                                     }
 
                                     int imageNumber = -1;
-                                    if (presetKey.PresetStatus != YapPresetKeyAvalabilityTypes.YAP_PKS_Enabled)
+                                    if (presetKey.PresetStatus != Synenia.Driver.YapDigiFiles.Enums.YapPresetStatusTypes.PLUKey)
                                     {
                                         // A preset key whose status is anything other than enabled
                                         // gets its switch number offset by 1000000, so disabled

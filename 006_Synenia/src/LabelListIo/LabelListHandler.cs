@@ -13,9 +13,7 @@ using Synenia.Driver.YapDataInterface.Enums;
 
 
 using Synenia.Driver.YapDevice.Enums;
-using Synenia.Driver.YapDevice.Data;
 using Synenia.Driver.YapDevice.Exceptions;
-using Synenia.Driver.YapDevice.Printers;
 
 using Synenia.Driver.YapDevice;
 
@@ -60,7 +58,7 @@ namespace LabelListIo
         /// </summary>
         public LabelListHandler(YapLogController tl, string progPath, YapDataFileTypes ft, List<string> el, YapArgs ya)
         {
-            _FileType = YapDataFileTypes.None;
+            _FileType = YapDataFileTypes.Unknown;
             _progID = string.Empty;
             _FileInterface = null;
             _fileConverter = null;
@@ -94,14 +92,15 @@ namespace LabelListIo
         {
             switch (_FileType)
             {
-                case YapDataFileTypes.YapNET_ExBaseBraritoFile:
+                case YapDataFileTypes.SM_ETH:
                     BrariToFileReader(yourList, file);
                     break;
-                case YapDataFileTypes.YapNET_ExBaseFile:
+                case YapDataFileTypes.YapNET:
                     YapNETFileReader(yourList, file);
                     break;
-                case YapDataFileTypes.YapDigiFile:
-                case YapDataFileTypes.YapDigiRoutingFile:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     YapDigiFileReader(yourList, file);
                     break;
                 default:
@@ -146,8 +145,8 @@ namespace LabelListIo
 
 
             IList<YapDigiAbstractFile> labelDigiList = null;
-            if (yourList.ContainsKey(YapDataTypes.PrintFormat))
-                labelDigiList = (List<YapDigiAbstractFile>)yourList[YapDataTypes.PrintFormat];
+            if (yourList.ContainsKey(YapDataTypes.Label))
+                labelDigiList = (List<YapDigiAbstractFile>)yourList[YapDataTypes.Label];
 
             InicjujInterface();
 
@@ -155,7 +154,7 @@ namespace LabelListIo
             {
                 printForamtFile = (YapDigiPrintFormatFile)y;
                 
-                objLabel = (IYapNETLabel)_FileInterface.DataControler.GenerujObiekt(YapNETObjectTypes.YapNETRout_Label);
+                objLabel = (IYapNETLabel)_FileInterface.DataControler.GenerujObiekt(YapNETObjectTypes.Label);
                 // The label is added before it is filled, so the list order follows the order of
                 // the print formats.
                 FileListLabels.Add(objLabel);
@@ -167,7 +166,7 @@ namespace LabelListIo
                 
                 foreach (YapDigiPrintFormatField field in printForamtFile.Fields)
                 {
-                    objItem = (IYapNETLabelItem)_FileInterface.DataControler.GenerujObiekt(YapNETObjectTypes.YapNETRout_LabelField);
+                    objItem = (IYapNETLabelItem)_FileInterface.DataControler.GenerujObiekt(YapNETObjectTypes.LabelItem);
                     // Alignment is always set to "Left" and is never taken from the field.
                     objItem.Alignment = "Left";
                     // Only the four right angles are mapped; any other value aborts the whole
@@ -284,14 +283,15 @@ namespace LabelListIo
 
             switch (_FileType)
             {
-                case YapDataFileTypes.YapNET_ExBaseBraritoFile:
+                case YapDataFileTypes.SM_ETH:
                     YapBraritoFileCreator(DigiLabelList, file);
                     break;
-                case YapDataFileTypes.YapNET_ExBaseFile:
+                case YapDataFileTypes.YapNET:
                     YapNETFileCreator(DigiLabelList, file);
                     break;
-                case YapDataFileTypes.YapDigiFile:
-                case YapDataFileTypes.YapDigiRoutingFile:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     YapDigiFileCreator(DigiLabelList, file);
                     break;
             }
@@ -452,83 +452,83 @@ namespace LabelListIo
                             // no text number and no text file.
                             switch (field.Fieldname)
                             {
-                                case YapFieldNames.Text:
+                                case YapFieldNames.Text1:
                                     currentTextNumber = 1;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_2:
+                                case YapFieldNames.Text2:
                                     currentTextNumber = 2;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_3:
+                                case YapFieldNames.Text3:
                                     currentTextNumber = 3;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_4:
+                                case YapFieldNames.Text4:
                                     currentTextNumber = 4;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_5:
+                                case YapFieldNames.Text5:
                                     currentTextNumber = 5;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_6:
+                                case YapFieldNames.Text6:
                                     currentTextNumber = 6;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_7:
+                                case YapFieldNames.Text7:
                                     currentTextNumber = 7;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_8:
+                                case YapFieldNames.Text8:
                                     currentTextNumber = 8;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_9:
+                                case YapFieldNames.Text9:
                                     currentTextNumber = 9;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_10:
+                                case YapFieldNames.Text10:
                                     currentTextNumber = 10;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_11:
+                                case YapFieldNames.Text11:
                                     currentTextNumber = 11;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_12:
+                                case YapFieldNames.Text12:
                                     currentTextNumber = 12;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_13:
+                                case YapFieldNames.Text13:
                                     currentTextNumber = 13;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_14:
+                                case YapFieldNames.Text14:
                                     currentTextNumber = 14;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_15:
+                                case YapFieldNames.Text15:
                                     currentTextNumber = 15;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_16:
+                                case YapFieldNames.Text16:
                                     currentTextNumber = 16;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_17:
+                                case YapFieldNames.Text17:
                                     currentTextNumber = 17;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_18:
+                                case YapFieldNames.Text18:
                                     currentTextNumber = 18;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_19:
+                                case YapFieldNames.Text19:
                                     currentTextNumber = 19;
                                     resultTemp = true;
                                     break;
-                                case YapFieldNames.Text_20:
+                                case YapFieldNames.Text20:
                                     currentTextNumber = 20;
                                     resultTemp = true;
                                     break;

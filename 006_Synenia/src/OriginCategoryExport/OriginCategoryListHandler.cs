@@ -36,7 +36,7 @@ namespace OriginCategoryExport
         {
             // These defaults are overwritten straight away by the constructor arguments.
             this.categoryData = null;
-            this.type = YapDataFileTypes.ypt_None;
+            this.type = YapDataFileTypes.Unknown;
             this.controllerName = string.Empty;
 
             this.log = logController;
@@ -71,22 +71,6 @@ namespace OriginCategoryExport
             // Any file type other than NET, Power or the two Computer types throws here.
             switch (this.type)
             {
-                case YapDataFileTypes.ypt_NET:
-                    {
-                        this.readYapDataNET(pointers, sourceFile);
-                        break;
-                    }
-                case YapDataFileTypes.ypt_Power:
-                    {
-                        this.readYapDataPower(pointers, sourceFile);
-                        break;
-                    }
-                case YapDataFileTypes.ypt_ComputerNET:
-                case YapDataFileTypes.ypt_ComputerPower:
-                    {
-                        this.readDigiTempComputer(pointers, sourceFile);
-                        break;
-                    }
                 default:
                     throw new Exception("Nieznany typ obiektu: " + this.type.ToString() + ".");
             }
@@ -104,20 +88,9 @@ namespace OriginCategoryExport
             // generated.
             switch (this.type)
             {
-                case YapDataFileTypes.ypt_NET:
+                case YapDataFileTypes.YapNET:
                     {
                         this.writeGeneratorNET(digiTraceabilityLines, dataObjectFile);
-                        break;
-                    }
-                case YapDataFileTypes.ypt_Power:
-                    {
-                        this.writeGeneratorPower(digiTraceabilityLines, dataObjectFile);
-                        break;
-                    }
-                case YapDataFileTypes.ypt_ComputerNET:
-                case YapDataFileTypes.ypt_ComputerPower:
-                    {
-                        this.writeGeneratorTempComputer(digiTraceabilityLines, dataObjectFile);
                         break;
                     }
             }
@@ -143,7 +116,7 @@ namespace OriginCategoryExport
             //Pobranie kategorii
             foreach (IYapNETTraceabilityItem item in ((IYapNET_File)(sourceFile)).TraceabilityList)
             {
-                categoryEntity = (IYapDataTextAndFont)yapDataInterface.GenerujObiekt(YapDataInterfaceObjectTypes.yot_TextAndFont);
+                categoryEntity = (IYapDataTextAndFont)yapDataInterface.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFont);
                 // Every category gets the same fixed font, so the later Enum.Parse depends on "S1"
                 // being a YapFontSizeTypes name.
                 categoryEntity.Font = "S1";
@@ -171,7 +144,7 @@ namespace OriginCategoryExport
                 {
                     // Only idt_TraceabilityCategory data produces lines; any other type goes to
                     // the problem list.
-                    case YapDataTypes.idt_TraceabilityCategory:
+                    case YapDataTypes.KategoriaPochodzenia:
                         // Category numbers start at 1 in cache order, so three distinct categories
                         // become 1, 2 and 3.
                         int i = 1;

@@ -38,7 +38,7 @@ namespace PasswordLists
 		public PasswordListWriter(YapLogController log, string procName, YapDataFileTypes type, List<string> errorList, YapArgs args)
 		{
 			// Both of these values are overwritten immediately by the constructor arguments.
-			this.fileType = YapDataFileTypes.NonSpecified;
+			this.fileType = YapDataFileTypes.Unknown;
             this.processName = string.Empty;
 
             this.log = log;
@@ -65,23 +65,25 @@ namespace PasswordLists
             {
                 /// ---------------- YAP_LANVOVO_FILE
                 /// ---------------- YAP_LANVOVO_FILE
-				case YapDataFileTypes.YAP_LANVOVO_FILE:
+				case YapDataFileTypes.Brarito_DigiScales_V1:
+				case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+				case YapDataFileTypes.Brarito_DigiScales_V2:
                     this.ReadFromLanvovoFile(refInternalParams, 
                                               yapFile);
 					break;
     
                 /// ---------------- YAP_NET_FILE
                 /// ---------------- YAP_NET_FILE
-				case YapDataFileTypes.YAP_NET_FILE:
+				case YapDataFileTypes.YapNET:
                     this.ReadFromNETFile(refInternalParams,
                                          yapFile);
 					break;
 
                 /// ---------------- YAP_DB
                 /// ---------------- YAP_DB
-                case YapDataFileTypes.YAP_NET_DB:
+                case YapDataFileTypes.SM_ETH:
                 // Both database types share one handler.
-                case YapDataFileTypes.YAP_LANVOVO_DB:
+                case YapDataFileTypes.PelroRo_V1:
                     this.ReadFromDB(refInternalParams,
                                     yapFile);
                     break;
@@ -116,24 +118,26 @@ namespace PasswordLists
 			{
                 /// ---------------- YAP_LANVOVO_FILE
                 /// ---------------- YAP_LANVOVO_FILE
-				case YapDataFileTypes.YAP_LANVOVO_FILE:
+				case YapDataFileTypes.Brarito_DigiScales_V1:
+				case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+				case YapDataFileTypes.Brarito_DigiScales_V2:
                     this.WriteToLanvovoFile(arrDigiFiles,
                                              yapFile);
 					break;
     
                 /// ---------------- YAP_NET_FILE
                 /// ---------------- YAP_NET_FILE
-				case YapDataFileTypes.YAP_NET_FILE:
+				case YapDataFileTypes.YapNET:
                     this.WriteToNETFile(arrDigiFiles,
                                          yapFile);
 					break;
         
                 /// ---------------- YAP_DB
                 /// ---------------- YAP_DB
-                case YapDataFileTypes.YAP_NET_DB:
+                case YapDataFileTypes.SM_ETH:
                 // Both database types share one handler. That handler produces the same single
                 // password record as the Lanvovo file format.
-                case YapDataFileTypes.YAP_LANVOVO_DB:
+                case YapDataFileTypes.PelroRo_V1:
                     this.WriteToDB(arrDigiFiles,
                                    yapFile);
                     break;
@@ -182,7 +186,7 @@ namespace PasswordLists
                 {
                     /// ---------------- HASLA
                     /// ---------------- HASLA
-                    case YapDataTypes.HASLA:
+                    case YapDataTypes.Passwords:
                         yapDigiFile = new YapDigiPasswordFile();
 
                         yapDigiFile.PasswordCode = 1;

@@ -33,7 +33,7 @@ using ImageListDriver;
 
 namespace PluFileDriver
 {
-    internal partial class PluFileHandler : PluDriverBase
+    internal partial class PluFileHandler : PluDrivers.PluDriverBase
     {
         private IYapLanvovo_Group _ListGroup = null;
         private IYapLanvovo_Group _GroupDelete = null;
@@ -77,17 +77,17 @@ namespace PluFileDriver
 
             switch (_FileType)
             {
-                case YapDataFileTypes.NET:
+                case YapDataFileTypes.YapNET:
                     this.ReadAllPluYapNET(htbl, _dataIn);
                     break;
 
-                case YapDataFileTypes.SM_Eth:
+                case YapDataFileTypes.SM_ETH:
                     this.ReadAllPluSM_Eth(htbl, _dataIn);
                     break;
 
-                case YapDataFileTypes.Brarito_SM:
-                case YapDataFileTypes.Brarito_SM_ETH:
-                case YapDataFileTypes.Brarito_SM_TCP:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     this.ReadAllPluLanvovo(htbl, _dataIn);
                     break;
 
@@ -116,12 +116,12 @@ namespace PluFileDriver
 
             switch (_FileType)
             {
-                case YapDataFileTypes.NET: this.WriteYapNET(_List, _YapFile, _Group, DeviceTmp); break;
-                case YapDataFileTypes.SM_Eth: this.WriteSmEth(_List, _YapFile, _Group, DeviceTmp); break;
+                case YapDataFileTypes.YapNET: this.WriteYapNET(_List, _YapFile, _Group, DeviceTmp); break;
+                case YapDataFileTypes.SM_ETH: this.WriteSmEth(_List, _YapFile, _Group, DeviceTmp); break;
                 case YapDataFileTypes.PelroRo_V1: this.WritePelroRo(_List, _YapFile, _Group, DeviceTmp); break;
-                case YapDataFileTypes.Brarito_SM:
-                case YapDataFileTypes.Brarito_SM_TCP: recordSize = this.WriteLanvovoSM_TCP(_List, _YapFile, _Group, DeviceTmp); break;
-                case YapDataFileTypes.Brarito_SM_ETH: recordSize = this.WriteLanvovoSM_ETH(_List, _YapFile, _Group, DeviceTmp); break;
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1: recordSize = this.WriteLanvovoSM_TCP(_List, _YapFile, _Group, DeviceTmp); break;
+                case YapDataFileTypes.Brarito_DigiScales_V2: recordSize = this.WriteLanvovoSM_ETH(_List, _YapFile, _Group, DeviceTmp); break;
             }
 
             this.eventDriverLog.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._DeviceFileTmpPath, "", "",
@@ -183,9 +183,9 @@ namespace PluFileDriver
             List<IYapNETPlu> _ListDataOut = new List<IYapNETPlu>();
             IList<YapDigiAbstractFile> _ListDataIn = null;
 
-            if (htbl.ContainsKey(YapDataTypes.YapPlu))
+            if (htbl.ContainsKey(YapDataTypes.PLU))
             {
-                _ListDataIn = (List<YapDigiAbstractFile>)htbl[YapDataTypes.YapPlu];
+                _ListDataIn = (List<YapDigiAbstractFile>)htbl[YapDataTypes.PLU];
             }
 
             InitDataInterfaceController();
@@ -194,7 +194,7 @@ namespace PluFileDriver
             foreach (YapDigiAbstractFile _PluD in _ListDataIn)
             {
                 _Zap = (YapDigiPLUFile)_PluD;
-                _Plu = (IYapNETPlu)yap_DataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.Plu);
+                _Plu = (IYapNETPlu)yap_DataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.PLU);
                 _ListDataOut.Add(_Plu);
 
                 _Plu.BarcodeFormat = _Zap.BarcodeFormat.ToString();
@@ -322,7 +322,7 @@ namespace PluFileDriver
                 _KodDodatkowy = null;
                 foreach (YapDigiAdditionalBarcodeFormat _Format in _Zap.AdditionalBarcodeFormats)
                 {
-                    _KodDodatkowy = (IYapNETAdditionalBarcodeFormatsItem)yap_DataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.AdditionalBarcodeFormatsItem);
+                    _KodDodatkowy = (IYapNETAdditionalBarcodeFormatsItem)yap_DataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.AdditionalBarcodeFormats);
                     _KodDodatkowy.Type = _Format.BarcodeType.ToString();
                     _KodDodatkowy.BarcodeContent = _Format.EAN13RightSide.ToString();
                     _KodDodatkowy.BarcodeFormat = _Format.EAN13Type.ToString();
@@ -480,22 +480,22 @@ namespace PluFileDriver
                     AktualizujObiektDlaToolApp(_ListDataOut, _YapFile, _Plu.Grupa);
 
                     _Plik = new YapDigiPLUFile();
-                    _Plik.PLUNumber = Convert.ToInt32(_Plu.KodPlu);
+                    _Plik.PLUNumber = Convert.ToInt32(_Plu.PluCode);
                     _Plik.IsWeighted = _Plu.CzyWazony;
                     _Plik.FlagForDeleting = _Plu.CzyKasowac;
                     // The source price is held in hundredths, so 1234 becomes 12.34.
                     _Plik.UnitPrice = ((Double)_Plu.Cena / 100);
                     if (_Plu.CzyWazony)
                     {
-                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.PriceKGWeighted;
+                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.Price;
                         _Plik.IsWeighted = true;
                     }
                     else
                     {
-                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.PriceKGPrice;
+                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.Price;
                         _Plik.IsWeighted = false;
                     }
-                    _Plik.EANData = _Plu.KodEAN;
+                    _Plik.EANData = _Plu.Ean;
                     _Plik.SellByDate = _Plu.OkresPrzydatnosci;
                     _Plik.PackedDate = 0;
 
@@ -507,14 +507,14 @@ namespace PluFileDriver
 
                     if (DeviceTmp.Label2Enable)
                     {
-                        if (_Plu.Skladniki.Count != 0)
+                        if (_Plu.Ingredients.Count != 0)
                         {
                             if (_ListGroup.Etykieta2 != "")
                             {
                                 // The second label is used only when the ingredients fill at least
                                 // Label1IngredientsLineMax lines, so they overflow the first
                                 // label.
-                                if (DeviceTmp.Label1IngredientsLineMax <= _Plu.Skladniki.Count)
+                                if (DeviceTmp.Label1IngredientsLineMax <= _Plu.Ingredients.Count)
                                 {
                                     _Plik.Label2Format = (YapLabelTypes)Enum.Parse(typeof(YapLabelTypes), _ListGroup.Etykieta2);
                                 }
@@ -601,7 +601,7 @@ namespace PluFileDriver
                     }
                     else
                     {
-                        _Plik.QuantitySymbolType = YapQuantitySymbolTypes.Szt;
+                        _Plik.QuantitySymbolType = YapQuantitySymbolTypes.PCS;
                     }
                     _Plik.BeefLabeling = false;
                     if (DeviceTmp.Model == "DPS5600" || DeviceTmp.Model == "DPS5600LL" || DeviceTmp.Model == "DPS" || DeviceTmp.Model == "DPS3600")
@@ -612,12 +612,12 @@ namespace PluFileDriver
                     YapDigiDeviceString _Jeden;
 
                     _Jeden = new YapDigiDeviceString();
-                    _Jeden.Text = _Plu.Nazwa;
+                    _Jeden.Text = _Plu.Name;
                     _Jeden.FontSize = (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), _ListGroup.NazwaFont);
                     _Plik.CommodityTexts.Add(_Jeden);
 
 
-                    foreach (string _Skladnik in _Plu.Skladniki)
+                    foreach (string _Skladnik in _Plu.Ingredients)
                     {
                         _Jeden = new YapDigiDeviceString();
                         _Jeden.FontSize = (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), _ListGroup.SkladnikiFont);
@@ -654,7 +654,7 @@ namespace PluFileDriver
             }
             catch (Exception ex)
             {
-                _DeviceError.Add("Błąd generowania listy plu " + _FileType.ToString() + ". " + ex.Message + " PLU: " + _Plu.KodPlu);
+                _DeviceError.Add("Błąd generowania listy plu " + _FileType.ToString() + ". " + ex.Message + " PLU: " + _Plu.PluCode);
             }
 
             return recordSize;
@@ -720,9 +720,9 @@ namespace PluFileDriver
                     _Plik.UnitPrice = (Convert.ToDouble(_Plu.UnitPrice) / 100);
 
                     if (!_Plik.IsWeighted)
-                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.PriceKGPrice;
+                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.Price;
                     else
-                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.PriceKGWeighted;
+                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.Price;
 
                     // Only one "0" is appended, so a 12-digit code becomes 13 digits but a shorter
                     // code stays short.
@@ -820,20 +820,20 @@ namespace PluFileDriver
                     }
 
                     if (_Plik.IsWeighted)
-                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.PriceKGWeighted;
+                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.Price;
                     else
-                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.PriceKGPrice;
+                        _Plik.BarcodeRightSide = YapBarcodeRightSideTypes.Price;
 
                     // For these models a weighed EAN-13 item keeps only the first six EAN digits.
                     if ((DeviceTmp.Model == "DPS5600LL" || DeviceTmp.Model == "DPS5600") &&
-                        _Plik.IsWeighted && _Plik.BarcodeFormat == YapBarcodeFormatTypes.EAN_13)
+                        _Plik.IsWeighted && _Plik.BarcodeFormat == YapBarcodeFormatTypes.F1F2_CCCCC_XXXXX_CD)
                     {
                         _Plik.EANData = _Plik.EANData.Substring(0, 6);
                     }
 
                     if (!_Plik.IsWeighted)
                     {
-                        _Plik.QuantitySymbolType = YapQuantitySymbolTypes.Szt;
+                        _Plik.QuantitySymbolType = YapQuantitySymbolTypes.PCS;
                     }
                     else
                     {
@@ -863,7 +863,7 @@ namespace PluFileDriver
                             // Ethernet and use Alpha labels.
                             if (DeviceTmp.Model != "SMFTP" &&
                                 DeviceTmp.Interface != YapDeviceConnectionTypes.Ethernet &&
-                                DeviceTmp.LabelType == YapDeviceLabelTypes.Alpha)
+                                DeviceTmp.LabelType == YapDeviceLabelTypes.Standard)
                             {
                                 if (iLinie >= 39)
                                     break;
@@ -1195,7 +1195,7 @@ namespace PluFileDriver
                         // Code128 barcodes carry only a number. The EAN-13 fields are filled only
                         // for the other barcode types.
                         if (_Jeden2.BarcodeType == YapBarcodeTypes.Code128
-                            || _Jeden2.BarcodeType == YapBarcodeTypes.Code128_2)
+                            || _Jeden2.BarcodeType == YapBarcodeTypes.EAN128)
                         {
                             sEx = "YapDigiAdditionalBarcodeFormat - BarcodeNumber";
                             _Jeden2.BarcodeNumber = _NTBarcodeItem.Number;
@@ -1344,7 +1344,7 @@ namespace PluFileDriver
 
                     // 0	Nie
                     // 1	Skasuj
-                    if (_Plu.Akcja == 1)
+                    if (_Plu.Action == 1)
                     {
                         _Zap.FlagForDeleting = true;
                     }
@@ -1362,7 +1362,7 @@ namespace PluFileDriver
 
                     _Zap.SellByDate = _Plu.SprzedazDoDnia;
                     _Zap.SellByTime = _Plu.SprzedazDoGodziny;
-                    _Zap.UsedByDate = _Plu.SpozycDoDnia;
+                    _Zap.UsedByDate = _Plu.StockDay;
                     _Zap.PackedDate = _Plu.PakowanoDnia;
                     _Zap.PackedTime = _Plu.PakowanoOGodzinie;
 
@@ -1371,7 +1371,7 @@ namespace PluFileDriver
                     _Zap.ProductionPlaceNumber = 0;
 
                     _Zap.Label1Format = (YapLabelTypes)Enum.Parse(typeof(YapLabelTypes), _Plu.EtykietaTyp.ToString());
-                    _Zap.BarcodeFormat = _Plu.BarCodeTyp;
+                    _Zap.BarcodeFormat = (YapBarcodeFormatTypes)(_Plu.BarCodeTyp == YapSmEth_EanTypes.No_barcode ? 1 : (int)_Plu.BarCodeTyp > 0 && (int)_Plu.BarCodeTyp < 12 ? (int)_Plu.BarCodeTyp + 1 : (int)_Plu.BarCodeTyp);
                     _Zap.QuantitySymbolType = (YapQuantitySymbolTypes)Enum.Parse(typeof(YapQuantitySymbolTypes), _Plu.SymbolJednostki);
 
                     _Zap.BeefLabeling = false;
@@ -1397,7 +1397,7 @@ namespace PluFileDriver
                     if (_Plu.NumerRysunku10 != -1)
                         _Zap.Images[9] = _Plu.NumerRysunku10;
 
-                    if (_Plu.RabatTyp != YapSmEth_RabatTypes.Wylaczony)
+                    if (_Plu.RabatTyp != YapSmEth_RabatTypes.Bez_rabatu)
                     {
                         YapDigiDiscount _Rabat = new YapDigiDiscount();
                         _Rabat.DiscountForFirstLimit = (double)_Plu.Rabat1Prog;
@@ -1418,11 +1418,11 @@ namespace PluFileDriver
                         // Any other value stops the whole conversion.
                         switch (_Plu.RabatPrzekreslenieTyp)
                         {
-                            case YapSmEth_RabatPrzekreslenieTypes.Tak:
-                                _Rabat.MarkdownType = YapDigiMarkDownType.No;
+                            case YapSmEth_RabatPrzekreslenieTypes.Bez_przekreslenia:
+                                _Rabat.MarkdownType = YapMarkdownTypes.NONE;
                                 break;
-                            case YapSmEth_RabatPrzekreslenieTypes.Zalezne:
-                                _Rabat.MarkdownType = YapDigiMarkDownType.AdjustToDiscount;
+                            case YapSmEth_RabatPrzekreslenieTypes.Przekreslenie_ceny_jednostkowej_i_naleznosci:
+                                _Rabat.MarkdownType = YapMarkdownTypes.COMPLEX;
                                 break;
                             default:
                                 throw new Exception("Typ przekreślenia dla rabatu nie jest obługiwany.");
@@ -1430,26 +1430,23 @@ namespace PluFileDriver
 
                         switch (_Plu.RabatTyp)
                         {
-                            case YapSmEth_RabatTypes.RabatTypCenaAbsolutna:
-                                _Rabat.DiscountType = YapDigiDiscountType.AbsolutePrice;
+                            case YapSmEth_RabatTypes.Rabat_ceny_jednostkowej:
+                                _Rabat.DiscountType = YapDiscountTypes.FixedUnitPrice;
                                 break;
-                            case YapSmEth_RabatTypes.RabatTypPrzecenieIlosc:
-                                _Rabat.DiscountType = YapDigiDiscountType.MarkdownQuantity;
+                            case YapSmEth_RabatTypes.Rabat_naleznosci:
+                                _Rabat.DiscountType = YapDiscountTypes.FixedPrice;
                                 break;
-                            case YapSmEth_RabatTypes.RabatTypPercentageValue:
-                                _Rabat.DiscountType = YapDigiDiscountType.PercentageValue;
+                            case YapSmEth_RabatTypes.Procentowy_rabat_ceny_jednostkowej:
+                                _Rabat.DiscountType = YapDiscountTypes.Percentage;
                                 break;
-                            case YapSmEth_RabatTypes.RabatTypProg:
-                                _Rabat.DiscountType = YapDigiDiscountType.ValueThreshold;
+                            case YapSmEth_RabatTypes.Procentowy_rabat_naleznosci:
+                                _Rabat.DiscountType = YapDiscountTypes.DiscountPercent;
                                 break;
-                            case YapSmEth_RabatTypes.RabatTypSpecialPriceByWeight:
-                                _Rabat.DiscountType = YapDigiDiscountType.SpecialPriceByWeight;
+                            case YapSmEth_RabatTypes.Staly_rabat_naleznosci:
+                                _Rabat.DiscountType = YapDiscountTypes.DiscountPrice;
                                 break;
-                            case YapSmEth_RabatTypes.RabatTypSpecialPriceLanvovo:
-                                _Rabat.DiscountType = YapDigiDiscountType.SpecialPriceLanvovo;
-                                break;
-                            case YapSmEth_RabatTypes.RabatTypSpecialPriceClub:
-                                _Rabat.DiscountType = YapDigiDiscountType.SpecialPriceClub;
+                            case YapSmEth_RabatTypes._PluTmp_bezplatny:
+                                _Rabat.DiscountType = YapDiscountTypes.DiscountOff;
                                 break;
                             default:
                                 throw new Exception("Typ rabatu nie jest obługiwany.");
@@ -1547,8 +1544,8 @@ namespace PluFileDriver
                     // The decimal point is swapped for a comma before parsing, so this parse
                     // depends on a culture that uses a comma as its decimal separator.
                     _dataOut.UnitPrice = double.Parse(_dataIn.Price.Replace(".", ","));
-                    _dataOut.Label1Format = YapLabelTypes.KGPriceSummmary;
-                    _dataOut.BarcodeFormat = YapBarcodeFormatTypes.EAN_13_2_digit;
+                    _dataOut.Label1Format = YapLabelTypes.T1;
+                    _dataOut.BarcodeFormat = YapBarcodeFormatTypes.F1F2_CCCCC_XCD_XXXX_CD;
                     // The EAN is "9303" followed by the reference code, padded on the right with
                     // zeros to 13 digits. For example, 12345 becomes "9303123450000".
                     string _data = "9303" + _dataIn.ReferenceCode.ToString();

@@ -65,18 +65,20 @@ namespace PluTexts
         {
             switch (typPliku)
             {
-                case YapDataFileTypes.YapDigiSDQFile:
+                case YapDataFileTypes.YapNET:
                 {
                     SDQ_Odczyt(danePliku, objFile);
                     break;
                 }
-                case YapDataFileTypes.YapDigiSDTFile:
+                case YapDataFileTypes.SM_ETH:
                 {
                     SDT_Odczyt(danePliku, objFile);
                     break;
                 }
-                case YapDataFileTypes.YapDigiSMQFile:
-                case YapDataFileTypes.YapDigiSMTFile:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.PelroRo_V1:
                 {
                     SMX_Odczyt(danePliku, objFile);
                     break;
@@ -114,11 +116,11 @@ namespace PluTexts
             
             // A missing texts key leaves the empty list, so the result is an empty PluTextsList
             // rather than an error.
-            if (danePliku.ContainsKey(YapDataTypes.YAPDATA_DIGI_TEXTS))
+            if (danePliku.ContainsKey(YapDataTypes.PLUTexts))
             {
                 // The cast assumes the stored value is exactly List<YapDigiAbstractFile>; any
                 // other type throws InvalidCastException here.
-                listaPlikow = (List<YapDigiAbstractFile>)danePliku[YapDataTypes.YAPDATA_DIGI_TEXTS];
+                listaPlikow = (List<YapDigiAbstractFile>)danePliku[YapDataTypes.PLUTexts];
             }
 
             // Builds a fresh controller on every read and does not touch the cached
@@ -129,14 +131,14 @@ namespace PluTexts
             
             foreach (YapDigiAbstractFile cur_plik in listaPlikow)
             {
-                IYapNETPluTexts obPluTexts = (IYapNETPluTexts)YapDataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.YAPNET_DATA_PLUTEXTS);
+                IYapNETPluTexts obPluTexts = (IYapNETPluTexts)YapDataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.PLUTexts);
                 // Every entry under the texts key must be a YapDigiTextFile; any other subclass
                 // fails this cast.
                 obPluTexts.TextNumber = ((YapDigiTextFile)cur_plik).TextNumber;
 
                 foreach (YapDigiDeviceString curText in ((YapDigiTextFile)cur_plik).TextNames)
                 {
-                    obText = (IYapDataTextAndFont)YapDataInterfaceController.DataControler.GenerujObiekt(YapDataInterfaceObjectTypes.YapDataInterface_DataObjects_YapDataTextAndFont);
+                    obText = (IYapDataTextAndFont)YapDataInterfaceController.DataControler.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFont);
                     // The font is stored as the enum member name, which Enum.Parse turns back into
                     // YapFontSizeTypes on write.
                     obText.Font = curText.FontSize.ToString();
@@ -184,7 +186,7 @@ namespace PluTexts
                                     adresTmeListaTemp = "LabelNumber";
                                     // Every written file takes the fixed PLU-texts label type,
                                     // whatever the source object held.
-                                    obPluTextFile.TextLabelNumber = YapLabelTypes.LabelPluTexts;
+                                    obPluTextFile.TextLabelNumber = YapLabelTypes.NoLabel;
 
 
                                     obPluTextFile.TextNumber = obPluTxt.TextNumber;
@@ -267,18 +269,20 @@ namespace PluTexts
 
             switch (typPliku)
             {
-                case YapDataFileTypes.YapDigiSDTFile:
+                case YapDataFileTypes.SM_ETH:
                 {
                     SDT_Do_Pliku(listaPlikow, objFile);
                     break;
                 }
-                case YapDataFileTypes.YapDigiSDQFile:
+                case YapDataFileTypes.YapNET:
                 {
                     SDQ_Do_Pliku(listaPlikow, objFile);
                     break;
                 }
-                case YapDataFileTypes.YapDigiSMQFile:
-                case YapDataFileTypes.YapDigiSMTFile:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.PelroRo_V1:
                 {
                     SMx_Do_Pliku(listaPlikow, objFile);
                     break;

@@ -1,7 +1,5 @@
 using System;
 using System.Threading;
-using Synenia.Driver.YapDeviceDriver.GUI.XForm;
-using Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarInfo;
 using Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel;
 
 using Synenia.Driver.ShellViewContracts;
@@ -46,6 +44,12 @@ namespace Presenters
         {
             if (m_YapMainView != null)
                 m_YapMainView.UserInfoClear();
+        }
+
+        public void ButtonOKVisible()
+        {
+            if (m_YapMainView != null)
+                m_YapMainView.ButtonOKVisible();
         }
 
         public void AddUserInfoLine(String Info)

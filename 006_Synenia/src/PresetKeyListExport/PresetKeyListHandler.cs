@@ -55,14 +55,15 @@ namespace PresetKeyListExport
             // instead.
             switch (_TargetDevice)
             {
-                case YapDataFileTypes.YapNET_Preset:
+                case YapDataFileTypes.YapNET:
                     WriteY((IYapNET_File)yapPLUFile, LYapPresetKey);
                     break;
-                case YapDataFileTypes.SM_ETH_15c_51Switches_1:
+                case YapDataFileTypes.SM_ETH:
                     WriteS((IYapSmEth_File)yapPLUFile, LYapPresetKey);
                     break;
-                case YapDataFileTypes.YapCAR_24c_32Switches_1:
-                case YapDataFileTypes.YapCAR_15c_51Switches_1:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     WriteC((IYapLanvovo_File)yapPLUFile, LYapPresetKey);
                     break;
                 default:
@@ -91,17 +92,17 @@ namespace PresetKeyListExport
                 {
                     // Only PLUs with a function key number other than 0 become keys; a number of 0
                     // means the PLU is not on any key.
-                    if (PluRecord.KlawiszFunkcyjnyNumer != 0)
+                    if (PluRecord.FunctionKeyNumber != 0)
                     {
                         PresetKeyRecord = new YapDigiPresetKeyFile();
                         PresetKeyRecord.FlagForDeleting = false;
                         // Akcja equal to 1 marks the key for deletion; every other value keeps it.
-                        if (PluRecord.Akcja == 1) PresetKeyRecord.FlagForDeleting = true;
-                        PresetKeyRecord.PresetStatus = YapPresetStatusTypes.Key; // Sm_Eth tylko na przyciskach
+                        if (PluRecord.Action == 1) PresetKeyRecord.FlagForDeleting = true;
+                        PresetKeyRecord.PresetStatus = YapPresetStatusTypes.PLUKey; // Sm_Eth tylko na przyciskach
                         // In this format the PLU number itself becomes the switch number, and the
                         // function key number becomes the preset number.
                         PresetKeyRecord.PresetKeySwitch = PluRecord.NumerPlu;
-                        PresetKeyRecord.PresetNumber = PluRecord.KlawiszFunkcyjnyNumer;
+                        PresetKeyRecord.PresetNumber = PluRecord.FunctionKeyNumber;
                         presetKeyFileList.Add(PresetKeyRecord);
                     }
                 }
@@ -190,8 +191,8 @@ namespace PresetKeyListExport
                     // conversion of the remaining keys.
                     switch (ypkf.PresetStatus)
                     {
-                        case YapPresetStatusTypes.Key: // Key
-                        case YapPresetStatusTypes.NumericKeyboard: // Keyboard
+                        case YapPresetStatusTypes.PLUKey: // Key
+                        case YapPresetStatusTypes.Digit: // Keyboard
                             BiezacaPozycja = "PresetKeySwitch";
                             // Convert.ToInt32 throws on text that is not a number, so a Key record
                             // holding a function name stops the whole table at this record.
@@ -228,7 +229,7 @@ namespace PresetKeyListExport
                     BiezacaPozycja = "SystemFile";
                     ypkf.SystemFile = przypisanieTowaruDoPLU.SystemFile;
                     BiezacaPozycja = "PresetType";
-                    ypkf.PresetType = przypisanieTowaruDoPLU.PresetType;
+                    ypkf.PresetType = (YapPresetTypes)przypisanieTowaruDoPLU.PresetType;
 
                     lYapPresetKey.Add(ypkf);
                 }
@@ -249,14 +250,12 @@ namespace PresetKeyListExport
         {
             switch (_TargetDevice)
             {
-                case YapDataFileTypes.YapNET_Preset:
+                case YapDataFileTypes.YapNET:
                     Read_YapNET(ydt, yapFile);
                     break;
-                case YapDataFileTypes.SM_ETH_15c_51Switches_1:
-                    Read_SM_ETH(ydt, yapFile);
-                    break;
-                case YapDataFileTypes.YapCAR_24c_32Switches_1:
-                case YapDataFileTypes.YapCAR_15c_51Switches_1:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     Read_YapCAR(ydt, yapFile);
                     break;
                 default:
@@ -316,9 +315,9 @@ namespace PresetKeyListExport
             List<YapDigiAbstractFile> DaneZUrzadzenia = new List<YapDigiAbstractFile>();
 
             // Pobranie danych o klawiszach
-            if (ydt.ContainsKey(YapDataTypes.PresetKeyDeviceList))
+            if (ydt.ContainsKey(YapDataTypes.PresetKeys))
             {
-                DaneZUrzadzenia = (List<YapDigiAbstractFile>)ydt[YapDataTypes.PresetKeyDeviceList];
+                DaneZUrzadzenia = (List<YapDigiAbstractFile>)ydt[YapDataTypes.PresetKeys];
             }
 
             // Potrzebne do odczytu obrazków

@@ -34,7 +34,7 @@ namespace SecondNameExport
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SecondNameFileController(YapLogController logPlik, string logLogger, YapDataFileTypes dataFileType, List<string> errorList, YapArgs yapArgs)
         {
-            this._dataFileType = YapDataFileTypes.YapDataTypeNone;
+            this._dataFileType = YapDataFileTypes.Unknown;
             this._logLogger = string.Empty;
             // Null here means the interface controller is created lazily by
             // GetYapDataInterfaceController.
@@ -69,16 +69,18 @@ namespace SecondNameExport
             // if a read method stops throwing.
             switch (this._dataFileType)
             {
-                case YapDataFileTypes.YapDataTypeCIECH:
+                case YapDataFileTypes.YapNET:
                     this.FileTypeIO_CIECH_ReadDataFile(_dataFile, file);
                     break;
 
-                case YapDataFileTypes.YapDataTypePIG:
+                case YapDataFileTypes.SM_ETH:
                     this.FileTypeIO_PIG_ReadDataFile(_dataFile, file);
                     break;
 
-                case YapDataFileTypes.YapDataTypeBeef:
-                case YapDataFileTypes.YapDataTypeCattle:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.PelroRo_V1:
                     this.FileTypeIO_BEEF_ReadDataFile(_dataFile, file);
                     break;
 
@@ -97,16 +99,18 @@ namespace SecondNameExport
             // No default here either, so an unknown type silently adds nothing to the list.
             switch (this._dataFileType)
             {
-                case YapDataFileTypes.YapDataTypeCIECH:
+                case YapDataFileTypes.YapNET:
                     this.FileTypeIO_CIECH_WriteDataFile(list2, file);
                     break;
 
-                case YapDataFileTypes.YapDataTypePIG:
+                case YapDataFileTypes.SM_ETH:
                     this.FileTypeIO_PIG_WriteDataFile(list2, file);
                     break;
 
-                case YapDataFileTypes.YapDataTypeBeef:
-                case YapDataFileTypes.YapDataTypeCattle:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.PelroRo_V1:
                     this.FileTypeIO_BEEF_WriteDataFile(list2, file);
                     break;
             }

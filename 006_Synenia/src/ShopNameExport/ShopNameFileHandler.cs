@@ -5,32 +5,25 @@ using System.Diagnostics;
 using Synenia.YapLog;
 using Synenia.YapTools;
 using Synenia.Driver.YapDataInterface;
-using Synenia.Driver.YapDataInterface.Exceptions;
 using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
-using Synenia.Driver.YapDataInterface.Interfaces;
 using Synenia.Driver.YapDataInterface.Enums;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 using Synenia.Driver.YapDigiFiles.Enums;
 
-using Synenia.Driver.YapDigiDevice.DigiDeviceCommunication;
-using Synenia.Driver.YapDigiFiles.Interfaces;
-using Synenia.Driver.YapDigiDevice.YDProtocol.DS_Protocol;
-using Synenia.Driver.YapDigiDevice.YDProtocol;
 using Synenia.Driver.YapDevice;
 using Synenia.License;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiSMTCPDevice;
 using Synenia.Driver.YapMainDevicesController;
-using Synenia.Driver.YapDeviceDriver.YapDataObject.YapShopName;
 using Synenia.Driver.YapDeviceDriver;
 
 namespace ShopNameExport
 {
-    class ShopNameFileHandler: IFileWriterReader
+    class ShopNameFileHandler: Synenia.Driver.FileWriterReaders.IFileWriterReader
     {
         private YapDataFileTypes fileType = YapDataFileTypes.Unknown;
         private List<string> errors = null;
@@ -54,14 +47,16 @@ namespace ShopNameExport
         {
             switch (fileType)
             {
-                case YapDataFileTypes.GNX:
+                case YapDataFileTypes.YapNET:
                     GNX_Read(items, dataFile);
                     break;
-                case YapDataFileTypes.GX:
+                case YapDataFileTypes.SM_ETH:
                     GX_Read(items, dataFile);
                     break;
-                case YapDataFileTypes.ReadyFromDB:
-                case YapDataFileTypes.DMX:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.PelroRo_V1:
                     NoSaveOrRead(items, dataFile);
                     break;
                 default:
@@ -79,14 +74,16 @@ namespace ShopNameExport
             logController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, sourceName, "", "", "Generowanie listy nazw sklepu.");
             switch (fileType)
             {
-                case YapDataFileTypes.GNX:
+                case YapDataFileTypes.YapNET:
                     GNX_Write(boFiles, dataFile);
                     break;
-                case YapDataFileTypes.GX:
+                case YapDataFileTypes.SM_ETH:
                     GX_Write(boFiles, dataFile);
                     break;
-                case YapDataFileTypes.ReadyFromDB:
-                case YapDataFileTypes.DMX:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
+                case YapDataFileTypes.PelroRo_V1:
                     // The List overload of NoSaveOrRead is chosen by the argument type, so
                     // ReadyFromDB and DMX really write through CommonWrite, while the Hashtable
                     // overload used by Read throws.
@@ -160,7 +157,7 @@ namespace ShopNameExport
                 // as an error, and nothing is thrown to the caller.
                 switch (dataFile.Type)
                 {
-                    case YapDataTypes.ShopNameTest:
+                    case YapDataTypes.ConfigPrams:
                         boDigiShopNameFile = new YapDigiShopNameFile();
                         // The test file always carries shop number 1 and exactly the two
                         // configured lines.

@@ -67,16 +67,6 @@ namespace SpeciesLists
 		{
 			switch (fileType)
 			{
-				case YapDataFileTypes.ACCESS:
-					ReadAccess(table, dataFile);
-					break;
-				case YapDataFileTypes.CSV:
-					ReadCsv(table, dataFile);
-					break;
-				case YapDataFileTypes.SII:
-				case YapDataFileTypes.SIIW:
-					ReadSii(table, dataFile);
-					break;
 				default:
 					// Read rejects an unknown file type, while Write below silently skips one and
 					// still logs success.
@@ -93,15 +83,8 @@ namespace SpeciesLists
 
 			switch (fileType)
 			{
-				case YapDataFileTypes.ACCESS:
+				case YapDataFileTypes.YapNET:
 					WriteAccess(files, dataFile);
-					break;
-				case YapDataFileTypes.CSV:
-					WriteCsv(files, dataFile);
-					break;
-				case YapDataFileTypes.SII:
-				case YapDataFileTypes.SIIW:
-					WriteSii(files, dataFile);
 					break;
 			}
 
@@ -124,7 +107,7 @@ namespace SpeciesLists
 			{
 				switch (dataFile.Type)
 				{
-					case YapDataTypes.SlaughterTraceability:
+					case YapDataTypes.Gatunek:
 					{
 						int number = 1;
 
@@ -172,7 +155,7 @@ namespace SpeciesLists
 			// WriteAccess, nothing here catches it.
 			foreach (IYapNETTraceabilityItem e in ((IYapNET_File)dataFile).TraceabilityList)
 			{
-				IYapDataTextAndFont textAndFont = (IYapDataTextAndFont)dataInterface.GenerujObiekt(YapDataInterfaceObjectTypes.BIG);
+				IYapDataTextAndFont textAndFont = (IYapDataTextAndFont)dataInterface.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFont);
 				// Every entry gets font "S1", which must parse as a YapFontSizeTypes name when the
 				// records are written.
 				textAndFont.Font = "S1";

@@ -7,12 +7,9 @@ using System.Windows.Forms;
 using Synenia.Driver.YapDataInterface;
 using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
-using Synenia.Driver.YapDataInterface.DataObjects.Comon.Item;
-using Synenia.Driver.YapDataInterface.DataObjects.Komunals;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items;
 using Synenia.Driver.YapDataInterface.Enums;
-using Synenia.Driver.YapDataInterface.Helpers;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDevice.Enums;
 using Synenia.Driver.YapDigiDevice;
@@ -23,7 +20,6 @@ using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice;
 using Synenia.YapLog;
 using Synenia.YapTools;
-using Synenia.Driver.YapDataInterface.DataObjects.PML;
 
 namespace TextListExport
 {
@@ -49,14 +45,16 @@ namespace TextListExport
 		{
 			switch (this.fileType)
 			{
-			case YapDataFileTypes.NET_Labels:
+			case YapDataFileTypes.YapNET:
 				this.ReadNetLabelTexts(hash, dataFile);
 				break;
-			case YapDataFileTypes.LTT_LanvovoLabelRead:
+			case YapDataFileTypes.Brarito_DigiScales_V1:
+			case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+			case YapDataFileTypes.Brarito_DigiScales_V2:
 				this.ReadBraritoLabelTexts(hash, dataFile);
 				break;
-			case YapDataFileTypes.LTT_SalesTraceabilityCarcass:
-			case YapDataFileTypes.LTT_SalesTraceabilityEtc:
+			case YapDataFileTypes.SM_ETH:
+			case YapDataFileTypes.PelroRo_V1:
 				this.ReadTraceabilityTexts(hash, dataFile);
 				break;
 			default:
@@ -73,9 +71,9 @@ namespace TextListExport
 			List<YapDigiAbstractFile> List = new List<YapDigiAbstractFile>();
 			// A missing text entry leaves the list empty, so the result is an empty table rather
 			// than an error.
-			if (hash.ContainsKey(YapDataTypes.Teksty))
+			if (hash.ContainsKey(YapDataTypes.Text))
 			{
-				List = (List<YapDigiAbstractFile>)hash[YapDataTypes.Teksty];
+				List = (List<YapDigiAbstractFile>)hash[YapDataTypes.Text];
 			}
 			YapDigiTextFile textFile = null;
 			IYapDataTextAndFontLabel label = null;
@@ -86,7 +84,7 @@ namespace TextListExport
 			// InvalidCastException.
 			foreach (YapDigiTextFile abstractFile in List)
 			{
-				label = (IYapDataTextAndFontLabel)this.dataInterfaceController.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFontLabel);
+				label = (IYapDataTextAndFontLabel)this.dataInterfaceController.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFontLable);
 				textFile = abstractFile;
 				label.LabelNumber = textFile.TextLabelNumber.ToString();
 				label.Number = textFile.TextNumber;
@@ -116,16 +114,18 @@ namespace TextListExport
 			// generated.
 			switch (this.fileType)
 			{
-			case YapDataFileTypes.NET_Labels:
+			case YapDataFileTypes.YapNET:
 				this.BuildTextList(fileList, dataFile);
 				break;
-			case YapDataFileTypes.LTT_LanvovoLabelRead:
+			case YapDataFileTypes.Brarito_DigiScales_V1:
+			case YapDataFileTypes.Brarito_InScalesInSklad_V1:
+			case YapDataFileTypes.Brarito_DigiScales_V2:
 				// Writing is rejected for this type; the exception leaves this method before the
 				// closing log lines.
 				this.RejectTextWrite(fileList, dataFile);
 				break;
-			case YapDataFileTypes.LTT_SalesTraceabilityCarcass:
-			case YapDataFileTypes.LTT_SalesTraceabilityEtc:
+			case YapDataFileTypes.SM_ETH:
+			case YapDataFileTypes.PelroRo_V1:
 				this.BuildTraceabilityTextList(fileList, dataFile);
 				break;
 			}
@@ -154,18 +154,18 @@ namespace TextListExport
 				YapDataTypes dataType = dataFile.Type;
 				// Only Komunal data is accepted; other types are reported through the error list,
 				// not rethrown.
-				if (dataType != YapDataTypes.Komunal)
+				if (dataType != YapDataTypes.Text)
 				{
 					throw new Exception("Nieznany typ danych dla generowania listy tekstów: " + dataFile.Type);
 				}
 				List<IYapNETLabelItem> labelItems = new List<IYapNETLabelItem>();
-				if (dataFile.DaneInterface == YapDataFileTypes.NET_Labels)
+				if (dataFile.DaneInterface == YapDataFileTypes.YapNET)
 				{
 					// Only the first label is read; an empty LabelList throws and ends up in the
 					// error list.
 					labelItems = ((IYapNET_File)dataFile).LabelList[0].ItemsList;
 				}
-				else if (dataFile.DaneInterface == YapDataFileTypes.LTT_SalesTraceabilityCarcass || dataFile.DaneInterface == YapDataFileTypes.LTT_SalesTraceabilityEtc)
+				else if (dataFile.DaneInterface == YapDataFileTypes.SM_ETH || dataFile.DaneInterface == YapDataFileTypes.PelroRo_V1)
 				{
 					labelItems = ((IYapLanvovo_File)dataFile).LabelList[0].ItemsList;
 				}
@@ -178,83 +178,83 @@ namespace TextListExport
 					// whole loop, so later items are also skipped.
 					switch ((YapFieldNames)Enum.Parse(typeof(YapFieldNames), labelItem.FieldName))
 					{
-					case YapFieldNames.plText1:
+					case YapFieldNames.Text1:
 						num = 1;
 						flag = true;
 						break;
-					case YapFieldNames.plText2:
+					case YapFieldNames.Text2:
 						num = 2;
 						flag = true;
 						break;
-					case YapFieldNames.plText3:
+					case YapFieldNames.Text3:
 						num = 3;
 						flag = true;
 						break;
-					case YapFieldNames.plText4:
+					case YapFieldNames.Text4:
 						num = 4;
 						flag = true;
 						break;
-					case YapFieldNames.plText5:
+					case YapFieldNames.Text5:
 						num = 5;
 						flag = true;
 						break;
-					case YapFieldNames.plText6:
+					case YapFieldNames.Text6:
 						num = 6;
 						flag = true;
 						break;
-					case YapFieldNames.plText7:
+					case YapFieldNames.Text7:
 						num = 7;
 						flag = true;
 						break;
-					case YapFieldNames.plText8:
+					case YapFieldNames.Text8:
 						num = 8;
 						flag = true;
 						break;
-					case YapFieldNames.plText9:
+					case YapFieldNames.Text9:
 						num = 9;
 						flag = true;
 						break;
-					case YapFieldNames.plText10:
+					case YapFieldNames.Text10:
 						num = 10;
 						flag = true;
 						break;
-					case YapFieldNames.plText11:
+					case YapFieldNames.Text11:
 						num = 11;
 						flag = true;
 						break;
-					case YapFieldNames.plText12:
+					case YapFieldNames.Text12:
 						num = 12;
 						flag = true;
 						break;
-					case YapFieldNames.plText13:
+					case YapFieldNames.Text13:
 						num = 13;
 						flag = true;
 						break;
-					case YapFieldNames.plText14:
+					case YapFieldNames.Text14:
 						num = 14;
 						flag = true;
 						break;
-					case YapFieldNames.plText15:
+					case YapFieldNames.Text15:
 						num = 15;
 						flag = true;
 						break;
-					case YapFieldNames.plText16:
+					case YapFieldNames.Text16:
 						num = 16;
 						flag = true;
 						break;
-					case YapFieldNames.plText17:
+					case YapFieldNames.Text17:
 						num = 17;
 						flag = true;
 						break;
-					case YapFieldNames.plText18:
+					case YapFieldNames.Text18:
 						num = 18;
 						flag = true;
 						break;
-					case YapFieldNames.plText19:
+					case YapFieldNames.Text19:
 						num = 19;
 						flag = true;
 						break;
-					case YapFieldNames.plText20:
+					case YapFieldNames.Text20:
 						num = 20;
 						flag = true;
 						break;

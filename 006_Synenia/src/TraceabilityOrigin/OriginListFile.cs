@@ -37,7 +37,7 @@ namespace TraceabilityOrigin
         #endregion
 
         #region Definicje zmiennych.
-        private YapDataFileTypes Typ = YapDataFileTypes.NONE;
+        private YapDataFileTypes Typ = YapDataFileTypes.Unknown;
         private List<string> Bledy = null;
         private String KontrolerNazwa = String.Empty;
         private YapLogController LogKontroler = null;
@@ -53,16 +53,6 @@ namespace TraceabilityOrigin
         {
             switch (Typ)
             {
-                case YapDataFileTypes.XML:
-                    OdczytajXML(hs, YapDataObject);
-                    break;
-                case YapDataFileTypes.XLS:
-                    OdczytajXLS(hs, YapDataObject);
-                    break;
-                case YapDataFileTypes.ORC:
-                case YapDataFileTypes.ORTF:
-                    OdczytajOrtf(hs, YapDataObject);
-                    break;
                 default:
                     throw new Exception("Nieznany typ obiektu: " + Typ.ToString() + ".");
             }
@@ -91,15 +81,8 @@ namespace TraceabilityOrigin
             // Unknown types add nothing, yet both log lines after the switch are still written.
             switch (Typ)
             {
-                case YapDataFileTypes.XML:
+                case YapDataFileTypes.YapNET:
                     GenerujDlaXML(yapDataList, YapDataObject);
-                    break;
-                case YapDataFileTypes.XLS:
-                    GenerujDlaXLS(yapDataList, YapDataObject);
-                    break;
-                case YapDataFileTypes.ORC:
-                case YapDataFileTypes.ORTF:
-                    GenerujDlaOrtf(yapDataList, YapDataObject);
                     break;
                 default:
                     break;
@@ -144,7 +127,7 @@ namespace TraceabilityOrigin
                 var type = YapDataObject.Type;
                 // Origin types require YapTraceability data; the slaughterhouse list requires
                 // YapXML instead.
-                if (type == YapDataTypes.YapTraceability)
+                if (type == YapDataTypes.TypPochodzenia)
                 {
                     #region Przygotowanie danych dla xml.
                     // Numbering starts at 1 in list order, e.g. three distinct kinds get numbers

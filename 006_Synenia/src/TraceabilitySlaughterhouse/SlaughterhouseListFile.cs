@@ -39,7 +39,7 @@ namespace TraceabilitySlaughterhouse
         #endregion
 
         #region Definicje zmiennych.
-        private YapDataFileTypes Typ = YapDataFileTypes.NONE;
+        private YapDataFileTypes Typ = YapDataFileTypes.Unknown;
         private List<string> Bledy = null;
         private String KontrolerNazwa = String.Empty;
         private YapLogController LogKontroler = null;
@@ -69,16 +69,6 @@ namespace TraceabilitySlaughterhouse
             // it.
             switch (Typ)
             {
-                case YapDataFileTypes.XML:
-                    OdczytajXML(hs, YapDataObject);
-                    break;
-                case YapDataFileTypes.XLS:
-                    OdczytajXLS(hs, YapDataObject);
-                    break;
-                case YapDataFileTypes.ORC:
-                case YapDataFileTypes.ORTF:
-                    OdczytajOrtf(hs, YapDataObject);
-                    break;
                 default:
                     throw new Exception("Nieznany typ obiektu: " + Typ.ToString() + ".");
             }
@@ -95,15 +85,8 @@ namespace TraceabilitySlaughterhouse
             // lines are still logged.
             switch (Typ)
             {
-                case YapDataFileTypes.XML:
+                case YapDataFileTypes.YapNET:
                     GenerujDlaXML(yapDataList, YapDataObject);
-                    break;
-                case YapDataFileTypes.XLS:
-                    GenerujDlaXLS(yapDataList, YapDataObject);
-                    break;
-                case YapDataFileTypes.ORC:
-                case YapDataFileTypes.ORTF:
-                    GenerujDlaOrtf(yapDataList, YapDataObject);
                     break;
                 default:
                     break;
@@ -149,7 +132,7 @@ namespace TraceabilitySlaughterhouse
             try
             {
                 var type = YapDataObject.Type;
-                if (type == YapDataTypes.YapXML)
+                if (type == YapDataTypes.MiejscaUboju)
                 {
                     #region Przygotowanie danych dla xml.
                     // Numbers start at 1 and follow list order, so reordering the traceability

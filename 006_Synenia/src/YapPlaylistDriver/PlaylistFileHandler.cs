@@ -40,7 +40,7 @@ namespace YapPlaylistDriver
         /// </summary>
         public PlaylistFileHandler(YapLogController logs, string name, YapDataFileTypes type, List<string> errors, YapArgs args)
         {
-            _type = YapDataFileTypes.BreakPoint;
+            _type = YapDataFileTypes.Unknown;
             _Name = string.Empty;
             _TextListProcessor = null;
             _ImageListController = null;
@@ -69,16 +69,6 @@ namespace YapPlaylistDriver
         {
             switch (_type)
             {
-                case YapDataFileTypes.YapNET:
-                    YapNET_Read(item, res);
-                    break;
-                case YapDataFileTypes.SM_ETH:
-                    SM_ETH_Read(item, res);
-                    break;
-                case YapDataFileTypes.BRARITO:
-                case YapDataFileTypes.SM_USB:
-                    BRARITO_Read(item, res);
-                    break;
                 default:
                     throw new Exception("Nieznany typ obiektu: " + _type.ToString() + ".");
             }
@@ -109,10 +99,11 @@ namespace YapPlaylistDriver
                 case YapDataFileTypes.SM_ETH:
                     SM_ETH_Write(digiPlaylistFiles, f, groups, device);
                     break;
-                case YapDataFileTypes.BRARITO:
+                case YapDataFileTypes.Brarito_DigiScales_V1:
+                case YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     BRARITO_Write(digiPlaylistFiles, f, groups, device);
                     break;
-                case YapDataFileTypes.SM_USB:
+                case YapDataFileTypes.Brarito_DigiScales_V2:
                     SM_USB_Write(digiPlaylistFiles, f, groups, device);
                     break;
             }

@@ -1,7 +1,10 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Data.SQLite;
+using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
+using SQLiteConnectionStringBuilder = Mono.Data.Sqlite.SqliteConnectionStringBuilder;
+using SQLiteException = Mono.Data.Sqlite.SqliteException;
+using SQLiteTransaction = Mono.Data.Sqlite.SqliteTransaction;
 using System.Threading;
 using Synenia.YapTools.SQLite;
 using Synenia.YapTools.YapException;

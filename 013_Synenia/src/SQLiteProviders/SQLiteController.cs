@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
+using Mono.Data.Sqlite;
 using Synenia.YapTools.SQLite;
 using Synenia.YapTools.YapException;
 using System.Runtime.CompilerServices;

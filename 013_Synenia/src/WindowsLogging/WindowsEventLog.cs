@@ -44,6 +44,8 @@ namespace WindowsLogging
       // Creating a source needs administrator rights; without them this throws and no entry is
       // written.
       EventLog.CreateEventSource(scd);
+      // Sizing, clearing and the restart below are Windows event log steps; other systems stop here.
+      if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT) return;
 
       // używany do KONFIGURACJI w/w źródła wydarzeń
       EventLog elog = new EventLog();

@@ -5,6 +5,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
     /// </summary>
     public enum YapPlaylistLogStatusScreenTypes
     {
+        Unknown = -1,
+
         FullScreen = 0,
 
         PartialScreen = 2,
@@ -15,6 +17,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 {
     public enum YapPlaylistLogStatusResultTypes
     {
+        Unknown = -1,
+
         Success = 0,
 
         InterruptByPLU = 1,

@@ -18,7 +18,7 @@ namespace Synenia.Tests.QuaraNor
     {
         private const string Ws = "http://127.0.0.1:18300/";
 
-        private static BrateVel Create(string tid, string coupons = Ws + "coupons")
+        internal static BrateVel Create(string tid, string coupons = Ws + "coupons")
         {
             NativeBridge.Load();
             string dir = Path.Combine(Path.GetTempPath(), "bratevel-" + tid);

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using Synenia.Driver.YapLog;
-using Synenia.Driver.YapTools;
 using Synenia.Driver.YapDataInterface.Enums;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;

@@ -205,11 +205,11 @@ namespace Synenia.YapLog
                 if (_logDirectory == "")
                 {
                     _logDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-                    _logDirectory = _logDirectory + @"\SyneniaPlus\";
+                    _logDirectory = Path.Combine(_logDirectory, "SyneniaPlus") + Path.DirectorySeparatorChar;
                     EnsureDirectory(_logDirectory);
-                    _logDirectory = _logDirectory + "YapNetDriver\\";
+                    _logDirectory = Path.Combine(_logDirectory, "YapNetDriver") + Path.DirectorySeparatorChar;
                     EnsureDirectory(_logDirectory);
-                    _logDirectory = _logDirectory + "Log\\";
+                    _logDirectory = Path.Combine(_logDirectory, "Log") + Path.DirectorySeparatorChar;
                     EnsureDirectory(_logDirectory);
 
                 }

@@ -80,9 +80,7 @@ namespace Synenia.License
             _licencja = new LicenseData();
 
             string licensePath = "";
-            licensePath += getAssemblyDirectory();
-            licensePath += "\\";
-            licensePath += _fileName;
+            licensePath += Path.Combine(getAssemblyDirectory(), _fileName);
 
             if (File.Exists(licensePath))
             {

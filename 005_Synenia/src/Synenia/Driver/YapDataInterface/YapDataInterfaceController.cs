@@ -420,7 +420,7 @@ namespace Synenia.Driver.YapDataInterface
                                 switch (DaneTyp)
                                 {
                                     case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
-                                        DataObjects.YapNET.IYapNETDevice DeviceYapNET = new Devices.NetworkDevice();
+                                        DataObjects.YapNET.IYapNETDevice DeviceYapNET = new global::Devices.NetworkDevice();
                                         DeviceYapNET.IP = ConfigListNode.SelectSingleNode("Ip").InnerText;
                                         DeviceYapNET.Model = ConfigListNode.SelectSingleNode("Model").InnerText;
                                         DeviceYapNET.Interface = ConfigListNode.SelectSingleNode("Interface").InnerText;
@@ -512,7 +512,7 @@ namespace Synenia.Driver.YapDataInterface
             string plikOutput = "";
             // Nowa nazwa pliku wyjściowego
 
-            plikOutput += Path.GetDirectoryName(plikInput) + @"\OUT_" + Path.GetFileNameWithoutExtension(plikInput) + "_";
+            plikOutput += Path.GetDirectoryName(plikInput) + Path.DirectorySeparatorChar + "OUT_" + Path.GetFileNameWithoutExtension(plikInput) + "_";
 
             plikOutput += DateTime.Now.Year.ToString();
             plikOutput += "_";

@@ -4,9 +4,6 @@ using System.Drawing.Printing;
 
 using Synenia.Driver.YapDataInterface.Enums;
 
-using Synenia.Driver.YapLog;      
-using Synenia.Driver.YapLogDB;    
-using Synenia.Driver.YapTools;
 
 
 

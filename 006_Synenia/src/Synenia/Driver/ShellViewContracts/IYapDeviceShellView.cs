@@ -19,7 +19,8 @@ namespace Synenia.Driver.ShellViewContracts {
 		void ShowDevice();
 		void ShowUserInfo();
 		void AddUserInfoLine(string line);
-		void ClearUserInfo();
+		void UserInfoClear();
+		void ButtonOKVisible();
 		void SetUserMessage(string message);
 	}
 }

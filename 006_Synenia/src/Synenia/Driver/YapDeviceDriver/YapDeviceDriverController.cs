@@ -39,7 +39,7 @@ namespace Synenia.Driver.YapDeviceDriver
         private string _DziennikZdarzenWindows = string.Empty;
         private string _CommunicationErrorMessage = "";
         private bool _WyswietlajGUI = false;
-        private int _WatekiIlosc = 0;
+        private volatile int _WatekiIlosc = 0;
 
         private Synenia.YapLog.YapLogController _Log;
 
@@ -51,7 +51,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
         private bool _BrakSortowaniaPlikow = false;
 
-        private Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes _WymaganaOperaca = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.None;
+        private Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes _WymaganaOperaca = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Unknown;
 
         private Synenia.YapTools.YapArgs _Parameters;
 
@@ -70,7 +70,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
         private ManualResetEvent[] _ThreadPool_DoneEvents = null;
 
-        private DataTransferBase _extendedDataController = null;
+        private DataTransfer.DataTransferBase _extendedDataController = null;
 
         private Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice.IYapDeviceController _DeviceController = null;
 
@@ -222,8 +222,6 @@ namespace Synenia.Driver.YapDeviceDriver
         private void _LogDBTabelaTypyAktualizuj()
         {
 
-            // Hashtable.Add throws on a duplicate key, so an enum in which two names share a
-            // numeric value would make this table update throw.
             Hashtable Lista = new Hashtable();
             Lista.Clear();
             foreach (string nazwa in Enum.GetNames(typeof(EventLogEntryType)))
@@ -242,7 +240,7 @@ namespace Synenia.Driver.YapDeviceDriver
                 Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes objekt = (Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes)Enum.Parse(typeof(Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes), nazwa);
                 // None is left out of the command and data-file tables; every other member is
                 // written under its numeric value.
-                if (objekt != Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.None)
+                if (objekt != Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Unknown)
                 {
                     Lista.Add((int)objekt, objekt.ToString());
                 }
@@ -258,7 +256,7 @@ namespace Synenia.Driver.YapDeviceDriver
                 Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes objekt = (Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes)Enum.Parse(typeof(Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes), nazwa);
                 if (objekt != Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.None)
                 {
-                    Lista.Add((int)objekt, objekt.ToString());
+                    Lista[(int)objekt] = objekt.ToString();
                 }
             }
 
@@ -411,19 +409,19 @@ namespace Synenia.Driver.YapDeviceDriver
             // comes from the command line, and YapDRV is used when none was given.
             switch (Typ)
             {
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                     _DziennikZdarzenWindows = "YapNet";
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SCMEth:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH:
                     _DziennikZdarzenWindows = "SMEth";
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapPelroRo:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.PelroRo_V1:
                     _DziennikZdarzenWindows = "PelroRo";
                     break;
 
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2:
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     if (_Parameters.DziennikZdarzenWindows != null)
                     {
                         _DziennikZdarzenWindows = _Parameters.DziennikZdarzenWindows;
@@ -455,7 +453,7 @@ namespace Synenia.Driver.YapDeviceDriver
                     _Log.LogAplikacjaDodaj(System.Diagnostics.EventLogEntryType.Information, DateTime.Now, "", "", "", "Sprawdzenie legalności DLL.");
 
 
-                    string XmlSigMessage = Synenia.License.YapLicencjaKontroler.Licencja.WeryfikacjaDLL(_ApiLicenceKey);
+                    string XmlSigMessage = Synenia.License.YapLicencjaKontroler.Licencja.SignLibraryKey(_ApiLicenceKey);
 
                     if (VerifyData(_ApiLicenceKey, XmlSigMessage))
                     {
@@ -479,22 +477,22 @@ namespace Synenia.Driver.YapDeviceDriver
 
                     switch (_TypInterface)
                     {
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
                             _YapLicenceDataInterfaceTyp = Synenia.License.Licencja.YapLicencjaDaneInterfaceTyp.YapLanvovoDigiScales;
                             break;
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2:
                             _YapLicenceDataInterfaceTyp = Synenia.License.Licencja.YapLicencjaDaneInterfaceTyp.YapLanvovoDigiScales2;
                             break;
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                             _YapLicenceDataInterfaceTyp = Synenia.License.Licencja.YapLicencjaDaneInterfaceTyp.YapLanvovoInScales;
                             break;
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SCMEth:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH:
                             _YapLicenceDataInterfaceTyp = Synenia.License.Licencja.YapLicencjaDaneInterfaceTyp.SCMEth;
                             break;
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                             _YapLicenceDataInterfaceTyp = Synenia.License.Licencja.YapLicencjaDaneInterfaceTyp.YapNet;
                             break;
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapPelroRo:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.PelroRo_V1:
                             _YapLicenceDataInterfaceTyp = Synenia.License.Licencja.YapLicencjaDaneInterfaceTyp.PelroRo;
                             break;
                     }
@@ -550,7 +548,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
                 switch (Typ)
                 {
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                         string Operacja = _Parameters.ARGS[0];
                         string Plik = _Parameters.ARGS[1];
 
@@ -567,8 +565,8 @@ namespace Synenia.Driver.YapDeviceDriver
 
                         break;
 
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SCMEth:
-                        _WymaganaOperaca = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Import;
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH:
+                        _WymaganaOperaca = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Write;
 
                         if (_Parameters.ARGS.Length != 0)
                         {
@@ -587,17 +585,17 @@ namespace Synenia.Driver.YapDeviceDriver
 
                         break;
 
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2:
                         _WyswietlajGUI = GUIStatus;
                         break;
 
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                         _WyswietlajGUI = GUIStatus;
                         break;
 
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapPelroRo:
-                        _WymaganaOperaca = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Import;
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.PelroRo_V1:
+                        _WymaganaOperaca = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Write;
                         break;
 
                     default:
@@ -616,7 +614,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
                 // The three Brarito interfaces run on the timer and watch the input folder; every
                 // other interface runs one import or export now and returns.
-                if ((_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales) && (_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2) && (_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales))
+                if ((_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1) && (_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2) && (_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1))
                 {
 
 
@@ -631,14 +629,14 @@ namespace Synenia.Driver.YapDeviceDriver
 
                     switch (_WymaganaOperaca)
                     {
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.None:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Unknown:
                             break;
 
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Export:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Read:
                             DataExport();
                             break;
 
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Import:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Write:
                             DataImport();
                             break;
 
@@ -701,21 +699,21 @@ namespace Synenia.Driver.YapDeviceDriver
             Info = Info + "Synenia Plus Sp. z o.o. - ";
             switch (this._TypInterface)
             {
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SCMEth:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH:
                     Info = Info + "Sm_Eth: " + GetVersion();
 
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                     Info = Info + "YapNET: " + GetVersion();
                     break;
 
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
                     Info = Info + "YapNETDriverService (Brarito_DigiScales): " + GetVersion();
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2:
                     Info = Info + "YapNETDriverService (Brarito_DigiScales2): " + GetVersion();
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     Info = Info + "YapNETDriverService (Brarito_InScale): " + GetVersion();
                     break;
                 default:
@@ -796,7 +794,7 @@ namespace Synenia.Driver.YapDeviceDriver
                 }
 
                 Plik = "";
-                if (((_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales) || (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2) || (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales)) && (Lista.Length > 0))
+                if (((_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1) || (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2) || (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1)) && (Lista.Length > 0))
                 {
                     for (int t = Lista.Length - 1; t >= 0; t--)
                     {
@@ -814,7 +812,7 @@ namespace Synenia.Driver.YapDeviceDriver
                         }
                         else
                         {
-                            if (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales)
+                            if (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1)
                             {
                                 if (System.IO.Path.GetExtension(Plik).ToUpper() != ".LOG")
                                 {
@@ -847,7 +845,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                             }
 
-                            if (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2)
+                            if (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2)
                             {
                                 if (System.IO.Path.GetExtension(Plik).ToUpper() != ".LOG")
                                 {
@@ -873,7 +871,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                     }
                                 }
                             }
-                            if (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales)
+                            if (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1)
                             {
                                 if (System.IO.Path.GetExtension(Plik).ToUpper() != ".LOG")
                                 {
@@ -941,7 +939,7 @@ namespace Synenia.Driver.YapDeviceDriver
                             // because File.Move throws when the target exists.
                             newPath = System.IO.Path.GetFileNameWithoutExtension(ListaPlikow[Lp]) + ".last";
                             newNamePath = System.IO.Path.GetDirectoryName(ListaPlikow[Lp]);
-                            newFinallyPath = newNamePath + "\\" + newPath.ToUpper();
+                            newFinallyPath = newNamePath + System.IO.Path.DirectorySeparatorChar + newPath.ToUpper();
 
                             if (File.Exists(newFinallyPath))
                             {
@@ -1150,16 +1148,16 @@ namespace Synenia.Driver.YapDeviceDriver
                     // YapLanvovoDigiScales2 among them, throws when the window is first built.
                     switch (_TypInterface)
                     {
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                             NazwaOkna = "YapDRV - sterownik";
                             break;
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SCMEth:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH:
                             NazwaOkna = "Synenia Plus - sterownik Sm_Eth";
                             break;
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
                             NazwaOkna = "Synenia Plus - sterownik C4 DigiScales";
                             break;
-                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                             NazwaOkna = "Synenia Plus - sterownik C4 InScales";
                             break;
 
@@ -1280,25 +1278,25 @@ namespace Synenia.Driver.YapDeviceDriver
             Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes _CommunicationMethod;
             switch (DataTypeIn)
             {
-                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Device:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.RTReceipt:
                     _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.ReadDevice;
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLUTemporarilyIndividualSale:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.RTPlayList:
                     _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.ReadPLUNetReferences;
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Plu:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLU:
                     _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Plu;
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.COMMODITY_TEXT:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLUTexts:
                     _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.CharactersText;
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Keyboard:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PresetKeys:
                     _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Keyboard;
                     break;
                 case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Label:
                     _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Labels;
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Images:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Image:
                     _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.KeyboardImages;
                     break;
                 default:
@@ -1306,7 +1304,7 @@ namespace Synenia.Driver.YapDeviceDriver
             }
 
             _DataIn = _DataInterfaceController.Dane;
-            _DataIn.Polecenie = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Import;
+            _DataIn.Polecenie = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Write;
             _DataIn.Type = DataTypeIn;
 
 
@@ -1315,7 +1313,7 @@ namespace Synenia.Driver.YapDeviceDriver
             // DigiScales2 included, throws before any device is contacted.
             switch (_TypInterface)
             {
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                     {
                         foreach (var element in Urzadzenia)
                         {
@@ -1323,8 +1321,8 @@ namespace Synenia.Driver.YapDeviceDriver
                         }
                     }
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     {
                         foreach (var element in Urzadzenia)
                         {
@@ -1410,7 +1408,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
             foreach (var _Dev in _DeviceList)
             {
-                DataExportItem(_Dev, IndexTmpArr, _TypTmp, _YapProgresBarLabelUC, pdwTmp, Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Export, this._DataInterfaceController, false);
+                DataExportItem(_Dev, IndexTmpArr, _TypTmp, _YapProgresBarLabelUC, pdwTmp, Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Read, this._DataInterfaceController, false);
 
                 IndexTmpArr++;
             }
@@ -1492,24 +1490,24 @@ namespace Synenia.Driver.YapDeviceDriver
 
             // For SCMEth the interface controller picks the actual data file itself, and all later
             // logging uses that name.
-            if (_DataIn.DaneInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SCMEth)
+            if (_DataIn.DaneInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH)
             {
                 this._AktualnaOperacja = _DataInterfaceController.DanePlik;
             }
 
             switch (_DataIn.DaneInterface)
             {
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SCMEth:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH:
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapPelroRo:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.PelroRo_V1:
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2:
                     break;
-                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
+                case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                     break;
                 default:
                     throw new Exception("Nieznany format pliku: " + _DataIn.DaneInterface);
@@ -1528,7 +1526,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
             // Nothing is sent when the imported file has no data type; the status log is still
             // generated below.
-            if (this._Typ != Synenia.Driver.YapDataInterface.Enums.YapDataTypes.None)
+            if (this._Typ != Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Unknown)
             {
                 DeviceOnLineCheck();
                 ShowUserInfoAdd("Aktualizacja danych w urządzeniach.");
@@ -1540,7 +1538,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
                 switch (_DataIn.DaneInterface)
                 {
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SCMEth:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH:
 
                         // The follow-up types are sent only when the main send left no rows in the
                         // device log. For SCMEth a PLU import is followed by the keyboard.
@@ -1549,13 +1547,13 @@ namespace Synenia.Driver.YapDeviceDriver
                         {
                             switch (this._Typ)
                             {
-                                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Plu:
-                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Keyboard);
+                                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLU:
+                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PresetKeys);
                                     break;
                             }
                         }
                         break;
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                         // For YapNet a PLU import, when it left no log rows, is followed by
                         // keyboard images, messages, extra commodity texts and the shop name, in
                         // that order.
@@ -1564,33 +1562,33 @@ namespace Synenia.Driver.YapDeviceDriver
                         {
                             switch (this._Typ)
                             {
-                                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Plu:
-                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KeyboardScreenImage);
-                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Msg);
-                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.ADDITIONAL_COMMODITY_TEXT);
+                                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLU:
+                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KeyboardImages);
+                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Advertisement);
+                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.SecondName);
                                     ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.ShopName);
                                     break;
-                                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Keyboard:
-                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KeyboardScreenImage);
+                                case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PresetKeys:
+                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KeyboardImages);
                                     break;
                                 case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Label:
-                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Characters);
+                                    ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Text);
                                     break;
                             }
                         }
                         break;
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2:
-                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2:
+                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                         // The Brarito interfaces send the follow-up type without checking the
                         // device log first.
                         switch (this._Typ)
                         {
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Keyboard:
-                                ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KeyboardScreenImage);
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PresetKeys:
+                                ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KeyboardImages);
                                 break;
                             case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Label:
-                                ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Characters);
+                                ClearItemData(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Text);
                                 break;
                         }
                         break;
@@ -1739,7 +1737,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
             // The counter is raised only after Start, and only for devices that passed the licence
             // checks. The waiting loops in DataExport and ClearItemData spin on it.
-            _WatekiIlosc++;
+            Interlocked.Increment(ref _WatekiIlosc);
         }
 
 
@@ -1782,7 +1780,7 @@ namespace Synenia.Driver.YapDeviceDriver
             _Log.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._AktualnaOperacja, "", "", "###########################");
 
             // A file that names no command takes the operation chosen at start-up.
-            if (_DataIn.Polecenie == Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.None)
+            if (_DataIn.Polecenie == Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Unknown)
             {
                 _DataIn.Polecenie = this._WymaganaOperaca;
             }
@@ -1836,9 +1834,9 @@ namespace Synenia.Driver.YapDeviceDriver
 
             Application.DoEvents();
 
-            bool _InterfejsBrarito = (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales)
-                || (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales2)
-                || (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales);
+            bool _InterfejsBrarito = (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1)
+                || (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2)
+                || (_TypInterface == Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1);
 
             IndexTmpArr = 0;
 
@@ -1858,7 +1856,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
                         // The data type is written back only when the file did not name one, so a
                         // recursive call for a subtype keeps the type its caller set.
-                        if (_DataIn.Type == Synenia.Driver.YapDataInterface.Enums.YapDataTypes.None)
+                        if (_DataIn.Type == Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Unknown)
                         {
                             _DataIn.Type = _TypDanych;
                         }
@@ -1867,21 +1865,21 @@ namespace Synenia.Driver.YapDeviceDriver
 
                         switch (_TypDanych)
                         {
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Plu:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLU:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Plu;
                                 CheckUserInfoError();
                                 ShowUserInfoAdd("Aktualizacja danych towarów.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.COMMODITY_TEXT:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLUTexts:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.CharactersText;
                                 CheckUserInfoError();
                                 ShowUserInfoAdd("Aktualizacja danych tekstów dla PLU.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Keyboard:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PresetKeys:
                                 if (!_InterfejsBrarito)
                                 {
                                     WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
@@ -1917,7 +1915,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KeyboardScreenImage:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KeyboardImages:
                                 if (!_InterfejsBrarito)
                                 {
                                     WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
@@ -1963,7 +1961,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Characters:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Text:
                                 if (!_InterfejsBrarito)
                                 {
                                     WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
@@ -1993,7 +1991,7 @@ namespace Synenia.Driver.YapDeviceDriver
                             // and time. The second pass is skipped when the first left rows in the
                             // device log. The method returns after the first device, because each
                             // pass already covers all devices.
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.SystemData:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.ConfigPrams:
                                 _DataIn.Type = Synenia.Driver.YapDataInterface.Enums.YapDataTypes.ShopName;
                                 try
                                 {
@@ -2030,7 +2028,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 ShowUserInfoAdd("Aktualizacja danych nazwy sklepu.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Password:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Passwords:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Passwords;
                                 CheckUserInfoError();
@@ -2044,7 +2042,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 ShowUserInfoAdd("Aktualizacja danych daty i czasu.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Pluragreement:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Traceability:
                                 LogObj = null;
 
                                 // The origin data is sent as eight recursive passes in this order.
@@ -2052,14 +2050,14 @@ namespace Synenia.Driver.YapDeviceDriver
                                 // position as its type.
                                 Synenia.Driver.YapDataInterface.Enums.YapDataTypes[] _PochodzenieTypy = new Synenia.Driver.YapDataInterface.Enums.YapDataTypes[]
                                 {
-                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementCountryDescription,
-                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementPlaceOfCuttingDescription,
-                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementPlaceOfSlaughterDescription,
-                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementSpecieDescription,
-                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementTypeDescription,
-                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementRaceDescription,
-                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementOriginTypeDescription,
-                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementCode
+                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Kraje,
+                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.MiejscaRozbioru,
+                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.MiejscaUboju,
+                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Gatunek,
+                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KategoriaPochodzenia,
+                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Rasa,
+                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.TypPochodzenia,
+                                    Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PochodzenieDaneIdentyfikacji
                                 };
 
                                 string[] _PochodzenieOpisy = new string[]
@@ -2099,28 +2097,28 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 return;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementCountryDescription:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Kraje:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.PluragreementCountryDescription;
                                 CheckUserInfoError();
                                 ShowUserInfoAdd("Aktualizacja danych o pochodzeniu: kraje.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementPlaceOfCuttingDescription:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.MiejscaRozbioru:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.PluragreementPlaceOfCuttingDescription;
                                 CheckUserInfoError();
                                 ShowUserInfoAdd("Aktualizacja danych o pochodzeniu: miejsca rozbioru.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementPlaceOfSlaughterDescription:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.MiejscaUboju:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.PluragreementPlaceOfSlaughterDescription;
                                 CheckUserInfoError();
                                 ShowUserInfoAdd("Aktualizacja danych o pochodzeniu: miejsca uboju.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementRaceDescription:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Rasa:
                                 // DPS3600 devices are skipped for breed, category, species and
                                 // origin type. For such a device nothing is prepared, so no thread
                                 // starts for it.
@@ -2133,7 +2131,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementTypeDescription:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.KategoriaPochodzenia:
                                 if (_Dev.YapDevice.DeviceType != "DPS3600")
                                 {
                                     WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
@@ -2143,7 +2141,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementSpecieDescription:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Gatunek:
                                 if (_Dev.YapDevice.DeviceType != "DPS3600")
                                 {
                                     WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
@@ -2153,7 +2151,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementOriginTypeDescription:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.TypPochodzenia:
                                 if (_Dev.YapDevice.DeviceType != "DPS3600")
                                 {
                                     WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
@@ -2163,7 +2161,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PluragreementCode:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PochodzenieDaneIdentyfikacji:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.PluragreementCode;
                                 CheckUserInfoError();
@@ -2171,7 +2169,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 break;
 
                             case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PlayList:
-                                if ((_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales) && (_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales))
+                                if ((_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1) && (_TypInterface != Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1))
                                 {
                                     WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                     _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.PlayList;
@@ -2213,16 +2211,16 @@ namespace Synenia.Driver.YapDeviceDriver
                                 ShowUserInfoAdd("Aktualizacja danych FlexiBarcode.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.ClearData:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Clear:
                                 _Poll = true;
 
                                 switch (_DataIn.DaneInterface)
                                 {
-                                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNet:
+                                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
                                         // Only clearing of PLU data is supported; any other clear
                                         // type, or another interface, throws and ends the send for
                                         // all remaining devices.
-                                        if (((Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNET_File)_DataIn).ClearDataType == Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Plu)
+                                        if (((Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNET_File)_DataIn).ClearDataType == Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLU)
                                         {
                                             _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Plu;
                                         }
@@ -2232,9 +2230,9 @@ namespace Synenia.Driver.YapDeviceDriver
                                         }
                                         break;
 
-                                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoDigiScales:
-                                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapLanvovoInScales:
-                                        if (((Synenia.Driver.YapDataInterface.DataObjects.Brarito.IYapLanvovo_File)_DataIn).ClearDataType == Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Plu)
+                                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V1:
+                                    case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
+                                        if (((Synenia.Driver.YapDataInterface.DataObjects.Brarito.IYapLanvovo_File)_DataIn).ClearDataType == Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLU)
                                         {
                                             _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Plu;
                                         }
@@ -2252,14 +2250,14 @@ namespace Synenia.Driver.YapDeviceDriver
                                 ShowUserInfoAdd("Kasowanie danych z urządzenia.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Msg:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.Advertisement:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Message;
                                 CheckUserInfoError();
                                 ShowUserInfoAdd("Aktualizacja danych komunikatów reklamowyh.");
                                 break;
 
-                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.ADDITIONAL_COMMODITY_TEXT:
+                            case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.SecondName:
                                 WriteData(_TypDanych, _DataPackageInTmp, _DataIn, _Dev);
                                 _TypTmp = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.AdditionalCommodityText;
                                 CheckUserInfoError();
@@ -2275,7 +2273,7 @@ namespace Synenia.Driver.YapDeviceDriver
                         // send.
                         if (_Poll || _DataPackageInTmp.Count != 0)
                         {
-                            DataExportItem(_Dev, IndexTmpArr, _TypTmp, _YapProgresBarLabelUCList[IndexTmpArr], _DataPackageInTmp, Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Import, null, _Poll);
+                            DataExportItem(_Dev, IndexTmpArr, _TypTmp, _YapProgresBarLabelUCList[IndexTmpArr], _DataPackageInTmp, Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Write, null, _Poll);
 
                             IndexTmpArr++;
 

@@ -27,5 +27,7 @@ namespace Synenia.Driver.YapDeviceDriver.GUI.View
         void ShowDevice();
 
         void UserInfoClear();
+
+        void ButtonOKVisible();
     }
 }

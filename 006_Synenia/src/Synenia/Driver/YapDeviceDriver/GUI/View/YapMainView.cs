@@ -95,6 +95,11 @@ namespace Synenia.Driver.YapDeviceDriver.GUI.View
             textBoxUserInfo.Clear();
         }
 
+        public void ButtonOKVisible()
+        {
+            buttonClose.Visible = true;
+        }
+
         #region Private methods
         /// <summary>
         /// The button only raises OnButtonCancel; it never closes anything itself.

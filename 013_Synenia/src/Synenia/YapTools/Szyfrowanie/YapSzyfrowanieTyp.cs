@@ -1,0 +1,11 @@
+namespace Synenia.YapTools.Szyfrowanie
+{
+    /// <summary>
+    /// Typ szyfrowania.
+    /// </summary>
+    public enum YapSzyfrowanieTyp
+    {
+        Brak,
+        RSA
+    }
+}
