@@ -18,6 +18,7 @@ using Synenia.Driver.Api.Models.DataUpdate;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDevice.Exceptions;
 using Synenia.Driver.YapDigiDevicesController;
+using Synenia.Driver.YapDigiDevice;
 
 namespace Synenia.Driver.Api.Executor
 {
@@ -180,7 +181,7 @@ namespace Synenia.Driver.Api.Executor
             // Only devices that implement IHasSpecifications are asked for their specification,
             // and only when Config enables it. In a dry run the step is logged but no connection
             // is made.
-            var deviceWithSpecifications = device as IHasSpecifications;
+            var deviceWithSpecifications = device as IDeviceWithSpecifications;
             if (deviceWithSpecifications != null)
             {
                 if (Config.DownloadSpecifications)
@@ -630,11 +631,31 @@ namespace Synenia.Driver.Api.Executor
                 jobs.Add(new ReceivePlaylistsJob(this));
             }
 
-            // Traceability is read only when its Items entry asks for all data. Other traceability
-            // sets in the request are not read.
+            // Traceability items are read when their Items entry asks for all data; the other
+            // traceability sets are read when the Traceability entry itself asks for all data.
             if (data.Traceability != null && data.Traceability.Items != null && data.Traceability.Items.GetAll)
             {
                 jobs.Add(new ReceiveTraceabilityJob(this));
+            }
+
+            if (data.Traceability != null && data.Traceability.GetAll)
+            {
+                jobs.Add(new ReceiveTraceabilityCategoriesJob(this));
+                jobs.Add(new ReceiveTraceabilityCountriesJob(this));
+                jobs.Add(new ReceiveTraceabilityCuttingPlacesJob(this));
+                jobs.Add(new ReceiveTraceabilityFishingAreasJob(this));
+                jobs.Add(new ReceiveTraceabilityGearTypesJob(this));
+                jobs.Add(new ReceiveTraceabilityKindsJob(this));
+                jobs.Add(new ReceiveTraceabilityProductionMethodsJob(this));
+                jobs.Add(new ReceiveTraceabilityRacesJob(this));
+                jobs.Add(new ReceiveTraceabilitySlaughterPlacesJob(this));
+                jobs.Add(new ReceiveTraceabilitySpeciesJob(this));
+                jobs.Add(new ReceiveTraceabilityTypesJob(this));
+            }
+
+            if (data.Barcodes != null && data.Barcodes.GetAll)
+            {
+                jobs.Add(new ReceiveBarcodesAndApplicationIdentifiersJob(this));
             }
 
             if (data.Clerks != null && data.Clerks.GetAll)
@@ -669,7 +690,9 @@ namespace Synenia.Driver.Api.Executor
             // request. Each receive job writes its part into this same object.
             var answer = new Models.DataUpdate.DataUpdate
             {
-                Id = data.Id
+                Id = data.Id,
+                Traceability = data.Traceability != null ? new Models.DataUpdate.Traceability.DataUpdateTraceability() : null,
+                BarcodesAndApplicationIdentifiers = data.Barcodes != null ? new Models.DataUpdate.Barcodes.DataUpdateBarcodesAndApplicationIdentifiers() : null
             };
 
             foreach (var job in jobs)

@@ -22,11 +22,11 @@ namespace Synenia.Driver.YapDigiFiles
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YapDigiSystemFile(int recordNumber, bool flagForDeleting)
-          : base(recordNumber, flagForDeleting) { Reset(); }
+          : base(recordNumber, flagForDeleting) { Reset(); RecordNumber = recordNumber; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YapDigiSystemFile(int recordNumber, bool flagForDeleting, bool isCorrupted)
-          : base(recordNumber, flagForDeleting, isCorrupted) { Reset(); }
+          : base(recordNumber, flagForDeleting, isCorrupted) { Reset(); RecordNumber = recordNumber; }
 
         /// <summary>
         /// Hidden from XML so the number is written once, as SystemCode; setting it goes through

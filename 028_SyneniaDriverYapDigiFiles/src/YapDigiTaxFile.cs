@@ -20,11 +20,11 @@ namespace Synenia.Driver.YapDigiFiles
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YapDigiTaxFile(int recordNumber, bool flagForDeleting)
-          : base(recordNumber, flagForDeleting) { Reset(); }
+          : base(recordNumber, flagForDeleting) { Reset(); RecordNumber = recordNumber; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YapDigiTaxFile(int recordNumber, bool flagForDeleting, bool isCorrupted)
-          : base(recordNumber, flagForDeleting, isCorrupted) { Reset(); }
+          : base(recordNumber, flagForDeleting, isCorrupted) { Reset(); RecordNumber = recordNumber; }
 
         /// <summary>
         /// Hidden from XML to avoid writing the key twice; the setter routes through TaxNumber and

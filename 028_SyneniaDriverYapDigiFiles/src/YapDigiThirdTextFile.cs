@@ -20,11 +20,11 @@ namespace Synenia.Driver.YapDigiFiles
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YapDigiThirdTextFile(int recordNumber, bool flagForDeleting)
-          : base(recordNumber, flagForDeleting) { Reset(); }
+          : base(recordNumber, flagForDeleting) { Reset(); RecordNumber = recordNumber; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YapDigiThirdTextFile(int recordNumber, bool flagForDeleting, bool isCorrupted)
-          : base(recordNumber, flagForDeleting, isCorrupted) { Reset(); }
+          : base(recordNumber, flagForDeleting, isCorrupted) { Reset(); RecordNumber = recordNumber; }
 
         /// <summary>
         /// Excluded from XML; the number is serialized once as TextNumber and setting it runs the

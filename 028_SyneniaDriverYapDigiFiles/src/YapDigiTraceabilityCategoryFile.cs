@@ -19,11 +19,11 @@ namespace Synenia.Driver.YapDigiFiles
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YapDigiTraceabilityCategoryFile(int recordNumber, bool flagForDeleting)
-          : base(recordNumber, flagForDeleting) { Reset(); }
+          : base(recordNumber, flagForDeleting) { Reset(); RecordNumber = recordNumber; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YapDigiTraceabilityCategoryFile(int recordNumber, bool flagForDeleting, bool isCorrupted)
-          : base(recordNumber, flagForDeleting, isCorrupted) { Reset(); }
+          : base(recordNumber, flagForDeleting, isCorrupted) { Reset(); RecordNumber = recordNumber; }
 
         /// <summary>
         /// Calls this() first so Reset sets defaults, then the validating setters apply the

@@ -4,6 +4,7 @@ using Synenia.Driver.YapDevice.Enums;
 using Synenia.Driver.YapDigiSMFTPDevice;
 using Synenia.Driver.YapDigiSMFTPDevice.Enums;
 using Synenia.Driver.YapDigiSMFTPVirtualDevice.Enums;
+using YapDigiSMFTPCommandFTPTypes = Synenia.Driver.YapDigiSMFTPDevice.Enums.YapDigiSMFTPCommandFtpTypes;
 
 namespace Synenia.Driver.YapDigiSMFTPVirtualDevice
 {
@@ -12,6 +13,21 @@ namespace Synenia.Driver.YapDigiSMFTPVirtualDevice
     /// </summary>
     public class YapDigiSMFTPVirtualDevice : YapDigiSMFTPDevice.YapDigiSMFTPDevice
     {
+        public YapDigiSMFTPVirtualDevice(string ipAddress, int port, YapDeviceConnectionTypes connectionType, int ftpPort) : base(ipAddress, port, connectionType, ftpPort)
+        {
+        }
+
+        /// <summary>
+        ///     Virtual FTP data file and its path on the server, set by SetFTPFileName
+        /// </summary>
+        protected string YapDigiSMFTPCommandFTPData { get; set; }
+        protected string FtpServerUriPath { get; set; }
+
+        private string GetFileType(YapDeviceSupportedFileTypes supportedFileType)
+        {
+            return supportedFileType.ToString();
+        }
+
         /// <summary>
         ///     Connect to device
         /// </summary>
@@ -48,7 +64,7 @@ namespace Synenia.Driver.YapDigiSMFTPVirtualDevice
         /// </summary>
         /// <param name="supportedFileType">Supported file type</param>
         /// <param name="command">Command</param>
-        protected override void SetFTPFileName(YapDeviceSupportedFileTypes supportedFileType, YapDigiSMFTPCommandFTPTypes command)
+        protected override void SetFtpFileName(YapDeviceSupportedFileTypes supportedFileType, YapDigiSMFTPCommandFTPTypes command)
         {
             // Sync data and sync information requests always map to one fixed file, so the command
             // is never looked at for them and no timestamp is added.

@@ -5,7 +5,7 @@ using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSM51002Device.Enums;
 
 namespace AllergenFileReading {
-    internal sealed class AllergenFileReader : Processing.AbstractFileParser {
+    internal sealed class AllergenFileReader : PluJobBases.AbstractFileParser {
 public AllergenFileReader(YapDigiAbstractDevice device) : base(device) { }
 public override YapDigiAbstractFile ProcessJob(Byte[] data) {
 			YapDigiAllergenFile file = new YapDigiAllergenFile();

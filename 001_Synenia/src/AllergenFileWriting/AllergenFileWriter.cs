@@ -5,7 +5,7 @@ using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSM51002Device.Enums;
 
 namespace AllergenFileWriting {
-    internal sealed class AllergenFileWriter : FIoZsnOOFacb0GNpxC.AbstractFileWriter {
+    internal sealed class AllergenFileWriter : PluEncodeJobs.AbstractFileWriter {
 public AllergenFileWriter(YapDigiAbstractDevice device) : base(device) { }
 public override void ProcessJob(YapDigiAbstractFile file, ref Byte[] buffer, ref Int32 index) {
 			YapDigiAllergenFile allergenFile = file as YapDigiAllergenFile;

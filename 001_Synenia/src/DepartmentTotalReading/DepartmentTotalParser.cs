@@ -1,5 +1,5 @@
 using System;
-using Processing;
+using PluJobBases;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 

@@ -1,11 +1,11 @@
 using System;
 using Synenia.Driver.YapDigiDevice;
-using Processing;
+using PluJobBases;
 using Synenia.Driver.YapDigiSMTCPDevice;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
-using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiJob;
+using YapDigiPrintFormatField = Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 using System.Runtime.CompilerServices;
 
 namespace PrintFormatParsers
@@ -152,14 +152,14 @@ namespace PrintFormatParsers
             byte[] x = new byte[8];
             Array.Copy(inData, pointer, x, 0, 8);
             pointer += 8;
-            YapDigiPrintFormatField fieldData = new YapDigiPrintFormatField(FieldType);
+            YapDigiPrintFormatField.YapDigiPrintFormatField fieldData = new YapDigiPrintFormatField.YapDigiPrintFormatField(FieldType);
             // The field type is not fixed here. GuessFieldType is passed so the conversion decides
             // it from the bytes.
             BytesToPrintFormatField(x, ref fieldData, YapDigiSMTCPPrintFormatFieldTypes.GuessFieldType);
             // Fields whose status comes back as DontUse are dropped. They still take up their 8
             // bytes, so the offset stays correct. The result therefore lists only the fields in
             // use, and it may be empty.
-            if (fieldData.Status != YapDigiPrintFormatField.Enums.YapDataStatus.DontUse)
+            if (fieldData.Status != YapDigiPrintFormatField.Enums.YapStatusTypes.NoPrint)
             {
                 theRetVal.Fields.Add(fieldData);
             }

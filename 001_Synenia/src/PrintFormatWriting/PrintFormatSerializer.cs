@@ -4,6 +4,7 @@ using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+using PluEncodeJobs;
 
 namespace PrintFormatWriting
 {

@@ -1,6 +1,6 @@
 using System;
 using Synenia.Driver.YapDigiDevice;
-using Processing;
+using PluJobBases;
 using Synenia.Driver.YapDigiSMTCPDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;

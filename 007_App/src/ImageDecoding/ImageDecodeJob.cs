@@ -7,7 +7,7 @@ using Synenia.Driver.YapDigiDEL700Device.Jobs;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 
-namespace ImageDecoding
+namespace Del700ImageDecoding
 {
     sealed class ImageDecodeJob : YapDigiDEL700AbstractDecodeJob
     {

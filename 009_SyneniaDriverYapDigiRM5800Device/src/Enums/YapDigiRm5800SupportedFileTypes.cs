@@ -22,6 +22,7 @@ namespace Synenia.Driver.YapDigiRM5800Device.Enums
         PluMainGroupContainerFile,
         PluContainerFile,
         PasswordFile,
-        PluMultiMedia
+        PluMultiMedia,
+        NoFileType = Unknown
     }
 }

@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Remoting.Contexts;
 using Synenia.Driver.Api.Executor.Listeners;
 using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Models.Common;
@@ -46,7 +46,9 @@ namespace Synenia.Driver.Api.Executor.Executor
             var result = SyncResult.Success;
 
             // An address that fails does not stop the loop; the next address is still tried.
-            foreach (var currentIpAddress in input.Device.IpAddress)
+            // A hostname given in the config takes the place of the addresses in the input.
+            var ipAddresses = string.IsNullOrEmpty(_config.Hostname) ? input.Device.IpAddress : new List<string> { _config.Hostname };
+            foreach (var currentIpAddress in ipAddresses)
             {
                 _listener.Start();
 
@@ -56,7 +58,7 @@ namespace Synenia.Driver.Api.Executor.Executor
 
                     // Only update and read requests are handled; any other input type ends as a
                     // fatal failure through the general catch.
-                    var dataUpdate = input as DataUpdate.DataUpdate;
+                    var dataUpdate = input as Models.DataUpdate.DataUpdate;
                     if (dataUpdate != null)
                     {
                         transmissionController.Execute(dataUpdate, currentIpAddress);
@@ -149,7 +151,7 @@ namespace Synenia.Driver.Api.Executor.Executor
         /// </summary>
         private void SaveResults(ReadUpdateBase input, DeviceTransmissionController transmissionController, DataRead queriedData, string currentIpAddress)
         {
-            DataUpdate.DataUpdate result = transmissionController.Execute(queriedData, currentIpAddress);
+            Models.DataUpdate.DataUpdate result = transmissionController.Execute(queriedData, currentIpAddress);
 
             string outputDirectory = _config.OutputDirectory;
             // Dry runs create no directory and move no images, but the XML is still serialized.
@@ -168,7 +170,7 @@ namespace Synenia.Driver.Api.Executor.Executor
             XmlSerializationHelper.SerializeFile(result, outputDirectory);
         }
 
-        private void SaveImagesInDirectory(DataRead queriedData, DataUpdate.DataUpdate result, string outputDirectory)
+        private void SaveImagesInDirectory(DataRead queriedData, Models.DataUpdate.DataUpdate result, string outputDirectory)
         {
             // Files are moved rather than copied; each image path is rewritten to its new
             // location, and a name made only to the second can clash if the same file comes twice.

@@ -281,14 +281,14 @@ namespace Synenia.Driver.Api.Executor.Jobs
         }
 
         /// <summary>
-        /// Returns null both in a dry run and when the device does not support the file type, so
-        /// callers must handle null as well as an empty list.
+        /// Returns an empty list in a dry run and null when the device does not support the file
+        /// type, so callers must handle null as well as an empty list.
         /// </summary>
         protected List<T> GetAllFiles<T>(IDevice device, YapDeviceSupportedFileTypes fileType) where T : YapDigiAbstractFile
         {
             if (Config.DryRun)
             {
-                return null;
+                return new List<T>();
             }
 
             ConnectTo(device);

@@ -19,10 +19,10 @@ namespace Synenia.Driver.Api.Executor.ModelDetector
         {
             var deviceModelInfo = new DeviceModelInfo();
 
-            // Only when no username is configured are default credentials written back into the
-            // shared config.
+            // Only when neither username nor password is configured are default credentials
+            // written back into the shared config.
             if (config.FtpUsername == null &&
-                config.FtpUsername == null)
+                config.FtpPassword == null)
             {
                 config.FtpUsername = "admin";
                 config.FtpPassword = "FTP_PASSWORD_PLACEHOLDER";

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Synenia.Driver.Api.Executor.Utils
 {
@@ -34,6 +35,21 @@ namespace Synenia.Driver.Api.Executor.Utils
                 result = default(TEnum);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Maps a value of one enum to the member of TEnum with the same name (case and
+        /// underscores ignored); a value whose name TEnum lacks keeps its number.
+        /// </summary>
+        public static TEnum Map<TEnum>(Enum value) where TEnum : struct
+        {
+            var name = value.ToString();
+            var names = Enum.GetNames(typeof(TEnum));
+            var match = names.FirstOrDefault(n => n == name)
+                        ?? names.FirstOrDefault(n => string.Equals(n.Replace("_", ""), name.Replace("_", ""), StringComparison.OrdinalIgnoreCase));
+            return match != null
+                ? (TEnum)Enum.Parse(typeof(TEnum), match)
+                : (TEnum)Enum.ToObject(typeof(TEnum), Convert.ToInt64(value));
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Synenia.Driver.Api.Executor.Utils
         /// <summary>
         /// Map list of linked elements to numerical list of the values.
         /// </summary>
-        public static List<int> MapToNumberList(List<LinkedElement> elements, int itemCount, int defaultValue)
+        public static List<int> MapToNumberList(List<LinkedElement> elements, int itemCount, int defaultValue = 0)
         {
             List<int> valueList;
 

@@ -7,7 +7,7 @@ namespace Synenia.Driver.Api.Executor.Utils
         /// <summary>
         /// Empty text gives "", an empty code page returns the text unchanged.
         /// </summary>
-        public static string ConvertToEncoding(string text, string codePage)
+        public static string ConvertToEncoding(this string text, string codePage)
         {
             if (string.IsNullOrEmpty(text))
             {
@@ -26,7 +26,7 @@ namespace Synenia.Driver.Api.Executor.Utils
         /// Text is encoded as UTF-8 then converted; characters the target lacks are replaced by the
         /// target's fallback, so the result can differ from the input.
         /// </summary>
-        public static string ConvertToEncoding(string text, Encoding targetEncoding)
+        public static string ConvertToEncoding(this string text, Encoding targetEncoding)
         {
             if (string.IsNullOrEmpty(text))
             {

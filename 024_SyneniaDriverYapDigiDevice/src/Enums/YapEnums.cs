@@ -49,7 +49,17 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		/// Batch Number Allow
 		/// </summary>
-		BatchNumberAllow = 0x80
+		BatchNumberAllow = 0x80,
+
+		/// <summary>
+		/// Linked texts, long block (sixteen 4-byte numbers)
+		/// </summary>
+		SetLinkedTexts = ExtTextAllow,
+
+		/// <summary>
+		/// Nutrition fields 36 to 54
+		/// </summary>
+		NutritionFields = SpareFoodComponentAllow
 	}
 
 
@@ -67,7 +77,12 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		/// AI (91) Reference Number Allow
 		/// </summary>
-		AI91ReferenceNumberAllow = 0x01
+		AI91ReferenceNumberAllow = 0x01,
+
+		/// <summary>
+		/// Linked container table
+		/// </summary>
+		LinkedContainerTable = 0x20
 	}
 	#endregion
 
@@ -83,7 +98,12 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		/// Flexi Nutrition Allow
 		/// </summary>
-		FlexiNutritionAllow = 0x08
+		FlexiNutritionAllow = 0x08,
+
+		/// <summary>
+		/// Specific (linked) nutrition number
+		/// </summary>
+		SpecificNutritionNumber = FlexiNutritionAllow
 	}
 	#endregion
 
@@ -135,7 +155,47 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		/// Quantity Allow
 		/// </summary>
-		QuantityAllow = 0x80
+		QuantityAllow = 0x80,
+
+		/// <summary>
+		/// Label-1 format (written with the unit price)
+		/// </summary>
+		SetPLUUnitPriceInLabel = Label1FormatIndividual,
+
+		/// <summary>
+		/// Label-2 format number
+		/// </summary>
+		SecondLabelNbr = Label2FormatAllow,
+
+		/// <summary>
+		/// Barcode format number
+		/// </summary>
+		BarcodeFormatNbr = BarcodeFormatIndividual,
+
+		/// <summary>
+		/// Barcode (item code) data
+		/// </summary>
+		BarcodeData = ItemCodeAllow,
+
+		/// <summary>
+		/// Main group code
+		/// </summary>
+		MainGroupCode = MainGroupCodeNon997,
+
+		/// <summary>
+		/// Cost price
+		/// </summary>
+		SetPLUCostPriceInLabel = CostAllow,
+
+		/// <summary>
+		/// PLU tare
+		/// </summary>
+		PLUTareInUnits = PLUTareAllow,
+
+		/// <summary>
+		/// Quantity
+		/// </summary>
+		SetQuantityInLabel = QuantityAllow
 	}
 	#endregion
 
@@ -186,7 +246,47 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		///  Ingredient Allow
 		///  </summary>
-		IngredientAllow = 0x80
+		IngredientAllow = 0x80,
+
+		/// <summary>
+		/// Quantity symbol
+		/// </summary>
+		QuantitySymbolType = QuantitySymbolAllow,
+
+		/// <summary>
+		/// Linked special message number
+		/// </summary>
+		LinkedSpecialMessage = SpecialMessageHashAllow,
+
+		/// <summary>
+		/// Linked ingredient number
+		/// </summary>
+		LinkedIngredient = IngredientHashAllow,
+
+		/// <summary>
+		/// Discount block
+		/// </summary>
+		UsingDiscountSystem = DiscountAllow,
+
+		/// <summary>
+		/// Nutrition data
+		/// </summary>
+		SpecificNutritionNumber = NutritionWithNutriData,
+
+		/// <summary>
+		/// Commodity (article name) texts
+		/// </summary>
+		ArticleNameInCommunication = CommodityAllow,
+
+		/// <summary>
+		/// Special message texts
+		/// </summary>
+		SpecialMessagesInCommunication = SpecialMessageAllow,
+
+		/// <summary>
+		/// Ingredient texts
+		/// </summary>
+		IngredientsInCommunication = IngredientAllow
 	}
 	#endregion
 
@@ -238,7 +338,47 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		///  YAP 1.PLU Status B field and YAP 2.PLU Status 2B field Allow
 		///  </summary>
-		PLUStatusbAndPLUStatus2BAllow = 0x80
+		PLUStatusbAndPLUStatus2BAllow = 0x80,
+
+		/// <summary>
+		/// Sell by date
+		/// </summary>
+		SetSellByDateInLabel = SellByDateAllow,
+
+		/// <summary>
+		/// Sell by time
+		/// </summary>
+		SetSellByTimeInLabel = SellByTimeAllow,
+
+		/// <summary>
+		/// Used by date
+		/// </summary>
+		SetUsedByDateInLabel = UsedByDateAllow,
+
+		/// <summary>
+		/// Packed date
+		/// </summary>
+		SetPackedDateInLabel = PackedDateAllow,
+
+		/// <summary>
+		/// Packed time
+		/// </summary>
+		SetPackedTimeInLabel = PackedTimeAllow,
+
+		/// <summary>
+		/// Production place number
+		/// </summary>
+		SetProductionPlaceNumberInLabel = PlaceNumberAllow,
+
+		/// <summary>
+		/// Image numbers
+		/// </summary>
+		SetImageNumbersInLabel = ImageNumberAllow,
+
+		/// <summary>
+		/// Status B and status 2B block
+		/// </summary>
+		SetPrintDateInLabel = PLUStatusbAndPLUStatus2BAllow
 	}
 	#endregion
 
@@ -393,7 +533,42 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		/// RTC Packed Time Key-entry
 		/// </summary>
-		RTCPackedTimeKeyEntry = 0x80
+		RTCPackedTimeKeyEntry = 0x80,
+
+		/// <summary>
+		/// Not weighed (unit item)
+		/// </summary>
+		PLUNotWeightManaged = UnitNonWeighing,
+
+		/// <summary>
+		/// Sell-by date
+		/// </summary>
+		SellByDate = SellByDateAllow,
+
+		/// <summary>
+		/// Used-by date
+		/// </summary>
+		SetUsedByDateInLabel = UsedByDateAllow,
+
+		/// <summary>
+		/// Packed date
+		/// </summary>
+		SetPackedDateInLabel = PackedDateAllow,
+
+		/// <summary>
+		/// Sell-by time
+		/// </summary>
+		SellByTime = SellByTimeAllow,
+
+		/// <summary>
+		/// Packed time
+		/// </summary>
+		PackedTime = PackedTimeAllow,
+
+		/// <summary>
+		/// Packed time given
+		/// </summary>
+		SetPackedTimeInLabel = RTCPackedTimeKeyEntry
 	}
 	#endregion
 
@@ -449,7 +624,22 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		/// Append PLU Data Allow
 		/// </summary>
-		AppendPLUDataAllow = 0x80
+		AppendPLUDataAllow = 0x80,
+
+		/// <summary>
+		/// Sell-by time given
+		/// </summary>
+		SellByTimeSet = RTCSellByTimeKeyEntry,
+
+		/// <summary>
+		/// Nutrition information
+		/// </summary>
+		NutrionInformation = NutritionPrintAllow,
+
+		/// <summary>
+		/// Sell-by date given
+		/// </summary>
+		SellByDateSet = SellByDateSourcePakcedDate
 	}
 	#endregion
 
@@ -481,7 +671,32 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		/// <summary>
 		/// Fields Allocation All Fields
 		/// </summary>
-		FieldsAllocationAllFields = 0x08
+		FieldsAllocationAllFields = 0x08,
+
+		/// <summary>
+		/// Label text print
+		/// </summary>
+		LabelTextPrint = 0x10,
+
+		/// <summary>
+		/// Barcode print (field slots up to 135)
+		/// </summary>
+		BarCodePrint = AverageSize,
+
+		/// <summary>
+		/// Graphic print (field slots up to 154)
+		/// </summary>
+		GraphicPrint = MaximumSize,
+
+		/// <summary>
+		/// File K label details present (field slots up to 135)
+		/// </summary>
+		FileKLabelDetailsNotNull = BarCodePrint,
+
+		/// <summary>
+		/// File L label details present (field slots up to 154)
+		/// </summary>
+		FileLLabelDetailsNotNull = GraphicPrint
 	}
 	#endregion
 
@@ -544,4 +759,104 @@ namespace Synenia.Driver.YapDigiDevice.Enums
 		OutOfMemoryError = 0xE3
 	}
 	#endregion
+
+
+	#region YAP 2 B 1st to 5th Byte
+	/// <summary>
+	/// YAP 2 B 1st Byte
+	/// </summary>
+	[Flags]
+	public enum YapPLUStatus2B_1stByte:int
+	{
+		/// <summary>
+		/// PLU discount days
+		/// </summary>
+		SetPLUDiscountDays = 0x20
+	}
+
+	/// <summary>
+	/// YAP 2 B 2nd Byte
+	/// </summary>
+	[Flags]
+	public enum YapPLUStatus2B_2ndByte:int
+	{
+		/// <summary>
+		/// Linked customer message (beef labelling)
+		/// </summary>
+		SetLinkedCustomerMessage = 0x02,
+
+		/// <summary>
+		/// Linked text customer message (traceability number)
+		/// </summary>
+		SetLinkedTextCustomerMessage = 0x04,
+
+		/// <summary>
+		/// Linked percentage tare
+		/// </summary>
+		LinkedPercentageTare = 0x10
+	}
+
+	/// <summary>
+	/// YAP 2 B 3rd Byte
+	/// </summary>
+	[Flags]
+	public enum YapPLUStatus2B_3rdByte:int
+	{
+		/// <summary>
+		/// Multi barcode 1
+		/// </summary>
+		SetMultiBarcode1 = 0x02,
+
+		/// <summary>
+		/// Multi barcode 2
+		/// </summary>
+		SetMultiBarcode2 = 0x04,
+
+		/// <summary>
+		/// Storage temperature first limit
+		/// </summary>
+		StorageTemperatureFirstLimit = 0x20,
+
+		/// <summary>
+		/// Storage temperature second limit
+		/// </summary>
+		StorageTemperatureSecondLimit = 0x40
+	}
+
+	/// <summary>
+	/// YAP 2 B 4th Byte
+	/// </summary>
+	[Flags]
+	public enum YapPLUStatus2B_4thByte:int
+	{
+		/// <summary>
+		/// Linked texts, short block (five 1-byte numbers)
+		/// </summary>
+		SetLinkedTexts = 0x01
+	}
+
+	/// <summary>
+	/// YAP 2 B 5th Byte
+	/// </summary>
+	[Flags]
+	public enum YapPLUStatus2B_5thByte:int
+	{
+	}
+	#endregion
+
+
+	#region YAP 1 Print Format 1st Byte
+	/// <summary>
+	/// YAP 1 Print Format 1st Byte
+	/// </summary>
+	[Flags]
+	public enum YapPrintFormatStatus_1stByte:int
+	{
+		/// <summary>
+		/// Operation settings 2-2
+		/// </summary>
+		OperationSettings_2_2 = 0x01
+	}
+	#endregion
+
 }

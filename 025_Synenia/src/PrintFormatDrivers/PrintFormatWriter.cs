@@ -4,6 +4,7 @@ using System.IO;
 
 using Synenia;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using YapDigiPrintFormatField = Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 
 namespace PrintFormatDrivers
 {

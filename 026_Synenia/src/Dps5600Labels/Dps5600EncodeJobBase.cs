@@ -1030,11 +1030,9 @@ namespace Dps5600Labels
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected YapDigiDPS5600AngleTypes ToDps5600AngleType(YapAngleTypes d)
 		{
-			// The generic names pad the angle to three digits, for example Angle090, while the
-			// device names do not, for example Angle90. Match them by member, not by text.
 			switch (d)
 			{
-				case YapAngleTypes.Angle090:
+				case YapAngleTypes.Angle90:
 					return YapDigiDPS5600AngleTypes.Angle90;
 				case YapAngleTypes.Angle180:
 					return YapDigiDPS5600AngleTypes.Angle180;

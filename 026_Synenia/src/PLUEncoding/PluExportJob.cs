@@ -43,7 +43,7 @@ namespace PLUEncoding
             ban += Convert.ToByte(plu.FlagForDeleting) + ",";
             ban += plu.EANData + ",";
 
-            if (plu.BarcodeFormat != YapDigiCharacterTypes.None)
+            if (plu.BarcodeFormat != YapBarcodeFormatTypes.NonBarcode)
             {
                 // The barcode format column is left empty when no format is set, but the comma is
                 // still written to keep the column count.
@@ -194,7 +194,7 @@ namespace PLUEncoding
                 ban += "0,";
             }
 
-            if (plu.Label1Format != YapDigiLabelFormatTypes.None)
+            if (plu.Label1Format != YapLabelTypes.NoLabel)
             {
                 // The label type value is shifted down by 49 before it is written.
                 ban += (int) GetLabelType(plu.Label1Format) - 49 + ",";
@@ -204,7 +204,7 @@ namespace PLUEncoding
                 ban += ",";
             }
 
-            if (plu.Label2Format != YapDigiLabelFormatTypes.None)
+            if (plu.Label2Format != YapLabelTypes.NoLabel)
             {
                 ban += (int) GetLabelType(plu.Label2Format) - 49 + ",";
             }
@@ -351,7 +351,7 @@ namespace PLUEncoding
             ban += ",";
             // Label 2 is written a second time here, preceded by a 1 flag, or as two empty
             // columns.
-            if (plu.Label2Format != YapDigiLabelFormatTypes.None)
+            if (plu.Label2Format != YapLabelTypes.NoLabel)
             {
                 ban += "1,";
                 ban += (int) GetLabelType(plu.Label2Format) - 49 + ",";
@@ -389,7 +389,7 @@ namespace PLUEncoding
                     {
                         ban += add_barcode.EAN13Data + ",";
 
-                        if (add_barcode.EAN13Type != YapDigiCharacterTypes.None)
+                        if (add_barcode.EAN13Type != YapBarcodeFormatTypes.NonBarcode)
                         {
                             ban +=
                                 (int) GetBarcodeFormatType(add_barcode.EAN13Type, add_barcode.EAN13RightSide) + ",";
@@ -406,7 +406,7 @@ namespace PLUEncoding
                 }
             }
 
-            if (plu.LabelSubTotalFormat != YapDigiLabelFormatTypes.None)
+            if (plu.LabelSubTotalFormat != YapLabelTypes.NoLabel)
             {
                 ban += (int) GetLabelType(plu.LabelSubTotalFormat) - 49 + ",";
             }
@@ -468,7 +468,7 @@ namespace PLUEncoding
             ban += ",";
             ban += ",";
             ban += ",";
-            if (plu.Label1Format != YapDigiLabelFormatTypes.None)
+            if (plu.Label1Format != YapLabelTypes.NoLabel)
             {
                 ban += (int) GetLabelType(plu.Label1Format) - 49 + ",";
             }
@@ -500,7 +500,7 @@ namespace PLUEncoding
             ban += ",";
             ban += ",";
             ban += ",";
-            if (plu.LabelGrantTotalFormat != YapDigiLabelFormatTypes.None)
+            if (plu.LabelGrantTotalFormat != YapLabelTypes.NoLabel)
             {
                 ban += (int) GetLabelType(plu.LabelGrantTotalFormat) - 49 + ",";
             }

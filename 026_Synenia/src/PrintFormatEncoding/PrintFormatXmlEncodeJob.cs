@@ -99,7 +99,7 @@ namespace PrintFormatEncoding
             foreach (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.YapDigiPrintFormatField fild in TmpDeviceData.Fields)
             {
 				// Hidden fields are left out of the XML entirely.
-				if (fild.Status != Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapPrintFormatFieldVisibleTypes.NoVisible)
+				if (fild.Status != Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes.NoPrint)
 				{
                 	String TmpInterfaceData = String.Empty;
                     PrintFormatXml.PrintFormatXmlWriter je = new PrintFormatXml.PrintFormatXmlWriter(Device);
@@ -117,7 +117,7 @@ namespace PrintFormatEncoding
            
             foreach (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.YapDigiPrintFormatField fild in TmpDeviceData.Fields)
             {
-                if (fild.Status != Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapPrintFormatFieldVisibleTypes.NoVisible)
+                if (fild.Status != Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes.NoPrint)
                 {
                     String TmpInterfaceData = String.Empty;
                     PrintFormatXml.PrintFormatXmlWriter je = new PrintFormatXml.PrintFormatXmlWriter(Device);

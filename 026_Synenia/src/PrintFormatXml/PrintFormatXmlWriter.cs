@@ -1929,6 +1929,15 @@ namespace PrintFormatXml
         }
 
         /// <summary>
+        /// Maps the field's angle onto the DPS5600 angle code.
+        /// </summary>
+        private YapDigiDPS5600AngleTypes Angle(
+            YapAngleTypes angle)
+        {
+            return ToDps5600AngleType(angle);
+        }
+
+        /// <summary>
         /// Tests the field name's integer code against an inclusive range. For example, InRange(x,
         /// 7, 9) is true for codes 7, 8 and 9 and for nothing else. If first is greater than last,
         /// the result is always false.

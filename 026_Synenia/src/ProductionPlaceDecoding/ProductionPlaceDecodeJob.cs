@@ -14,7 +14,7 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiDPS5600Device.Enums;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Dps5600Printing;
-namespace ProductionPlaceDecoding
+namespace Dps5600ProductionPlaceDecoding
 {
     internal sealed class ProductionPlaceDecodeJob : Dps5600FormatJob
     {

@@ -13,7 +13,7 @@ using Synenia.Driver.YapDigiDPS5600Device.Enums;
 using Synenia.Driver.YapDigiFiles;
 using Dps5600Labels;
 
-namespace ProductionPlaceEncoding
+namespace Dps5600ProductionPlaceEncoding
 {
 	internal sealed class ProductionPlaceEncodeJob : Dps5600EncodeJobBase
 	{

@@ -14,7 +14,7 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiDPS5600Device.Enums;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Dps5600Printing;
-namespace SearchingWordDecoding
+namespace Dps5600SearchingWordDecoding
 {
     internal sealed class SearchingWordDecodeJob : Dps5600FormatJob
     {

@@ -46,7 +46,7 @@ namespace PluFileEncoding
             lineToWrite += source.EANData + ",";
 
             // With no barcode format, the barcode field is left empty.
-            if (source.BarcodeFormat != YapBarcodeTypes.NONE)
+            if (source.BarcodeFormat != YapBarcodeFormatTypes.NonBarcode)
             {
                 lineToWrite += (int)GetBarcodeFormatType(source.BarcodeFormat
                                                         , source.BarcodeRightSide
@@ -239,7 +239,7 @@ namespace PluFileEncoding
             }
 
             // With no second label, the field is left empty.
-            if (source.Label2Format != YapLabelFormat.NoPrint)
+            if (source.Label2Format != YapLabelTypes.NoLabel)
             {
                 if (Device.DeviceType == "DPS3600")
                 {
@@ -426,7 +426,7 @@ namespace PluFileEncoding
                         lineToWrite += barcode.EAN13Data + ",";
 
                         // With no EAN13 barcode, the type column is left empty.
-                        if (barcode.EAN13Type != YapTwoDimensionalBarcodeType.NoBarcode)
+                        if (barcode.EAN13Type != YapBarcodeFormatTypes.NonBarcode)
                         {
                             lineToWrite += (int)GetBarcodeFormatType(barcode.EAN13Type
                                                                     , barcode.EAN13RightSide

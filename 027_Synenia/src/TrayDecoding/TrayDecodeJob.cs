@@ -51,7 +51,7 @@ namespace TrayDecoding
                 // the following settings are read from the same column.
                 if (terms[i] != string.Empty)
                 {
-                    result.TrayType = (YapTrayTypes)int.Parse(terms[i++]);
+                    result.TrayType = (YapTrayType)int.Parse(terms[i++]);
                 }
                 if (terms[i] != string.Empty)
                 {

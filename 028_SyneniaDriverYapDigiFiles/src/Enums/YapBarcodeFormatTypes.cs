@@ -71,5 +71,26 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 
         NoBarcode = NonBarcode,
         Code128 = 30,
+        // Names of the SMFTP table for the layouts F2_CC_XXXX_CD and F2_CCCCCC_XXXXX_CD.
+        F1F2_CC_XXXX_CD = F2_CC_XXXX_CD,
+        F2_CCCCC_XXXXX_CD = F2_CCCCCC_XXXXX_CD,
+        // Names the DPS drivers (025-027) use.
+        Ean13 = 31,
+        Ean8 = 32,
+        Itf = 33,
+        Jan13 = 34,
+        Jan8 = 35,
+        Jan8AddOn2 = 36,
+        Jan8AddOn5 = 37,
+        None = 38,
+        Unknown = 39,
+        UpcA = 40,
+        UpcAPrice = 41,
+        UpcAStandard = 42,
+        UpcE = 43,
+        UpcEAdd = 44,
+        UpcEJan = 45,
+        UpcEJan8Price = 46,
+        UpcEPrice = 47,
     }
 }

@@ -7,5 +7,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         Weight = 1,
 
         Quantity = 2,
+        // Names the DPS drivers (025-027) use.
+        LeftSide = 3,
+        RightSide = 4,
     }
 }

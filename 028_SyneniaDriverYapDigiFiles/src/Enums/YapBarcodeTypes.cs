@@ -38,5 +38,13 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         UPCA = 20,
         UPCAAD2 = 21,
         UPCAAD5 = 22,
+        // Names the DPS drivers (025-027) use.
+        Ean13 = 23,
+        Ean8 = 24,
+        Gs1128 = 25,
+        Gs1Databar = 26,
+        Itf = 27,
+        NONE = 28,
+        Price = 29,
     }
 }

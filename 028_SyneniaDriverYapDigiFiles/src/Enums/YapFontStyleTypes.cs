@@ -19,5 +19,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         Invert = 8, // 0000 1000
 
         Frame = 16, // 0001 0000
+
+        // Another name callers give the plain style.
+        None = Normal,
     }
 }

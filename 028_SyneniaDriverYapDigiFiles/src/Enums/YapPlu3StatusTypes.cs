@@ -19,5 +19,19 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         CommodityName4Allow = 8,
 
         All = 15,
+
+        // Names the SM5500 PLU3 jobs give the four sections (names, price, description, brand).
+        Names = CommodityName1Allow,
+        Price = CommodityName2Allow,
+        Description = CommodityName3Allow,
+        Brand = CommodityName4Allow,
+        Name1 = CommodityName1Allow,
+        Name2 = CommodityName2Allow,
+        Name3 = CommodityName3Allow,
+        Name4 = CommodityName4Allow,
+        NameLine1 = CommodityName1Allow,
+        NameLine2 = CommodityName2Allow,
+        NameLine3 = CommodityName3Allow,
+        NameLine4 = CommodityName4Allow,
     }
 }

@@ -149,6 +149,18 @@ namespace Synenia.Driver.YapDigiFiles.Enums
 
         TraceabilityUpdateFunction = 71,
 
-        PluDeleteFunction = 72
+        PluDeleteFunction = 72,
+
+        // Names the SM5500 preset key jobs and function mappers use; Custom is a function code the mappers do not know.
+        CustomFunction = 73,
+        Custom = CustomFunction,
+        PriceKey2 = 74,
+        PriceKeyInternal = 75,
+        ForBarcodeFormatHash20 = 76,
+        ForBarcodeFormatHash22 = 77,
+        MultipleLanguage = 78,
+        PrintContainerWeight = 79,
+        OwnContainer = 80,
+        Menu = 81,
     }
 }

@@ -48,6 +48,24 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         MomentaryScanInhibitedAlt = 47
 ,
         // A barcode key: its key switch is stored as binary, not BCD.
-        Barcode = 48
+        Barcode = 48,
+
+        // Names the SM5500 preset key jobs use.
+        PluKey = PLUKey,
+        TrayKey = 49,
+        CashMonetaryChange = 50,
+        Customed = 51,
+
+        // A key whose key switch is stored as hexadecimal (big endian), not BCD (SMTCP preset key jobs).
+        HexDigital = 52,
+
+        // Names of the SMFTP preset key tables.
+        NonWeighingCodeKey = PLUKey,
+        QualifierKey = ClerkKey,
+        _PLUKey = PLUKey,
+        _FunctionKey = FunctionKey,
+        _ClerkKey = ClerkKey,
+        // Names the DPS drivers (025-027) use.
+        Enabled = 53,
     }
 }

@@ -46,6 +46,35 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         Slash = 16,
         PluQuantityNotAvailable = 17
 ,
-        Default = NoSymbol
+        Default = NoSymbol,
+        // Names of the SMFTP symbol tables.
+        _NoSymbol = NoSymbol,
+        _PCS = PCS,
+        _FOR = FOR,
+        _KG = KG,
+        _LB = LB,
+        _G = G,
+        _OZ = OZ,
+        GR = G,
+        NonSymbol = NoSymbol,
+        // DEL700 quantity units 1 to 4: the names read back (NUMBER..MASS) and the names written by
+        // the edit (CasesCode..) and add (MaterialPacket..) jobs share the unit's value.
+        NUMBER = 101,
+        VOLUME = 102,
+        LENGTH = 103,
+        MASS = 104,
+        CasesCode = NUMBER,
+        PiecesCode = VOLUME,
+        CartonsCode = LENGTH,
+        HalfCasesCode = MASS,
+        MaterialPacket = NUMBER,
+        Anmerkung = VOLUME,
+        Stuck = LENGTH,
+        Letter = MASS,
+        // Spellings the DPS drivers use.
+        For = FOR,
+        Lb = LB,
+        Oz = OZ,
+        Pcs = PCS,
     }
 }

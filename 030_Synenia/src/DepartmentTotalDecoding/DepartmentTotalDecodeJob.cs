@@ -69,7 +69,7 @@ namespace DepartmentTotalDecoding
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
 				// Weight is kept as the raw integer with no scaling, unlike the price fields.
-				yapDigiDepartmentTotalFile.DailyTotalWeight = (double)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.DailyTotalWeight = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
@@ -107,7 +107,7 @@ namespace DepartmentTotalDecoding
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.MonthlyTotalWeight = (double)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.MonthlyTotalWeight = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
@@ -143,7 +143,7 @@ namespace DepartmentTotalDecoding
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.TermTotalWeight = (double)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.TermTotalWeight = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
@@ -179,7 +179,7 @@ namespace DepartmentTotalDecoding
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.LastMonthTotalWeight = (double)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.LastMonthTotalWeight = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];

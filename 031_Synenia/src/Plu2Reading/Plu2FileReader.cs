@@ -35,7 +35,7 @@ namespace Plu2Reading
                 int data_i = (data[i++] << 8) + data[i++];
 				
                 // Image number
-                if (this.Device.Firmware == "6.29.27-10" || this.Device.Specifications.HasValue("141C029"))
+                if (this.Device.Firmware == "6.29.27-10" || this.Device.Specifications.HasValue("141C029", 1))
 				{
 					d = new byte[4];
 					d[0] = data[i++];

@@ -48,7 +48,7 @@ namespace Plu2Writing
             i += 2; // D0, D1
 
             // Image number
-            if (this.Device.Firmware == "6.29.27-10" || this.Device.Specifications.HasValue("141C029"))
+            if (this.Device.Firmware == "6.29.27-10" || this.Device.Specifications.HasValue("141C029", 1))
 			{
 				d = IntToBCD(plu.ImageNumber, 4);
 				data[i++] = d[0]; data[i++] = d[1]; data[i++] = d[2]; data[i++] = d[3];

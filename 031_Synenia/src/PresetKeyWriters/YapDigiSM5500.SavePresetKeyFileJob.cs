@@ -69,7 +69,7 @@ namespace PresetKeyWriters
             if (f.PresetStatus == YapPresetStatusTypes.Customed)
                 iPresetKeyNumber += 1;
             if (f.PresetStatus == YapPresetStatusTypes.Function)
-                iPresetKeyNumber = (int)MapPresetFunctionToDevice(f.PresetKeyFunction);
+                iPresetKeyNumber = (int)MapPresetFunction(f.PresetKeyFunction);
 
 
             b = IntToBCD(iPresetKeyNumber, 4);

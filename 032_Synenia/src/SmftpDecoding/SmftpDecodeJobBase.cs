@@ -27,13 +27,13 @@ namespace SmftpDecoding {
 		public override YapDigiAbstractFile ProcessJob(byte[] input) {
 			// This uses the same encoding the encode jobs write with, so a round trip keeps
 			// non-ASCII characters.
-			return ProcessJob(Encoding.GetEncoding(Device.EncodingCharacters).GetString(input));
+			return ProcessJob(Encoding.GetEncoding((int)Device.EncodingCharacters).GetString(input));
 		}
 
 		public override YapDigiAbstractFile ProcessJob(Stream input) {
 			// The reader reads from the stream's current position to its end. It is not disposed,
 			// so the caller's stream stays open.
-			StreamReader input1 = new StreamReader(input, Encoding.GetEncoding(Device.EncodingCharacters));
+			StreamReader input1 = new StreamReader(input, Encoding.GetEncoding((int)Device.EncodingCharacters));
 			return ProcessJob(input1.ReadToEnd());
 		}
 

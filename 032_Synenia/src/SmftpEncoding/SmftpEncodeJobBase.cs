@@ -46,7 +46,7 @@ namespace SmftpEncoding {
 
 			// This decodes with the same encoding the subclass wrote with, so the text matches
 			// what the device receives.
-			StreamReader input1 = new StreamReader(output1, Encoding.GetEncoding(Device.EncodingCharacters));
+			StreamReader input1 = new StreamReader(output1, Encoding.GetEncoding((int)Device.EncodingCharacters));
 			data = input1.ReadToEnd();
 			output1.Close();
 		}

@@ -86,7 +86,7 @@ namespace TraceabilityExport {
 
 			// The writer is flushed rather than disposed, because disposing a StreamWriter also
 			// closes the caller's stream.
-			StreamWriter output1 = new StreamWriter(output, Encoding.GetEncoding(Device.EncodingCharacters));
+			StreamWriter output1 = new StreamWriter(output, Encoding.GetEncoding((int)Device.EncodingCharacters));
 			output1.WriteLine(record);
 			output1.Flush();
 		}

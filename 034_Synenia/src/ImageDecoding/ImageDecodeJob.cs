@@ -4,7 +4,7 @@ using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace ImageDecoding
+namespace SmtcpImageDecoding
 {
     /// <summary>
     /// Decodes one image record: 4 BCD bytes of number, 2 big-endian length bytes, one depth byte,

@@ -6,7 +6,7 @@ using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace IngredientDecoding
+namespace SmtcpIngredientDecoding
 {
     /// <summary>
     /// Decodes one ingredient record into a file object; on failure it marks the file corrupted

@@ -4,7 +4,7 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace IngredientEncoding
+namespace SmtcpIngredientEncoding
 {
     /// <summary>
     /// Encodes one ingredient record: number, length, label type, then font-tagged lines under a

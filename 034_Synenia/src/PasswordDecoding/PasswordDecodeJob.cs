@@ -4,7 +4,7 @@ using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace PasswordDecoding
+namespace SmtcpPasswordDecoding
 {
     /// <summary>
     /// Decodes one password record: number, length, then eight mode passwords of three packed-BCD

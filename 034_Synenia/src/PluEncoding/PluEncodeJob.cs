@@ -6,12 +6,16 @@ namespace PluEncoding
     using Synenia.Driver.YapDigiFiles;
     using Synenia.Driver.YapDigiFiles.CustomDataTypes;
     using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
+    using Synenia.Driver.YapDigiFiles.Enums;
 
     using System;
     using System.Linq;
     using Synenia.Driver.YapDigiDevice.Enums;
 
     using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
+    // The discount day and type enums of the PLU file, under the names this job uses.
+    using YapDaysOfTheWeek = Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapDiscountDays;
+    using YapDiscountTypeField = Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapDiscountTypes;
 
     #endregion
 

@@ -1,7 +1,6 @@
 using System;
 
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Ports;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 

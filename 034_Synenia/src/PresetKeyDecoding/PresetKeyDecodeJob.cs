@@ -44,7 +44,7 @@ namespace PresetKeyDecoding
 				t[1] = job[offset++];
 				t[2] = job[offset++];
 				t[3] = job[offset++];
-				LocalFile.PresetStatus = PresetKeyDecodeJob.GetPresetStatusType((YapDigiSMTCPPresetStatusTypes)job[offset++]);
+				LocalFile.PresetStatus = this.GetPresetStatusType((YapDigiSMTCPPresetStatusTypes)job[offset++]);
 				if (LocalFile.PresetStatus == YapPresetStatusTypes.HexDigital)
 				{
 					LocalFile.PresetKeySwitch = HexBigEndianToInt(t);

@@ -4,11 +4,10 @@ using Synenia.Driver.YapDigiDevice.Enums;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
-using Synenia.Driver.YapDigiSMTCPDevice.Devices;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace PrintFormatDecoding
+namespace SmtcpPrintFormatDecoding
 {
 	internal sealed class PrintFormatDecodeJob : YapDigiSMTCPAbstractDecodeJob
 	{

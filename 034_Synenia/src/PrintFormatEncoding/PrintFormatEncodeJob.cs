@@ -2,14 +2,13 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDigiDevice.Enums;
-using Synenia.Driver.YapDigiDevice.Helpers;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace PrintFormatEncoding
+namespace SmtcpPrintFormatEncoding
 {
     /// <summary>
     /// Encodes one print format record into the caller's buffer: a four-byte label style, a

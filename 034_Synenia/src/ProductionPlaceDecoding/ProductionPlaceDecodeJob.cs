@@ -1,13 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
-using Synenia.Driver.YapDigiDevice.Helpers;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace ProductionPlaceDecoding
+namespace SmtcpProductionPlaceDecoding
 {
     /// <summary>
     /// Reads a production place record back from the scale's reply; the inverse of the production

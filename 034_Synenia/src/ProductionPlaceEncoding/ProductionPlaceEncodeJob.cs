@@ -1,13 +1,12 @@
 using System.Runtime.CompilerServices;
 using Synenia.Driver.YapDigiDevice.Enums;
-using Synenia.Driver.YapDigiDevice.Helpers;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace ProductionPlaceEncoding
+namespace SmtcpProductionPlaceEncoding
 {
     /// <summary>
     /// Encodes one production place record: BCD place number, two-byte length, label type, status,

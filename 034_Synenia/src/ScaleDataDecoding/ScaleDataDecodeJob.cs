@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Synenia.Driver.YapDigiDevice.Helpers;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;

@@ -2,7 +2,7 @@ using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
-namespace SystemFileEncoding
+namespace SmtcpSystemFileEncoding
 {
     internal sealed class SystemFileEncodeJob : YapDigiSMTCPAbstractEncodeJob
     {

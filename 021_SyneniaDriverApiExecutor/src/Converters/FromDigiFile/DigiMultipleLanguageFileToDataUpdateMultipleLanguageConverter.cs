@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Models.DataUpdate.Configuration;
 using Synenia.Driver.YapDigiFiles;
 
@@ -20,7 +21,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             return new DataUpdateMultipleLanguage
             {
                 Number = source.Number,
-                Language = source.Language
+                Language = EnumUtils.Map<Language>(source.Language)
             };
         }
     }

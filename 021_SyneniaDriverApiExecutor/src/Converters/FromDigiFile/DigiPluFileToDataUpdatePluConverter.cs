@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using System;
 using Synenia.Driver.Api.Extensions;
 using Synenia.Driver.Api.Models.Common;
@@ -100,10 +101,10 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             plu.DiscountDays = ConvertDiscountDays(source.Discount.DiscountDays);
             plu.DiscountForFirstThreshold = source.Discount.DiscountForFirstLimit;
             plu.DiscountForSecondThreshold = source.Discount.DiscountForSecondLimit;
-            plu.DiscountType = source.Discount.DiscountType;
+            plu.DiscountType = EnumUtils.Map<DataUpdatePluDiscountType>(source.Discount.DiscountType);
             plu.DiscountEndDate = source.Discount.EndDate;
             plu.FirstDiscountThreshold = source.Discount.FirstLimit;
-            plu.DiscountMarkdownType = source.Discount.MarkdownType;
+            plu.DiscountMarkdownType = EnumUtils.Map<DataUpdatePluMarkdownType>(source.Discount.MarkdownType);
             plu.SecondDiscountThreshold = source.Discount.SecondLimit;
             plu.DiscountStartDate = source.Discount.StartDate;
         }
@@ -214,7 +215,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
 
             source.SellByTimeEnabled = file.SellByTimeEnabled;
             source.SellByTime = file.SellByTime;
-            source.SellByDateSource = file.SellByDateSource;
+            source.SellByDateSource = EnumUtils.Map<DataUpdatePluSellByDateSource>(file.SellByDateSource);
 
             if (file.UsedByDate >= 0)
                 source.UseByDate = file.UsedByDate;

@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
 
@@ -18,13 +19,13 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
                        {
                            PresetNumber = source.PresetNumber,
                            PresetGroupNumber = source.PresetGroupNumber,
-                           PresetKeyMode = source.PresetKeyMode,
+                           PresetKeyMode = EnumUtils.Map<DataUpdateKeyboard2KeyMode>(source.PresetKeyMode),
                            PresetPageNumber = source.PresetPageNumber,
-                           PresetKeyCode = source.PresetKeyCode,
+                           PresetKeyCode = EnumUtils.Map<DataUpdateKeyboard2KeyCode>(source.PresetKeyCode),
                            PresetKeyParameter = source.PresetKeyParametr,
                            PresetBtnTemplate = source.PresetBtnTemplate,
-                           PresetElementType = source.PresetElementType,
-                           PresetElementValue = source.PresetElementValue,
+                           PresetElementType = EnumUtils.Map<DataUpdateKeyboard2ElementType>(source.PresetElementType),
+                           PresetElementValue = EnumUtils.Map<DataUpdateKeyboard2ElementValue>(source.PresetElementValue),
                            PresetElementValueValue = source.PresetElementValueValue
                        };
         }

@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
@@ -35,7 +36,7 @@ public class DigiRMPresetButtonTemplateElementFileToDataUpdateKeyboardPresetButt
             BgArcWidth = source.BgArcWidth,
             BgArcHeight = source.BgArcHeight,
 
-            TextKey = source.TextKey,
+            TextKey = EnumUtils.Map<DataUpdateKeyboard2ElementValue>(source.TextKey),
         };
     }
 }

@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
 
@@ -19,9 +20,9 @@ public class DigiRMPresetKey2FileToDataUpdateKeyboardKey2Converter : IFileConver
         {
             PresetNumber = source.PresetNumber,
             PresetGroupNumber = source.PresetGroupNumber,
-            PresetKeyMode = source.PresetKeyMode,
+            PresetKeyMode = EnumUtils.Map<DataUpdateKeyboard2KeyMode>(source.PresetKeyMode),
             PresetPageNumber = source.PresetPageNumber,
-            PresetKeyCode = source.PresetKeyCode,
+            PresetKeyCode = EnumUtils.Map<DataUpdateKeyboard2KeyCode>(source.PresetKeyCode),
             PresetKeyParameter = source.PresetKeyParametr,
             PresetBtnTemplateCode = source.PresetBtnTemplateCode,
             ReadOnly = source.ReadOnly,

@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
 
@@ -16,7 +17,7 @@ public class DigiRMPresetLayoutFileToDataUpdateKeyboardPresetLayoutElementConver
             PresetLayoutNumber = source.PresetLayoutNumber,
 
             PresetLayoutCode = source.PresetLayoutCode,
-            PresetKeyMode = source.PresetKeyMode,
+            PresetKeyMode = EnumUtils.Map<DataUpdateKeyboard2KeyMode>(source.PresetKeyMode),
             PresetBtnTemplateCode = source.PresetBtnTemplateCode,
 
             PositionX = source.PositionX,

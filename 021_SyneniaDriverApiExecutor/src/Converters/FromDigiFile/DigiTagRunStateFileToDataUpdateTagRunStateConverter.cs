@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Executor.Converters;
 using Synenia.Driver.Api.Models.DataUpdate.ELabel;
 using Synenia.Driver.YapDigiFiles;
@@ -18,8 +19,8 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             return new DataUpdateTagRunStateFile
                        {
                            TagId = source.TagId,
-                           RequestStatus = source.RequestStatus,
-                           UpdateStatus = source.UpdateStatus,
+                           RequestStatus = EnumUtils.Map<TagRunStateRequestStatusTypes>(source.RequestStatus),
+                           UpdateStatus = EnumUtils.Map<TagRunStateUpdateStatusTypes>(source.UpdateStatus),
                            Checksum = source.Checksum,
                            NumberOfRetry = source.NumberOfRetry,
                            UpdateDateTime = source.UpdateDateTime,

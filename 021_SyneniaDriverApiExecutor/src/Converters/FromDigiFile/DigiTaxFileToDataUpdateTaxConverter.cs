@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Executor.Converters;
 using Synenia.Driver.Api.Models.DataUpdate;
 using Synenia.Driver.Api.Models.DataUpdate.Tax;
@@ -19,8 +20,8 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             DataUpdateTaxRate tax = new DataUpdateTaxRate
                                         {
                                             Number = source.TaxNumber,
-                                            Value = source.TaxValue,
-                                            Type = source.TaxType
+                                            Value = (int)source.TaxValue,
+                                            Type = EnumUtils.Map<TaxRateType>(source.TaxType)
                                         };
             return tax;
         }

@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Executor.Converters;
 using Synenia.Driver.Api.Extensions;
 using Synenia.Driver.Api.Models.DataUpdate;
@@ -22,7 +23,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
                                           {
                                               TrayNumber = source.TrayNumber,
                                               Name = source.TrayName,
-                                              Type = source.TrayType,
+                                              Type = EnumUtils.Map<TrayType>(source.TrayType),
                                               Tare = source.TrayTare,
                                           };
             return tray;

@@ -1,3 +1,5 @@
+using Synenia.Driver.Api.Executor.Utils;
+using Synenia.Driver.YapDigiFiles.Enums;
 using System;
 using System.Drawing;
 using System.IO;
@@ -36,7 +38,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
                 target.LoadImageData = () => GetImageBitmap(source.Image);
             }
             // Purpose and path are set even for deleted images.
-            target.Purpose = source.Purpose;
+            target.Purpose = EnumUtils.Map<YapImagePurpose>(source.Purpose);
             target.ImagePath = _context.GetAbsolutePath(source.Image);
 
             return target;

@@ -1,3 +1,5 @@
+using Synenia.Driver.Api.Executor.Utils;
+using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
 
@@ -22,13 +24,13 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
             // The device property is spelled Parametr while the source uses Parameter; both hold
             // the same value.
             target.PresetGroupNumber = source.PresetGroupNumber;
-            target.PresetKeyMode = source.PresetKeyMode;
+            target.PresetKeyMode = EnumUtils.Map<YapRMPresetKeyMode>(source.PresetKeyMode);
             target.PresetPageNumber = source.PresetPageNumber;
-            target.PresetKeyCode = source.PresetKeyCode;
+            target.PresetKeyCode = EnumUtils.Map<YapRMPresetKeyCode>(source.PresetKeyCode);
             target.PresetKeyParametr = source.PresetKeyParameter;
             target.PresetBtnTemplate = source.PresetBtnTemplate;
-            target.PresetElementType = source.PresetElementType;
-            target.PresetElementValue = source.PresetElementValue;
+            target.PresetElementType = EnumUtils.Map<YapRMPresetElementType>(source.PresetElementType);
+            target.PresetElementValue = EnumUtils.Map<YapRMPresetElementValue>(source.PresetElementValue);
             target.PresetElementValueValue = source.PresetElementValueValue;
 
             return target;

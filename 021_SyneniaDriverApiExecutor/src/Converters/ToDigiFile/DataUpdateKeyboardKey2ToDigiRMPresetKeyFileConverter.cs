@@ -1,3 +1,5 @@
+using Synenia.Driver.Api.Executor.Utils;
+using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
 
@@ -21,9 +23,9 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
             }
 
             target.PresetGroupNumber = source.PresetGroupNumber;
-            target.PresetKeyMode = source.PresetKeyMode;
+            target.PresetKeyMode = EnumUtils.Map<YapRMPresetKeyMode>(source.PresetKeyMode);
             target.PresetPageNumber = source.PresetPageNumber;
-            target.PresetKeyCode = source.PresetKeyCode;
+            target.PresetKeyCode = EnumUtils.Map<YapRMPresetKeyCode>(source.PresetKeyCode);
             // The source's PresetKeyParameter is assigned to the device field spelled
             // PresetKeyParametr.
             target.PresetKeyParametr = source.PresetKeyParameter;

@@ -1,7 +1,8 @@
+using Synenia.Driver.Api.Executor.Utils;
+using Synenia.Driver.YapDigiFiles.Enums;
 using System;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
-using Synenia.Driver.YapDigiFiles.Properties;
 
 namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
 {
@@ -42,7 +43,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
             item.BgRgbFading= source.BgRgbFading;
             item.BgArcWidth= source.BgArcWidth;
             item.BgArcHeight= source.BgArcHeight;
-            item.TextKey = source.TextKey;
+            item.TextKey = EnumUtils.Map<YapRMPresetElementValue>(source.TextKey);
             return item;
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
-using Synenia.Driver.YapDigiFiles.Properties;
 
 namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
 {

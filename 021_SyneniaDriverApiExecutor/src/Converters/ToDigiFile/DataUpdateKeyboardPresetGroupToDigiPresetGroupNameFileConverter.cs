@@ -3,7 +3,6 @@ using System.Text;
 using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
-using Synenia.Driver.YapDigiFiles.Properties;
 
 namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
 {

@@ -1,7 +1,8 @@
+using Synenia.Driver.Api.Executor.Utils;
+using Synenia.Driver.YapDigiFiles.Enums;
 using System;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
-using Synenia.Driver.YapDigiFiles.Properties;
 
 namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
 {
@@ -23,7 +24,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
             }
             
             item.PresetLayoutCode = source.PresetLayoutCode;
-            item.PresetKeyMode = source.PresetKeyMode;
+            item.PresetKeyMode = EnumUtils.Map<YapRMPresetKeyMode>(source.PresetKeyMode);
             item.PresetBtnTemplateCode = source.PresetBtnTemplateCode;
             item.PositionX = source.PositionX;
             item.PositionY = source.PositionY;

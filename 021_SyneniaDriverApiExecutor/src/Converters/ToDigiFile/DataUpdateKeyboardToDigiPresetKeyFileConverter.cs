@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Synenia.Driver.Api.Models.DataUpdate.Keyboards;
 using Synenia.Driver.YapDigiFiles;
-using Synenia.Driver.YapDigiFiles.Properties;
 
 namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
 {

@@ -58,7 +58,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
 
                 // Missing parameters fall back to defaults: 6 digits, QR code size 3, and 0 or
                 // false elsewhere.
-                file.Fields.Add(new YapDigiPrintFormatField.YapDigiPrintFormatField
+                file.Fields.Add(new YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.YapDigiPrintFormatField
                 {
                     X = x,
                     Y = y,

@@ -1,3 +1,5 @@
+using Synenia.Driver.Api.Executor.Utils;
+using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.Api.Models.DataUpdate.Configuration;
 
 using Synenia.Driver.YapDigiFiles;
@@ -15,7 +17,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
             return new YapDigiMultipleLanguage
             {
                 Number = source.Number,
-                Language = source.Language,
+                Language = EnumUtils.Map<YapMultipleLanguageTypes>(source.Language),
             };
         }
     }

@@ -107,11 +107,11 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
                                                   file.Discount.DiscountForFirstLimit;
             file.Discount.DiscountForSecondLimit = source.DiscountForSecondThreshold ??
                                                    file.Discount.DiscountForSecondLimit;
-            file.Discount.DiscountType = source.DiscountType;
+            file.Discount.DiscountType = EnumUtils.Map<YapDiscountTypes>(source.DiscountType);
             file.Discount.EndDate = source.DiscountEndDate ?? file.Discount.EndDate;
             file.Discount.FirstLimit = source.FirstDiscountThreshold ?? file.Discount.FirstLimit;
 
-            file.Discount.MarkdownType = source.DiscountMarkdownType;
+            file.Discount.MarkdownType = EnumUtils.Map<YapMarkdownTypes>(source.DiscountMarkdownType);
             file.Discount.SecondLimit = source.SecondDiscountThreshold ?? file.Discount.SecondLimit;
             file.Discount.StartDate = source.DiscountStartDate ?? file.Discount.StartDate;
         }
@@ -161,7 +161,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
                 file.BarcodeFormat = ConvertBarcodeFormat(source.BarcodeFormat.Value);
 
             if (source.BarcodeRightSideData.HasValue)
-                file.BarcodeRightSide = source.BarcodeRightSideData.Value;
+                file.BarcodeRightSide = EnumUtils.Map<YapBarcodeRightSideTypes>(source.BarcodeRightSideData.Value);
 
             file.CommodityTexts = source.Name.ToDigiString();
             file.SpecialMessages = source.AdditionalInfo.ToDigiString();
@@ -200,9 +200,9 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
                 {
                     BarcodeNumber = format.Value ?? 0,
                     EAN13Data = format.Ean13Data,
-                    EAN13RightSide = format.Ean13RightSide,
-                    BarcodeType = format.BarcodeType,
-                    EAN13Type = format.Ean13BarcodeFormat
+                    EAN13RightSide = EnumUtils.Map<YapBarcodeRightSideTypes>(format.Ean13RightSide),
+                    BarcodeType = EnumUtils.Map<YapBarcodeTypes>(format.BarcodeType),
+                    EAN13Type = EnumUtils.Map<YapBarcodeFormatTypes>(format.Ean13BarcodeFormat)
                 };
             }
         }
@@ -243,7 +243,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
 
             file.SellByTimeEnabled = source.SellByTimeEnabled;
             file.SellByTime = source.SellByTime;
-            file.SellByDateSource = source.SellByDateSource;
+            file.SellByDateSource = EnumUtils.Map<YapSellByDateSource>(source.SellByDateSource);
             file.PackedTimeEnabled = source.PackedTimeEnabled;
             file.PackedTime = source.PackedTime;
         }

@@ -1,3 +1,5 @@
+using Synenia.Driver.Api.Executor.Utils;
+using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.Api.Extensions;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.Api.Models.DataUpdate.Tax;
@@ -20,7 +22,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
             }
 
             f.TaxValue = source.Value;
-            f.TaxType = source.Type;
+            f.TaxType = EnumUtils.Map<YapTaxTypes>(source.Type);
 
             return f;
         }

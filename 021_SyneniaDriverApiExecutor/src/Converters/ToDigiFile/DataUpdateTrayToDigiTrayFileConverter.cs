@@ -1,3 +1,5 @@
+using Synenia.Driver.Api.Executor.Utils;
+using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.Api.Models.DataUpdate.Tray;
 using Synenia.Driver.YapDigiFiles;
 
@@ -21,8 +23,8 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
 
             // A null name is sent as empty; tare and type are copied without checks.
             f.TrayName = source.Name ?? string.Empty;
-            f.TrayTare = source.Tare;
-            f.TrayType = source.Type;
+            f.TrayTare = source.Tare ?? 0;
+            f.TrayType = EnumUtils.Map<YapTrayType>(source.Type);
             
             return f;
         }

@@ -58,7 +58,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Send
 		/// </summary>
 		private static void FixDPS5600Rotation(IDevice device, List<DataUpdateLabel> allRecords)
 		{
-			if (device is YapDigiDPS5600Device)
+			if (device is YapDigiDPS5600Device.YapDigiDPS5600Device)
 			{
 				foreach (var item in allRecords)
 				{

@@ -1,6 +1,5 @@
 using System.Linq;
 using Synenia.Driver.Api.Executor.Converters.ToDigiFile;
-using Synenia.Driver.Api.Executor.Converters.ToDigiFile.Common;
 using Synenia.Driver.Api.Models.DataUpdate.JobBatchSchedule;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDevice.Enums;

@@ -41,6 +41,11 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField
 
         public int PrintFormatNumber { get; set; }
 
+        /// <summary>
+        /// Height of the print format the field belongs to (RM5800 field jobs need it).
+        /// </summary>
+        public double PrintFormatHeight { get; set; }
+
         public YapFieldNames Fieldname { get; set; }
 
         public YapStatusTypes Status { get; set; }

@@ -20,6 +20,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
     using YapDigiDevice.Jobs;
     using YapDigiFiles.CustomDataTypes.Enums;
     using YapDigiDevice;
+    using YapDigiDevice.Enums;
     using YapDigiSMTCPDevice.Exceptions;
     using YapDigiSMTCPDevice;
     using YapDigiDevice.Exceptions;
@@ -113,7 +114,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
             {
                 sfType = YapDeviceSupportedFileTypes.Nutrition;
                 supportedFileType = YapDigiSM51002SupportedFileTypes.NutritionFile;
-                this.EncodeJob = new YapDigiSM51002NutritionFileEncodeJob(this);
+                this.EncodeJob = new Jobs.YapDigiSm51002EncodeNutritionTcpJob(this);
             }
             else if (supportedFile is YapDigiPLUFile)
             {
@@ -133,7 +134,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                 // are copied into a flexi nutrition layout with the same PrintFormatNumber. That
                 // layout is sent only when at least one field matched. The original print format,
                 // nutrition fields included, then goes unchanged to base.SendRecord.
-                String[] nutriFieldNames = Enum.GetNames(typeof(YapDigiNutritionFileFieldSupportedNames));
+                String[] nutriFieldNames = Enum.GetNames(typeof(YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapNutritionPrintFormatFieldNames));
                 var printFormat = supportedFile as YapDigiPrintFormatFile;
                 var pr = new YapDigiFlexiNutritionPrintFormatFile();
                 pr.PrintFormatNumber = printFormat.PrintFormatNumber;
@@ -162,7 +163,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                     Byte[] sendBuffer = new Byte[0x3E800];
                     Int32 bufferPosition = 0;
 
-                    sendBuffer[bufferPosition++] = (Byte)YapDigiSM51002Commands.Write;
+                    sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.WriteRecord;
                     sendBuffer[bufferPosition++] = (Byte)supportedFileType;
 
                     this.EncodeJob.ProcessJob(supportedFile, ref sendBuffer, ref bufferPosition);
@@ -282,7 +283,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                 Byte[] sendBuffer = new Byte[6];
                 Int32 bufferPosition = 0;
 
-                sendBuffer[bufferPosition++] = (Byte)YapDigiSM51002Commands.SingleDelete;
+                sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.DeleteRecord;
                 sendBuffer[bufferPosition++] = (Byte)fileType;
                 Byte[] packedRecordNumber = IntToBCD(recordNumber, 4);
                 sendBuffer[bufferPosition++] = packedRecordNumber[0];
@@ -379,7 +380,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                 Byte[] sendBuffer = new Byte[2];
                 Int32 bufferPosition = 0;
 
-                sendBuffer[bufferPosition++] = (Byte)YapDigiSM51002Commands.AllDelete;
+                sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.DeleteAllRecords;
                 sendBuffer[bufferPosition++] = (Byte)fileType;
 
                 try
@@ -424,7 +425,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
 
                 case YapDeviceSupportedFileTypes.ClerkTotal:
                     fileType = YapDigiSM51002SupportedFileTypes.ClerkTotalFile;
-                    this.DecodeJob = new YapDigiSM51002ClerkTotalFileDecodeJob(this);
+                    this.DecodeJob = new YapDigi.ClerkTotals.ClerkTotalDecodeJob(this);
                     break;
 
                 case YapDeviceSupportedFileTypes.DepartmentTotal:
@@ -444,7 +445,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
 
                 case YapDeviceSupportedFileTypes.Nutrition:
                     fileType = YapDigiSM51002SupportedFileTypes.NutritionFile;
-                    this.DecodeJob = new YapDigiSM51002NutritionFileDecodeJob(this);
+                    this.DecodeJob = new NutritionFileReaders.NutritionJobProcessor(this);
                     break;
 
                 // The nutrition record with the PLU's number is read first and attached after the
@@ -461,12 +462,12 @@ namespace Synenia.Driver.YapDigiSM51002Device
 
                 case YapDeviceSupportedFileTypes.PLUTotal:
                     fileType = YapDigiSM51002SupportedFileTypes.PLUTotalFile;
-                    this.DecodeJob = new YapDigiSM51002PLUTotalFileDecodeJob(this);
+                    this.DecodeJob = new PluTotalJobs.PluTotalDecodeJob(this);
                     break;
 
                 case YapDeviceSupportedFileTypes.PLUTransaction:
                     fileType = YapDigiSM51002SupportedFileTypes.PLUTransactionFile;
-                    this.DecodeJob = new YapDigiSM51002PLUTransactionFileDecodeJob(this);
+                    this.DecodeJob = new PluTransactions.PluTransactionDecodeJob(this);
                     break;
 
                 // The flexi nutrition layout with the same number is read first, and errors are
@@ -489,7 +490,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                 Byte[] sendBuffer = new Byte[6];
                 Int32 bufferPosition = 0;
 
-                sendBuffer[bufferPosition++] = (Byte)YapDigiSM51002Commands.Read;
+                sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.ReadRecord;
                 sendBuffer[bufferPosition++] = (Byte)fileType;
                 Byte[] packedRecordNumber = IntToBCD(recordNumber, 4);
                 sendBuffer[bufferPosition++] = packedRecordNumber[0];
@@ -568,7 +569,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                     break;
                 case YapDeviceSupportedFileTypes.ClerkTotal:
                     fileType = YapDigiSM51002SupportedFileTypes.ClerkTotalFile;
-                    this.DecodeJob = new YapDigiSM51002ClerkTotalFileDecodeJob(this);
+                    this.DecodeJob = new YapDigi.ClerkTotals.ClerkTotalDecodeJob(this);
                     break;
                 case YapDeviceSupportedFileTypes.DepartmentTotal:
                     fileType = YapDigiSM51002SupportedFileTypes.DepartmentTotalFile;
@@ -584,21 +585,21 @@ namespace Synenia.Driver.YapDigiSM51002Device
                     break;
                 case YapDeviceSupportedFileTypes.Nutrition:
                     fileType = YapDigiSM51002SupportedFileTypes.NutritionFile;
-                    this.DecodeJob = new YapDigiSM51002NutritionFileDecodeJob(this);
+                    this.DecodeJob = new NutritionFileReaders.NutritionJobProcessor(this);
                     break;
                 case YapDeviceSupportedFileTypes.PLUTotal:
                     fileType = YapDigiSM51002SupportedFileTypes.PLUTotalFile;
-                    this.DecodeJob = new YapDigiSM51002PLUTotalFileDecodeJob(this);
+                    this.DecodeJob = new PluTotalJobs.PluTotalDecodeJob(this);
                     break;
                 case YapDeviceSupportedFileTypes.PLUTransaction:
                     fileType = YapDigiSM51002SupportedFileTypes.PLUTransactionFile;
-                    this.DecodeJob = new YapDigiSM51002PLUTransactionFileDecodeJob(this);
+                    this.DecodeJob = new PluTransactions.PluTransactionDecodeJob(this);
                     break;
                 // Only GetAllRecords has a device-specific case for specifications. GetRecord
                 // hands this type to the base.
                 case YapDeviceSupportedFileTypes.SpecificationFile:
                     fileType = YapDigiSM51002SupportedFileTypes.SpecificationFile;
-                    this.DecodeJob = new YapDigiSM51002SpecificationFileDecodeJob(this);
+                    this.DecodeJob = new Jobs.YapDigiSm51002DecodeSpecificationTcpJob(this);
                     break;
                 case YapDeviceSupportedFileTypes.Unknown:
                 default:
@@ -668,7 +669,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                     do
                     {
                         bufferPosition = 0;
-                        sendBuffer[bufferPosition++] = (Byte)YapDigiSM51002Commands.Sequential;
+                        sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.ReadAllRecords;
                         sendBuffer[bufferPosition++] = (Byte)fileType;
                         sendBuffer[bufferPosition++] = this.ReceivedBuffer[0];
                         sendBuffer[bufferPosition++] = this.ReceivedBuffer[1];

@@ -677,7 +677,7 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     break;
                 case YapDeviceSupportedFileTypes.Image:
                     fileType = "Image";
-                    DecodeJob = new ImageDecoding.ImageDecodeJob(this);
+                    DecodeJob = new Del700ImageDecoding.ImageDecodeJob(this);
                     break;
                 case YapDeviceSupportedFileTypes.Ingredients:
                     fileType = "Ingredients";
@@ -761,7 +761,7 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     break;
                 case YapDeviceSupportedFileTypes.Image:
                     fileType = "Image";
-                    DecodeJob = new ImageDecoding.ImageDecodeJob(this);
+                    DecodeJob = new Del700ImageDecoding.ImageDecodeJob(this);
                     break;
                 case YapDeviceSupportedFileTypes.Ingredients:
                     fileType = "Ingredients";

@@ -1,3 +1,4 @@
+using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Executor.Converters;
 using Synenia.Driver.Api.Models.Reports.Playlists;
 using Synenia.Driver.YapDigiFiles;
@@ -22,9 +23,9 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile.Reports
                 FileName = source.FileName, 
                 LogDateTime = source.LogDateTime,
                 LogNumber = source.LogNumber, 
-                Result = source.Result, 
+                Result = EnumUtils.Map<PlaylistLogStatusResultType>(source.Result), 
                 ScaleNumber = source.ScaleNumber, 
-                Screen = source.Screen
+                Screen = EnumUtils.Map<PlaylistLogStatusScreenType>(source.Screen)
             };
         }
     }

@@ -17,7 +17,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Receive.Configuration
 		{
 		}
 
-		public override void Execute(IDevice device, DataUpdate.DataUpdate output)
+		public override void Execute(IDevice device, Models.DataUpdate.DataUpdate output)
 		{
 			// The step name is set before the device call, so errors are reported under this step.
 			Context.StartStep("Getting Multiple Language...");

@@ -22,7 +22,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Receive.Traceability
 		{
 		}
 
-		public override void Execute(IDevice device, DataUpdate.DataUpdate output)
+		public override void Execute(IDevice device, Models.DataUpdate.DataUpdate output)
 		{
 			// The step name is set before the device read, so errors are reported under this step.
 			Context.StartStep("Getting Traceability Countries");

@@ -23,14 +23,14 @@ using Synenia.Driver.YapDigiDPS5600Device.Enums;
 using Synenia.Driver.YapDigiDPS5600Device.Exceptions;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
-using AdvertisementEncoding;
-using AdvertisementDecoding;
+using App.Jobs.AdvertisementEncode;
+using App.Jobs.AdvertisementDecode;
 using AICodeEncoding;
 using AICodeDecoding;
-using AllergenEncoding;
-using AllergenDecoding;
-using BarcodeFormatDecoding;
-using BarcodeNonAIFormatDecoding;
+using App.Jobs.AllergenEncode;
+using App.Jobs.AllergenDecode;
+using BarcodeDecoding;
+using Synenia.Driver.YapDigiDPS5600Device.Jobs;
 using CountryEncoding;
 using CountryDecoding;
 using CuttingHallEncoding;
@@ -65,16 +65,18 @@ using PrintFormatEncoding;
 using PrintFormatDecoding;
 using PrintFormatListEncoding;
 using PrintFormatHeaders;
-using ProductionPlaceEncoding;
-using ProductionPlaceDecoding;
+using Dps5600ProductionPlaceEncoding;
+using Dps5600ProductionPlaceDecoding;
 using ProductionMethodEncoding;
 using ProductionMethodDecoding;
 using SearchingWordEncoding;
-using SearchingWordDecoding;
+using Dps5600SearchingWordDecoding;
 using SecondNameEncoding;
 using SecondNameDecoding;
 using SecondTextEncoding;
 using SecondTextDecoding;
+using ThirdTextExport;
+using ThirdTextImport;
 using ShopNameEncoding;
 using ShopNameDecoding;
 using SlaughterhouseEncoding;
@@ -98,8 +100,7 @@ using TraceabilityTypeEncoding;
 using TraceabilityTypeDecoding;
 using TrayEncoding;
 using TrayDecoding;
-using ImageInfoEncoding;
-using ImageInfoDecoding;
+using Synenia.Driver.YapDigiDPS5600Device.Jobs.ImageInfo;
 
 namespace Synenia.Driver.YapDigiDPS5600Device
 {
@@ -884,10 +885,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device
 
             this.SetDecodeJob(this.GetNativeFileType(supportedFileType));
 
-            // Images are stored one per file. Slots 0 to 99 are probed in turn. A slot that fails
+            // Images and print formats are stored one per file. Slots 0 to 99 are probed in turn. A slot that fails
             // to download or decode is skipped silently, and only a lost connection stops the
             // loop.
-            if (supportedFileType == YapDeviceSupportedFileTypes.Image)
+            if (supportedFileType == YapDeviceSupportedFileTypes.Image || supportedFileType == YapDeviceSupportedFileTypes.PrintFormat)
             {
                 for (int i = 0; i < 100; i++)
                 {
@@ -901,7 +902,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                         this.FtpClient.GetData(stream, this.FtpFileName);
 
                         YapDigiAbstractFile supportedFile = this.DecodeJob.ProcessJob(stream);
-                        (supportedFile as YapDigiImageFile).ImageNumber = i;
+                        if (supportedFile is YapDigiImageFile) (supportedFile as YapDigiImageFile).ImageNumber = i;
 
                         records.Add(supportedFile);
                     }
@@ -1201,6 +1202,11 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                         this.FtpFileName = "URL0" + suffix + commandFtpType + ".CSV";
                         break;
                     }
+                case YapDigiDPS5600SupportedFileTypes.ThirdTextFile:
+                    {
+                        this.FtpFileName = "CMT3" + suffix + commandFtpType + ".CSV";
+                        break;
+                    }
                 case YapDigiDPS5600SupportedFileTypes.ShopNameFile:
                     {
                         this.FtpFileName = "SHP0" + suffix + commandFtpType + ".CSV";
@@ -1287,7 +1293,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
             if (supportedFile is YapDigiAdvertisementFile)
             {
                 this.SetFtpFileName(YapDigiDPS5600SupportedFileTypes.AdvertisementFile, YapDigiDPSCommandFtpTypes.SendData);
-                this.EncodeJob = new AdvertisementExporter(this);
+                this.EncodeJob = new AdvertisementEncodeJob(this);
             }
             else if (supportedFile is YapDigiSecondNameFile)
             {
@@ -1297,12 +1303,12 @@ namespace Synenia.Driver.YapDigiDPS5600Device
             else if (supportedFile is YapDigiAICodeFile)
             {
                 this.SetFtpFileName(YapDigiDPS5600SupportedFileTypes.AICodeFile, YapDigiDPSCommandFtpTypes.SendData);
-                this.EncodeJob = new AICodeExporter(this);
+                this.EncodeJob = new AICodeEncodeJob(this);
             }
             else if (supportedFile is YapDigiAllergenFile)
             {
                 this.SetFtpFileName(YapDigiDPS5600SupportedFileTypes.AllergenFile, YapDigiDPSCommandFtpTypes.SendData);
-                this.EncodeJob = new AllergenExporter(this);
+                this.EncodeJob = new AllergenEncodeJob(this);
             }
             else if (supportedFile is YapDigiBarcodeFormatFile)
             {
@@ -1317,7 +1323,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                 else
                 {
                     this.SetFtpFileName(YapDigiDPS5600SupportedFileTypes.BarcodeFormatFile, YapDigiDPSCommandFtpTypes.SendData);
-                    this.EncodeJob = new global::BarcodeFormatEncoding.BarcodeFormatExporter(this);
+                    this.EncodeJob = new global::BarcodeEncoding.BarcodeEncodeJob(this);
                 }
             }
             else if (supportedFile is YapDigiCountryFile)
@@ -1374,7 +1380,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
             else if (supportedFile is YapDigiNutritionFile)
             {
                 this.SetFtpFileName(YapDigiDPS5600SupportedFileTypes.NutritionFile, YapDigiDPSCommandFtpTypes.SendData);
-                this.EncodeJob = new NutritionExportJob(this);
+                this.EncodeJob = new NutritionRecordWriter(this);
             }
             else if (supportedFile is YapDigiNutritionField)
             {
@@ -1437,6 +1443,11 @@ namespace Synenia.Driver.YapDigiDPS5600Device
             {
                 this.SetFtpFileName(YapDigiDPS5600SupportedFileTypes.SecondTextFile, YapDigiDPSCommandFtpTypes.SendData);
                 this.EncodeJob = new SecondTextFileSerializer(this);
+            }
+            else if (supportedFile is YapDigiThirdTextFile)
+            {
+                this.SetFtpFileName(YapDigiDPS5600SupportedFileTypes.ThirdTextFile, YapDigiDPSCommandFtpTypes.SendData);
+                this.EncodeJob = new ThirdTextWriter(this);
             }
             else if (supportedFile is YapDigiShopNameFile)
             {
@@ -1507,7 +1518,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
             {
                 this.SetFtpFileName(YapDigiDPS5600SupportedFileTypes.ImageInfoFile, YapDigiDPSCommandFtpTypes.SendData);
                 this.FtpFileName = this.FtpFileName.Replace("YYYYYYYY", supportedFile.RecordNumber.ToString("00000000"));
-                this.EncodeJob = new ImageInfoEncodeJob(this);
+                this.EncodeJob = new YapDigiDPS5600EncodeImageInfoCsvJob(this);
             }
             else
             {
@@ -1526,19 +1537,19 @@ namespace Synenia.Driver.YapDigiDPS5600Device
             switch (supportedFileType)
             {
                 case YapDigiDPS5600SupportedFileTypes.AdvertisementFile:
-                    this.DecodeJob = new AdvertisementImporter(this);
+                    this.DecodeJob = new AdvertisementDecodeJob(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.AICodeFile:
-                    this.DecodeJob = new AICodeImporter(this);
+                    this.DecodeJob = new AICodeDecodeJob(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.AllergenFile:
-                    this.DecodeJob = new AllergenImporter(this);
+                    this.DecodeJob = new AllergenDecodeJob(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.BarcodeFormatFile:
-                    this.DecodeJob = new BarcodeFormatImporter(this);
+                    this.DecodeJob = new BarcodeDecodeJob(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.BarcodeNonAIFormatFile:
-                    this.DecodeJob = new BarcodeLinkedAICodeImporter(this);
+                    this.DecodeJob = new YapDigiDPS5600DecodeBarcodeNonAiFormatCsvJob(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.CountryFile:
                     this.DecodeJob = new CountryFileImporter(this);
@@ -1587,7 +1598,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                     this.DecodeJob = new PresetKeyImportJob(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.PrintFormatFile:
-                    this.DecodeJob = new PrintFormatDecodeJob(this);
+                    this.DecodeJob = new YapDigiDPS5600DecodePrintFormatCsvJob(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.PrintFormatListFile:
                     this.DecodeJob = new PrintFormatHeaderDecodeJob(this);
@@ -1606,6 +1617,9 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                     break;
                 case YapDigiDPS5600SupportedFileTypes.SecondTextFile:
                     this.DecodeJob = new SecondTextFileReader(this);
+                    break;
+                case YapDigiDPS5600SupportedFileTypes.ThirdTextFile:
+                    this.DecodeJob = new ThirdTextReader(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.ShopNameFile:
                     this.DecodeJob = new ShopNameFileReader(this);
@@ -1644,7 +1658,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                     this.DecodeJob = new TrayCsvImporter(this);
                     break;
                 case YapDigiDPS5600SupportedFileTypes.ImageInfoFile:
-                    this.DecodeJob = new ImageInfoDecodeJob(this);
+                    this.DecodeJob = new YapDigiDPS5600DecodeImageInfoCsvJob(this);
                     break;
                 default:
                     throw new YapDigiDPS5600FileNotSupportedException(this.DeviceName, supportedFileType.ToString());
@@ -1748,6 +1762,8 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                     return new YapDigiSecondNameFile(recordNumber, true);
                 case YapDigiDPS5600SupportedFileTypes.SecondTextFile:
                     return new YapDigiSecondTextFile(recordNumber, true);
+                case YapDigiDPS5600SupportedFileTypes.ThirdTextFile:
+                    return new YapDigiThirdTextFile(recordNumber, true);
                 case YapDigiDPS5600SupportedFileTypes.ShopNameFile:
                     return new YapDigiShopNameFile(recordNumber, true);
                 case YapDigiDPS5600SupportedFileTypes.SlaughterhouseFile:

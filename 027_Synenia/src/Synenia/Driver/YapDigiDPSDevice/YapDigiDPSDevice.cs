@@ -1252,7 +1252,7 @@ namespace Synenia.Driver.YapDigiDPSDevice
             if (supportedFile is YapDigiPrintFormatFile)
             {
                 this.GetTransmissionFileName(YapDigiDPSSupportedFileTypes.PrintFormatFile, YapDigiDPSCommandFtpTypes.SendDataToDevice);
-                this.EncodeJob = new PrintFormatEncodeJob(this);
+                this.EncodeJob = new TscSpecialJob(this);
                 return;
             }
 

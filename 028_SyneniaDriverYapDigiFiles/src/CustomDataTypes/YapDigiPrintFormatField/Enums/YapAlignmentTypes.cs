@@ -10,5 +10,9 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         Left = 2,
         Right = 4,
         EqualSpacing = 3,
+        // Names the DPS drivers (025-027) use.
+        Float = 5,
+        // Names the DPS5600 print-format read uses.
+        Wide = 6,
     }
 }

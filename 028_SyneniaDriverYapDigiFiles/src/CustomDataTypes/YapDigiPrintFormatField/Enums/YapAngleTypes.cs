@@ -17,5 +17,13 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         Rotate90 = Angle90,
         Rotate180 = Angle180,
         Rotate270 = Angle270,
+        // Rotation names of the DPS5600 print-format send.
+        Obrot0 = Angle0,
+        Obrot180 = Angle180,
+        Obrot270 = Angle270,
+        Obrot90 = Angle90,
+        // Rotation names of the DPS5600 print-format send and read.
+        Normal = Angle0,
+        Angle180PlusAngle90 = 193,
     }
 }

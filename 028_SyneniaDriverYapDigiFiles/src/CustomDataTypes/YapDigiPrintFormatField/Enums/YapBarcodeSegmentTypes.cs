@@ -12,5 +12,10 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         Six = 2,
 
         Eight = 3,
+        // Names the DPS5600 print-format read uses.
+        Segment0 = 4,
+        Segment2 = 5,
+        Segment3 = 6,
+        Segment4 = 7,
     }
 }

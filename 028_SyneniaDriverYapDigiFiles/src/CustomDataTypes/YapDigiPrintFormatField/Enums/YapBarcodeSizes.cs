@@ -14,5 +14,10 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         Narrow = 3,
         // The size used when a label field names none.
         Size1mm = Standard,
+        // Names the DPS5600 print-format read uses.
+        Small = 4,
+        Normal = 5,
+        Large = 6,
+        Verysmall = 7,
     }
 }

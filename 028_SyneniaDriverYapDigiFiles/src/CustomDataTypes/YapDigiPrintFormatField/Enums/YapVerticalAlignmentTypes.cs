@@ -10,5 +10,12 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         Middle = 1,
 
         Bottom = 2,
+        // Names the DPS drivers (025-027) use.
+        Center = 3,
+        NoneVertical = 4,
+        // Names the DPS5600 print-format read uses.
+        VerticalAlignToTop = 5,
+        VericalAligmentToBottom = 6,
+        None = 7,
     }
 }

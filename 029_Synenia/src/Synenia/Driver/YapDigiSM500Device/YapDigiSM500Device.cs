@@ -47,6 +47,21 @@ namespace Synenia.Driver.YapDigiSM500Device
         }
 
         /// <summary>
+        /// YapDigiSM500 constructor in the argument order the device factory uses
+        /// </summary>
+        /// <param name="ipAddress">IP address of the YapDigiSM500 Device</param>
+        /// <param name="port">Ip port of the YapDigiSM500 Device; 0 keeps 2000 + the last octet of the address</param>
+        /// <param name="connectionType">Connection type of the YapDigiSM500 Device</param>
+        /// <param name="ftpPort">Ftp port of the YapDigiSM500 Device</param>
+        public YapDigiSM500Device(string ipAddress, int port, YapDeviceConnectionTypes connectionType, int ftpPort) : base(ipAddress, port, connectionType, ftpPort)
+        {
+            DotsHorizontal = 8;
+            DotsVertical = 8;
+            OffsetDotsHorizontal = 0;
+            OffsetDotsVertical = 0;
+        }
+
+        /// <summary>
         /// A connection failure from the base class is rethrown as the SM500-specific exception, so
         /// callers can catch the device type they asked for.
         /// </summary>

@@ -55,7 +55,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
       /// Builds the job that reads a file of the given type from the device. Each call returns a
       /// new job bound to the given device.
       /// </summary>
-      public DigiDecodeJob GetDecodeJob(
+      public YapDigiAbstractDecodeJob GetDecodeJob(
          YapDigiSM5500Device device,
          YapDigiSM5500SupportedFileTypes smSupportedFileType)
       {
@@ -86,7 +86,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
             case YapDigiSM5500SupportedFileTypes.PrintFormat3File:
                return new YapDigiSm5500DecodePrintFormat3TcpJob(device);
             case YapDigiSM5500SupportedFileTypes.RTReceiptBufferFile:
-               return new YapDigiSm5500DecodeRealTimeReceiptBufferTcpJob(device);
+               return new Receipts.Jobs.ReceiptBufferJob(device);
             case YapDigiSM5500SupportedFileTypes.RTTotalReceiptBufferFile:
                return new YapDigiSm5500DecodeRealTimeTotalReceiptBufferTcpJob(device);
             // SystemFile is reachable only when the caller passes the model type directly, because
@@ -95,9 +95,8 @@ namespace Synenia.Driver.YapDigiSM5500Device
                return new YapDigiSm5500DecodeSystemFileTcpJob(device);
             case YapDigiSM5500SupportedFileTypes.TagInfoFile:
                return new YapDigiSm5500DecodeTagInfoFileTcpJob(device);
-            // Tag run state is decoded with the same job as tag info.
             case YapDigiSM5500SupportedFileTypes.TagRunStateFile:
-               return new YapDigiSm5500DecodeTagInfoFileTcpJob(device);
+               return new YapDigiSm5500DecodeTagRunStateFileTcpJob(device);
             case YapDigiSM5500SupportedFileTypes.PLU4File:
                return new YapDigiSm5500DecodePlu4TcpJob(device);
             
@@ -113,7 +112,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
       /// than decoding: the playlist log and both real-time receipt buffers have no encode case and
       /// throw here.
       /// </summary>
-      public DigiEncodeJob GetEncodeJob(
+      public YapDigiAbstractEncodeJob GetEncodeJob(
          YapDigiSM5500Device device,
          YapDigiSM5500SupportedFileTypes smSupportedFileType)
       {
@@ -145,9 +144,8 @@ namespace Synenia.Driver.YapDigiSM5500Device
                return new YapDigiSm5500EncodeSystemFileTcpJob(device);
             case YapDigiSM5500SupportedFileTypes.TagInfoFile:
                return new YapDigiSm5500EncodeTagInfoFileTcpJob(device);
-            // Tag run state is encoded with the same job as tag info, matching the decode side.
             case YapDigiSM5500SupportedFileTypes.TagRunStateFile:
-               return new YapDigiSm5500EncodeTagInfoFileTcpJob(device);
+               return new YapDigiSM5500EncodeTagRunStateFileTCPJob(device);
             case YapDigiSM5500SupportedFileTypes.PLU4File:
                return new YapDigiSm5500EncodePlu4TcpJob(device);
             

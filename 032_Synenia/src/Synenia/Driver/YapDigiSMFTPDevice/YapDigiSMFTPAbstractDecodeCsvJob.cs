@@ -6,7 +6,7 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMFTPDevice.Enums;
 using Synenia.Driver.YapFtpClient.Enums;
 
-namespace Synenia.Driver.YapDigiSMFTPDevice
+namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 {
     /// <summary>
     /// Splits a raw line into fields on Separator and hands them to the typed decoder.

@@ -12,6 +12,7 @@ using System.Text;
 using Synenia.Driver.YapDigiSMFTPDevice.Exceptions;
 using Synenia.Driver.YapFtpClient.Exceptions;
 using Synenia.Driver.YapDigiSMFTPDevice.Enums;
+using Synenia.Driver.YapDigiSMFTPDevice.JobProcessors;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Exceptions;
 using Synenia.Driver.YapDigiFiles;
@@ -68,6 +69,9 @@ using BreedFileWriting;
 using CategoryFileWriting;
 using TraceabilityExport;
 using KindFileWriting;
+using MainGroupExport;
+using CategoryFileReading;
+using ShopNameParsing;
 
 namespace Synenia.Driver.YapDigiSMFTPDevice {
     /// <summary>
@@ -114,6 +118,9 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
             DotsVertical = 8.0;
         }
 
+        public YapDigiSMFTPDevice(string ipAddress, int port, YapDeviceConnectionTypes connectionType, int ftpPort) : this(ipAddress, port, ftpPort, connectionType) {
+        }
+
         public YapDigiSMFTPDevice(string ipAddress, YapDeviceConnectionTypes connectionType, int ftpPort) : base(ipAddress, connectionType, ftpPort) {
             // Inicializáló blokk.
             EncodingCharacters = YapEncodingTypes.CentralEurpean;
@@ -135,7 +142,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
             try {
                 // Takes the base mutex before the client is replaced.
                 base.WaitForMutex();
-                FtpClient = new YapNetFtpClient(DeviceIPAddress, FtpPort, "admin", "admin") {
+                FtpClient = new YapNetFtpClient(DeviceIPAddress, FtpPort, string.IsNullOrEmpty(FtpUsername) ? "admin" : FtpUsername, string.IsNullOrEmpty(FtpPassword) ? "admin" : FtpPassword) {
                     FtpMode = YapFtpModes.Active,
                     AllowRandomDataPort = ForceRandomFtpActiveModePort,
                     ActiveModeMinPort = FtpActiveModeMinPort,
@@ -224,12 +231,12 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
                     // An empty ingredient list sends nothing, so the PLU is left without
                     // ingredients after the delete above.
                     if (plu.Ingredients.Count > 0) {
-                        var pluIngredient = new YapDigiIngredientFile(plu.PLUNumber);
+                        var pluIngredient = new YapDigiIngredientFile(plu.PLUNumber, false);
                         pluIngredient.IngredientNames.AddRange(plu.Ingredients);
                         this.SendRecord(pluIngredient);
                     }
                     if (plu.SpecialMessages.Count > 0) {
-                        var pluSpecialMessage = new YapDigiSpecialMessageFile(plu.PLUNumber);
+                        var pluSpecialMessage = new YapDigiSpecialMessageFile(plu.PLUNumber, false);
                         pluSpecialMessage.SpecialMessageNames.AddRange(plu.SpecialMessages);
                         this.SendRecord(pluSpecialMessage);
                     }
@@ -317,12 +324,12 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
                         forDeleteStorageTemperatures.Add(GetSupportedFileForDeleting(plu.PLUNumber, YapDeviceSupportedFileTypes.StorageTemperature)); // A felesleges tárolási hőfok limitek törlése.
                         forDeleteNutritions.Add(GetSupportedFileForDeleting(plu.PLUNumber, YapDeviceSupportedFileTypes.Nutrition)); // A felesleges táplálkozási limitek törlése.
                         if (plu.Ingredients.Count > 0) {
-                            var pluIngredient = new YapDigiIngredientFile(plu.PLUNumber);
+                            var pluIngredient = new YapDigiIngredientFile(plu.PLUNumber, false);
                             pluIngredient.IngredientNames.AddRange(plu.Ingredients);
                             ingredientsList.Add(pluIngredient);
                         }
                         if (plu.SpecialMessages.Count > 0) {
-                            var pluSpecialMessage = new YapDigiSpecialMessageFile(plu.PLUNumber);
+                            var pluSpecialMessage = new YapDigiSpecialMessageFile(plu.PLUNumber, false);
                             pluSpecialMessage.SpecialMessageNames.AddRange(plu.SpecialMessages);
                             specialMessagesList.Add(pluSpecialMessage);
                         }
@@ -793,7 +800,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
         #region Do not show to the base class
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void SetDecodeJob(YapDeviceSupportedFileTypes supportedFileType) {
+        protected virtual void SetDecodeJob(YapDeviceSupportedFileTypes supportedFileType) {
             switch (supportedFileType) {
                 case YapDeviceSupportedFileTypes.Advertisement:
                     // Each decoder is given this device, which presumably lets it read settings
@@ -1038,7 +1045,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void SetEncodeJob(YapDigiAbstractFile supportedFile) {
+        protected virtual void SetEncodeJob(YapDigiAbstractFile supportedFile, YapDigiSMFTPCommandFtpTypes command = YapDigiSMFTPCommandFtpTypes.SendDataToDevice) {
             if (supportedFile is YapDigiAdvertisementFile) {
                 SetFtpFileName(YapDeviceSupportedFileTypes.Advertisement, YapDigiSMFTPCommandFtpTypes.SendDataToDevice);
                 base.EncodeJob = new AdvertisementFileWriter(this);
@@ -1241,6 +1248,13 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
                     return new YapDigiTraceabilityTypeFile(recordNumber, true);
                 case YapDeviceSupportedFileTypes.Tray:
                     return new YapDigiTrayFile(recordNumber, true);
+                case YapDeviceSupportedFileTypes.RMPresetKey: return new YapDigiRMPresetKeyFile(recordNumber, true);
+                case YapDeviceSupportedFileTypes.RMPresetKeyElement: return new YapDigiRMPresetKeyElementFile(recordNumber, true);
+                case YapDeviceSupportedFileTypes.RMPresetLayout: return new YapDigiRMPresetLayoutFile(recordNumber, true);
+                case YapDeviceSupportedFileTypes.RMPresetButtonTemplate: return new YapDigiRMPresetButtonTemplateFile(recordNumber, true);
+                case YapDeviceSupportedFileTypes.RMPresetButtonTemplateElement: return new YapDigiRMPresetButtonTemplateElementFile(recordNumber, true);
+                case YapDeviceSupportedFileTypes.PlaylistHeader: return new YapDigiPlaylistHeaderFile(recordNumber, true);
+                case YapDeviceSupportedFileTypes.Playlist: return new YapDigiPlaylistFile(recordNumber, true);
                 default:
                     throw new YapDigiSMFTPFileNotSupportedException(base.DeviceName, supportedFileType.ToString());
             }

@@ -2,7 +2,7 @@ using System;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
-namespace App.Jobs.CountryDecode
+namespace App.Jobs.SmtcpCountryDecode
 {
 	/// <summary>
 	/// Reads a country record; the field order must mirror CountryEncodeJob byte for byte.

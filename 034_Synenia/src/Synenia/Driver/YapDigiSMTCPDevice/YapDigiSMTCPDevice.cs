@@ -120,6 +120,29 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			this.EncodingCharacters = YapEncodingTypes.CP852;
 		}
 
+		/// <summary>
+		/// Initializes a new instance of the <see cref="YapDigiSMTCPDevice"/> class in the argument order the device factory uses.
+		/// </summary>
+		/// <param name='ipAddress'>
+		/// IP address of device.
+		/// </param>
+		/// <param name='port'>
+		/// Data port; 0 keeps 2000 + the last octet of the address.
+		/// </param>
+		/// <param name='connectionType'>
+		/// Connection type with port.
+		/// </param>
+		/// <param name='ftpPort'>
+		/// Ftp port.
+		/// </param>
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public YapDigiSMTCPDevice (string ipAddress, int port, YapDeviceConnectionTypes connectionType, int ftpPort) : this (ipAddress, connectionType, ftpPort)
+		{
+			if (port > 0) {
+				this.Port = port;
+			}
+		}
+
 		#region implemented abstract members of YapDigiAbstractDevice
 
 		/// <summary>
@@ -199,7 +222,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			} else if (supportedFile is YapDigiIngredientFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.IngredientFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.IngredientFile;
-				this.EncodeJob = new IngredientEncoding.IngredientEncodeJob (this);
+				this.EncodeJob = new SmtcpIngredientEncoding.IngredientEncodeJob (this);
 			} else if (supportedFile is YapDigiLogoFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.LogoFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.LogoFile;
@@ -223,11 +246,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			} else if (supportedFile is YapDigiPrintFormatFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.PrintFormatFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.PrintFormatFile;
-				this.EncodeJob = new PrintFormatEncoding.PrintFormatEncodeJob (this);
+				this.EncodeJob = new SmtcpPrintFormatEncoding.PrintFormatEncodeJob (this);
 			} else if (supportedFile is YapDigiProductionPlaceFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.ProductionPlaceFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.ProductionPlaceFile;
-				this.EncodeJob = new ProductionPlaceEncoding.ProductionPlaceEncodeJob (this);
+				this.EncodeJob = new SmtcpProductionPlaceEncoding.ProductionPlaceEncodeJob (this);
 			} else if (supportedFile is YapDigiScrollingMessageFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.ScrollingMessageFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.ScrollingMessageFile;
@@ -235,7 +258,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			} else if (supportedFile is YapDigiScrollSequenceFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.ScrollSequenceFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.ScrollSequenceFile;
-				this.EncodeJob = new y0nWe79igbHannbYaop.ScrollSequenceEncodeJob (this);
+				this.EncodeJob = new ScrollSequenceEncodeJobs.ScrollSequenceEncodeJob (this);
 			} else if (supportedFile is YapDigiShopNameFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.ShopNameFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.ShopNameFile;
@@ -251,7 +274,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			} else if (supportedFile is YapDigiSystemFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.SystemFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.SystemFile;
-				this.EncodeJob = new SystemFileEncoding.SystemFileEncodeJob (this);
+				this.EncodeJob = new SmtcpSystemFileEncoding.SystemFileEncodeJob (this);
 			} else if (supportedFile is YapDigiTextFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.TextFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.TextFile;
@@ -263,7 +286,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			} else if (supportedFile is YapDigiTraceabilityCategoryFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.TraceabilityCategoryFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.TraceabilityCategoryFile;
-				this.EncodeJob = new uxjBE69UXTBvyoCErss.CategoryEncodeJob (this);
+				this.EncodeJob = new CategoryEncodeJobs.CategoryEncodeJob (this);
 			} else if (supportedFile is YapDigiTraceabilityFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.TraceabilityFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.TraceabilityFile;
@@ -275,7 +298,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			} else if (supportedFile is YapDigiTrayFile) {
 				deviceFileType = YapDeviceSupportedFileTypes.TrayFile;
 				fileType = YapDigiSMTCPSupportedFileTypes.TrayFile;
-				this.EncodeJob = new tQhoySkclTelaBwJS6h.TrayEncodeJob (this);
+				this.EncodeJob = new TrayEncodeJobs.TrayEncodeJob (this);
 			} else {
 				throw new YapDigiSMTCPFileNotSupportedException (this.DeviceName, supportedFile.GetType ().Name);
 			}
@@ -758,11 +781,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.CountryFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.CountryFile;
-				this.DecodeJob = new App.Jobs.CountryDecode.CountryDecodeJob (this);
+				this.DecodeJob = new App.Jobs.SmtcpCountryDecode.CountryDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.CuttingHallFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.CuttingHallFile;
-				this.DecodeJob = new Vcl6OeaGZiXF7AMmMm.UAH1GEhunDey8P8Ejt (this);
+				this.DecodeJob = new Vcl6OeaGZiXF7AMmMm.CuttingHallDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.DepartmentFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.DepartmentFile;
@@ -782,11 +805,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.ImageFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.ImageFile;
-				this.DecodeJob = new ImageDecoding.ImageDecodeJob (this);
+				this.DecodeJob = new SmtcpImageDecoding.ImageDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.IngredientFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.IngredientFile;
-				this.DecodeJob = new IngredientDecoding.IngredientDecodeJob (this);
+				this.DecodeJob = new SmtcpIngredientDecoding.IngredientDecodeJob (this);
 
 				break;				
 			case YapDeviceSupportedFileTypes.LogoFile:
@@ -803,7 +826,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.PasswordFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.PasswordFile;
-				this.DecodeJob = new PasswordDecoding.PasswordDecodeJob (this);
+				this.DecodeJob = new SmtcpPasswordDecoding.PasswordDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.PLUFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.PLUFile;
@@ -823,11 +846,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.PrintFormatFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.PrintFormatFile;
-				this.DecodeJob = new PrintFormatDecoding.PrintFormatDecodeJob (this);
+				this.DecodeJob = new SmtcpPrintFormatDecoding.PrintFormatDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.ProductionPlaceFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.ProductionPlaceFile;
-				this.DecodeJob = new ProductionPlaceDecoding.ProductionPlaceDecodeJob (this);
+				this.DecodeJob = new SmtcpProductionPlaceDecoding.ProductionPlaceDecodeJob (this);
 				break;			
 			case YapDeviceSupportedFileTypes.TotalReceiptBufferFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.TotalReceiptBufferFile;
@@ -1018,11 +1041,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.CountryFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.CountryFile;
-				this.DecodeJob = new App.Jobs.CountryDecode.CountryDecodeJob (this);
+				this.DecodeJob = new App.Jobs.SmtcpCountryDecode.CountryDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.CuttingHallFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.CuttingHallFile;
-				this.DecodeJob = new Vcl6OeaGZiXF7AMmMm.UAH1GEhunDey8P8Ejt (this);
+				this.DecodeJob = new Vcl6OeaGZiXF7AMmMm.CuttingHallDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.DepartmentFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.DepartmentFile;
@@ -1038,11 +1061,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.ImageFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.ImageFile;
-				this.DecodeJob = new ImageDecoding.ImageDecodeJob (this);
+				this.DecodeJob = new SmtcpImageDecoding.ImageDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.IngredientFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.IngredientFile;
-				this.DecodeJob = new IngredientDecoding.IngredientDecodeJob (this);
+				this.DecodeJob = new SmtcpIngredientDecoding.IngredientDecodeJob (this);
 
 				break;				
 			case YapDeviceSupportedFileTypes.LogoFile:
@@ -1059,7 +1082,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.PasswordFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.PasswordFile;
-				this.DecodeJob = new PasswordDecoding.PasswordDecodeJob (this);
+				this.DecodeJob = new SmtcpPasswordDecoding.PasswordDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.PLUFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.PLUFile;
@@ -1079,11 +1102,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.PrintFormatFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.PrintFormatFile;
-				this.DecodeJob = new PrintFormatDecoding.PrintFormatDecodeJob (this);
+				this.DecodeJob = new SmtcpPrintFormatDecoding.PrintFormatDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.ProductionPlaceFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.ProductionPlaceFile;
-				this.DecodeJob = new ProductionPlaceDecoding.ProductionPlaceDecodeJob (this);
+				this.DecodeJob = new SmtcpProductionPlaceDecoding.ProductionPlaceDecodeJob (this);
 				break;			
 			case YapDeviceSupportedFileTypes.TotalReceiptBufferFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.TotalReceiptBufferFile;

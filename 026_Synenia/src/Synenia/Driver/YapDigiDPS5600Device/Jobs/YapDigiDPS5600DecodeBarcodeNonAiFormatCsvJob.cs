@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
@@ -16,7 +17,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
     /// Rebuilds a barcode format record from a non-AI CSV line. Any parse or index failure marks
     /// the file corrupted instead of throwing.
     /// </summary>
-    internal sealed class YapDigiDPS5600DecodeBarcodeNonAiFormatCsvJob : YapDigiDPS5600AbstractDecodeCsvJob
+    internal sealed class YapDigiDPS5600DecodeBarcodeNonAiFormatCsvJob : Dps5600Printing.Dps5600FormatJob
     {
         #region Constructors
         /// <summary>
@@ -43,8 +44,9 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
         /// <returns>
         /// Encoded file based on the array of fields
         /// </returns>
-        public override YapDigiAbstractFile ProcessJob(String[] fields)
+        public override YapDigiAbstractFile ProcessJob(String line)
         {
+            String[] fields = Synenia.Driver.YapDigiDevice.Utils.CsvHelper.ParseRow(line, ',').ToArray();
             YapDigiBarcodeFormatFile barcodeFormatFile = new YapDigiBarcodeFormatFile();
             int position = 0;
             
@@ -62,7 +64,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 position++;
                 YapDigiDeviceString name = new YapDigiDeviceString();
                 // The font size is read before the name text, matching the column order.
-                name.FontSize = GetFontSize((YapDigiDPS5600FontSizeTypes)int.Parse(fields[position++])); ;
+                name.FontSize = ToFontSizeType((YapDigiDPS5600FontSizeTypes)int.Parse(fields[position++])); ;
                 name.Text = fields[position++];
                 barcodeFormatFile.BarcodeName = name;
 

@@ -19,7 +19,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
     /// Despite the Csv name, this decodes an XML print-format document, including every layout
     /// field.
     /// </summary>
-    sealed class YapDigiDPS5600DecodePrintFormatCsvJob : YapDigiDPS5600AbstractDecodeJob
+    sealed class YapDigiDPS5600DecodePrintFormatCsvJob : Dps5600Printing.Dps5600FormatJob
     {
         public YapDigiDPS5600DecodePrintFormatCsvJob(YapDigiAbstractDevice device) : base(device) { }
 
@@ -83,7 +83,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     // decoder expects a complete document.
                     string fieldData = "<?xmlversion = \"1.0\" encoding = \"utf-8\"?><!DOCTYPE AW56FORMAT []><FORMATDATA version=\"06.10\"><FORMATITEM code=\"" + fieldIndex + "\">" + formatItems[j].InnerXml.ToString() + "</FORMATITEM></FORMATDATA>";
 
-                    result.Fields.Add(decoder.ProcessJob(fieldData));
+                    result.Fields.Add((YapDigiPrintFormatField)decoder.ProcessJob(fieldData));
                 }
             }
 

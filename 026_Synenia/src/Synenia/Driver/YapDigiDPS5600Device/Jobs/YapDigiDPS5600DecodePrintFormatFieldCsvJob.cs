@@ -15,7 +15,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
     /// Decodes one FORMATITEM from the scale's XML into a single YapDigiPrintFormatField. Only the
     /// first FORMATITEM and the first FORMATITEMCLDATA are read; any further ones are ignored.
     /// </summary>
-    internal sealed class YapDigiDPS5600DecodePrintFormatFieldCsvJob : YapDigiDPS5600AbstractDecodeJob
+    internal sealed class YapDigiDPS5600DecodePrintFormatFieldCsvJob : Dps5600Printing.Dps5600FormatJob
     {
 
         public YapDigiDPS5600DecodePrintFormatFieldCsvJob(YapDigiAbstractDevice device) : base(device){}
@@ -45,7 +45,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
             string fieldnumber = formatitems[0].Attributes[0].Value;
             // The number is cast straight to the enum. A value with no matching member still casts
             // and is passed to GetFieldName as it is.
-            position.Fieldname = GetFieldName((YapDigiDPS5600FieldNames)int.Parse(fieldnumber));
+            position.Fieldname = ToFieldName((YapDigiDPS5600FieldNames)int.Parse(fieldnumber));
 
             // attention only the frist follwing list is supported.
 

@@ -6,6 +6,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Enums
     public enum YapDigiDPSStatusTypes
     {
         NoPrint = 0,
-        Print = 1
+        Print = 1,
+        ON = Print
     }
 }

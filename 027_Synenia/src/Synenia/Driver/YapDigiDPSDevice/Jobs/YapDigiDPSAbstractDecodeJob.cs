@@ -51,9 +51,24 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
 
             return ProcessJob(streamReader.ReadToEnd());
         }
+        /// <summary>
+        /// Binary decoders (images, label formats) read bytes or streams only; the CSV decoders
+        /// override this.
+        /// </summary>
+        public override YapDigiAbstractFile ProcessJob(string dataString)
+        {
+            throw new System.NotSupportedException();
+        }
         #endregion
 
         #region Protected Methods
+        /// <summary>
+        /// Big-endian int of four bytes given one by one, as the field readers pass them.
+        /// </summary>
+        protected int HexBigEndianToInt(byte b0, byte b1, byte b2, byte b3)
+        {
+            return HexBigEndianToInt(new byte[] { b0, b1, b2, b3 });
+        }
         /// <summary>
         /// Fills one print-format field from its raw record. Fieldname must already be set, because
         /// it picks the reader, and the reader fills size, status and angle. The record must be at

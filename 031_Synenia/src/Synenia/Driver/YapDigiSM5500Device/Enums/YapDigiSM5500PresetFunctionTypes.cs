@@ -331,5 +331,10 @@ namespace Synenia.Driver.YapDigiSM5500Device.Enums
         /// </summary>
         PluDeleteFunction = 78,
 
+        MultipleLanguage = 79,
+        PrintContainerWeight = 80,
+        OwnContainer = 81,
+        Menu = 82,
+        CustomFunction = 83,
     }
 }

@@ -5,7 +5,6 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSM5500Device.Enums;
 using Synenia.Driver.YapDigiSM5500Device.Mappers;
-using Synenia.Driver.YapDigiSM5500Device.Translators;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
 namespace Synenia.Driver.YapDigiSM5500Device.Jobs

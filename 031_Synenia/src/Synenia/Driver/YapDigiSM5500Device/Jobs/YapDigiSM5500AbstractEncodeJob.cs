@@ -3,7 +3,6 @@ using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSM5500Device.Enums;
 using Synenia.Driver.YapDigiSM5500Device.Mappers;
-using Synenia.Driver.YapDigiSM5500Device.Translators;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
 namespace Synenia.Driver.YapDigiSM5500Device.Jobs

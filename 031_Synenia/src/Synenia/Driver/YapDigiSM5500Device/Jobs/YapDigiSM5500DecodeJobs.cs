@@ -7,7 +7,6 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 using Synenia.Driver.YapDigiFiles.Enums;
-using Synenia.Driver.YapDigiSMTCPDevice.Files;
 
 namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 {

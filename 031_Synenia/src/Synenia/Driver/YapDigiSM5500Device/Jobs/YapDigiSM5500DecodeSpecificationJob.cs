@@ -4,19 +4,11 @@ using System.Text;
 using Synenia.Driver.YapDigiDevice.Exceptions;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
-using Synenia.Driver.YapDigiFiles.ChoiceData;
 using Synenia.Driver.YapDigiFiles.Enums;
-using Synenia.Driver.YapDigiFiles.ItemSetting;
-using Synenia.Driver.YapDigiFiles.PriceSetting;
-using Synenia.Driver.YapDigiFiles.StatusData;
-using Synenia.Driver.YapDigiFiles.Time;
-using Synenia.Driver.YapDigiFiles.WeighingUnits;
-using Synenia.Driver.YapDigiFiles.WeightCorrection;
 using Synenia.Driver.YapDigiSM5500Device.Enums;
 using Synenia.Driver.YapDigiSM5500Device.Jobs.PLU;
 using Synenia.Driver.YapDigiSM5500Device.Jobs.PLU.Partials;
 using Synenia.Driver.YapDigiSM5500Device.Mappers;
-using Synenia.Driver.YapDigiSM5500Device.Translators;
 using Encoding = System.Text.Encoding;
 
 namespace Synenia.Driver.YapDigiSM5500Device.Jobs

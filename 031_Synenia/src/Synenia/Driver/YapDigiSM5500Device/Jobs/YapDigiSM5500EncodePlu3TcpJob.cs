@@ -1,6 +1,7 @@
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
+using YapPluDataStatusTypes = Synenia.Driver.YapDigiFiles.Enums.YapPlu3StatusTypes;
 
 namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 {

@@ -3,7 +3,6 @@ using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
-using Synenia.Driver.YapDigiSM5500Device.Translators;
 
 namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 {

@@ -5,14 +5,10 @@ using Synenia.Driver.YapDigiDevice.Exceptions;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
-using Synenia.Driver.YapDigiFiles.ItemSetting;
-using Synenia.Driver.YapDigiFiles.PriceSetting;
-using Synenia.Driver.YapDigiFiles.StatusData;
 using Synenia.Driver.YapDigiSM5500Device.Enums;
 using Synenia.Driver.YapDigiSM5500Device.Jobs.PLU;
 using Synenia.Driver.YapDigiSM5500Device.Jobs.PLU.Partials;
 using Synenia.Driver.YapDigiSM5500Device.Mappers;
-using Synenia.Driver.YapDigiSM5500Device.Translators;
 
 namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 {

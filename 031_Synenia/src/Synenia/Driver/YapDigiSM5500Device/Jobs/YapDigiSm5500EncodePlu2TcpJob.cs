@@ -67,9 +67,8 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
             i += 2;
 
             // ********************
-            // * Csomagolási idő, márka, kategória helyének kihagyása
+            // * Márka, kategória helyének kihagyása
             // ********************
-            i += 2;
             i += 2;
             i += 2;
 

@@ -190,5 +190,24 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Enums
         MolybdenumPercentage = 972,
         Iodine = 973,
         IodinePercentage = 974,
+        /// <summary>
+        /// RM5800 graphic and box object codes, compared only for equality by the RM5800 print
+        /// format field jobs; their device codes are not known, so they take free values from 1001.
+        /// </summary>
+        GRAPHICTEXT = 1001,
+        GRAPHICPRICE = 1002,
+        GRAPHICWEIGHT = 1003,
+        GRAPHICWEIGHTOLD = 1004,
+        GRAPHICBARCODE = 1005,
+        GRAPHICBARCODEOLD = 1006,
+        GRAPHICHRIBARCODE = 1007,
+        GRAPHICIBARCODE = 1008,
+        GRAPHICIBARCODELILLIPUT = 1009,
+        GRAPHICPLESSEYBARCODE = 1010,
+        GRAPHICQRBARCODE = 1011,
+        GRAPHICRSSBARCODE = 1012,
+        GRAPHICUTCISCANBARCODE = 1013,
+        COLLIMATEDBOX = 1014,
+        COLUMNBOX = 1015,
     }
 }

@@ -42,7 +42,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
         /// </summary>
         public override YapDigiAbstractFile ProcessJob(byte[] bytes)
         {
-            return base.ProcessJob(CharacterEncoding.GetString(bytes));
+            return ProcessJob(CharacterEncoding.GetString(bytes));
         }
 
         public override YapDigiAbstractFile ProcessJob(Stream dataStream)
@@ -53,7 +53,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
             // The whole stream is read into one string before parsing, so memory use grows with
             // file size.
-            return base.ProcessJob(streamReader.ReadToEnd());
+            return ProcessJob(streamReader.ReadToEnd());
         }
 
         protected YapFontSizeTypes GetFontSize(YapDigiSMFTPFontSizeTypes fontSize)

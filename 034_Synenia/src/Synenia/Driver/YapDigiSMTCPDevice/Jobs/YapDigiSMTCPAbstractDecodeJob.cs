@@ -28,6 +28,14 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
         }
 
         /// <summary>
+        /// Text encoding of the device the job works for (the TcpJob variants read strings with it).
+        /// </summary>
+        protected Encoding CharacterEncoding
+        {
+            get { return this.Device.CharacterEncoding; }
+        }
+
+        /// <summary>
         /// The whole stream is read as text in the device's code page, then re-encoded with the
         /// same code page before byte decoding. Both steps must use the same encoding, or the bytes
         /// reaching the layout decoder will differ from the ones received.
@@ -731,7 +739,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                 case YapDigiSMTCPBarcodeFormatTypes.NonBarcode2:
                     return YapBarcodeFormatTypes.NonBarcode;
                 default:
-                    return YapBarcodeFormatTypes.None;
+                    return YapBarcodeFormatTypes.Default;
             }
         }
 

@@ -21,6 +21,14 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
         {
         }
 
+        /// <summary>
+        /// Text encoding of the device the job works for (the TcpJob variants read strings with it).
+        /// </summary>
+        protected Encoding CharacterEncoding
+        {
+            get { return this.Device.CharacterEncoding; }
+        }
+
         public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream)
         {
             // Starts with an 8192-byte buffer passed by reference, so the inner ProcessJob can
@@ -516,244 +524,244 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             // fall back to F1.
             switch (labelType)
             {
-                case YapLabelTypes.Label1:
+                case YapLabelTypes.T1:
                     return YapDigiSMTCPLabelTypes.T1;
 
-                case YapLabelTypes.Label2:
+                case YapLabelTypes.T2:
                     return YapDigiSMTCPLabelTypes.T2;
 
-                case YapLabelTypes.Label3:
+                case YapLabelTypes.T3:
                     return YapDigiSMTCPLabelTypes.T3;
 
-                case YapLabelTypes.Label4:
+                case YapLabelTypes.T4:
                     return YapDigiSMTCPLabelTypes.T4;
 
-                case YapLabelTypes.Label5:
+                case YapLabelTypes.T5:
                     return YapDigiSMTCPLabelTypes.T5;
 
-                case YapLabelTypes.Label6:
+                case YapLabelTypes.T6:
                     return YapDigiSMTCPLabelTypes.T6;
 
-                case YapLabelTypes.Label7:
+                case YapLabelTypes.T7:
                     return YapDigiSMTCPLabelTypes.T7;
 
-                case YapLabelTypes.Label8:
+                case YapLabelTypes.T8:
                     return YapDigiSMTCPLabelTypes.T8;
 
-                case YapLabelTypes.Label9:
+                case YapLabelTypes.T9:
                     return YapDigiSMTCPLabelTypes.T9;
 
-                case YapLabelTypes.Label10:
+                case YapLabelTypes.T10:
                     return YapDigiSMTCPLabelTypes.T10;
 
-                case YapLabelTypes.Label11:
+                case YapLabelTypes.T11:
                     return YapDigiSMTCPLabelTypes.T11;
 
-                case YapLabelTypes.Label12:
+                case YapLabelTypes.T12:
                     return YapDigiSMTCPLabelTypes.T12;
 
-                case YapLabelTypes.LabelS:
+                case YapLabelTypes.S:
                     return YapDigiSMTCPLabelTypes.S;
 
-                case YapLabelTypes.LabelA:
+                case YapLabelTypes.A:
                     return YapDigiSMTCPLabelTypes.A;
 
-                case YapLabelTypes.LabelB:
+                case YapLabelTypes.B:
                     return YapDigiSMTCPLabelTypes.B;
 
-                case YapLabelTypes.LabelC:
+                case YapLabelTypes.C:
                     return YapDigiSMTCPLabelTypes.C;
 
-                case YapLabelTypes.LabelF1:
+                case YapLabelTypes.F1:
                     return YapDigiSMTCPLabelTypes.F1;
 
-                case YapLabelTypes.LabelF2:
+                case YapLabelTypes.F2:
                     return YapDigiSMTCPLabelTypes.F2;
 
-                case YapLabelTypes.LabelF3:
+                case YapLabelTypes.F3:
                     return YapDigiSMTCPLabelTypes.F3;
 
-                case YapLabelTypes.LabelF4:
+                case YapLabelTypes.F4:
                     return YapDigiSMTCPLabelTypes.F4;
 
-                case YapLabelTypes.LabelF5:
+                case YapLabelTypes.F5:
                     return YapDigiSMTCPLabelTypes.F5;
 
-                case YapLabelTypes.LabelF6:
+                case YapLabelTypes.F6:
                     return YapDigiSMTCPLabelTypes.F6;
 
-                case YapLabelTypes.LabelF7:
+                case YapLabelTypes.F7:
                     return YapDigiSMTCPLabelTypes.F7;
 
-                case YapLabelTypes.LabelF8:
+                case YapLabelTypes.F8:
                     return YapDigiSMTCPLabelTypes.F8;
 
-                case YapLabelTypes.LabelF9:
+                case YapLabelTypes.F9:
                     return YapDigiSMTCPLabelTypes.F9;
 
-                case YapLabelTypes.LabelF10:
+                case YapLabelTypes.F10:
                     return YapDigiSMTCPLabelTypes.F10;
 
-                case YapLabelTypes.LabelF11:
+                case YapLabelTypes.F11:
                     return YapDigiSMTCPLabelTypes.F11;
 
-                case YapLabelTypes.LabelF12:
+                case YapLabelTypes.F12:
                     return YapDigiSMTCPLabelTypes.F12;
 
-                case YapLabelTypes.LabelF13:
+                case YapLabelTypes.F13:
                     return YapDigiSMTCPLabelTypes.F13;
 
-                case YapLabelTypes.LabelF14:
+                case YapLabelTypes.F14:
                     return YapDigiSMTCPLabelTypes.F14;
 
-                case YapLabelTypes.LabelF15:
+                case YapLabelTypes.F15:
                     return YapDigiSMTCPLabelTypes.F15;
 
-                case YapLabelTypes.LabelF16:
+                case YapLabelTypes.F16:
                     return YapDigiSMTCPLabelTypes.F16;
 
-                case YapLabelTypes.LabelF17:
+                case YapLabelTypes.F17:
                     return YapDigiSMTCPLabelTypes.F17;
 
-                case YapLabelTypes.LabelF18:
+                case YapLabelTypes.F18:
                     return YapDigiSMTCPLabelTypes.F18;
 
-                case YapLabelTypes.LabelF19:
+                case YapLabelTypes.F19:
                     return YapDigiSMTCPLabelTypes.F19;
 
-                case YapLabelTypes.LabelF20:
+                case YapLabelTypes.F20:
                     return YapDigiSMTCPLabelTypes.F20;
 
-                case YapLabelTypes.LabelF21:
+                case YapLabelTypes.F21:
                     return YapDigiSMTCPLabelTypes.F21;
 
-                case YapLabelTypes.LabelF22:
+                case YapLabelTypes.F22:
                     return YapDigiSMTCPLabelTypes.F22;
 
-                case YapLabelTypes.LabelF23:
+                case YapLabelTypes.F23:
                     return YapDigiSMTCPLabelTypes.F23;
 
-                case YapLabelTypes.LabelF24:
+                case YapLabelTypes.F24:
                     return YapDigiSMTCPLabelTypes.F24;
 
-                case YapLabelTypes.LabelF25:
+                case YapLabelTypes.F25:
                     return YapDigiSMTCPLabelTypes.F25;
 
-                case YapLabelTypes.LabelF26:
+                case YapLabelTypes.F26:
                     return YapDigiSMTCPLabelTypes.F26;
 
-                case YapLabelTypes.LabelF27:
+                case YapLabelTypes.F27:
                     return YapDigiSMTCPLabelTypes.F27;
 
-                case YapLabelTypes.LabelF28:
+                case YapLabelTypes.F28:
                     return YapDigiSMTCPLabelTypes.F28;
 
-                case YapLabelTypes.LabelF29:
+                case YapLabelTypes.F29:
                     return YapDigiSMTCPLabelTypes.F29;
 
-                case YapLabelTypes.LabelF30:
+                case YapLabelTypes.F30:
                     return YapDigiSMTCPLabelTypes.F30;
 
-                case YapLabelTypes.LabelF31:
+                case YapLabelTypes.F31:
                     return YapDigiSMTCPLabelTypes.F31;
 
-                case YapLabelTypes.LabelF32:
+                case YapLabelTypes.F32:
                     return YapDigiSMTCPLabelTypes.F32;
 
-                case YapLabelTypes.LabelF33:
+                case YapLabelTypes.F33:
                     return YapDigiSMTCPLabelTypes.F33;
 
-                case YapLabelTypes.LabelF34:
+                case YapLabelTypes.F34:
                     return YapDigiSMTCPLabelTypes.F34;
 
-                case YapLabelTypes.LabelF35:
+                case YapLabelTypes.F35:
                     return YapDigiSMTCPLabelTypes.F35;
 
-                case YapLabelTypes.LabelF36:
+                case YapLabelTypes.F36:
                     return YapDigiSMTCPLabelTypes.F36;
 
-                case YapLabelTypes.LabelF37:
+                case YapLabelTypes.F37:
                     return YapDigiSMTCPLabelTypes.F37;
 
-                case YapLabelTypes.LabelF38:
+                case YapLabelTypes.F38:
                     return YapDigiSMTCPLabelTypes.F38;
 
-                case YapLabelTypes.LabelF39:
+                case YapLabelTypes.F39:
                     return YapDigiSMTCPLabelTypes.F39;
 
-                case YapLabelTypes.LabelF40:
+                case YapLabelTypes.F40:
                     return YapDigiSMTCPLabelTypes.F40;
 
-                case YapLabelTypes.LabelF41:
+                case YapLabelTypes.F41:
                     return YapDigiSMTCPLabelTypes.F41;
 
-                case YapLabelTypes.LabelF42:
+                case YapLabelTypes.F42:
                     return YapDigiSMTCPLabelTypes.F42;
 
-                case YapLabelTypes.LabelF43:
+                case YapLabelTypes.F43:
                     return YapDigiSMTCPLabelTypes.F43;
 
-                case YapLabelTypes.LabelF44:
+                case YapLabelTypes.F44:
                     return YapDigiSMTCPLabelTypes.F44;
 
-                case YapLabelTypes.LabelF45:
+                case YapLabelTypes.F45:
                     return YapDigiSMTCPLabelTypes.F45;
 
-                case YapLabelTypes.LabelF46:
+                case YapLabelTypes.F46:
                     return YapDigiSMTCPLabelTypes.F46;
 
-                case YapLabelTypes.LabelF47:
+                case YapLabelTypes.F47:
                     return YapDigiSMTCPLabelTypes.F47;
 
-                case YapLabelTypes.LabelF48:
+                case YapLabelTypes.F48:
                     return YapDigiSMTCPLabelTypes.F48;
 
-                case YapLabelTypes.LabelF49:
+                case YapLabelTypes.F49:
                     return YapDigiSMTCPLabelTypes.F49;
 
-                case YapLabelTypes.LabelF50:
+                case YapLabelTypes.F50:
                     return YapDigiSMTCPLabelTypes.F50;
 
-                case YapLabelTypes.LabelF51:
+                case YapLabelTypes.F51:
                     return YapDigiSMTCPLabelTypes.F51;
 
-                case YapLabelTypes.LabelF52:
+                case YapLabelTypes.F52:
                     return YapDigiSMTCPLabelTypes.F52;
 
-                case YapLabelTypes.LabelF53:
+                case YapLabelTypes.F53:
                     return YapDigiSMTCPLabelTypes.F53;
 
-                case YapLabelTypes.LabelF54:
+                case YapLabelTypes.F54:
                     return YapDigiSMTCPLabelTypes.F54;
 
-                case YapLabelTypes.LabelF55:
+                case YapLabelTypes.F55:
                     return YapDigiSMTCPLabelTypes.F55;
 
-                case YapLabelTypes.LabelF56:
+                case YapLabelTypes.F56:
                     return YapDigiSMTCPLabelTypes.F56;
 
-                case YapLabelTypes.LabelF57:
+                case YapLabelTypes.F57:
                     return YapDigiSMTCPLabelTypes.F57;
 
-                case YapLabelTypes.LabelF58:
+                case YapLabelTypes.F58:
                     return YapDigiSMTCPLabelTypes.F58;
 
-                case YapLabelTypes.LabelF59:
+                case YapLabelTypes.F59:
                     return YapDigiSMTCPLabelTypes.F59;
 
-                case YapLabelTypes.LabelF60:
+                case YapLabelTypes.F60:
                     return YapDigiSMTCPLabelTypes.F60;
 
-                case YapLabelTypes.LabelF61:
+                case YapLabelTypes.F61:
                     return YapDigiSMTCPLabelTypes.F61;
 
-                case YapLabelTypes.LabelF62:
+                case YapLabelTypes.F62:
                     return YapDigiSMTCPLabelTypes.F62;
 
-                case YapLabelTypes.LabelF63:
+                case YapLabelTypes.F63:
                     return YapDigiSMTCPLabelTypes.F63;
 
-                case YapLabelTypes.LabelF64:
+                case YapLabelTypes.F64:
                     return YapDigiSMTCPLabelTypes.F64;
 
                 default:
@@ -858,7 +866,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                 case YapBarcodeFormatTypes.FlexiBarcode9:
                     return YapDigiSMTCPBarcodeFormatTypes.FlexiBarcode9;
 
-                case YapBarcodeFormatTypes.NonBarcode1:
+                case YapBarcodeFormatTypes.NonBarcode:
                     return YapDigiSMTCPBarcodeFormatTypes.NonBarcode1;
 
                 default:

@@ -1,6 +1,5 @@
 using System;
 using Synenia.Driver.YapDevice.Enums;
-using Synenia.Driver.YapDevice.Specifications;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Enums;
 using Synenia.Driver.YapDigiFiles;

@@ -2,7 +2,6 @@ using System;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDevice.Exceptions;
 using Synenia.Driver.YapDevice.Enums;
-using Synenia.Driver.YapDevice.Specifications;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Enums;
 using Synenia.Driver.YapDigiFiles;

@@ -56,7 +56,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			i += 1; // byte_2 = 0x00
 
 			// tax value			                                                    // 2 byte
-			Byte[] taxValue = EncodeHelper.IntToBCD(taxFile.TaxValue, 2);
+			Byte[] taxValue = EncodeHelper.IntToBCD((int)taxFile.TaxValue, 2);
 			buffer[i++] = taxValue[0];
 			buffer[i++] = taxValue[1];
 

@@ -32,8 +32,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			++i;                     //<<< Otd
 
 
-			// TrayTare must have a value; it is read through .Value.
-			bytes = EncodeHelper.IntToBCD(file.TrayTare.Value, 2);
+			bytes = EncodeHelper.IntToBCD(file.TrayTare, 2);
 			buffer[i++] = bytes[0];
 			buffer[i++] = bytes[1];
 

@@ -1,10 +1,11 @@
+using System.Linq;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
 
 namespace Synenia.Driver.YapDigiDPS5600Device.Jobs.ImageInfo
 {
-    sealed class YapDigiDPS5600DecodeImageInfoCsvJob : YapDigiDPS5600AbstractDecodeCsvJob
+    sealed class YapDigiDPS5600DecodeImageInfoCsvJob : Dps5600Printing.Dps5600FormatJob
     {
         public YapDigiDPS5600DecodeImageInfoCsvJob(YapDigiAbstractDevice device)
             : base(device)
@@ -15,8 +16,9 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs.ImageInfo
         /// Only columns 3 (image number) and 10 (image type) are read; field stays 0, so the
         /// corruption message always reports index 0.
         /// </summary>
-        public override YapDigiAbstractFile ProcessJob(string[] fields)
+        public override YapDigiAbstractFile ProcessJob(string line)
         {
+            string[] fields = Synenia.Driver.YapDigiDevice.Utils.CsvHelper.ParseRow(line, ',').ToArray();
             YapDigiImageInfoFile file = new YapDigiImageInfoFile();
             int field = 0;
 

@@ -5,7 +5,7 @@ using Synenia.Driver.YapDigiFiles.Enums;
 
 namespace Synenia.Driver.YapDigiDPS5600Device.Jobs.ImageInfo
 {
-    sealed class YapDigiDPS5600EncodeImageInfoCsvJob : YapDigiDPS5600AbstractEncodeJob
+    sealed class YapDigiDPS5600EncodeImageInfoCsvJob : Dps5600Labels.Dps5600EncodeJobBase
     {
 
         public YapDigiDPS5600EncodeImageInfoCsvJob(YapDigiAbstractDevice device)

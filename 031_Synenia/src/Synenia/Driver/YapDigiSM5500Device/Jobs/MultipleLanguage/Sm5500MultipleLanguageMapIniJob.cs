@@ -5,7 +5,6 @@ using Synenia.Driver.YapDevice.Exceptions;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiFiles;
-using Synenia.Driver.YapDigiFiles.ItemSetting;
 using Synenia.Driver.YapDigiSM5500Device.Enums;
 using Synenia.Driver.YapDigiSM5500Device.Mappers;
 using Synenia.Driver.YapFtpClient;

@@ -1,0 +1,402 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Synenia.Driver.YapDigiSM5500Device.Jobs.CharSize;
+using Synenia.Driver.YapDigiSM5500Device.Jobs.MultipleLanguage;
+
+namespace Synenia.Driver.YapDigiSM5500Device
+{
+    using Enums;
+    using YapDevice.Enums;
+    using YapDigiFiles;
+    using YapDigiDevice.Enums;
+    using YapDigiDevice.Exceptions;
+    using YapDigiSMTCPDevice;
+    using YapDigiSMTCPDevice.Exceptions;
+
+    /// <summary>
+    /// Driver for the SM5500 family over TCP. The model's own files (PLU 2/3/4, playlists, preset
+    /// keys and groups, print formats 2/3, tag info, infomat, container table, images, real-time
+    /// receipt buffers) are coded by the jobs of YapDigiSM5500FileTypeResolve; every other type goes
+    /// to YapDigiSMTCPDevice. Font sizes and the multi-language map are ini files on the scale, read
+    /// and changed by the ini jobs.
+    /// </summary>
+    public class YapDigiSM5500Device : YapDigiSMTCPDevice
+    {
+        private readonly YapDigiSM5500FileTypeResolve _fileTypeResolver = new YapDigiSM5500FileTypeResolve();
+
+        /// <summary>
+        /// Creates a new instance of the YapDigiSM5500Device.
+        /// </summary>
+        /// <param name="ipAddress">The IP address.</param>
+        /// <param name="connectionType">Type of the connection.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public YapDigiSM5500Device(string ipAddress, YapDeviceConnectionTypes connectionType)
+            : base(ipAddress, connectionType)
+        {
+            this.DotsHorizontal = 8.0;
+            this.DotsVertical = 8.0;
+
+            this.OffsetDotsHorizontal = 0;
+            this.OffsetDotsVertical = 0;
+        }
+
+        /// <summary>
+        /// Creates a new instance of the YapDigiSM5500Device
+        /// </summary>
+        /// <param name="ipAddress">The IP Address of the scale.</param>
+        /// <param name="port">The connection port of the scale.</param>
+        /// <param name="connectionType">Type of the connection.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public YapDigiSM5500Device(string ipAddress, int port, YapDeviceConnectionTypes connectionType)
+            : base(ipAddress, port, connectionType)
+        {
+            this.DotsHorizontal = 8.0;
+            this.DotsVertical = 8.0;
+
+            this.OffsetDotsHorizontal = 0;
+            this.OffsetDotsVertical = 0;
+        }
+
+        /// <summary>
+        /// Creates a new instance of the YapDigiSM5500Device with an FTP port.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public YapDigiSM5500Device(string ipAddress, YapDeviceConnectionTypes connectionType, int ftpPort)
+            : base(ipAddress, connectionType, ftpPort)
+        {
+            this.DotsHorizontal = 8.0;
+            this.DotsVertical = 8.0;
+
+            this.OffsetDotsHorizontal = 0;
+            this.OffsetDotsVertical = 0;
+        }
+
+        /// <summary>
+        /// Creates a new instance of the YapDigiSM5500Device in the order the device factory passes
+        /// the arguments. Port 0 keeps the default port of the base (2000 + last octet).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public YapDigiSM5500Device(string ipAddress, int port, YapDeviceConnectionTypes connectionType, int ftpPort)
+            : base(ipAddress, port, connectionType, ftpPort)
+        {
+            this.DotsHorizontal = 8.0;
+            this.DotsVertical = 8.0;
+
+            this.OffsetDotsHorizontal = 0;
+            this.OffsetDotsVertical = 0;
+        }
+
+        /// <summary>
+        /// Connect to the device.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Connect()
+        {
+            try
+            {
+                this.WaitForMutex();
+                base.Connect();
+            }
+            catch (YapDigiDeviceConnectionFailedException)
+            {
+                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
+            }
+        }
+
+        /// <summary>
+        /// Sends passed Record to the Device.
+        /// </summary>
+        /// <param name="supportedFile">The file which you want to upload.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void SendRecord(YapDigiAbstractFile supportedFile)
+        {
+            YapDeviceSupportedFileTypes sfType = _fileTypeResolver.GetFileType(supportedFile);
+            YapDigiSM5500SupportedFileTypes supportedFileType = _fileTypeResolver.Resolve(sfType);
+
+            if (supportedFileType == YapDigiSM5500SupportedFileTypes.Unknown)
+            {
+                base.SendRecord(supportedFile);
+                return;
+            }
+
+            // A file flagged for deleting is removed by its RecordNumber instead of being encoded.
+            if (supportedFile.FlagForDeleting)
+            {
+                this.DeleteRecord(supportedFile.RecordNumber, sfType);
+                return;
+            }
+
+            this.EncodeJob = _fileTypeResolver.GetEncodeJob(this, supportedFileType);
+
+            Byte[] sendBuffer = new Byte[0x3E800];
+            Int32 bufferPosition = 0;
+
+            sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.WriteRecord;
+            sendBuffer[bufferPosition++] = (Byte)supportedFileType;
+
+            this.EncodeJob.ProcessJob(supportedFile, ref sendBuffer, ref bufferPosition);
+
+            try
+            {
+                this.SendAndReceiveBytes(sendBuffer, bufferPosition);
+
+                // 225, or a reply made of a single zero byte, means the write failed; 227 means the
+                // device is out of memory.
+                if ((this.ReceivedBuffer[0] == 225) || ((this.ReceivedBuffer.Count == 1) && (this.ReceivedBuffer[0] == 0)))
+                {
+                    throw new YapDigiSMTCPWriteErrorException(this.DeviceName, supportedFile.GetType().Name, supportedFile.RecordNumber);
+                }
+                else if (this.ReceivedBuffer[0] == 227)
+                {
+                    throw new YapDigiSMTCPOutOfMemoryException(this.DeviceName, supportedFile.GetType().Name, supportedFile.RecordNumber);
+                }
+            }
+            catch (YapDigiDeviceConnectionFailedException)
+            {
+                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
+            }
+        }
+
+        /// <summary>
+        /// Delete a Record.
+        /// </summary>
+        /// <param name="recordNumber">The number of the record.</param>
+        /// <param name="supportedFileType">The supported file type.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void DeleteRecord(Int32 recordNumber, YapDeviceSupportedFileTypes supportedFileType)
+        {
+            YapDigiSM5500SupportedFileTypes fileType = _fileTypeResolver.Resolve(supportedFileType);
+
+            if (fileType == YapDigiSM5500SupportedFileTypes.Unknown)
+            {
+                base.DeleteRecord(recordNumber, supportedFileType);
+                return;
+            }
+
+            Byte[] sendBuffer = new Byte[6];
+            Int32 bufferPosition = 0;
+
+            sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.DeleteRecord;
+            sendBuffer[bufferPosition++] = (Byte)fileType;
+            Byte[] packedRecordNumber = IntToBCD(recordNumber, 4);
+            sendBuffer[bufferPosition++] = packedRecordNumber[0];
+            sendBuffer[bufferPosition++] = packedRecordNumber[1];
+            sendBuffer[bufferPosition++] = packedRecordNumber[2];
+            sendBuffer[bufferPosition++] = packedRecordNumber[3];
+
+            try
+            {
+                this.SendAndReceiveBytes(sendBuffer, bufferPosition);
+
+                // 225 means the delete failed. 226, or a single zero byte, means no record with
+                // that number exists.
+                if (this.ReceivedBuffer[0] == 225)
+                {
+                    throw new YapDigiSMTCPDeleteErrorException(this.DeviceName, supportedFileType.ToString(), recordNumber);
+                }
+                else if ((this.ReceivedBuffer[0] == 226) || ((this.ReceivedBuffer.Count == 1) && (this.ReceivedBuffer[0] == 0)))
+                {
+                    throw new YapDigiSMTCPNoDataException(this.DeviceName, supportedFileType.ToString(), recordNumber);
+                }
+            }
+            catch (YapDigiDeviceConnectionFailedException)
+            {
+                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
+            }
+        }
+
+        /// <summary>
+        /// Delete all Records.
+        /// </summary>
+        /// <param name="supportedFileType">The supported file type.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void DeleteAllRecords(YapDeviceSupportedFileTypes supportedFileType)
+        {
+            YapDigiSM5500SupportedFileTypes fileType = _fileTypeResolver.Resolve(supportedFileType);
+
+            if (fileType == YapDigiSM5500SupportedFileTypes.Unknown)
+            {
+                base.DeleteAllRecords(supportedFileType);
+                return;
+            }
+
+            Byte[] sendBuffer = new Byte[2];
+            Int32 bufferPosition = 0;
+
+            sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.DeleteAllRecords;
+            sendBuffer[bufferPosition++] = (Byte)fileType;
+
+            try
+            {
+                this.SendAndReceiveBytes(sendBuffer, bufferPosition);
+
+                if (this.ReceivedBuffer[0] == 225)
+                {
+                    throw new YapDigiSMTCPDeleteErrorException(this.DeviceName, supportedFileType.ToString());
+                }
+            }
+            catch (YapDigiDeviceConnectionFailedException)
+            {
+                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
+            }
+        }
+
+        /// <summary>
+        /// Gets an Record.
+        /// </summary>
+        /// <param name="recordNumber">The number of the record.</param>
+        /// <param name="supportedFileType">The supported file type.</param>
+        /// <returns>The YapDigiAbstractFile with the record data.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override YapDigiAbstractFile GetRecord(Int32 recordNumber, YapDeviceSupportedFileTypes supportedFileType)
+        {
+            YapDigiSM5500SupportedFileTypes fileType = _fileTypeResolver.Resolve(supportedFileType);
+
+            if (fileType == YapDigiSM5500SupportedFileTypes.Unknown)
+            {
+                return base.GetRecord(recordNumber, supportedFileType);
+            }
+
+            this.DecodeJob = _fileTypeResolver.GetDecodeJob(this, fileType);
+
+            Byte[] sendBuffer = new Byte[6];
+            Int32 bufferPosition = 0;
+
+            sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.ReadRecord;
+            sendBuffer[bufferPosition++] = (Byte)fileType;
+            Byte[] packedRecordNumber = IntToBCD(recordNumber, 4);
+            sendBuffer[bufferPosition++] = packedRecordNumber[0];
+            sendBuffer[bufferPosition++] = packedRecordNumber[1];
+            sendBuffer[bufferPosition++] = packedRecordNumber[2];
+            sendBuffer[bufferPosition++] = packedRecordNumber[3];
+
+            try
+            {
+                this.SendAndReceiveBytes(sendBuffer, bufferPosition);
+
+                // 226, or a single zero byte, means no such record. 224 means the read failed.
+                if ((this.ReceivedBuffer[0] == 226) || ((this.ReceivedBuffer.Count == 1) && (this.ReceivedBuffer[0] == 0)))
+                {
+                    throw new YapDigiSMTCPNoDataException(this.DeviceName, supportedFileType.ToString(), recordNumber);
+                }
+                else if (this.ReceivedBuffer[0] == 224)
+                {
+                    throw new YapDigiSMTCPReadErrorException(this.DeviceName, supportedFileType.ToString(), recordNumber);
+                }
+
+                return this.DecodeJob.ProcessJob(this.ReceivedBuffer.ToArray());
+            }
+            catch (YapDigiDeviceConnectionFailedException)
+            {
+                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
+            }
+        }
+
+        /// <summary>
+        /// Gets all Records.
+        /// </summary>
+        /// <param name="supportedFileType">The supported file type.</param>
+        /// <returns>An List with all Records.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override List<YapDigiAbstractFile> GetAllRecords(YapDeviceSupportedFileTypes supportedFileType)
+        {
+            YapDigiSM5500SupportedFileTypes fileType = _fileTypeResolver.Resolve(supportedFileType);
+
+            if (fileType == YapDigiSM5500SupportedFileTypes.Unknown)
+            {
+                return base.GetAllRecords(supportedFileType);
+            }
+
+            List<YapDigiAbstractFile> resultSet = new List<YapDigiAbstractFile>();
+
+            this.DecodeJob = _fileTypeResolver.GetDecodeJob(this, fileType);
+
+            Byte[] sendBuffer = new Byte[6];
+            Int32 bufferPosition = 0;
+
+            // The first sequential request carries position 0,0,0,0; each later one sends back the
+            // first four bytes of the previous reply.
+            base.ReceivedBuffer = new List<Byte>();
+            base.ReceivedBuffer.Add(0);
+            base.ReceivedBuffer.Add(0);
+            base.ReceivedBuffer.Add(0);
+            base.ReceivedBuffer.Add(0);
+            try
+            {
+                // Requests repeat until a reply starts with 226. A 224 reply throws.
+                do
+                {
+                    bufferPosition = 0;
+                    sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.ReadAllRecords;
+                    sendBuffer[bufferPosition++] = (Byte)fileType;
+                    sendBuffer[bufferPosition++] = this.ReceivedBuffer[0];
+                    sendBuffer[bufferPosition++] = this.ReceivedBuffer[1];
+                    sendBuffer[bufferPosition++] = this.ReceivedBuffer[2];
+                    sendBuffer[bufferPosition++] = this.ReceivedBuffer[3];
+
+                    this.SendAndReceiveBytes(sendBuffer, bufferPosition);
+
+                    if (this.ReceivedBuffer[0] == 224)
+                    {
+                        throw new YapDigiSMTCPReadErrorException(this.DeviceName, supportedFileType.ToString());
+                    }
+                    else if ((this.ReceivedBuffer[0] != 226) && !((this.ReceivedBuffer.Count == 1) && (this.ReceivedBuffer[0] == 0)))
+                    {
+                        YapDigiAbstractFile result = this.DecodeJob.ProcessJob(this.ReceivedBuffer.ToArray());
+                        if (result != null)
+                        {
+                            resultSet.Add(result);
+                        }
+                    }
+                    else
+                    {
+                        break;
+                    }
+                } while (true);
+            }
+            catch (YapDigiDeviceConnectionFailedException)
+            {
+                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
+            }
+
+            return resultSet;
+        }
+
+        /// <summary>
+        /// Reads the multi-language map of the scale.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override List<YapDigiMultipleLanguage> GetMultipleLanguages()
+        {
+            return new Sm5500MultipleLanguageMapIniJob().ProcessJob(this.Hostname);
+        }
+
+        /// <summary>
+        /// Changes the multi-language map of the scale.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ChangeMultipleLanguages(List<YapDigiMultipleLanguage> config)
+        {
+            new Sm5500MultipleLanguageMapIniJob().ProcessJob(this.Hostname, config);
+        }
+
+        /// <summary>
+        /// Reads the font sizes of the scale for the given print resolution (200 or 300 dpi).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override List<YapDigiCharSizes> GetFontTypes(int dpi)
+        {
+            return new Sm5500CharSizeIniJob().ProcessJob(this.Hostname, dpi);
+        }
+
+        /// <summary>
+        /// Changes the font sizes of the scale for the given print resolution (200 or 300 dpi).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ChangeFontTypes(List<YapDigiCharSizes> config, int dpi)
+        {
+            new Sm5500CharSizeIniJob().ProcessJob(this.Hostname, config, dpi);
+        }
+    }
+}

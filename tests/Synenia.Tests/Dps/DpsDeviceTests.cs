@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using Synenia.Driver.YapDevice;
+using Synenia.Driver.YapDevice.Enums;
+using Synenia.Driver.YapDigiDevicesController;
+using Synenia.Driver.YapDigiDPS5600Device.Exceptions;
+using Synenia.Driver.YapDigiDPSDevice;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
+using Synenia.Driver.YapDigiFiles.Enums;
+using Xunit;
+
+namespace Synenia.Tests.Dps
+{
+    /// <summary>
+    /// DPS label scales (DPS = DPS4600, DPS5600, DPS3600) against the FTP scale stand-in
+    /// (stubs/ftp/start.sh: 127.0.0.1:$FTP_STUB_PORT, default 2121; the DPS drivers log in
+    /// anonymously). Each device is built by the factory from its type string, as the executor does.
+    /// </summary>
+    [Collection("FtpScale")]
+    public class DpsDeviceTests
+    {
+        private static readonly int FtpPort = int.Parse(Environment.GetEnvironmentVariable("FTP_STUB_PORT") ?? "2121");
+
+        private static IDevice Device(string type)
+        {
+            var factory = new DeviceFactory();
+            factory.LoadDevicesFrom(typeof(YapDigiDPSDevice).Assembly);
+            return factory.GetDevice(type, YapDeviceConnectionTypes.Ftp, "127.0.0.1", 0, FtpPort);
+        }
+
+        private static T Run<T>(IDevice device, Func<IDevice, T> job)
+        {
+            device.Connect();
+            try { return job(device); }
+            finally { device.Disconnect(); }
+        }
+
+        private static YapDigiDeviceString Text(string text) => new YapDigiDeviceString { Text = text };
+
+        private static YapDigiTextFile TextFile(int number, string text) =>
+            new YapDigiTextFile(number, false) { TextNumber = number, TextNames = new List<YapDigiDeviceString> { Text(text) } };
+
+        private static string FirstText(YapDigiAbstractFile file) => ((YapDigiTextFile)file).TextNames[0].Text;
+
+        [Fact]
+        public void Dps5600_SendsPluWithIngredientAndNutrition_AndReadsItBack()
+        {
+            var device = Device("DPS5600");
+            var plu = new YapDigiPLUFile(41, false) { PLUNumber = 41, UnitPrice = 12.5 };
+            plu.CommodityTexts = new List<YapDigiDeviceString> { Text("HAM") };
+            plu.Ingredients = new List<YapDigiDeviceString> { Text("PORK, SALT") };
+            plu.Nutritions = new YapDigiNutritionFile(41, false) { NutritionNumber = 41, ServingSize = "100g" };
+            Run(device, d => { d.DeleteAllRecords(YapDeviceSupportedFileTypes.PLU); d.SendRecord(plu); return 0; });
+
+            var read = (YapDigiPLUFile)Run(device, d => d.GetRecord(41, YapDeviceSupportedFileTypes.PLU));
+
+            Assert.Equal(41, read.PLUNumber);
+            Assert.Equal("PORK, SALT", read.Ingredients.First().Text);
+            Assert.Equal("100g", read.Nutritions.ServingSize);
+        }
+
+        [Fact]
+        public void Dps5600_SendsTextAndImage_AndReadsThemBack()
+        {
+            var device = Device("DPS5600");
+            Run(device, d => { d.SendRecord(TextFile(7, "FRESH")); d.SendRecord(new YapDigiImageFile(3, new Bitmap(48, 32))); return 0; });
+
+            Assert.Equal("FRESH", FirstText(Run(device, d => d.GetRecord(7, YapDeviceSupportedFileTypes.Text))));
+            Assert.Equal(48, ((YapDigiImageFile)Run(device, d => d.GetRecord(3, YapDeviceSupportedFileTypes.Image))).ImageData.Width);
+        }
+
+        [Fact]
+        public void Dps5600_DeletesOneRecordAndAll()
+        {
+            var device = Device("DPS5600");
+            Run(device, d => { d.SendRecord(new YapDigiCountryFile(1, Text("PL"), "PL")); d.SendRecord(new YapDigiCountryFile(2, Text("CZ"), "CZ")); return 0; });
+
+            Run(device, d => { d.DeleteRecord(1, YapDeviceSupportedFileTypes.Country); return 0; });
+            Assert.Equal(new[] { 2 }, Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.Country)).Select(r => r.RecordNumber).ToArray());
+
+            Run(device, d => { d.DeleteAllRecords(YapDeviceSupportedFileTypes.Country); return 0; });
+            Assert.Empty(Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.Country)));
+        }
+
+        [Fact]
+        public void Dps_SendsLabelFormat_AndReadsItBack()
+        {
+            var device = Device("DPS");
+            var format = new YapDigiPrintFormatFile(5, false) { PrintFormatWidth = 60, PrintFormatHeight = 40 };
+            Run(device, d => { d.SendRecord(format); return 0; });
+
+            var read = (YapDigiPrintFormatFile)Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.PrintFormat)).Single();
+            Assert.Equal(60, read.PrintFormatWidth);
+            Assert.Equal(40, read.PrintFormatHeight);
+        }
+
+        [Fact]
+        public void Dps5600_SendsLabelFormat_AndReadsItBack()
+        {
+            var device = Device("DPS5600");
+            var format = new YapDigiPrintFormatFile(6, false) { PrintFormatNumber = 6, Name = "MEAT", PrintFormatWidth = 60, PrintFormatHeight = 40 };
+            format.Fields.Add(new YapDigiPrintFormatField(YapFieldNames.CommodityName) { Status = YapStatusTypes.PrintedAlways });
+            Run(device, d => { d.SendRecord(format); return 0; });
+
+            var read = (YapDigiPrintFormatFile)Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.PrintFormat)).Single(r => r.RecordNumber == 6);
+            Assert.Equal("MEAT", read.Name);
+            Assert.Equal(60, read.PrintFormatWidth);
+            Assert.Equal(40, read.PrintFormatHeight);
+            Assert.Equal(YapFieldNames.CommodityName, read.Fields.First().Fieldname);
+        }
+
+        [Theory]
+        [InlineData("DPS")]
+        [InlineData("DPS3600")]
+        public void DpsAndDps3600_SendAndReadText(string type)
+        {
+            var device = Device(type);
+            Run(device, d => { d.DeleteAllRecords(YapDeviceSupportedFileTypes.Text); d.SendRecord(TextFile(9, type)); return 0; });
+
+            Assert.Equal(type, FirstText(Run(device, d => d.GetRecord(9, YapDeviceSupportedFileTypes.Text))));
+        }
+
+        [Fact]
+        public void Dps5600_RefusesARecordItDoesNotKeep()
+        {
+            var device = Device("DPS5600");
+
+            Assert.Throws<YapDigiDPS5600FileNotSupportedException>(() => Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.Clerk)));
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System.Linq;
+using Synenia.Driver.YapDevice.Enums;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
+using Synenia.Driver.YapDigiSMFTPDevice;
+using Xunit;
+
+namespace Synenia.Tests.SmFtp
+{
+    /// <summary>SMFTP scale (FTP stand-in, CSV files &lt;PFX&gt;0DALL.CSV up, &lt;PFX&gt;0UALL.CSV back): send, read back, delete.</summary>
+    [Collection("FtpScale")]
+    public class SmftpDeviceTests
+    {
+        private static YapDigiSMFTPDevice Device()
+        {
+            var device = FtpScale.Device("SMFTP", YapDeviceConnectionTypes.Ftp, FtpScale.Ip, FtpScale.FtpPort, FtpScale.FtpPort);
+            return Assert.IsType<YapDigiSMFTPDevice>(device);
+        }
+
+        private static YapDigiDepartmentFile Department(int code, string name)
+        {
+            return new YapDigiDepartmentFile { DepartmentCode = code, DepartmentName = new YapDigiDeviceString(name, YapFontSizeTypes.S1) };
+        }
+
+        [Fact]
+        public void Department_is_sent_read_back_and_deleted()
+        {
+            var device = Device();
+            FtpScale.Run(device, d =>
+            {
+                d.DeleteAllRecords(YapDeviceSupportedFileTypes.Department);
+                d.SendAllRecords(new[] { Department(7, "DAIRY"), Department(8, "BAKERY") }.Cast<YapDigiAbstractFile>().ToList());
+            });
+
+            var read = (YapDigiDepartmentFile)FtpScale.Run(device, d => d.GetRecord(7, YapDeviceSupportedFileTypes.Department));
+            Assert.Equal("DAIRY", read.DepartmentName.Text);
+
+            FtpScale.Run(device, d => d.DeleteRecord(7, YapDeviceSupportedFileTypes.Department));
+            var left = FtpScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.Department));
+            Assert.Equal(new[] { 8 }, left.Select(f => f.RecordNumber));
+
+            FtpScale.Run(device, d => d.DeleteAllRecords(YapDeviceSupportedFileTypes.Department));
+            Assert.Empty(FtpScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.Department)));
+        }
+
+        [Fact]
+        public void Plu_is_sent_and_read_back()
+        {
+            var device = Device();
+            var plu = new YapDigiPLUFile { PLUNumber = 123, UnitPrice = 4.99, EANData = "200000012300", ProductionPlaceNumber = 0 };
+            plu.CommodityTexts.Add(new YapDigiDeviceString("APPLES", YapFontSizeTypes.S1));
+            FtpScale.Run(device, d => d.SendRecord(plu));
+
+            var read = (YapDigiPLUFile)FtpScale.Run(device, d => d.GetRecord(123, YapDeviceSupportedFileTypes.PLU));
+
+            Assert.False(read.IsCorrupted, read.CorruptedInfo);
+            Assert.Equal(123, read.PLUNumber);
+            Assert.Equal(4.99, read.UnitPrice, 2);
+            Assert.Equal("APPLES", read.CommodityTexts[0].Text);
+        }
+
+        [Fact]
+        public void Print_format_is_sent_and_read_back()
+        {
+            var device = Device();
+            var format = new YapDigiPrintFormatFile(3, 58, 40);
+            FtpScale.Run(device, d => d.SendRecord(format));
+
+            var read = (YapDigiPrintFormatFile)FtpScale.Run(device, d => d.GetRecord(3, YapDeviceSupportedFileTypes.PrintFormat));
+
+            Assert.Equal(58, read.PrintFormatWidth);
+            Assert.Equal(40, read.PrintFormatHeight);
+        }
+    }
+}
