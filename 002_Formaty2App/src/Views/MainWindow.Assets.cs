@@ -108,7 +108,9 @@ namespace Formaty2.App.Views
 
             // Items, SelectedItem and IsEnabled all come from bindings. The SelectionChanged
             // handler runs in addition to the SelectedDeviceType binding, not instead of it.
-            var deviceTypeBox = new ComboBox { SelectedIndex = 0, Width = 200d };
+            // The SelectedItem binding picks the start model; a SelectedIndex would select it without
+            // SelectionChanged in Avalonia 11, and the job list would stay empty.
+            var deviceTypeBox = new ComboBox { Width = 200d };
             deviceTypeBox.Bind(ItemsControl.ItemsSourceProperty, new Binding("DeviceTypesOptions"));
             deviceTypeBox.Bind(SelectingItemsControl.SelectedItemProperty, new Binding("SelectedDeviceType"));
             deviceTypeBox.Bind(InputElement.IsEnabledProperty, new Binding("FormInputEnabled"));

@@ -40,7 +40,8 @@ namespace Formaty2.App.Views
             {
                 var detector = new DeviceModelDetectorService();
                 DeviceModelInfo info = detector.DetectDeviceModel(hostname);
-                deviceType = info?.DeviceModel;
+                // DeviceType is the driver's type, which 020 turns into the display name the options show.
+                deviceType = info?.DeviceType;
             }
             catch (Exception ex)
             {
@@ -55,7 +56,7 @@ namespace Formaty2.App.Views
                 {
                     // If no option matches the detected model, the current selection is kept and
                     // no error is shown.
-                    var selected = ViewModel.DeviceTypesOptions.FirstOrDefault(m => m.Type == deviceType);
+                    var selected = ViewModel.DeviceTypesOptions.FirstOrDefault(m => m.Name == deviceType);
                     if (selected != null)
                     {
                         ViewModel.SelectedDeviceType = selected;

@@ -30,7 +30,7 @@ namespace Formaty2.Tests.App
             window.ViewModel.LicenceInfo = key;
 
             window.Find<Button>(m => m.Name == "btnSaveLicence").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
-            WaitFor(() => window.ViewModel.ShowLicenceLoadError);
+            WindowHelper.WaitFor(() => window.ViewModel.ShowLicenceLoadError);
 
             Assert.True(window.ViewModel.ShowLicenceLoadError);
             Assert.False(window.ViewModel.LicenceIsValid);
@@ -48,7 +48,7 @@ namespace Formaty2.Tests.App
             var window = WindowHelper.ShowMainWindow();
 
             window.Find<Button>(m => m.Name == "btnOpenFile").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
-            WaitFor(() => window.ViewModel.ShowLicenceLoadError);
+            WindowHelper.WaitFor(() => window.ViewModel.ShowLicenceLoadError);
 
             Assert.True(window.ViewModel.ShowLicenceLoadError);
             Assert.Equal("Error loading licence", window.ViewModel.LicenceLoadError);
@@ -81,16 +81,6 @@ namespace Formaty2.Tests.App
             var locator = typeof(AvaloniaLocator).GetProperty("CurrentMutable").GetValue(null);
             var binding = locator.GetType().GetMethod("Bind").MakeGenericMethod(typeof(IStorageProviderFactory)).Invoke(locator, null);
             binding.GetType().GetMethod("ToConstant").MakeGenericMethod(typeof(IStorageProviderFactory)).Invoke(binding, new object[] { factory });
-        }
-
-        static void WaitFor(Func<bool> condition)
-        {
-            var until = DateTime.Now.AddSeconds(20);
-            while (!condition() && DateTime.Now < until)
-            {
-                Dispatcher.UIThread.RunJobs();
-                Task.Delay(20).Wait();
-            }
         }
 
         /// <summary>

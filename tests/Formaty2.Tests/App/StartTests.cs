@@ -25,6 +25,7 @@ namespace Formaty2.Tests.App
             Assert.Equal("127.0.0.1", vm.Hostname);
             Assert.Contains(vm.DeviceTypesOptions, m => m.Type == "SM120");
             Assert.Equal(vm.DeviceTypesOptions.First(), vm.SelectedDeviceType);
+            Assert.NotEmpty(vm.DataToSendOptions);
             Assert.Equal(10, vm.Devices.Count);
             Assert.False(string.IsNullOrEmpty(vm.Hid));
             Assert.True(vm.DetectButtonEnabled);

@@ -10,6 +10,8 @@ using Formaty2.App.ViewModels;
 
 [assembly: AvaloniaTestApplication(typeof(Formaty2.Tests.App.TestAppBuilder))]
 [assembly: AvaloniaTestIsolation(AvaloniaTestIsolationLevel.PerAssembly)]
+// Tests share the program's data folder (settings) and the UI thread: one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Formaty2.Tests.App
 {

@@ -28,6 +28,19 @@ namespace Formaty2.Tests.App
             return window;
         }
 
+        /// <summary>
+        /// Runs the UI thread's jobs until the condition holds (or the time is up).
+        /// </summary>
+        public static void WaitFor(System.Func<bool> condition, int seconds = 20)
+        {
+            var until = System.DateTime.Now.AddSeconds(seconds);
+            while (!condition() && System.DateTime.Now < until)
+            {
+                Dispatcher.UIThread.RunJobs();
+                System.Threading.Tasks.Task.Delay(20).Wait();
+            }
+        }
+
         public static T Find<T>(this Control root, System.Func<T, bool> match) where T : Control
         {
             return root.GetLogicalDescendantsOfType<T>().First(match);
