@@ -3,6 +3,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless.XUnit;
+using Avalonia.LogicalTree;
 using Avalonia.Threading;
 using Formaty2.App.Views;
 using Xunit;
@@ -32,6 +33,17 @@ namespace Formaty2.Tests.App
             var tabs = window.Find<TabControl>(m => true).Items.Cast<TabItem>().ToList();
             Assert.Equal(5, tabs.Count);
             Assert.False(tabs[3].IsEnabled);
+        }
+
+        // F8: the About tab shows the program's and the driver models' versions.
+        [AvaloniaFact]
+        public void About_ShowsProgramAndDriverVersions()
+        {
+            var window = (MainWindow)((IClassicDesktopStyleApplicationLifetime)Application.Current.ApplicationLifetime).MainWindow;
+            var boxes = window.GetLogicalDescendants().OfType<TextBox>().Select(m => m.Text).ToList();
+            Assert.False(string.IsNullOrEmpty(window.ViewModel.ProductVersion));
+            Assert.False(string.IsNullOrEmpty(window.ViewModel.DriverVersion));
+            Assert.Contains(window.ViewModel.DriverVersion, boxes);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace Synenia.Tests.SmFtp
         }
 
         [Fact]
-        public void Plu_is_sent_and_read_back()
+        public void Plu_is_sent_read_back_and_deleted()
         {
             var device = Device();
             var plu = new YapDigiPLUFile { PLUNumber = 123, UnitPrice = 4.99, EANData = "200000012300", ProductionPlaceNumber = 0 };
@@ -58,6 +58,9 @@ namespace Synenia.Tests.SmFtp
             Assert.Equal(123, read.PLUNumber);
             Assert.Equal(4.99, read.UnitPrice, 2);
             Assert.Equal("APPLES", read.CommodityTexts[0].Text);
+
+            FtpScale.Run(device, d => d.DeleteRecord(123, YapDeviceSupportedFileTypes.PLU));
+            Assert.DoesNotContain(123, FtpScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.PLU)).Select(f => f.RecordNumber));
         }
 
         [Fact]
