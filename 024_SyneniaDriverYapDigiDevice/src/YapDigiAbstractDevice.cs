@@ -1089,7 +1089,17 @@ namespace Synenia.Driver.YapDigiDevice
 
             if (success == true)
             {
-                DeviceConnection.EndConnect(connectionResult);
+                // A refused connection ends the wait at once and EndConnect throws; it is a failed
+                // connection like the timeout below.
+                try
+                {
+                    DeviceConnection.EndConnect(connectionResult);
+                }
+                catch (SocketException)
+                {
+                    DeviceConnection.Close();
+                    throw new YapDigiDeviceConnectionFailedException();
+                }
                 // Connected is set here only in Tcp mode, so in Ftp mode the flag reflects the FTP
                 // client alone.
                 if (ConnectionType == YapDeviceConnectionTypes.Tcp)

@@ -125,7 +125,9 @@ namespace Synenia.Driver.YapDigiFiles
         {
             get
             {
-                return this.imageData;
+                // An image given only by its loader (read from a file when it is sent) is loaded
+                // once here and kept.
+                return this.imageData ?? (this.imageData = this.loadImageData?.Invoke());
             }
             set
             {

@@ -956,6 +956,39 @@ namespace Synenia.Driver.YapDigiFiles
         }
         #endregion
 
+        public YapDigiAdditionalBarcodeData AdditionalBarcodeData { get; set; } = new YapDigiAdditionalBarcodeData();
+        public List<YapDigiPluSubcodeFile> PluSubcodes { get; set; } = new List<YapDigiPluSubcodeFile>();
+
+        public YapSellByDateSource SellByDateSource { get; set; }
+
+        public bool SellByTimeEnabled { get; set; }
+
+        public bool PackedTimeEnabled { get; set; }
+
+        private int? taxNumber;
+        public int? TaxNumber
+        {
+            get { return taxNumber; }
+            set
+            {
+                // A null value fails the lifted comparison, so null throws even though the
+                // property is nullable; only 0 and above are stored.
+                if (value > -1)
+                {
+                    this.taxNumber = value;
+                    return;
+                }
+
+                throw new YapDigiFileInvalidFieldValueException(this.GetType().Name, this.RecordNumber, "TaxNumber");
+            }
+        }
+
+        public bool UseTraceability { get; set; }
+
+        public DateTime ProductionDate { get; set; }
+
+        public int? SecondPrice { get; set; }
+
         /// <summary>
         /// Restores defaults by writing the backing fields directly, not through the setters.
         /// Several defaults are sentinels that the setters would reject: -1 for the dates, link
@@ -1024,6 +1057,9 @@ namespace Synenia.Driver.YapDigiFiles
             _Labeler = YapDPSLabelerTypes.MainLabeler;
             _ShopCode = -1;
             _ContainerTableNumber = -1;
+            this.SellByDateSource = YapSellByDateSource.RtcDate;
+            this.UseTraceability = false;
+            this.taxNumber = 0;
         }
     }
 }

@@ -201,6 +201,11 @@ namespace Synenia.Driver.YapDigiFiles
             }
         }
 
+        public int ClerkNumber
+        {
+            get; set;
+        }
+
         public string ItemCode
         {
             get
@@ -245,6 +250,7 @@ namespace Synenia.Driver.YapDigiFiles
             pScaleNumber = 0;
             pBeforePrice = 0.0;
             pAfterPrice = 0.0;
+            this.ClerkNumber = 0;
             pItemCode = String.Empty;
             // A new instance each time, so a reset record never shares its item name with a
             // previous one.

@@ -28,6 +28,7 @@ LAYOUT = {
     "PFF0": ((0, 1), 4),   # print format field: format number, field code; flag after Y and its own flag
     "PLL0": ((0, 2), 1),   # RM5800 playlist entry: playlist number, file number
     "PLC0": ((0, 1), 2),   # RM5800 PLU container: main group, PLU
+    "TEX0": ((0,), 2),     # text: text number; its line number comes before the flag
 }
 MEDIA_FOLDERS = ("preset", "video", "image_mg")
 _lock = threading.Lock()

@@ -144,7 +144,7 @@ namespace YapNetControllers
             string path = Path.GetDirectoryName(_fileName);
             string file = Path.GetFileNameWithoutExtension(this._fileName);
             string result = String.Empty;
-            result += path + "\\";
+            result += path + Path.DirectorySeparatorChar;
             result += file;
             result += ".tmp";
             return result;
@@ -306,7 +306,7 @@ namespace YapNetControllers
                 xmlItem.AppendChild(xmlProp);
                 xmlProp.AppendChild(this._xmlDoc.CreateTextNode(item.Numer.ToString()));
 
-                nazwa2 = nazwa + "\\" + item.Numer.ToString() + ".png";
+                nazwa2 = nazwa + Path.DirectorySeparatorChar + item.Numer.ToString() + ".png";
                 ImageDane = item.Obraz;
                 ImageDane.Save(nazwa2);                
                 
@@ -570,7 +570,7 @@ namespace YapNetControllers
                         throw new Exception("Nie znany typ klawiatury: " + item.PresetType.ToString());
                 }                
                 //-- image
-                nazwaObrazka = folderZdjec + "\\" + item.ImageNumber.ToString() + ".png";
+                nazwaObrazka = folderZdjec + Path.DirectorySeparatorChar + item.ImageNumber.ToString() + ".png";
                 if (item.ImageData != null)
                 {
                     ImageObrazka = item.ImageData;
@@ -1029,7 +1029,7 @@ namespace YapNetControllers
                         // example, PLU 12 with image 3 gives "PLU12_3.bmp".
                         if (itemSinglePlu.Numer > 0) 
                         {
-                            nazwe = Path.GetDirectoryName(Path.GetFullPath(this._fileName)) + "\\Images\\";
+                            nazwe = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(this._fileName)), "Images") + Path.DirectorySeparatorChar;
                             if(!Directory.Exists(nazwe)){ Directory.CreateDirectory(nazwe); }
                             nazwe = nazwe + "PLU" + singlePlu.Plu.ToString()+"_"+itemSinglePlu.Numer+".bmp";
                             ImageDane = itemSinglePlu.Obraz;
@@ -1043,7 +1043,7 @@ namespace YapNetControllers
                     //-- pc scale image
                     if (singlePlu.ImagePCScale != "") 
                     {
-                        nazwe = Path.GetDirectoryName(Path.GetFullPath(this._fileName)) + "\\Images\\";
+                        nazwe = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(this._fileName)), "Images") + Path.DirectorySeparatorChar;
                         if (!Directory.Exists(nazwe)) { Directory.CreateDirectory(nazwe); }
                         nazwe = nazwe + "ImagePcScale_" + singlePlu.Plu.ToString() + "_" + singlePlu.ImagePCScale+ ".bmp";
                         ImageDane = singlePlu.ImagePCScaleBitmap;
@@ -2377,7 +2377,7 @@ namespace YapNetControllers
 
             string sPath = "";
             sPath += System.IO.Path.GetDirectoryName(Uri.UnescapeDataString(uri.Path));
-            sPath += @"\Synenia.Driver.YapNetDriverApp.Transfer.log";
+            sPath += System.IO.Path.DirectorySeparatorChar + "Synenia.Driver.YapNetDriverApp.Transfer.log";
 
             if (System.IO.File.Exists(sPath)) { System.IO.File.Delete(sPath); }
 

@@ -230,7 +230,7 @@ namespace PluFileDriver
                     }
                 }
 
-                _Plu.ImagePCScale = _Zap.ImageNumberPCScale.ToString();
+                _Plu.ImagePCScale = _Zap.ImageNumberPCScale != 0 ? _Zap.ImageNumberPCScale.ToString() : "";
                 if (_Zap.ImageNumberPCScale != 0)
                 {
                     if (htblImages.ContainsKey(_Zap.ImageNumberPCScale))

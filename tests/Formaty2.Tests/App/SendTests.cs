@@ -61,13 +61,13 @@ namespace Formaty2.Tests.App
             WindowHelper.WaitFor(() => !window.ViewModel.IsSyncInProgress, 90);
 
             Assert.True(window.ViewModel.ShowSyncErrorText);
-            Assert.Equal("Nieobsłużony wyjątek", window.ViewModel.SyncErrorMessage);
+            Assert.Equal("Błąd połączenia", window.ViewModel.SyncErrorMessage);
             window.OpenLogWindow(null, new RoutedEventArgs());
             Dispatcher.UIThread.RunJobs();
             var logWindow = ((IClassicDesktopStyleApplicationLifetime)Application.Current.ApplicationLifetime).Windows.OfType<LogWindow>().Last();
             var logs = ((Formaty2.App.ViewModels.LogWindowViewModel)logWindow.DataContext).Logs;
             Assert.Contains("Device IP         : 127.0.0.99", logs);
-            Assert.Contains("ERROR Unhandled exception during transmission", logs);
+            Assert.Contains("ERROR Connection failed", logs);
             logWindow.Close();
             window.Close();
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Synenia.Driver.YapDataInterface.Enums;
 using Synenia.YapTools;
@@ -22,7 +23,7 @@ namespace Synenia.Tests.YapNet
 
         const string Plu = "<Plu><PluNr>101</PluNr><IsWeighted>1</IsWeighted><Label1Format>1</Label1Format><Label2Format>0</Label2Format><BarcodeFormat>1</BarcodeFormat><EAN>2000101</EAN>" +
             "<Delete>0</Delete><Group>2</Group><Price>12.50</Price><Tare></Tare><SellByDate>3</SellByDate><SellByTime>930</SellByTime><UsedByDate>0</UsedByDate><PackedDate>0</PackedDate>" +
-            "<PackedTime>0</PackedTime><Traceability>0</Traceability><Quantity>0</Quantity><QuantitySymbol></QuantitySymbol>" +
+            "<PackedTime>0</PackedTime><Traceability>0</Traceability><Quantity>0</Quantity><QuantitySymbol>NoSymbol</QuantitySymbol>" +
             "<CommodityTexts><Item><Text>Ser zolty</Text><FontSize>S3</FontSize></Item></CommodityTexts><Ingredients><Item><Text>Mleko, sol</Text><FontSize>S3</FontSize></Item></Ingredients><SpecialMessages></SpecialMessages><Images></Images>" +
             "<ImagePcScale></ImagePcScale><HtmlFileNamePCScale></HtmlFileNamePCScale><VideoFileNamePCScale></VideoFileNamePCScale></Plu>";
 
@@ -39,6 +40,96 @@ namespace Synenia.Tests.YapNet
             string records = _Scales.Records("127.0.0.20");
             Assert.Contains("Ser zolty".ToHex(), records);
             Assert.Contains("Mleko, sol".ToHex(), records);
+        }
+
+        // Y3: a YapNET read request reads the PLUs back from the scale into its OUT_ file beside the request.
+        [Fact]
+        public void YapNet_read_request_writes_its_out_file()
+        {
+            string dir = YapDriverRun.TempDir("yapnet_req");
+            string plu = Path.Combine(dir, "PLU.xml"), req = Path.Combine(dir, "REQ_PLU.xml");
+            File.WriteAllText(plu, "<File><Type>PLU</Type><CheckSum></CheckSum>" + Device("127.0.0.21") + "<Data>" + Plu + "</Data></File>");
+            YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Write, plu, new YapArgs { ARGS = new[] { "1", plu } }), "DataImport");
+            File.WriteAllText(req, "<File><Type>PLU</Type>" + Device("127.0.0.21") + "<Data><Params></Params></Data></File>");
+
+            YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Read, req, new YapArgs { ARGS = new[] { "2", req } }), "DataExport");
+
+            string result = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "OUT_REQ_PLU_*")));
+            Assert.Contains("101", result);
+            Assert.Contains("Ser zolty", result);
+            Assert.False(File.Exists(req));
+        }
+
+        // Y4: an SM_ETH import (Sm_Eth.ini / Wagi.ini beside the program, PLU text lines of layout T=1)
+        // writes the PLU to the scale and leaves the report and the semaphore file.
+        [Fact]
+        public void SmEth_plu_lines_reach_the_scale_with_report()
+        {
+            string dir = YapDriverRun.TempDir("smeth"), exeDir = Path.GetDirectoryName(typeof(Synenia.Driver.YapDeviceDriver.YapDeviceDriverController).Assembly.Location);
+            string[] ini = { Path.Combine(exeDir, "Sm_Eth.ini"), Path.Combine(exeDir, "Wagi.ini"), Path.Combine(exeDir, "Wagi_Parametry.ini") };
+            File.WriteAllText(ini[0], "[Zbiory]\r\nDaneWej=" + Path.Combine(dir, "plu.txt") + "\r\nDaneWyj=" + Path.Combine(dir, "raport.txt") + "\r\nSemaforWyj=" + Path.Combine(dir, "semafor.txt") + "\r\n");
+            File.WriteAllText(ini[1], "[1]\r\nAdres=127.0.0.21\r\nNazwa=Waga SM500\r\n");
+            File.WriteAllText(ini[2], "[127.0.0.21]\r\nTCPPort=2021\r\n");
+            File.WriteAllText(Path.Combine(dir, "plu.txt"), "0" + "00000202" + "3" + "Kielbasa krakowska".PadRight(29) + new string(' ', 90) + "00001999" + "0" + "01" + "00" + "20002020000000" +
+                "0001" + "1" + "005" + "0000" + "0" + "000" + "0" + "000" + "0000" + "0000" + "0" + "\r\n");
+            try
+            {
+                YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.SM_ETH, YapDataActionTypes.Write, "", new YapArgs { ARGS = new[] { "W=0", "I=0", "T=1" } }), "DataImport");
+            }
+            finally
+            {
+                foreach (string f in ini) File.Delete(f);
+            }
+
+            Assert.Contains("Kielbasa krakowska".ToHex(), _Scales.Records("127.0.0.21"));
+            Assert.True(File.Exists(Path.Combine(dir, "raport.txt")));
+            Assert.True(File.Exists(Path.Combine(dir, "semafor.txt")));
+        }
+
+        // Y8: every device of a run gets its row in the SQLite device log.
+        [Fact]
+        public void Each_device_gets_a_row_in_the_sqlite_log()
+        {
+            string dir = YapDriverRun.TempDir("yapnet_log");
+            string file = Path.Combine(dir, "PLU.xml");
+            File.WriteAllText(file, "<File><Type>PLU</Type><CheckSum></CheckSum>" + Device("127.0.0.20").Replace("</Devices>", "") + Device("127.0.0.21").Replace("<Devices>", "") + "<Data>" + Plu + "</Data></File>");
+
+            YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Write, file, new YapArgs { ARGS = new[] { "1", file } }), "DataImport");
+
+            string db = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "SyneniaPlus", "YapNetDriver", "Log", "YapLog.db");
+            using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + db))
+            {
+                c.Open();
+                Mono.Data.Sqlite.SqliteCommand cmd = new Mono.Data.Sqlite.SqliteCommand("SELECT UrzadzenieId FROM Tb_LogUrzadzenie WHERE PlikOpis = @plik AND BladId = 0 ORDER BY UrzadzenieId", c);
+                cmd.Parameters.AddWithValue("@plik", file);
+                List<string> rows = new List<string>();
+                using (System.Data.IDataReader r = cmd.ExecuteReader())
+                    while (r.Read()) rows.Add(r.GetString(0));
+                Assert.Equal(new[] { "127.0.0.20", "127.0.0.21" }, rows);
+            }
+        }
+
+        // Y6: a file dropped in the watched folder (Brarito DigiScales) is taken by the timer pass,
+        // renamed to NAME.LAST and processed under that name.
+        [Fact]
+        public void Dropped_file_is_taken_and_renamed_last()
+        {
+            string dir = YapDriverRun.TempDir("brarito_in"), konfig = YapDriverRun.TempDir("brarito_cfg") + "/";
+            File.WriteAllText(konfig + "Urzadzenia.xml", "<Devices><Device><ID>1</ID><Address>127.0.0.20</Address><LabelsFile></LabelsFile><Firmware></Firmware><Interface>TCP</Interface>" +
+                "<KeyboardsFile></KeyboardsFile><Model>SMTCP</Model><Name>Waga B</Name><OnLine>true</OnLine><Label2ConfigEnable>false</Label2ConfigEnable><Label1IngredientsLineMax>0</Label1IngredientsLineMax>" +
+                "<Groups></Groups><DeleteBlankLine>false</DeleteBlankLine><TCPPort>2020</TCPPort><FTPCommandPort></FTPCommandPort><FTPDataPortMAX></FTPDataPortMAX><FTPDataPortMIN></FTPDataPortMIN>" +
+                "<FtpActiveModeGetExternalIPAddressUrl></FtpActiveModeGetExternalIPAddressUrl><FtpActiveModeIPAddress></FtpActiveModeIPAddress><FtpActiveModeIPAddressAutoMode>false</FtpActiveModeIPAddressAutoMode>" +
+                "<LabelsType></LabelsType><PlayList></PlayList></Device></Devices>");
+            File.WriteAllText(Path.Combine(dir, "clr_plu.txt"), "");
+            YapArgs args = new YapArgs { KatalogIn = dir, KatalogKonfig = konfig, KatalogTmp = konfig, FTPCzasUspieniaNaUpload = 10 };
+
+            Synenia.Driver.YapDeviceDriver.YapDeviceDriverController c = YapDriverRun.Controller(YapDataFileTypes.Brarito_DigiScales_V1, YapDataActionTypes.Unknown, "", args);
+
+            YapDriverRun.Call(c, "Process");
+
+            Assert.False(File.Exists(Path.Combine(dir, "clr_plu.txt")));
+            string log = File.ReadAllText(((Synenia.YapLog.YapLogController)c.GetType().GetField("_Log", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(c)).LogPlikSciezkaOdczytaj);
+            Assert.Contains("Przetwarzanie pliku: " + Path.Combine(dir, "CLR_PLU.LAST"), log);
         }
     }
 

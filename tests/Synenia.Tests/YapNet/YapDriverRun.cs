@@ -107,7 +107,8 @@ namespace Synenia.Tests.YapNet
 
         public void Dispose()
         {
-            _Process.Kill();
+            if (!_Process.HasExited)
+                _Process.Kill();
         }
     }
 }

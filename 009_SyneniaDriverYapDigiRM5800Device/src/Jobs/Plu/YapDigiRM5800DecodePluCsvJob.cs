@@ -23,7 +23,7 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.Plu
 
         public override YapDigiAbstractFile ProcessJob(string[] fields)
         {
-            YapDigiPluFile pluFile = new YapDigiPluFile();
+            YapDigiPLUFile pluFile = new YapDigiPLUFile();
 
             int i = 0;
 

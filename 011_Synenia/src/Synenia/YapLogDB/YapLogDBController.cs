@@ -111,14 +111,15 @@ namespace Synenia.YapLogDB
         }
 
         /// <summary>
-        /// Dodaje wpis logu urządzenia i jego bieżący status.
+        /// Dodaje wpis logu urządzenia; wpis z błędem trafia też do bieżącego statusu (statusy to błędy
+        /// bieżącego przebiegu: z nich powstaje raport, a po pustej liście idą dane uzupełniające).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogUrzadzenieDodaj(DateTime DataIGodzina, string UrzadzenieID, string UrzadzenieOpis, string PlikNazwa, int PolecenieID, int DaneTypID, int StatusID, int Ilosc, int BladID, string BladOpis, int Pozycja)
         {
             Wykonaj(delegate (IYapSQLitePolaczenieKontroler polaczenie, IYapSQLitePolecenieKontroler polecenie)
             {
-                foreach (string tabela in new string[] { "Tb_LogUrzadzenie", "Tb_StatusUrzadzenie" })
+                foreach (string tabela in BladID != 0 ? new string[] { "Tb_LogUrzadzenie", "Tb_StatusUrzadzenie" } : new string[] { "Tb_LogUrzadzenie" })
                 {
                     List<IYapSQLiteParametr> p = Parametry("data", DbType.String, DataIGodzina.ToString("yyyy-MM-dd HH:mm:ss.fff"));
                     p.Add(_sqlite.SQLiteParametr("urzId", DbType.String, UrzadzenieID));

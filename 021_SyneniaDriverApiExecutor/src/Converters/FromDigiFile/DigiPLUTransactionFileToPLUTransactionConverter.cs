@@ -4,16 +4,16 @@ using Synenia.Driver.YapDigiFiles;
 namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
 {
     /// <summary>
-    /// Конвертер из <see cref="YapDigiPluTransactionFile"/> в <see cref="PluTransaction"/>
+    /// Конвертер из <see cref="YapDigiPLUTransactionFile"/> в <see cref="PluTransaction"/>
     /// </summary>
-    internal class DigiPLUTransactionFileToPLUTransactionConverter : IFileConverter<YapDigiPluTransactionFile, PluTransaction>
+    internal class DigiPLUTransactionFileToPLUTransactionConverter : IFileConverter<YapDigiPLUTransactionFile, PluTransaction>
     {
         /// <summary>
         /// Преобразовать
         /// </summary>
         /// <param name="source">Источник</param>
         /// <returns>Конвертированный</returns>
-        public PluTransaction Convert(YapDigiPluTransactionFile source)
+        public PluTransaction Convert(YapDigiPLUTransactionFile source)
         {
             // This copies a sales record directly. ItemName is read through its Text property, so
             // a null ItemName throws NullReferenceException. CreationDate becomes Created.

@@ -12,16 +12,16 @@ using Synenia.Driver.YapDigiFiles.Enums;
 namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
 {
     /// <summary>
-    ///     Конвертер из <see cref="YapDigiPluFile" /> в <see cref="DataUpdatePlu" />
+    ///     Конвертер из <see cref="YapDigiPLUFile" /> в <see cref="DataUpdatePlu" />
     /// </summary>
-    public class DigiPluFileToDataUpdatePluConverter : IFileConverter<YapDigiPluFile, DataUpdatePlu>
+    public class DigiPluFileToDataUpdatePluConverter : IFileConverter<YapDigiPLUFile, DataUpdatePlu>
     {
         /// <summary>
         /// Преобразовать
         /// </summary>
         /// <param name="source">Источник</param>
         /// <returns>Конвертированный PLU</returns>
-        public DataUpdatePlu Convert(YapDigiPluFile source)
+        public DataUpdatePlu Convert(YapDigiPLUFile source)
         {
             var result = new DataUpdatePlu
             {
@@ -89,7 +89,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             return result;
         }
 
-        private void ConvertDiscount(DataUpdatePlu plu, YapDigiPluFile source)
+        private void ConvertDiscount(DataUpdatePlu plu, YapDigiPLUFile source)
         {
             // A missing discount, or one that is switched off, leaves every discount field at its
             // default.
@@ -137,12 +137,12 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             }
         }
 
-        private void ConvertLabelFormats(DataUpdatePlu source, YapDigiPluFile file)
+        private void ConvertLabelFormats(DataUpdatePlu source, YapDigiPLUFile file)
         {
             ConvertLabel(source, file.Label1Format, 1);
             ConvertLabel(source, file.Label2Format, 2);
             ConvertLabel(source, file.LabelSubTotalFormat, 1);
-            ConvertLabel(source, file.LabelGrandTotalFormat, 1);
+            ConvertLabel(source, file.LabelGrantTotalFormat, 1);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             }
         }
 
-        private static void ConvertDescription(DataUpdatePlu source, YapDigiPluFile file)
+        private static void ConvertDescription(DataUpdatePlu source, YapDigiPLUFile file)
         {
             // These casts carry the numeric enum values across, with no range check.
             source.BarcodeFormat = (DataUpdatePluBarcodeFormat) file.BarcodeFormat;
@@ -173,7 +173,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             source.Ingredients = file.Ingredients.FromDigiString();
         }
 
-        private static void ConvertQuantityFields(DataUpdatePlu source, YapDigiPluFile file)
+        private static void ConvertQuantityFields(DataUpdatePlu source, YapDigiPLUFile file)
         {
             source.IsWeighted = file.IsWeighted;
             source.Tare = file.PLUTare;
@@ -186,17 +186,17 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             if (file.StorageTemperatureSecondLimit != 127)
                 source.StorageTemperatureMax = file.StorageTemperatureSecondLimit;
 
-            source.UnitPrice = file.UnitPrice;
+            source.UnitPrice = (int)file.UnitPrice;
             source.UnitPriceBase = DataUpdateUnitPriceBase.KG;
             file.UnitPriceBased = YapUnitPriceBasedTypes.Kg;
-            // The symbol is matched by name, ignoring case. A Yap name with no matching DataUpdate
-            // name makes Enum.Parse throw ArgumentException.
-            source.QuantitySymbol = (DataUpdatePluQuantitySymbol) Enum.Parse(typeof(DataUpdatePluQuantitySymbol), file.QuantitySymbolType.ToString(), true);
+            // The symbol is matched by name, ignoring case and underscores (the Yap enum has several
+            // names per value); a name with no match carries the number across.
+            source.QuantitySymbol = EnumUtils.Map<DataUpdatePluQuantitySymbol>(file.QuantitySymbolType);
             source.Quantity = file.Quantity;
 
         }
 
-        private static void ConvertDateFields(DataUpdatePlu source, YapDigiPluFile file)
+        private static void ConvertDateFields(DataUpdatePlu source, YapDigiPLUFile file)
         {
             // A negative day count means the date is unused and becomes null. A value of 0 is
             // kept.
@@ -205,7 +205,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             else
                 source.PackedDate = null;
 
-            source.PackedTime = file.PackedTime;
+            source.PackedTime = file.PackedTime.Hours > -1 ? file.PackedTime : (TimeSpan?)null;
             source.PackedTimeEnabled = file.PackedTimeEnabled;
             
             if (file.SellByDate >= 0)
@@ -214,7 +214,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
                 source.SellByDate = null;
 
             source.SellByTimeEnabled = file.SellByTimeEnabled;
-            source.SellByTime = file.SellByTime;
+            source.SellByTime = file.SellByTime.Hours > -1 ? file.SellByTime : (TimeSpan?)null;
             source.SellByDateSource = EnumUtils.Map<DataUpdatePluSellByDateSource>(file.SellByDateSource);
 
             if (file.UsedByDate >= 0)
@@ -224,7 +224,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
 
         }
 
-        private void ConvertPluAdditionalBarcodeData(DataUpdatePlu plu, YapDigiPluFile source)
+        private void ConvertPluAdditionalBarcodeData(DataUpdatePlu plu, YapDigiPLUFile source)
         {
             if (source.AdditionalBarcodeData == null)
             {
@@ -284,7 +284,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             plu.AdditionalBarcodeData.Add(data);
         }
 
-        private void ConvertPluSubcode(DataUpdatePlu plu, YapDigiPluFile source)
+        private void ConvertPluSubcode(DataUpdatePlu plu, YapDigiPLUFile source)
         {
             // Subcodes are appended in file order, carrying only their number and price.
             foreach (var subcode in source.PluSubcodes)

@@ -17,14 +17,14 @@ using Synenia.Driver.YapDigiFiles;
 namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
 {
     // Converters for Reports
-    internal class DigiPluTotalFileToPluTotalConverter : IFileConverter<YapDigiPluTotalFile, PluTotal>
+    internal class DigiPluTotalFileToPluTotalConverter : IFileConverter<YapDigiPLUTotalFile, PluTotal>
     {
         /// <summary>
         /// Copies one item-total record field by field into a new PluTotal; nothing is computed,
         /// rounded or checked, so every value keeps the units and scaling the scale file used. A
         /// null source throws before any field is read.
         /// </summary>
-        public PluTotal Convert(YapDigiPluTotalFile source)
+        public PluTotal Convert(YapDigiPLUTotalFile source)
         {
             // The block comments inside group the fields into daily, term, prepack, prepack term,
             // discount and discount term totals. Each group carries the same five measures: actual

@@ -13,11 +13,11 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
     /// <summary>
     /// Maps one product record from the data feed onto a scale product file, one call per product.
     /// </summary>
-    public class DataUpdatePluToDigiPluFileConverter : IFileConverter<DataUpdatePlu, YapDigiPluFile>
+    public class DataUpdatePluToDigiPluFileConverter : IFileConverter<DataUpdatePlu, YapDigiPLUFile>
     {
-        public YapDigiPluFile Convert(DataUpdatePlu source)
+        public YapDigiPLUFile Convert(DataUpdatePlu source)
         {
-            var file = new YapDigiPluFile
+            var file = new YapDigiPLUFile
             {
                 PLUNumber = source.Number
             };
@@ -97,7 +97,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
         /// Nothing is written for discount type None. Missing thresholds, limits and dates keep the
         /// values the file already holds.
         /// </summary>
-        private void ConvertDiscount(YapDigiPluFile file, DataUpdatePlu source)
+        private void ConvertDiscount(YapDigiPLUFile file, DataUpdatePlu source)
         {
             if (source.DiscountType == DataUpdatePluDiscountType.None)
                 return;
@@ -147,15 +147,15 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
         /// Standard labels 1 and 2 and the subtotal and grand total labels are looked up by number
         /// and type. Only the first match counts, and a missing one falls back to Label1.
         /// </summary>
-        private void ConvertLabelFormats(DataUpdatePlu source, YapDigiPluFile file)
+        private void ConvertLabelFormats(DataUpdatePlu source, YapDigiPLUFile file)
         {
             file.Label1Format = ConvertLabel(source.LinkedLabels.FirstOrDefault(m => m.Number == 1 && m.Type == LinkedLabelType.Standard));
             file.Label2Format = ConvertLabel(source.LinkedLabels.FirstOrDefault(m => m.Number == 2 && m.Type == LinkedLabelType.Standard));
             file.LabelSubTotalFormat = ConvertLabel(source.LinkedLabels.FirstOrDefault(m => m.Number == 1 && m.Type == LinkedLabelType.SubTotal));
-            file.LabelGrandTotalFormat = ConvertLabel(source.LinkedLabels.FirstOrDefault(m => m.Number == 1 && m.Type == LinkedLabelType.GrandTotal));
+            file.LabelGrantTotalFormat = ConvertLabel(source.LinkedLabels.FirstOrDefault(m => m.Number == 1 && m.Type == LinkedLabelType.GrandTotal));
         }
 
-        private static void ConvertDescription(DataUpdatePlu source, YapDigiPluFile file)
+        private static void ConvertDescription(DataUpdatePlu source, YapDigiPLUFile file)
         {
             if (source.BarcodeFormat.HasValue)
                 file.BarcodeFormat = ConvertBarcodeFormat(source.BarcodeFormat.Value);
@@ -207,7 +207,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
             }
         }
 
-        private static void ConvertQuantityFields(DataUpdatePlu source, YapDigiPluFile file)
+        private static void ConvertQuantityFields(DataUpdatePlu source, YapDigiPLUFile file)
         {
             file.IsWeighted = source.IsWeighted;
             file.PLUTare = source.Tare;
@@ -232,7 +232,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
                     source.QuantitySymbol.ToString(), true);
         }
 
-        private static void ConvertDateFields(DataUpdatePlu source, YapDigiPluFile file)
+        private static void ConvertDateFields(DataUpdatePlu source, YapDigiPLUFile file)
         {
             if (source.PackedDate.HasValue)
                 file.PackedDate = source.PackedDate.Value;
@@ -242,10 +242,10 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
                 file.UsedByDate = source.UseByDate.Value;
 
             file.SellByTimeEnabled = source.SellByTimeEnabled;
-            file.SellByTime = source.SellByTime;
+            file.SellByTime = source.SellByTime ?? file.SellByTime;
             file.SellByDateSource = EnumUtils.Map<YapSellByDateSource>(source.SellByDateSource);
             file.PackedTimeEnabled = source.PackedTimeEnabled;
-            file.PackedTime = source.PackedTime;
+            file.PackedTime = source.PackedTime ?? file.PackedTime;
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
         /// Free codes 1 to 8 come from additional barcode entries numbered 0 to 7. A missing entry
         /// gives an empty string.
         /// </summary>
-        private void ConvertPluAdditionalBarcodeData(YapDigiPluFile file, DataUpdatePlu source)
+        private void ConvertPluAdditionalBarcodeData(YapDigiPLUFile file, DataUpdatePlu source)
         {
             file.AdditionalBarcodeData.FreeCode1 = ConvertAdditionalBarcode(source, 0);
             file.AdditionalBarcodeData.FreeCode2 = ConvertAdditionalBarcode(source, 1);
@@ -294,7 +294,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
         /// <summary>
         /// Subcodes are appended in source order; a null PluSubcodes list throws.
         /// </summary>
-        private void ConvertPluSubcode(YapDigiPluFile file, DataUpdatePlu source)
+        private void ConvertPluSubcode(YapDigiPLUFile file, DataUpdatePlu source)
         {
             foreach (var pluSubcode in source.PluSubcodes)
             {

@@ -20,10 +20,10 @@ namespace Synenia.Driver.Api.Executor.Jobs.Receive
         public override void Execute(IDevice device, DataUpdate output)
         {
             Context.StartStep("Getting plus");
-            var files = GetAllFiles<YapDigiPluFile>(device, YapDeviceSupportedFileTypes.Plu);
+            var files = GetAllFiles<YapDigiPLUFile>(device, YapDeviceSupportedFileTypes.Plu);
             var filesToPlusConverter = new DigiPluFileToDataUpdatePluConverter();
             // The type arguments fix the conversion from device PLU files to data-update items.
-            var plus = ConvertFiles<YapDigiPluFile, DataUpdatePlu>(files.ToList(), filesToPlusConverter);
+            var plus = ConvertFiles<YapDigiPLUFile, DataUpdatePlu>(files.ToList(), filesToPlusConverter);
             var dataObject = new DataUpdatePlus
                 {
                     Items = plus

@@ -37,7 +37,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Reports
 
 			Context.StartStep("Getting PLU Total report");
 
-			var files = GetAllFiles<YapDigiPluTotalFile>(device, YapDeviceSupportedFileTypes.FreshPluTotals)?.ToList();
+			var files = GetAllFiles<YapDigiPLUTotalFile>(device, YapDeviceSupportedFileTypes.FreshPluTotals)?.ToList();
 			if (files != null)
 			{
 				Context.Info("Converting {0} results", files.Count);

@@ -37,7 +37,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Reports
 
 			Context.StartStep("Getting PLU Transaction report");
 
-			var files = GetAllFiles<YapDigiPluTransactionFile>(device, YapDeviceSupportedFileTypes.PluTransactions)?.ToList();
+			var files = GetAllFiles<YapDigiPLUTransactionFile>(device, YapDeviceSupportedFileTypes.PluTransactions)?.ToList();
 			if (files != null)
 			{
 				Context.Info("Converting {0} results", files.Count);

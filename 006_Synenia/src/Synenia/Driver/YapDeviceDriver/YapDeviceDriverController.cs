@@ -338,7 +338,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
             // Only DLLs matching Synenia.Driver.*.dll in the folder of the running assembly are
             // listed. Directory.GetFiles returns an empty array, never null, when none match.
-            string fileAsm = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\";
+            string fileAsm = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + System.IO.Path.DirectorySeparatorChar;
             FileVersionInfo info = null;
             string wynik = "";
 
@@ -1144,8 +1144,8 @@ namespace Synenia.Driver.YapDeviceDriver
 
 
                     string NazwaOkna = "";
-                    // Only the types listed here have a window title. Any other interface type,
-                    // YapLanvovoDigiScales2 among them, throws when the window is first built.
+                    // Only the types listed here have a window title. Any other interface type
+                    // throws when the window is first built.
                     switch (_TypInterface)
                     {
                         case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNET:
@@ -1159,6 +1159,12 @@ namespace Synenia.Driver.YapDeviceDriver
                             break;
                         case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_InScalesInSklad_V1:
                             NazwaOkna = "Synenia Plus - sterownik C4 InScales";
+                            break;
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.Brarito_DigiScales_V2:
+                            NazwaOkna = "Synenia Plus - sterownik C4 DigiScales2";
+                            break;
+                        case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.PelroRo_V1:
+                            NazwaOkna = "Synenia Plus - sterownik PelroRo";
                             break;
 
                         default:

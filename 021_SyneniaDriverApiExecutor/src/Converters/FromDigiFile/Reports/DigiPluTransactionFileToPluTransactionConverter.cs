@@ -7,13 +7,13 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile.Reports
     /// <summary>
     /// Maps one transaction record from the scale into a PluTransaction with the same values.
     /// </summary>
-    internal class DigiPluTransactionFileToPluTransactionConverter : IFileConverter<YapDigiPluTransactionFile, PluTransaction>
+    internal class DigiPluTransactionFileToPluTransactionConverter : IFileConverter<YapDigiPLUTransactionFile, PluTransaction>
     {
         /// <summary>
         /// ItemName is read through its Text member, so a record whose ItemName is null throws a
         /// NullReferenceException here. Every other field is copied as it stands.
         /// </summary>
-        public PluTransaction Convert(YapDigiPluTransactionFile source)
+        public PluTransaction Convert(YapDigiPLUTransactionFile source)
         {
             return new PluTransaction
             {

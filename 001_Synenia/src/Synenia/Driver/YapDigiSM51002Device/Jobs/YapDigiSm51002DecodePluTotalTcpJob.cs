@@ -31,7 +31,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
             // depends on the widths above it. Inserting, removing or resizing any read shifts all
             // the fields that follow.
             var i = 0;
-            var file = new YapDigiPluTotalFile();
+            var file = new YapDigiPLUTotalFile();
 
             try
             {

@@ -28,7 +28,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
         /// <returns></returns>
         public override YapDigiAbstractFile ProcessJob(byte[] bytes)
         {
-            var file = new YapDigiPluTransactionFile();
+            var file = new YapDigiPLUTransactionFile();
             // As in the other decoders, each field is read in order at i, so the width of every
             // field sets where the next one starts.
             var i = 0;

@@ -905,6 +905,9 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 case YapDigiDPSBarcodeFormatTypes.NonBarcode:
                     barcodeRightSide = YapBarcodeRightSideTypes.LeftSide;
                     return YapBarcodeFormatTypes.None;
+                case YapDigiDPSBarcodeFormatTypes.Default:
+                    barcodeRightSide = YapBarcodeRightSideTypes.Price;
+                    return YapBarcodeFormatTypes.Default;
                 default:
                     barcodeRightSide = YapBarcodeRightSideTypes.LeftSide;
                     return YapBarcodeFormatTypes.Unknown;

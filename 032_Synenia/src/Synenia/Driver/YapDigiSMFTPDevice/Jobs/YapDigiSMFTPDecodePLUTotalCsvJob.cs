@@ -12,7 +12,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
 		public override YapDigiAbstractFile ProcessJob(string[] fields)
 		{
-			YapDigiPluTotalFile supportedFile = new YapDigiPluTotalFile();
+			YapDigiPLUTotalFile supportedFile = new YapDigiPLUTotalFile();
 
 			int index = 0;
 			try

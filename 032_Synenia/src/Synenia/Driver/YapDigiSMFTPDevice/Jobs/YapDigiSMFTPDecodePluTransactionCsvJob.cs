@@ -13,7 +13,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
 		public override YapDigiAbstractFile ProcessJob(string[] fields)
 		{
-			YapDigiPluTransactionFile supportedFile = new YapDigiPluTransactionFile();
+			YapDigiPLUTransactionFile supportedFile = new YapDigiPLUTransactionFile();
 
 			int index = 0;
 			try

@@ -16,7 +16,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
 		public override YapDigiAbstractFile ProcessJob(string[] fields)
 		{
-			YapDigiPluFile supportedFile = new YapDigiPluFile();
+			YapDigiPLUFile supportedFile = new YapDigiPLUFile();
 
 			int index = 0;
 			try

@@ -15,7 +15,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
 		public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream)
 		{
-			YapDigiPluFile supportedPluFile = supportedFile as YapDigiPluFile;
+			YapDigiPLUFile supportedPluFile = supportedFile as YapDigiPLUFile;
 
 			string data = string.Empty;
 
@@ -101,9 +101,9 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 			else
 				data += "0,";
 
-			if (supportedPluFile.SellByTime.HasValue)
+			if (supportedPluFile.SellByTime.Hours > -1)
 			{
-				TimeSpan value = supportedPluFile.SellByTime.Value;
+				TimeSpan value = supportedPluFile.SellByTime;
 
 				// Formats time as HHmm, e.g. 9:05 → "0905"; the decoder expects this digit form.
 				data += string.Format("{0:00}{1:00}", value.Hours, value.Minutes) + ",";
@@ -120,9 +120,9 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 			else
 				data += "0,";
 
-			if (supportedPluFile.PackedTime.HasValue)
+			if (supportedPluFile.PackedTime.Hours > -1)
 			{
-				TimeSpan value = supportedPluFile.PackedTime.Value;
+				TimeSpan value = supportedPluFile.PackedTime;
 
 				data += string.Format("{0:00}{1:00}", value.Hours, value.Minutes) + ",";
 			}

@@ -16,7 +16,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
         public override YapDigiAbstractFile ProcessJob(byte[] bytes)
         {
             int index = 0;
-            var f = new YapDigiPluTotalFile();
+            var f = new YapDigiPLUTotalFile();
             try
             {
                 byte[] temp = new byte[4];

@@ -26,7 +26,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
         {
             // Any exception while reading leaves the record marked corrupted, and the fields set
             // before the failure keep their decoded values.
-            YapDigiPluTransactionFile plusyllommues = new YapDigiPluTransactionFile();
+            YapDigiPLUTransactionFile plusyllommues = new YapDigiPLUTransactionFile();
             // Read cursor into the buffer; the catch block reports its value, so on a short buffer
             // it shows the offset that was reached.
             int i = 0;

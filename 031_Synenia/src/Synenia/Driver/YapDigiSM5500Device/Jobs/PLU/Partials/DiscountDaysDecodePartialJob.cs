@@ -15,7 +15,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs.PLU.Partials
 
         public void Process(YapDigiAbstractFile supportedFile, ref byte[] buffer, ref int i)
         {
-            var pluFile = supportedFile as YapDigiPluFile;
+            var pluFile = supportedFile as YapDigiPLUFile;
 
             //1 Byte (discount days)
             pluFile.Discount.DiscountDays = _discountDaysMapperMapper.Map((YapDigiSM5500DiscountDays) buffer[i++]);

@@ -13,7 +13,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs.PLU.Partials
 
         public void Process(YapDigiAbstractFile supportedFile, ref byte[] buffer, ref int i)
         {
-            var pluFile = supportedFile as YapDigiPluFile;
+            var pluFile = supportedFile as YapDigiPLUFile;
             
             //1 Byte (discount days)
             buffer[i++] = (byte)_discountDaysMapperMapper.Map(pluFile.Discount.DiscountDays);
