@@ -1095,10 +1095,6 @@ namespace Synenia.Driver.YapFtpClient
                 if (this.allowRandomDataPort)
                     port = random.Next(this.activeModeMinPort, this.activeModeMaxPort);
 
-                // PORT carries the port as two bytes, high byte first. Example: 2015 gives
-                // ",7,223", since 7*256 + 223 = 2015.
-                command += "," + ((byte)(port >> 8)).ToString();
-                command += "," + (port & 0xFF).ToString();
                 // Up to 10 binds are tried. Each failure draws a new port from Random.Next(min,
                 // max), where the max is exclusive. Both bounds are 0 unless set, and a min above
                 // max makes Next throw.
@@ -1127,6 +1123,11 @@ namespace Synenia.Driver.YapFtpClient
 
                 if (!exitWhile || getPortCounter > 9)
                     throw new YapFtpClientException(ResourceStrings.CreateDataSocketFailedMessage());
+
+                // PORT carries the port that was bound, as two bytes, high byte first. Example:
+                // 2015 gives ",7,223", since 7*256 + 223 = 2015.
+                command += "," + ((byte)(port >> 8)).ToString();
+                command += "," + (port & 0xFF).ToString();
 
                 this.SendCommand("PORT " + command);
                 if (this.ftpResponse.ID != YapFtpResponseCodeTypes.CommandOkay)

@@ -1,6 +1,5 @@
 using System.Linq;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Handlers;
 using System;
 using Synenia.Driver.YapDigiFiles;
 using System.Text;

@@ -1,5 +1,4 @@
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Handlers;
 using System;
 using Synenia.Driver.YapDigiFiles;
 using System.Text;

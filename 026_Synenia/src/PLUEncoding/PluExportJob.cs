@@ -7,7 +7,6 @@ using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
 using System.Text;
-using Synenia.Driver.YapDigiDevice.Convertors;
 using Dps5600Labels;
 
 namespace PLUEncoding

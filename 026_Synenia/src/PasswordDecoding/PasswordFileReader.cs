@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Handlers;
 using Synenia.Driver.YapDigiDevice.Tools;
 using Synenia.Driver.YapDigiFiles;
 using Dps5600Printing;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Convertors;
 using Synenia.Driver.YapDigiDevice.Tools;
 using Synenia.Driver.YapDigiDPSDevice.Enums;
 using Synenia.Driver.YapDigiFiles;

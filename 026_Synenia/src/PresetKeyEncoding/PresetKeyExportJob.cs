@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Convertors;
 using Synenia.Driver.YapDigiFiles;
 using Dps5600Labels;
 

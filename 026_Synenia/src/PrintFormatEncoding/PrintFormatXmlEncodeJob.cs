@@ -4,9 +4,6 @@ using System.IO.Ports;
 using System.IO;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Jobs;
-using Synenia.Driver.YapDigiDevice.Collections;
-using Synenia.Driver.YapDigiDevice.Interfaces;
-using Synenia.Driver.YapDigiDevice.Attributes;
 using Synenia.Driver.YapDigiDevice.Tools;
 
 using Synenia.Driver.YapDigiFiles;

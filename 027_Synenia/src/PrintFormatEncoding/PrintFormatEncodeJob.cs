@@ -3,7 +3,6 @@ using Synenia.Driver.YapDigiDevice.Tools;
 using Synenia.Driver.YapDigiDPSDevice.Enums;
 using Synenia.Driver.YapDigiDPSDevice.Jobs;
 using Synenia.Driver.YapDigiDPSDevice.LCD;
-using Synenia.Driver.YapDigiDPSDevice.Tools;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 using System;

@@ -1,6 +1,5 @@
 using Synenia.Driver.YapDigiDPSDevice.Enums;
 using Synenia.Driver.YapDigiDPSDevice.Jobs;
-using Synenia.Driver.YapDigiDPSDevice.Tools;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using System;

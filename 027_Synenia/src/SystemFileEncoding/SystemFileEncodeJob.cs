@@ -1,5 +1,4 @@
 using Synenia.Driver.YapDigiDPSDevice.Jobs;
-using Synenia.Driver.YapDigiDPSDevice.Tools;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using SmftpEncoding;
-using Synenia.Driver.YapDevice.Ftp;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using SmftpDecoding;
-using Synenia.Driver.YapDevice.Tools;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Tools;
 using Synenia.Driver.YapDigiFiles;

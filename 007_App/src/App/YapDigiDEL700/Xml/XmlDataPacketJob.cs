@@ -3,16 +3,12 @@ using System.IO;
 using System.Text;
 using System.Xml.Linq;
 using Synenia.Driver.YapDevice;
-using Synenia.Driver.YapDevice.Status;
-using Synenia.Driver.YapDevice.Status.Monitors;
 using System.Runtime.CompilerServices;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Devices;
 using Synenia.Driver.YapDigiDevice.Enums;
 using Synenia.Driver.YapDigiDEL700Device.Jobs;
-using Synenia.Driver.YapDigiDigiFileTypes;
 
 
 namespace App.YapDigiDEL700.Xml

@@ -1,6 +1,5 @@
 using System.Linq;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.ErrorCodes;
 using Synenia.Driver.YapDigiDevice.Utils;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMFTPDevice.Enums;

@@ -2,15 +2,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Synenia.Driver.YapDevice;
-using Synenia.Driver.YapDevice.Status;
-using Synenia.Driver.YapDevice.Status.Monitors;
 using System.Runtime.CompilerServices;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Devices;
 using Synenia.Driver.YapDigiDevice.Enums;
-using Synenia.Driver.YapDigiDigiFileTypes;
 
 
 namespace Synenia.Driver.YapDigiDEL700Device.Jobs

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Resources;
 using System.Xml;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Interfaces;
 using Synenia.Driver.YapDigiDevice.Utils;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;

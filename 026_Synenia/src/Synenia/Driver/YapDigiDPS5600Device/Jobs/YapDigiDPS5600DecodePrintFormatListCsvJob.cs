@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Resources;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Interfaces;
 using Synenia.Driver.YapDigiDevice.Utils;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;

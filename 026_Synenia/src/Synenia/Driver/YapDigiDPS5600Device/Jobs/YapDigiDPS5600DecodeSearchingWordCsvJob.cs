@@ -1,5 +1,4 @@
 using System;
-using Synenia.Driver.YapDigiDevice.Interfaces;
 using Synenia.Driver.YapDigiDevice.Utils;
 using Synenia.Driver.YapDigiDPS5600Device.Enums;
 using Synenia.Driver.YapDigiFiles;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml.Linq;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Interfaces;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;

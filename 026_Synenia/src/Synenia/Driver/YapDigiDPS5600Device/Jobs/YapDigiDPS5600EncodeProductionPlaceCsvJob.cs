@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.Interfaces;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiDPS5600Device.Enums;
 using Synenia.Driver.YapDigiFiles;

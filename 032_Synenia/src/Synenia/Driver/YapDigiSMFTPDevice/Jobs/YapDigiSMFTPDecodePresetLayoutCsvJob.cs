@@ -1,13 +1,10 @@
 using System;
 using System.Globalization;
-using Synenia.Driver.YapDevice.Interfaces;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
-using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatText;
 using Synenia.Driver.YapDigiSMFTPDevice.Enums;
-using Synenia.Driver.YapDigiFiles.StaticHelperClasses;
 
 namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 {

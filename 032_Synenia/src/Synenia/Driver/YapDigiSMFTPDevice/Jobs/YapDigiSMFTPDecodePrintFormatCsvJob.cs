@@ -1,9 +1,7 @@
 using System;
-using Synenia.Driver.YapDevice.Interfaces;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMFTPDevice.Enums;
-using Synenia.Driver.YapDigiFiles.StaticHelperClasses;
 
 namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 {

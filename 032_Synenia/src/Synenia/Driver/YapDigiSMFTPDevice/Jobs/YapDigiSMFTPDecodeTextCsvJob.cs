@@ -1,6 +1,5 @@
 using System;
 using Synenia.Driver.YapDigiDevice;
-using Synenia.Driver.YapDigiDevice.ErrorCodes;
 using Synenia.Driver.YapDigiDevice.Utils;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
-using Synenia.Driver.YapDevice.Interfaces;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMFTPDevice.Enums;
-using Synenia.Driver.YapDigiFiles.StaticHelperClasses;
 
 namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 {
