@@ -2797,7 +2797,7 @@ namespace BraritoControllers
                             string katalog = Path.GetDirectoryName(inputFile);
                             if (Path.GetFileNameWithoutExtension(fileName) == "INSCALES" || Path.GetFileNameWithoutExtension(fileName) == "SCALEOK")
                             {
-                                if (File.Exists(katalog + "\\INSCALES.LAST") && File.Exists(katalog + "\\SCALEOK"))
+                                if (File.Exists(katalog + System.IO.Path.DirectorySeparatorChar + "INSCALES.LAST") && File.Exists(katalog + System.IO.Path.DirectorySeparatorChar + "SCALEOK"))
                                 {
                                     try
                                     {
@@ -3122,14 +3122,14 @@ namespace BraritoControllers
                             case YapDataTypes.PLU:
                                 #region PLU POCZATEK
                                 string katalog = Path.GetDirectoryName(inputFile);
-                                if (File.Exists(katalog + "\\SCALEOK"))
+                                if (File.Exists(katalog + System.IO.Path.DirectorySeparatorChar + "SCALEOK"))
                                 {
                                     nazwa = "INSCALES";
-                                    cel = args.KatalogTmp + "\\" + nazwa;
+                                    cel = args.KatalogTmp + System.IO.Path.DirectorySeparatorChar + nazwa;
                                     CopyFileStatus(isError, inputFile, cel);
                                     #region kasowanie pliku SCALEOK POCZATEK
                                     nazwa = "SCALEOK";
-                                    string scaleOk = Path.GetDirectoryName(inputFile) + "\\" + nazwa;
+                                    string scaleOk = Path.GetDirectoryName(inputFile) + System.IO.Path.DirectorySeparatorChar + nazwa;
                                     DeleteScaleOk(scaleOk);
                                     #endregion kasowanie pliku SCALEOK KONIEC
                                 }
@@ -3137,31 +3137,31 @@ namespace BraritoControllers
                             #endregion PLU KONIEC
                             case YapDataTypes.PresetKeys:
                                 #region KEYBOARD
-                                cel = args.KatalogTmp + "\\" + Path.GetFileName(inputFile);
+                                cel = args.KatalogTmp + System.IO.Path.DirectorySeparatorChar + Path.GetFileName(inputFile);
                                 CopyFileStatus(isError, inputFile, cel);
                                 break;
                             #endregion KEYBOARD KONIEC
                             case YapDataTypes.ConfigPrams:
                                 #region CONFIGPRAMS
-                                cel = args.KatalogTmp + "\\" + Path.GetFileName(inputFile);
+                                cel = args.KatalogTmp + System.IO.Path.DirectorySeparatorChar + Path.GetFileName(inputFile);
                                 CopyFileStatus(isError, inputFile, cel);
                                 break;
                             #endregion CONFIGPRAMS KONIEC
                             case YapDataTypes.Label:
                                 #region LABEL
-                                cel = args.KatalogTmp + "\\" + Path.GetFileName(inputFile);
+                                cel = args.KatalogTmp + System.IO.Path.DirectorySeparatorChar + Path.GetFileName(inputFile);
                                 CopyFileStatus(isError, inputFile, cel);
                                 break;
                             #endregion LABEL KONIEC
                             case YapDataTypes.Clear:
                                 #region CLEAR
-                                cel = args.KatalogTmp + "\\" + Path.GetFileName(inputFile);
+                                cel = args.KatalogTmp + System.IO.Path.DirectorySeparatorChar + Path.GetFileName(inputFile);
                                 CopyFileStatus(isError, inputFile, cel);
                                 break;
                             #endregion CLEAR
                             case YapDataTypes.PlayList:
                                 #region PLAYLIST
-                                cel = args.KatalogTmp + "\\" + Path.GetFileName(inputFile);
+                                cel = args.KatalogTmp + System.IO.Path.DirectorySeparatorChar + Path.GetFileName(inputFile);
                                 if (!isError)
                                 {
                                     CopyFileStatus(isError, inputFile, cel);
@@ -3337,14 +3337,14 @@ namespace BraritoControllers
 
             if (args.UserLogPlik == "")
             {
-                logFile = logFile + Path.GetDirectoryName(inputFile) + "\\Log";
+                logFile = logFile + Path.GetDirectoryName(inputFile) + System.IO.Path.DirectorySeparatorChar + "Log";
 
                 if (!Directory.Exists(logFile))
                 {
                     Directory.CreateDirectory(logFile);
                 }
 
-                logFile = logFile + "\\UserLog_" + Path.GetFileNameWithoutExtension(inputFile);
+                logFile = logFile + System.IO.Path.DirectorySeparatorChar + "UserLog_" + Path.GetFileNameWithoutExtension(inputFile);
                 if (statusList.Count == 0)
                 {
                     if (File.Exists(logFile + ".ERR"))
@@ -3371,14 +3371,14 @@ namespace BraritoControllers
             if (File.Exists(logFile))
             {
 
-                if (!Directory.Exists(Path.GetDirectoryName(logFile) + "\\UserLog\\"))
+                if (!Directory.Exists(Path.GetDirectoryName(logFile) + System.IO.Path.DirectorySeparatorChar + "UserLog" + System.IO.Path.DirectorySeparatorChar))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(logFile) + "\\UserLog\\");
+                    Directory.CreateDirectory(Path.GetDirectoryName(logFile) + System.IO.Path.DirectorySeparatorChar + "UserLog" + System.IO.Path.DirectorySeparatorChar);
                 }
 
 
                 string archiveFile = "";
-                archiveFile = archiveFile + Path.GetDirectoryName(logFile) + "\\UserLog\\";
+                archiveFile = archiveFile + Path.GetDirectoryName(logFile) + System.IO.Path.DirectorySeparatorChar + "UserLog" + System.IO.Path.DirectorySeparatorChar;
                 archiveFile = archiveFile + YapPlikKontroler.NazwaUnikatowa() + "_";
                 archiveFile = archiveFile + Path.GetFileName(logFile);
                 File.Move(logFile, archiveFile);

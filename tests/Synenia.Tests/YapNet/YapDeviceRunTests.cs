@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Synenia.Driver.YapDataInterface.Enums;
 using Synenia.YapTools;
 using Xunit;
@@ -109,27 +110,69 @@ namespace Synenia.Tests.YapNet
             }
         }
 
-        // Y6: a file dropped in the watched folder (Brarito DigiScales) is taken by the timer pass,
-        // renamed to NAME.LAST and processed under that name.
-        [Fact]
-        public void Dropped_file_is_taken_and_renamed_last()
+        // Brarito's Urzadzenia.xml with one SMTCP scale per address.
+        static string BraritoDevices(params string[] ips)
         {
-            string dir = YapDriverRun.TempDir("brarito_in"), konfig = YapDriverRun.TempDir("brarito_cfg") + "/";
-            File.WriteAllText(konfig + "Urzadzenia.xml", "<Devices><Device><ID>1</ID><Address>127.0.0.20</Address><LabelsFile></LabelsFile><Firmware></Firmware><Interface>TCP</Interface>" +
-                "<KeyboardsFile></KeyboardsFile><Model>SMTCP</Model><Name>Waga B</Name><OnLine>true</OnLine><Label2ConfigEnable>false</Label2ConfigEnable><Label1IngredientsLineMax>0</Label1IngredientsLineMax>" +
-                "<Groups></Groups><DeleteBlankLine>false</DeleteBlankLine><TCPPort>2020</TCPPort><FTPCommandPort></FTPCommandPort><FTPDataPortMAX></FTPDataPortMAX><FTPDataPortMIN></FTPDataPortMIN>" +
+            return "<Devices>" + string.Concat(ips.Select(ip => "<Device><ID>" + ip.Split('.')[3] + "</ID><Address>" + ip + "</Address><LabelsFile></LabelsFile><Firmware></Firmware><Interface>TCP</Interface>" +
+                "<KeyboardsFile></KeyboardsFile><Model>SMTCP</Model><Name>Waga " + ip + "</Name><OnLine>true</OnLine><Label2ConfigEnable>false</Label2ConfigEnable><Label1IngredientsLineMax>0</Label1IngredientsLineMax>" +
+                "<Groups><Group>1</Group></Groups><DeleteBlankLine>false</DeleteBlankLine><TCPPort>" + (2000 + int.Parse(ip.Split('.')[3])) + "</TCPPort><FTPCommandPort></FTPCommandPort><FTPDataPortMAX></FTPDataPortMAX><FTPDataPortMIN></FTPDataPortMIN>" +
                 "<FtpActiveModeGetExternalIPAddressUrl></FtpActiveModeGetExternalIPAddressUrl><FtpActiveModeIPAddress></FtpActiveModeIPAddress><FtpActiveModeIPAddressAutoMode>false</FtpActiveModeIPAddressAutoMode>" +
-                "<LabelsType></LabelsType><PlayList></PlayList></Device></Devices>");
-            File.WriteAllText(Path.Combine(dir, "clr_plu.txt"), "");
+                "<LabelsType></LabelsType><PlayList></PlayList></Device>")) + "</Devices>";
+        }
+
+        // A DigiScales PLU line: name 30, price 8, EAN 13, PLU 4, shelf life 3, weighted 0, S = keep, group 8,
+        // 8 x 60 extra texts, 15 x 60 ingredients.
+        static readonly string BraritoPlu = "Szynka wiejska".PadRight(30) + "00002499" + "2000303000000" + "0303" + "005" + "0" + "S" + "1".PadRight(8) +
+            "Przechowywac w chlodzie".PadRight(480) + "Mieso wieprzowe, sol".PadRight(900) + "\r\n";
+
+        // Y6: a Brarito DigiScales PLU file dropped in the watched folder is taken by the timer pass,
+        // renamed to NAME.LAST, its PLU written to the scale, and it stays there as NAME.LAST
+        // beside the operator's Log/UserLog_NAME.OK.
+        [Fact]
+        public void Dropped_plu_file_reaches_the_scale_and_stays_last()
+        {
+            string dir = YapDriverRun.TempDir("brarito_in"), konfig = YapDriverRun.TempDir("brarito_cfg");
+            File.WriteAllText(Path.Combine(konfig, "Urzadzenia.xml"), BraritoDevices("127.0.0.20"));
+            File.WriteAllText(Path.Combine(dir, "PLU_1.TXT"), BraritoPlu);
             YapArgs args = new YapArgs { KatalogIn = dir, KatalogKonfig = konfig, KatalogTmp = konfig, FTPCzasUspieniaNaUpload = 10 };
 
-            Synenia.Driver.YapDeviceDriver.YapDeviceDriverController c = YapDriverRun.Controller(YapDataFileTypes.Brarito_DigiScales_V1, YapDataActionTypes.Unknown, "", args);
+            YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.Brarito_DigiScales_V1, YapDataActionTypes.Unknown, "", args), "Process");
 
-            YapDriverRun.Call(c, "Process");
+            string records = _Scales.Records("127.0.0.20");
+            Assert.Contains("Szynka wiejska".ToHex(), records);
+            Assert.Contains("Mieso wieprzowe, sol".ToHex(), records);
+            Assert.False(File.Exists(Path.Combine(dir, "PLU_1.TXT")));
+            Assert.True(File.Exists(Path.Combine(dir, "PLU_1.LAST")));
+            Assert.True(File.Exists(Path.Combine(dir, "Log", "UserLog_PLU_1.OK")));
+        }
 
-            Assert.False(File.Exists(Path.Combine(dir, "clr_plu.txt")));
-            string log = File.ReadAllText(((Synenia.YapLog.YapLogController)c.GetType().GetField("_Log", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(c)).LogPlikSciezkaOdczytaj);
-            Assert.Contains("Przetwarzanie pliku: " + Path.Combine(dir, "CLR_PLU.LAST"), log);
+        // Y7: with the window on, the status window gets one progress bar per device, each filled
+        // once its device is written.
+        [Fact]
+        public void Status_window_shows_a_filled_bar_per_device()
+        {
+            string dir = YapDriverRun.TempDir("brarito_gui"), file = Path.Combine(dir, "PLU_2.LAST");
+            File.WriteAllText(Path.Combine(dir, "Urzadzenia.xml"), BraritoDevices("127.0.0.20", "127.0.0.21"));
+            File.WriteAllText(file, BraritoPlu);
+            Synenia.Driver.YapDeviceDriver.YapDeviceDriverController c = YapDriverRun.Controller(YapDataFileTypes.Brarito_DigiScales_V1, YapDataActionTypes.Unknown, file, new YapArgs { KatalogKonfig = dir, KatalogTmp = dir });
+            YapDriverRun.Set(c, "_WyswietlajGUI", true);
+
+            YapDriverRun.Call(c, "DataImport");
+
+            System.Windows.Forms.Application.DoEvents();
+            System.Windows.Forms.Form form = (System.Windows.Forms.Form)c.GetType().GetField("_UserInfoForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(c);
+            List<System.Windows.Forms.ProgressBar> bars = new List<System.Windows.Forms.ProgressBar>();
+            Stack<System.Windows.Forms.Control> todo = new Stack<System.Windows.Forms.Control>(new[] { form });
+            while (todo.Count > 0)
+                foreach (System.Windows.Forms.Control child in todo.Pop().Controls)
+                {
+                    if (child is Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel.YapProgressBarAndLabelUC)
+                        bars.Add(child.Controls.OfType<System.Windows.Forms.ProgressBar>().Single());
+                    todo.Push(child);
+                }
+            form.Dispose();
+            Assert.Equal(2, bars.Count);
+            Assert.All(bars, b => Assert.Equal(b.Maximum, b.Value));
         }
     }
 

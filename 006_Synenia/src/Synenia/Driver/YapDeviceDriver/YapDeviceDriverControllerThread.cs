@@ -119,7 +119,9 @@ namespace Synenia.Driver.YapDeviceDriver
         }
 
         /// <summary>
-        /// Ustawienie paska postępu urządzenia z wątku urządzenia (przez wątek okna).
+        /// Ustawienie paska postępu urządzenia z wątku urządzenia (przez wątek okna). Właściwości
+        /// kontrolki nie przechodzą do jej paska (LabelInfo zeruje go na 0..100), więc procent
+        /// trafia wprost do progressBarProcess, po opisie.
         /// </summary>
         private void UstawPasek(Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel.YapProgressBarAndLabelUC Pasek, string Info, int Procent)
         {
@@ -129,7 +131,7 @@ namespace Synenia.Driver.YapDeviceDriver
             Pasek.BeginInvoke((MethodInvoker)delegate
             {
                 Pasek.LabelInfo = Info;
-                Pasek.Value = Pasek.Minimum + (Pasek.Maximum - Pasek.Minimum) * Procent / 100;
+                Pasek.progressBarProcess.Value = Procent;
             });
         }
     }
