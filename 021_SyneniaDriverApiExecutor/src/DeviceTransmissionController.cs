@@ -178,7 +178,7 @@ namespace Synenia.Driver.Api.Executor
         /// </summary>
         protected internal void DownloadSpecification(IDevice device)
         {
-            // Only devices that implement IHasSpecifications are asked for their specification,
+            // Only devices that implement IDeviceWithSpecifications are asked for their specification,
             // and only when Config enables it. In a dry run the step is logged but no connection
             // is made.
             var deviceWithSpecifications = device as IDeviceWithSpecifications;

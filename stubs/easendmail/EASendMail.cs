@@ -8,11 +8,7 @@ namespace EASendMail
     /// <summary>How the client secures the SMTP connection.</summary>
     public enum SmtpConnectType
     {
-        ConnectNormal = 0,
-        ConnectSSLAuto = 1,
-        ConnectSTARTTLS = 2,
-        ConnectDirectSSL = 3,
-        ConnectTryTLS = 4
+        ConnectSSLAuto = 1
     }
 
     /// <summary>One message. The constructor takes the licence code of the original library (not used).</summary>
@@ -49,12 +45,11 @@ namespace EASendMail
         public void SendMail(SmtpServer server, SmtpMail mail)
         {
             // SSLAuto: use TLS (STARTTLS) when the server offers it, else plain.
-            bool tls = server.ConnectType == SmtpConnectType.ConnectSTARTTLS || server.ConnectType == SmtpConnectType.ConnectDirectSSL;
             try
             {
-                Send(server, mail, tls || server.ConnectType == SmtpConnectType.ConnectSSLAuto || server.ConnectType == SmtpConnectType.ConnectTryTLS);
+                Send(server, mail, true);
             }
-            catch (System.Net.Mail.SmtpException) when (!tls && server.ConnectType != SmtpConnectType.ConnectNormal)
+            catch (System.Net.Mail.SmtpException)
             {
                 Send(server, mail, false);
             }

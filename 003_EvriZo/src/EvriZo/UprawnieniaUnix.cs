@@ -16,16 +16,18 @@ namespace EvriZo
             get { return Environment.OSVersion.Platform == PlatformID.Unix || Environment.OSVersion.Platform == PlatformID.MacOSX; }
         }
 
+        private const uint Wszystkim = 511; // 0777
+
         [DllImport("libc", SetLastError = true)]
         private static extern int chmod(string path, uint mode);
 
         /// <summary>0 when every entry got the mode, -1 when one could not be changed.</summary>
         public static int Pelne(string path)
         {
-            int res = chmod(path, Convert.ToUInt32("777", 8)) == 0 ? 0 : -1;
+            int res = chmod(path, Wszystkim) == 0 ? 0 : -1;
             if (Directory.Exists(path))
                 foreach (string entry in Directory.GetFileSystemEntries(path, "*", SearchOption.AllDirectories))
-                    if (chmod(entry, Convert.ToUInt32("777", 8)) != 0) res = -1;
+                    if (chmod(entry, Wszystkim) != 0) res = -1;
             return res;
         }
     }

@@ -1,9 +1,5 @@
 using System;
-using System.IO;
-using System.Text;
 using System.Web.Services.Protocols;
-using System.Xml;
-using System.Xml.Serialization;
 
 namespace Payback_Procedury
 {
@@ -11,22 +7,12 @@ namespace Payback_Procedury
     {
         public static object XMLDeserializacja(Type typ, string xml)
         {
-            XmlSerializer serializer = new XmlSerializer(typ);
-            using (StringReader reader = new StringReader(xml))
-            {
-                return serializer.Deserialize(reader);
-            }
+            return EvriZo.KEX.KexProcedury.XMLDoObiektu(xml, typ);
         }
 
         public static string XMLSerializacja(Type typ, object obiekt)
         {
-            XmlSerializer serializer = new XmlSerializer(typ);
-            StringBuilder sb = new StringBuilder();
-            using (XmlWriter writer = XmlWriter.Create(sb, new XmlWriterSettings { Indent = true }))
-            {
-                serializer.Serialize(writer, obiekt);
-            }
-            return sb.ToString();
+            return EvriZo.GService.GeisService.ObiektDoXml2(typ, obiekt, false);
         }
 
         /// <summary>

@@ -23,16 +23,12 @@ namespace PlayListReports
         private YapLogController logController;
         private string logCategory;
         private YapDataFileTypes fileType;
-        private List<string> errorsList;
-        private YapArgs driverArgs;
 
         public PlayListReportReader(YapLogController log, string LogCategory, YapDataFileTypes type, List<string> errList, YapArgs driver_args)
         {
             this.logController = log;
             this.logCategory = LogCategory;
             this.fileType = type;
-            this.errorsList = errList;
-            this.driverArgs = driver_args;
         }
 
         public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)

@@ -22,16 +22,12 @@ namespace ReceiptReports
         private YapLogController logController;
         private string logCategory;
         private YapDataFileTypes fileType;
-        private List<string> errorsList;
-        private YapArgs driverArgs;
 
         public ReceiptReportReader(YapLogController log, string LogCategory, YapDataFileTypes type, List<string> errList, YapArgs driver_args)
         {
             this.logController = log;
             this.logCategory = LogCategory;
             this.fileType = type;
-            this.errorsList = errList;
-            this.driverArgs = driver_args;
         }
 
         public void Read(Hashtable dataListIn, IYapDataObjectFile dataOut)

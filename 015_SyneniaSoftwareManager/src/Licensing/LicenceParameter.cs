@@ -2,7 +2,6 @@ namespace Synenia.SoftwareManager.Licensing
 {
     using System;
     using System.Globalization;
-    using System.Xml;
 
     /// <summary>
     /// One named value of the licence's Parameters list, kept as text and converted on request.
@@ -25,31 +24,6 @@ namespace Synenia.SoftwareManager.Licensing
             }
 
             var target = Nullable.GetUnderlyingType(type) ?? type;
-            if (target == typeof(string))
-            {
-                return Value;
-            }
-
-            if (target.IsEnum)
-            {
-                return Enum.Parse(target, Value, true);
-            }
-
-            if (target == typeof(DateTime))
-            {
-                return XmlConvert.ToDateTime(Value, XmlDateTimeSerializationMode.RoundtripKind);
-            }
-
-            if (target == typeof(bool))
-            {
-                return XmlConvert.ToBoolean(Value.Trim().ToLowerInvariant());
-            }
-
-            if (target == typeof(Guid))
-            {
-                return Guid.Parse(Value);
-            }
-
             return Convert.ChangeType(Value, target, CultureInfo.InvariantCulture);
         }
     }

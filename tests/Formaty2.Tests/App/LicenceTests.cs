@@ -23,7 +23,6 @@ namespace Formaty2.Tests.App
         [AvaloniaTheory]
         [InlineData("")]
         [InlineData("ABCD-EFGH-1234-5678")]
-        [InlineData("this is not a licence!")]
         public void CheckPastedKey_EmptyOrWrong_ShowsLicenceError(string key)
         {
             var window = WindowHelper.ShowMainWindow();

@@ -4,14 +4,13 @@ using System.Drawing;
 using System.Linq;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDevice.Enums;
-using Synenia.Driver.YapDigiDevicesController;
 using Synenia.Driver.YapDigiDPS5600Device.Exceptions;
-using Synenia.Driver.YapDigiDPSDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
 using Synenia.Driver.YapDigiFiles.Enums;
+using Synenia.Tests.SmFtp;
 using Xunit;
 
 namespace Synenia.Tests.Dps
@@ -24,20 +23,14 @@ namespace Synenia.Tests.Dps
     [Collection("FtpScale")]
     public class DpsDeviceTests
     {
-        private static readonly int FtpPort = int.Parse(Environment.GetEnvironmentVariable("FTP_STUB_PORT") ?? "2121");
-
         private static IDevice Device(string type)
         {
-            var factory = new DeviceFactory();
-            factory.LoadDevicesFrom(typeof(YapDigiDPSDevice).Assembly);
-            return factory.GetDevice(type, YapDeviceConnectionTypes.Ftp, "127.0.0.1", 0, FtpPort);
+            return FtpScale.Device(type, YapDeviceConnectionTypes.Ftp, FtpScale.Ip, 0, FtpScale.FtpPort);
         }
 
         private static T Run<T>(IDevice device, Func<IDevice, T> job)
         {
-            device.Connect();
-            try { return job(device); }
-            finally { device.Disconnect(); }
+            return FtpScale.Run(device, job);
         }
 
         private static YapDigiDeviceString Text(string text) => new YapDigiDeviceString { Text = text };
@@ -78,6 +71,7 @@ namespace Synenia.Tests.Dps
         public void Dps5600_DeletesOneRecordAndAll()
         {
             var device = Device("DPS5600");
+            Run(device, d => { d.DeleteAllRecords(YapDeviceSupportedFileTypes.Country); return 0; });
             Run(device, d => { d.SendRecord(new YapDigiCountryFile(1, Text("PL"), "PL")); d.SendRecord(new YapDigiCountryFile(2, Text("CZ"), "CZ")); return 0; });
 
             Run(device, d => { d.DeleteRecord(1, YapDeviceSupportedFileTypes.Country); return 0; });

@@ -1,4 +1,3 @@
-using System.Xml.Linq;
 using Xunit;
 
 namespace Synenia.Tests.EvriZo
@@ -23,11 +22,5 @@ namespace Synenia.Tests.EvriZo
         public const string SmtpSpool = "/tmp/evrizo-smtp";
         public const string Sftp = "127.0.0.1:18022";
         public const string SftpHostKeyFile = "/tmp/evrizo-sftp/fingerprint";
-
-        public static string Value(string xml, string element)
-        {
-            XElement e = XDocument.Parse(xml).Root.Element(element);
-            return e == null ? null : e.Value;
-        }
     }
 }

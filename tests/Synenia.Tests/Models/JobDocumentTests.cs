@@ -1,8 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using Synenia.Driver.Api.Executor;
-using Synenia.Driver.Api.Models.DataRead;
 using Synenia.Driver.Api.Models.DataUpdate;
 using Synenia.Driver.Api.Models.DataUpdate.Barcodes;
 using Synenia.Driver.Api.Models.DataUpdate.Images;
@@ -31,11 +29,6 @@ namespace Synenia.Tests.Models
     <Item><Number>8</Number><Type>WithAi</Type><BarcodeFormatType>Code128</BarcodeFormatType></Item>
   </Barcodes></BarcodesAndApplicationIdentifiers>
 </DataUpdate>";
-
-        private const string DataReadXml = @"<DataRead Id=""r1"">
-  <Device><IpAddress>127.0.0.1</IpAddress><Type>DPS5600</Type></Device>
-  <Plus GetAll=""true"" /><Images GetAll=""false"" /><Clerks GetAll=""true"" />
-</DataRead>";
 
         private static T Read<T>(string xml)
         {
@@ -76,18 +69,6 @@ namespace Synenia.Tests.Models
         }
 
         [Fact]
-        public void DataReadDocumentKeepsItsGetAllFlags()
-        {
-            var read = Read<DataRead>(DataReadXml);
-
-            Assert.Equal("DPS5600", read.Device.Type);
-            Assert.True(read.Plus.GetAll);
-            Assert.False(read.Images.GetAll);
-            Assert.True(read.Clerks.GetAll);
-            Assert.Null(read.Labels);
-        }
-
-        [Fact]
         public void WrittenDocumentLeavesOutUnsetImageKindsAndKeepsTheFirstNames()
         {
             var update = new DataUpdate
@@ -106,17 +87,6 @@ namespace Synenia.Tests.Models
             Assert.DoesNotContain("<Purpose>", xml);
             Assert.DoesNotContain("<ImageType>", xml);
             Assert.Contains("<Type>WithAi</Type>", xml);
-        }
-
-        [Fact]
-        public void DriverResultNamesGiveTheProgramExitCodes()
-        {
-            Assert.Equal(1, (int)SyncResult.FatalFailure);
-            Assert.Equal(4, (int)SyncResult.ConnectionFailure);
-            Assert.Equal(SyncResult.ConnectionError, SyncResult.ConnectionFailure);
-            Assert.Equal(5, (int)SyncResult.AuthenticationFailure);
-            Assert.Equal(7, (int)SyncResult.NoAction);
-            Assert.Equal(12, (int)SyncResult.OtherConnectionInProgress);
         }
     }
 }

@@ -23,19 +23,19 @@ namespace Synenia.Tests.QuaraNor
     {
         private const string Creek = "<pb_creek_host>127.0.0.1</pb_creek_host><pb_creek_port>{0}</pb_creek_port>";
 
-        private static BrateVel Create(string tid, string access)
+        internal static BrateVel Create(string tid, string access, string ws = "<ws_disable>true</ws_disable>")
         {
             NativeBridge.Load();
             string dir = Path.Combine(Path.GetTempPath(), "bratevel-" + tid);
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);   // a new terminal day
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);   // a new terminal day (and certificate)
             Directory.CreateDirectory(dir);
-            string config = $"<config><files_path>{dir}</files_path>{access}<ws_disable>true</ws_disable></config>";
+            string config = $"<config><files_path>{dir}</files_path>{access}{ws}</config>";
             var pb = new BrateVel(new ConfigurationBatch(new MemoryStream(Encoding.UTF8.GetBytes(config))));
             pb.Initialization(tid, 12);
             return pb;
         }
 
-        private static T Take<T>(BlockingCollection<T> events)
+        internal static T Take<T>(BlockingCollection<T> events)
         {
             Assert.True(events.TryTake(out T item, 30000), "no answer from the terminal");
             return item;

@@ -1,9 +1,7 @@
 using System;
-using System.IO;
-using System.Text;
+using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using QuaraNor;
-using Synenia.Tests.PePTerminal;
 using Xunit;
 
 namespace Synenia.Tests.QuaraNor
@@ -20,16 +18,10 @@ namespace Synenia.Tests.QuaraNor
 
         internal static BrateVel Create(string tid, string coupons = Ws + "coupons")
         {
-            NativeBridge.Load();
-            string dir = Path.Combine(Path.GetTempPath(), "bratevel-" + tid);
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);   // a new terminal: its certificate comes from the server
-            Directory.CreateDirectory(dir);
-            string config = $@"<config><files_path>{dir}</files_path><pb_config>interface=ETH comm_port=5010 broadcast_port=5000</pb_config>
-                <ws_disable>false</ws_disable><app_main_ws_address>{Ws}certissue</app_main_ws_address><app_coupon_ws_address>{coupons}</app_coupon_ws_address>
-                <app_loyalty_ws_address>{Ws}loyalty</app_loyalty_ws_address><app_evoucher_ws_address>{Ws}evoucher</app_evoucher_ws_address></config>";
-            var pb = new BrateVel(new ConfigurationBatch(new MemoryStream(Encoding.UTF8.GetBytes(config))));
-            pb.Initialization(tid, 12);
-            return pb;
+            // the terminal's certificate comes from the certificate-issue service
+            return BrateVelPosTests.Create(tid, "<pb_config>interface=ETH comm_port=5010 broadcast_port=5000</pb_config>",
+                $@"<ws_disable>false</ws_disable><app_main_ws_address>{Ws}certissue</app_main_ws_address><app_coupon_ws_address>{coupons}</app_coupon_ws_address>
+                <app_loyalty_ws_address>{Ws}loyalty</app_loyalty_ws_address><app_evoucher_ws_address>{Ws}evoucher</app_evoucher_ws_address>");
         }
 
         private static T Wait<T>(TaskCompletionSource<T> tcs)
@@ -95,28 +87,16 @@ namespace Synenia.Tests.QuaraNor
             using (var pb = Create("Q7000001"))
             {
                 var app = pb.CreateEVoucherApp();
-                var events = new BlockingQueue();
-                app.TrxEndEvent += (s, d) => events.Add(s, d);
+                var events = new BlockingCollection<Tuple<TRX_STATUS, global::QuaraNor.EVoucher.EVAPP_TRXEND?>>();
+                app.TrxEndEvent += (s, d) => events.Add(Tuple.Create(s, d));
                 app.IssueVoucher("5900000000017", PAYMENT_METHOD.CASH);
-                Assert.Equal(TRX_STATUS.OK_WAIT_FOR_CONFIRM, events.Take().Item1);
+                Assert.Equal(TRX_STATUS.OK_WAIT_FOR_CONFIRM, BrateVelPosTests.Take(events).Item1);
 
                 app.ConfirmTransaction();
-                var voucher = events.Take();
+                var voucher = BrateVelPosTests.Take(events);
                 Assert.Equal(TRX_STATUS.OK, voucher.Item1);
                 Assert.Equal(2000, voucher.Item2.Value.amount);
                 Assert.Matches("^[0-9]{14}$", voucher.Item2.Value.charge_code);
-            }
-        }
-
-        private class BlockingQueue
-        {
-            private readonly System.Collections.Concurrent.BlockingCollection<Tuple<TRX_STATUS, global::QuaraNor.EVoucher.EVAPP_TRXEND?>> q =
-                new System.Collections.Concurrent.BlockingCollection<Tuple<TRX_STATUS, global::QuaraNor.EVoucher.EVAPP_TRXEND?>>();
-            public void Add(TRX_STATUS s, global::QuaraNor.EVoucher.EVAPP_TRXEND? d) { q.Add(Tuple.Create(s, d)); }
-            public Tuple<TRX_STATUS, global::QuaraNor.EVoucher.EVAPP_TRXEND?> Take()
-            {
-                Assert.True(q.TryTake(out var item, 30000), "no answer from the service");
-                return item;
             }
         }
     }

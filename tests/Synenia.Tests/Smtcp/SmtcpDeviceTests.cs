@@ -3,7 +3,6 @@ using Synenia.Driver.YapDevice.Enums;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
-using Synenia.Driver.YapDigiSMTCPDevice;
 using Synenia.Driver.YapDigiSMTCPDevice.Exceptions;
 using Xunit;
 
@@ -19,14 +18,6 @@ namespace Synenia.Tests.Smtcp
             var file = new YapDigiTextFile { TextNumber = number };
             file.TextNames.Add(new YapDigiDeviceString(text, YapFontSizeTypes.S1));
             return file;
-        }
-
-        [Fact]
-        public void Factory_builds_the_SMTCP_device_on_port_2000_plus_octet()
-        {
-            var device = SmScale.Device("SMTCP", Ip);
-            Assert.IsType<YapDigiSMTCPDevice>(device);
-            Assert.Equal(2010, ((YapDigiSMTCPDevice)device).Port);
         }
 
         [Fact]

@@ -10,8 +10,6 @@ namespace EvriZo.KEX
     /// </summary>
     public static class KexProcedury
     {
-        public const string INNER_EXCEPT = "=== Inner Exception ===";
-
         /// <summary>
         /// Deserializes an XML document into an object of the given type.
         /// </summary>
@@ -38,14 +36,7 @@ namespace EvriZo.KEX
         /// </summary>
         public static string ParseException(Exception ex)
         {
-            string result = ex is KexSvcWrapperException ? "[" + (ex as KexSvcWrapperException).ErrNumber.ToString() + "]" + ex.Message : ex.Message;
-            Exception iex = ex;
-            while (iex.InnerException != null)
-            {
-                result += Environment.NewLine + INNER_EXCEPT + Environment.NewLine + iex.InnerException.Message;
-                iex = iex.InnerException;
-            }
-            return result;
+            return EvriZo.GService.GServiceProcedury.ParseException(ex);
         }
 
         /// <summary>

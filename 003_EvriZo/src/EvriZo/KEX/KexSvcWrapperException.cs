@@ -3,17 +3,12 @@ using System;
 namespace EvriZo.KEX
 {
     /// <summary>
-    /// Error of the KEX wrapper carrying the number Kex_WS_WykonajMetode returns (same shape as
-    /// GSvcWrapperException).
+    /// Error of the KEX wrapper carrying the number Kex_WS_WykonajMetode returns (a
+    /// GSvcWrapperException, so its text is built as GService's).
     /// </summary>
-    public class KexSvcWrapperException : System.ApplicationException
+    public class KexSvcWrapperException : EvriZo.GService.GSvcWrapperException
     {
-        private int __ErrNumber;
-        public KexSvcWrapperException() { }
-        public KexSvcWrapperException(string message) : base(message) { }
-        public KexSvcWrapperException(string message, System.Exception innerEx) : base(message, innerEx) { }
-        public KexSvcWrapperException(string message, int ErrNumber) : base(message) { __ErrNumber = ErrNumber; }
-        public int ErrNumber { get { return __ErrNumber; } set { __ErrNumber = value; } }
-        public KexSvcWrapperException(string message, int ErrNumber, System.Exception innerEx) : base(message, innerEx) { __ErrNumber = ErrNumber; }
+        public KexSvcWrapperException(string message, int ErrNumber) : base(message, ErrNumber) { }
+        public KexSvcWrapperException(string message, int ErrNumber, System.Exception innerEx) : base(message, ErrNumber, innerEx) { }
     }
 }

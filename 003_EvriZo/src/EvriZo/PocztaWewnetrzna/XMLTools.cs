@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Text;
-using System.Xml.Serialization;
 
 namespace EvriZo.PocztaWewnetrzna
 {
@@ -10,12 +7,7 @@ namespace EvriZo.PocztaWewnetrzna
         /// <summary>Serializes an object to XML text.</summary>
         public static string OBJToXml(Type typ, object obiekt)
         {
-            XmlSerializer serializer = new XmlSerializer(typ);
-            using (StringWriter writer = new StringWriter())
-            {
-                serializer.Serialize(writer, obiekt);
-                return writer.ToString();
-            }
+            return GService.GeisService.ObiektDoXml2(typ, obiekt, false);
         }
     }
 }

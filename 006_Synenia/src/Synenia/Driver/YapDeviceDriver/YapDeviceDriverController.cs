@@ -238,8 +238,8 @@ namespace Synenia.Driver.YapDeviceDriver
             foreach (string nazwa in Enum.GetNames(typeof(Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes)))
             {
                 Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes objekt = (Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes)Enum.Parse(typeof(Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes), nazwa);
-                // None is left out of the command and data-file tables; every other member is
-                // written under its numeric value.
+                // Unknown (None for data files) is left out of the command and data-file tables;
+                // every other member is written under its numeric value.
                 if (objekt != Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Unknown)
                 {
                     Lista.Add((int)objekt, objekt.ToString());

@@ -17,9 +17,6 @@ namespace Synenia.YapTools.SystemWindows
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void Restart(int Czas, string Opis)
         {
-            // Restart tylko w systemie Windows; poza nim (Mono/Linux) nic nie jest uruchamiane.
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                return;
             string Komentarz = "\"" + (Opis ?? "").Replace("\"", "") + "\"";
             if (Environment.OSVersion.Version.Major == 6) // Restart dla Windows Vista lub nowszego
             {

@@ -3,10 +3,9 @@ using Synenia.SoftwareManager.Licensing;
 namespace Synenia.Net.Core.Licensing
 {
     /// <summary>
-    /// The Formaty2 licence: an ILicence with the number of devices it allows.
+    /// The Formaty2 licence type the licence manager is created for.
     /// </summary>
     public interface IFormaty2Licence : ILicence
     {
-        int NumberOfDevices { get; }
     }
 }

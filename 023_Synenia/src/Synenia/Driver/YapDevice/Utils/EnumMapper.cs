@@ -4,7 +4,7 @@ namespace Synenia.Driver.YapDevice.Utils
 {
     /// <summary>
     /// Two-way map between a general enum and a device enum. A subclass gives one direction;
-    /// the other is its inverse (the first key wins where several keys share a value). Values
+    /// the other is its inverse, built once (the first key wins where several keys share a value). Values
     /// missing from the map give the default of that direction.
     /// </summary>
     public abstract class EnumMapper<TFrom, TTo>
@@ -13,9 +13,13 @@ namespace Synenia.Driver.YapDevice.Utils
 
         public abstract TFrom ReverseDefaultValue { get; }
 
-        protected virtual Dictionary<TFrom, TTo> ForwardMapping => Invert(ReverseMapping);
+        private Dictionary<TFrom, TTo> _forward;
 
-        protected virtual Dictionary<TTo, TFrom> ReverseMapping => Invert(ForwardMapping);
+        private Dictionary<TTo, TFrom> _reverse;
+
+        protected virtual Dictionary<TFrom, TTo> ForwardMapping => _forward ?? (_forward = Invert(ReverseMapping));
+
+        protected virtual Dictionary<TTo, TFrom> ReverseMapping => _reverse ?? (_reverse = Invert(ForwardMapping));
 
         public virtual TTo Map(TFrom value)
         {
