@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using Synenia.Driver.Api.Models.DataRead;
 using Synenia.Driver.Api.Models.DataUpdate;
 using Synenia.Driver.Api.Models.DataUpdate.Barcodes;
 using Synenia.Driver.Api.Models.DataUpdate.Images;
@@ -29,6 +30,11 @@ namespace Synenia.Tests.Models
     <Item><Number>8</Number><Type>WithAi</Type><BarcodeFormatType>Code128</BarcodeFormatType></Item>
   </Barcodes></BarcodesAndApplicationIdentifiers>
 </DataUpdate>";
+
+        private const string DataReadXml = @"<DataRead Id=""r1"">
+  <Device><IpAddress>127.0.0.1</IpAddress><Type>DPS5600</Type></Device>
+  <Plus GetAll=""true"" /><Images GetAll=""false"" /><Clerks GetAll=""true"" />
+</DataRead>";
 
         private static T Read<T>(string xml)
         {
@@ -66,6 +72,18 @@ namespace Synenia.Tests.Models
             Assert.Equal(DataUpdateBarcodeType.GS1, barcodes[1].Type);
             Assert.Equal(DataUpdateBarcodeFormatType.C128, barcodes[1].BarcodeFormatType);
             Assert.True(update.IsNotEmpty);
+        }
+
+        [Fact]
+        public void DataReadDocumentKeepsItsGetAllFlags()
+        {
+            var read = Read<DataRead>(DataReadXml);
+
+            Assert.Equal("DPS5600", read.Device.Type);
+            Assert.True(read.Plus.GetAll);
+            Assert.False(read.Images.GetAll);
+            Assert.True(read.Clerks.GetAll);
+            Assert.Null(read.Labels);
         }
 
         [Fact]
