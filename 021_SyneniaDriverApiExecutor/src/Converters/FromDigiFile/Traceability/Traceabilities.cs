@@ -216,6 +216,11 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile.Traceability
             new_one.Number = source.SlaughterhouseNumber;
             new_one.Name = source.SlaughterhouseName.FromDigiString();
 
+            if (source.LinkedSlaughterhouseCountry != 0)
+            {
+                new_one.LinkedCountry = source.LinkedSlaughterhouseCountry;
+            }
+
             return new_one;
         }
     }
