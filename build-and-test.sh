@@ -7,7 +7,7 @@ export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1 MONO_IOMAP=all
 out=.ci/out; rm -rf "$out"; mkdir -p "$out"
 
 need=()
-for p in mono-complete xvfb xauth libgdiplus python3-pyftpdlib openssh-server openssl gcc; do
+for p in mono-complete xvfb xauth libgdiplus libgtk-3-0 python3-pyftpdlib openssh-server openssl gcc; do
   dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
 done
 if [ ${#need[@]} -gt 0 ]; then

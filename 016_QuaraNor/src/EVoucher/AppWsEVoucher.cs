@@ -96,10 +96,9 @@ namespace QuaraNor.EVoucher
         {
             this.identity.login = this.bratevel.operator_code ?? -1;
             Guid trx_uuid = Guid.Empty;
-            // Exactly one payment method must be given. CASH is 0, so HasFlag(CASH) is always
-            // true; only a value without CARD passes the check. CARD|CASH equals CARD and is
-            // rejected too.
-            if (allowed_payment_type.HasFlag(PAYMENT_METHOD.CARD) == allowed_payment_type.HasFlag(PAYMENT_METHOD.CASH))
+            // Exactly one payment method must be given: CASH (0) or CARD alone. CASH is 0, so
+            // CARD|CASH equals CARD.
+            if (allowed_payment_type != PAYMENT_METHOD.CASH && allowed_payment_type != PAYMENT_METHOD.CARD)
                 throw new Exception("Nieprawidłowa kombinacja argumentu allowed_payment_type");
 
             // Only a FINALIZE state is cancelled and restarted here. Any other returned state

@@ -83,12 +83,14 @@ namespace Synenia.Tests.EvriZo
         {
             string pack = Order("ORD-LABEL");
             string pdf = Path.Combine(Path.GetTempPath(), "evrizo-label-" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(pdf, new string('X', 2000)); // a longer file already there is replaced
             Call(Request(2, new XElement("GetLabel", Header(), new XElement("RequestObject", new XElement("Format", "PDF"),
                 new XElement("PackNumbers", new XElement("string", pack)))),
                 new XElement("PDFFileName", pdf)));
             string text = File.ReadAllText(pdf);
             File.Delete(pdf);
             Assert.StartsWith("%PDF", text);
+            Assert.EndsWith("%%EOF\n", text);
             Assert.Contains(pack + " ORD-LABEL Praha", text);
         }
 
@@ -97,10 +99,12 @@ namespace Synenia.Tests.EvriZo
         {
             string pack = Order("ORD-LIST");
             string pdf = Path.Combine(Path.GetTempPath(), "evrizo-list-" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(pdf, new string('X', 2000));
             Call(Request(3, new XElement("GetPickupList", Header(), new XElement("RequestObject", new XElement("PickUpDate", Day.ToString("s")))),
                 new XElement("PDFFileName", pdf)));
             string text = File.ReadAllText(pdf);
             File.Delete(pdf);
+            Assert.EndsWith("%%EOF\n", text);
             Assert.Contains(pack, text);
         }
 

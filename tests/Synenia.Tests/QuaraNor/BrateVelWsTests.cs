@@ -89,14 +89,20 @@ namespace Synenia.Tests.QuaraNor
                 var app = pb.CreateEVoucherApp();
                 var events = new BlockingCollection<Tuple<TRX_STATUS, global::QuaraNor.EVoucher.EVAPP_TRXEND?>>();
                 app.TrxEndEvent += (s, d) => events.Add(Tuple.Create(s, d));
-                app.IssueVoucher("5900000000017", PAYMENT_METHOD.CASH);
-                Assert.Equal(TRX_STATUS.OK_WAIT_FOR_CONFIRM, BrateVelPosTests.Take(events).Item1);
+                foreach (PAYMENT_METHOD method in new[] { PAYMENT_METHOD.CASH, PAYMENT_METHOD.CARD })
+                {
+                    app.IssueVoucher("5900000000017", method);
+                    Assert.Equal(TRX_STATUS.OK_WAIT_FOR_CONFIRM, BrateVelPosTests.Take(events).Item1);
 
-                app.ConfirmTransaction();
-                var voucher = BrateVelPosTests.Take(events);
-                Assert.Equal(TRX_STATUS.OK, voucher.Item1);
-                Assert.Equal(2000, voucher.Item2.Value.amount);
-                Assert.Matches("^[0-9]{14}$", voucher.Item2.Value.charge_code);
+                    app.ConfirmTransaction();
+                    var voucher = BrateVelPosTests.Take(events);
+                    Assert.Equal(TRX_STATUS.OK, voucher.Item1);
+                    Assert.Equal(method, voucher.Item2.Value.pay_method);
+                    Assert.Equal(2000, voucher.Item2.Value.amount);
+                    Assert.Matches("^[0-9]{14}$", voucher.Item2.Value.charge_code);
+                }
+                // anything but one method alone is refused before the service is asked
+                Assert.Throws<Exception>(() => app.IssueVoucher("5900000000017", PAYMENT_METHOD.CARD | (PAYMENT_METHOD)2));
             }
         }
     }

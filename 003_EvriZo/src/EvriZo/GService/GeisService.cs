@@ -228,7 +228,7 @@ namespace EvriZo.GService
                 // first LabelData entry is written to the file.
                 if (resp.GetLabelResponse.ResponseObject != null)
                 {
-                    using (BinaryWriter pdfWriter = new BinaryWriter(File.Open(req.PDFFileName, FileMode.OpenOrCreate))) // Plik etykiety
+                    using (BinaryWriter pdfWriter = new BinaryWriter(File.Open(req.PDFFileName, FileMode.Create))) // Plik etykiety
                     {
                         pdfWriter.Write(resp.GetLabelResponse.ResponseObject.LabelData[0].Data);
                         pdfWriter.Flush();
@@ -259,7 +259,7 @@ namespace EvriZo.GService
                 // code and message.
                 if (resp.GetPickupListResponse.ResponseObject != null)
                 {
-                    using (BinaryWriter pdfWriter = new BinaryWriter(File.Open(req.PDFFileName, FileMode.OpenOrCreate))) // Plik listu przewozowego
+                    using (BinaryWriter pdfWriter = new BinaryWriter(File.Open(req.PDFFileName, FileMode.Create))) // Plik listu przewozowego
                     {
                         pdfWriter.Write(resp.GetPickupListResponse.ResponseObject.PickupListData);
                         pdfWriter.Flush();
