@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Synenia.Driver.YapDataInterface.DataObjects;
-using Synenia.Driver.YapDigiDevice.YapDigiAppConst;
 using Synenia.Driver.YapDigiFiles;
-using Synenia.Driver.YapLog;
 using Synenia.Driver.YapMainDevicesController;
-using Synenia.Driver.YapTools.Common;
 
 namespace Synenia.Driver.TextFontFilesAlt
 {
