@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
 using Synenia.YapLog;
 using Synenia.YapTools;
-using Synenia.Driver.YapDataInterface.DataObjects;
-using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Raporty;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Raporty.Items;
 using Synenia.Driver.YapDataInterface.Enums;
@@ -18,50 +13,25 @@ namespace PlayListReports
     /// Turns the playlist log records read from a device into the YapNET playlist log report
     /// (ReportData of the exchange file).
     /// </summary>
-    internal class PlayListReportReader : IYapRTPlayListController
+    internal class PlayListReportReader : Reports.ReportReader<YapDigiPlaylistLogFile, YapNETRTPlayListLogFile>, IYapRTPlayListController
     {
-        private YapLogController logController;
-        private string logCategory;
-        private YapDataFileTypes fileType;
-
         public PlayListReportReader(YapLogController log, string LogCategory, YapDataFileTypes type, List<string> errList, YapArgs driver_args)
+            : base(log, LogCategory, type, "Raport listy odtwarzania odczytany.")
         {
-            this.logController = log;
-            this.logCategory = LogCategory;
-            this.fileType = type;
         }
 
-        public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
+        protected override void AddItem(YapNETRTPlayListLogFile raport, YapDigiPlaylistLogFile rekord)
         {
-            if (this.fileType != YapDataFileTypes.YapNET)
-            {
-                throw new Exception("Nieznany typ obiektu: " + this.fileType.ToString() + ".");
-            }
-
-            YapNETRTPlayListLogFile raport = new YapNETRTPlayListLogFile();
-            foreach (object lista in DataListIn.Values)
-            {
-                foreach (YapDigiAbstractFile plik in (List<YapDigiAbstractFile>)lista)
-                {
-                    YapDigiPlaylistLogFile rekord = plik as YapDigiPlaylistLogFile;
-                    if (rekord == null)
-                        continue;
-
-                    YapNetRTPlayListItemLogFileItem pozycja = new YapNetRTPlayListItemLogFileItem();
-                    pozycja.Count = rekord.Count;
-                    pozycja.Duration = rekord.Duration;
-                    pozycja.FileName = rekord.FileName;
-                    pozycja.LogDateTime = rekord.LogDateTime;
-                    pozycja.LogNumber = rekord.LogNumber;
-                    pozycja.Result = rekord.Result;
-                    pozycja.ScaleNumber = rekord.ScaleNumber;
-                    pozycja.Screen = rekord.Screen;
-                    raport.Items.Add(pozycja);
-                }
-            }
-
-            ((IYapNET_File)DataOut).ReportData = raport;
-            this.logController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this.logCategory, "", "", "Raport listy odtwarzania odczytany.");
+            YapNetRTPlayListItemLogFileItem pozycja = new YapNetRTPlayListItemLogFileItem();
+            pozycja.Count = rekord.Count;
+            pozycja.Duration = rekord.Duration;
+            pozycja.FileName = rekord.FileName;
+            pozycja.LogDateTime = rekord.LogDateTime;
+            pozycja.LogNumber = rekord.LogNumber;
+            pozycja.Result = rekord.Result;
+            pozycja.ScaleNumber = rekord.ScaleNumber;
+            pozycja.Screen = rekord.Screen;
+            raport.Items.Add(pozycja);
         }
     }
 }

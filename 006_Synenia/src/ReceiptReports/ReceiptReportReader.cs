@@ -1,11 +1,6 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
 using Synenia.YapLog;
 using Synenia.YapTools;
-using Synenia.Driver.YapDataInterface.DataObjects;
-using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Raporty;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Raporty.Items;
 using Synenia.Driver.YapDataInterface.Enums;
@@ -17,68 +12,43 @@ namespace ReceiptReports
     /// Turns the receipt buffer records read from a device into the YapNET receipt report
     /// (ReportData of the exchange file).
     /// </summary>
-    internal class ReceiptReportReader : Reports.IDataFileReader
+    internal class ReceiptReportReader : Reports.ReportReader<YapDigiRTReceiptBufferFile, YapNETRTReceiptBufferFile>
     {
-        private YapLogController logController;
-        private string logCategory;
-        private YapDataFileTypes fileType;
-
         public ReceiptReportReader(YapLogController log, string LogCategory, YapDataFileTypes type, List<string> errList, YapArgs driver_args)
+            : base(log, LogCategory, type, "Raport bufora paragonów odczytany.")
         {
-            this.logController = log;
-            this.logCategory = LogCategory;
-            this.fileType = type;
         }
 
-        public void Read(Hashtable dataListIn, IYapDataObjectFile dataOut)
+        protected override void AddItem(YapNETRTReceiptBufferFile raport, YapDigiRTReceiptBufferFile rekord)
         {
-            if (this.fileType != YapDataFileTypes.YapNET)
-            {
-                throw new Exception("Nieznany typ obiektu: " + this.fileType.ToString() + ".");
-            }
-
-            YapNETRTReceiptBufferFile raport = new YapNETRTReceiptBufferFile();
-            foreach (object lista in dataListIn.Values)
-            {
-                foreach (YapDigiAbstractFile plik in (List<YapDigiAbstractFile>)lista)
-                {
-                    YapDigiRTReceiptBufferFile rekord = plik as YapDigiRTReceiptBufferFile;
-                    if (rekord == null)
-                        continue;
-
-                    YapNETRTReceiptBufferFileItem pozycja = new YapNETRTReceiptBufferFileItem();
-                    pozycja.ActualPrice = rekord.ActualPrice;
-                    pozycja.ClerkNumber = rekord.ClerkNumber;
-                    pozycja.DepartmentNumber = rekord.DepartmentNumber;
-                    pozycja.EANData = rekord.EANData;
-                    pozycja.GroupTotalAmount = rekord.GroupTotalAmount;
-                    pozycja.IPAddress = rekord.IPAddress;
-                    pozycja.ItemPriceAfterTotalRounding = rekord.ItemPriceAfterTotalRounding;
-                    pozycja.ItemStatus = rekord.ItemStatus;
-                    pozycja.MainGroupNumber = rekord.MainGroupNumber;
-                    pozycja.NominalPrice = rekord.NominalPrice;
-                    pozycja.PluNumber = rekord.PluNumber;
-                    pozycja.PriceAfterDiscountAndTax = rekord.PriceAfterDiscountAndTax;
-                    pozycja.PriceAfterSubtotalDiscount = rekord.PriceAfterSubtotalDiscount;
-                    pozycja.PriceAfterUpOverride = rekord.PriceAfterUpOverride;
-                    pozycja.PrintingClerkNumber = rekord.PrintingClerkNumber;
-                    pozycja.Profit = rekord.Profit;
-                    pozycja.Quantity = rekord.Quantity;
-                    pozycja.ReceiptOrLabel = rekord.ReceiptOrLabel;
-                    pozycja.RecordNumber = rekord.RecordIndex;
-                    pozycja.ScaleNumber = rekord.ScaleNumber;
-                    pozycja.StoreNumber = rekord.StoreNumber;
-                    pozycja.UnitPrice = rekord.UnitPrice;
-                    pozycja.UnitPriceAfterDiscount = rekord.UnitPriceAfterDiscount;
-                    pozycja.UnitPriceDiscountAmount = rekord.UnitPriceDiscountAmount;
-                    pozycja.Weight = rekord.Weight;
-                    pozycja.TransactionDateTime = rekord.TransactionDateTime;
-                    raport.Items.Add(pozycja);
-                }
-            }
-
-            ((IYapNET_File)dataOut).ReportData = raport;
-            this.logController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this.logCategory, "", "", "Raport bufora paragonów odczytany.");
+            YapNETRTReceiptBufferFileItem pozycja = new YapNETRTReceiptBufferFileItem();
+            pozycja.ActualPrice = rekord.ActualPrice;
+            pozycja.ClerkNumber = rekord.ClerkNumber;
+            pozycja.DepartmentNumber = rekord.DepartmentNumber;
+            pozycja.EANData = rekord.EANData;
+            pozycja.GroupTotalAmount = rekord.GroupTotalAmount;
+            pozycja.IPAddress = rekord.IPAddress;
+            pozycja.ItemPriceAfterTotalRounding = rekord.ItemPriceAfterTotalRounding;
+            pozycja.ItemStatus = rekord.ItemStatus;
+            pozycja.MainGroupNumber = rekord.MainGroupNumber;
+            pozycja.NominalPrice = rekord.NominalPrice;
+            pozycja.PluNumber = rekord.PluNumber;
+            pozycja.PriceAfterDiscountAndTax = rekord.PriceAfterDiscountAndTax;
+            pozycja.PriceAfterSubtotalDiscount = rekord.PriceAfterSubtotalDiscount;
+            pozycja.PriceAfterUpOverride = rekord.PriceAfterUpOverride;
+            pozycja.PrintingClerkNumber = rekord.PrintingClerkNumber;
+            pozycja.Profit = rekord.Profit;
+            pozycja.Quantity = rekord.Quantity;
+            pozycja.ReceiptOrLabel = rekord.ReceiptOrLabel;
+            pozycja.RecordNumber = rekord.RecordIndex;
+            pozycja.ScaleNumber = rekord.ScaleNumber;
+            pozycja.StoreNumber = rekord.StoreNumber;
+            pozycja.UnitPrice = rekord.UnitPrice;
+            pozycja.UnitPriceAfterDiscount = rekord.UnitPriceAfterDiscount;
+            pozycja.UnitPriceDiscountAmount = rekord.UnitPriceDiscountAmount;
+            pozycja.Weight = rekord.Weight;
+            pozycja.TransactionDateTime = rekord.TransactionDateTime;
+            raport.Items.Add(pozycja);
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 using dcl = Synenia.Driver;
 using dcs = Synenia.Driver;
-using model = Synenia.Driver.YapDigiDPS3600Device;
+using YapDigiDPS3600LabelTypes = Synenia.Driver.YapDigiDPSDevice.Enums.YapDigiDPSLabelTypes;
 
 namespace Dps3600Jobs
 {
@@ -61,144 +61,144 @@ namespace Dps3600Jobs
         /// gives FL3 and F27 gives F27.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected dcs.YapDigiFiles.Enums.YapLabelTypes ConvertLabelType(model.Enums.YapDigiDPS3600LabelTypes o)
+        protected dcs.YapDigiFiles.Enums.YapLabelTypes ConvertLabelType(YapDigiDPS3600LabelTypes o)
         {
             // Each case returns immediately, so the order of the cases has no effect. A format
             // added to the scale's enum without a matching case here falls through to the default
             // below rather than failing to compile.
             switch (o)
             {
-                case model.Enums.YapDigiDPS3600LabelTypes.T1:
+                case YapDigiDPS3600LabelTypes.T1:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL1;
-                case model.Enums.YapDigiDPS3600LabelTypes.T2:
+                case YapDigiDPS3600LabelTypes.T2:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL2;
-                case model.Enums.YapDigiDPS3600LabelTypes.T3:
+                case YapDigiDPS3600LabelTypes.T3:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL3;
-                case model.Enums.YapDigiDPS3600LabelTypes.T4:
+                case YapDigiDPS3600LabelTypes.T4:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL4;
-                case model.Enums.YapDigiDPS3600LabelTypes.T5:
+                case YapDigiDPS3600LabelTypes.T5:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL5;
-                case model.Enums.YapDigiDPS3600LabelTypes.T6:
+                case YapDigiDPS3600LabelTypes.T6:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL6;
-                case model.Enums.YapDigiDPS3600LabelTypes.T7:
+                case YapDigiDPS3600LabelTypes.T7:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL7;
-                case model.Enums.YapDigiDPS3600LabelTypes.T8:
+                case YapDigiDPS3600LabelTypes.T8:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL8;
-                case model.Enums.YapDigiDPS3600LabelTypes.T9:
+                case YapDigiDPS3600LabelTypes.T9:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL9;
-                case model.Enums.YapDigiDPS3600LabelTypes.T10:
+                case YapDigiDPS3600LabelTypes.T10:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL10;
-                case model.Enums.YapDigiDPS3600LabelTypes.T11:
+                case YapDigiDPS3600LabelTypes.T11:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL11;
-                case model.Enums.YapDigiDPS3600LabelTypes.T12:
+                case YapDigiDPS3600LabelTypes.T12:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.FL12;
-                case model.Enums.YapDigiDPS3600LabelTypes.S:
+                case YapDigiDPS3600LabelTypes.S:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.S;
-                case model.Enums.YapDigiDPS3600LabelTypes.A:
+                case YapDigiDPS3600LabelTypes.A:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.A;
-                case model.Enums.YapDigiDPS3600LabelTypes.B:
+                case YapDigiDPS3600LabelTypes.B:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.B;
-                case model.Enums.YapDigiDPS3600LabelTypes.C:
+                case YapDigiDPS3600LabelTypes.C:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.C;
-                case model.Enums.YapDigiDPS3600LabelTypes.F1:
+                case YapDigiDPS3600LabelTypes.F1:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F1;
-                case model.Enums.YapDigiDPS3600LabelTypes.F2:
+                case YapDigiDPS3600LabelTypes.F2:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F2;
-                case model.Enums.YapDigiDPS3600LabelTypes.F3:
+                case YapDigiDPS3600LabelTypes.F3:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F3;
-                case model.Enums.YapDigiDPS3600LabelTypes.F4:
+                case YapDigiDPS3600LabelTypes.F4:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F4;
-                case model.Enums.YapDigiDPS3600LabelTypes.F5:
+                case YapDigiDPS3600LabelTypes.F5:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F5;
-                case model.Enums.YapDigiDPS3600LabelTypes.F6:
+                case YapDigiDPS3600LabelTypes.F6:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F6;
-                case model.Enums.YapDigiDPS3600LabelTypes.F7:
+                case YapDigiDPS3600LabelTypes.F7:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F7;
-                case model.Enums.YapDigiDPS3600LabelTypes.F8:
+                case YapDigiDPS3600LabelTypes.F8:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F8;
-                case model.Enums.YapDigiDPS3600LabelTypes.F9:
+                case YapDigiDPS3600LabelTypes.F9:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F9;
-                case model.Enums.YapDigiDPS3600LabelTypes.F10:
+                case YapDigiDPS3600LabelTypes.F10:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F10;
-                case model.Enums.YapDigiDPS3600LabelTypes.F11:
+                case YapDigiDPS3600LabelTypes.F11:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F11;
-                case model.Enums.YapDigiDPS3600LabelTypes.F12:
+                case YapDigiDPS3600LabelTypes.F12:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F12;
-                case model.Enums.YapDigiDPS3600LabelTypes.F13:
+                case YapDigiDPS3600LabelTypes.F13:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F13;
-                case model.Enums.YapDigiDPS3600LabelTypes.F14:
+                case YapDigiDPS3600LabelTypes.F14:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F14;
-                case model.Enums.YapDigiDPS3600LabelTypes.F15:
+                case YapDigiDPS3600LabelTypes.F15:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F15;
-                case model.Enums.YapDigiDPS3600LabelTypes.F16:
+                case YapDigiDPS3600LabelTypes.F16:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F16;
-                case model.Enums.YapDigiDPS3600LabelTypes.F17:
+                case YapDigiDPS3600LabelTypes.F17:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F17;
-                case model.Enums.YapDigiDPS3600LabelTypes.F18:
+                case YapDigiDPS3600LabelTypes.F18:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F18;
-                case model.Enums.YapDigiDPS3600LabelTypes.F19:
+                case YapDigiDPS3600LabelTypes.F19:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F19;
-                case model.Enums.YapDigiDPS3600LabelTypes.F20:
+                case YapDigiDPS3600LabelTypes.F20:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F20;
-                case model.Enums.YapDigiDPS3600LabelTypes.F21:
+                case YapDigiDPS3600LabelTypes.F21:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F21;
-                case model.Enums.YapDigiDPS3600LabelTypes.F22:
+                case YapDigiDPS3600LabelTypes.F22:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F22;
-                case model.Enums.YapDigiDPS3600LabelTypes.F23:
+                case YapDigiDPS3600LabelTypes.F23:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F23;
-                case model.Enums.YapDigiDPS3600LabelTypes.F24:
+                case YapDigiDPS3600LabelTypes.F24:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F24;
-                case model.Enums.YapDigiDPS3600LabelTypes.F25:
+                case YapDigiDPS3600LabelTypes.F25:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F25;
-                case model.Enums.YapDigiDPS3600LabelTypes.F26:
+                case YapDigiDPS3600LabelTypes.F26:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F26;
-                case model.Enums.YapDigiDPS3600LabelTypes.F27:
+                case YapDigiDPS3600LabelTypes.F27:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F27;
-                case model.Enums.YapDigiDPS3600LabelTypes.F28:
+                case YapDigiDPS3600LabelTypes.F28:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F28;
-                case model.Enums.YapDigiDPS3600LabelTypes.F29:
+                case YapDigiDPS3600LabelTypes.F29:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F29;
-                case model.Enums.YapDigiDPS3600LabelTypes.F30:
+                case YapDigiDPS3600LabelTypes.F30:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F30;
-                case model.Enums.YapDigiDPS3600LabelTypes.F31:
+                case YapDigiDPS3600LabelTypes.F31:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F31;
-                case model.Enums.YapDigiDPS3600LabelTypes.F32:
+                case YapDigiDPS3600LabelTypes.F32:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F32;
-                case model.Enums.YapDigiDPS3600LabelTypes.F33:
+                case YapDigiDPS3600LabelTypes.F33:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F33;
-                case model.Enums.YapDigiDPS3600LabelTypes.F34:
+                case YapDigiDPS3600LabelTypes.F34:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F34;
-                case model.Enums.YapDigiDPS3600LabelTypes.F35:
+                case YapDigiDPS3600LabelTypes.F35:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F35;
-                case model.Enums.YapDigiDPS3600LabelTypes.F36:
+                case YapDigiDPS3600LabelTypes.F36:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F36;
-                case model.Enums.YapDigiDPS3600LabelTypes.F37:
+                case YapDigiDPS3600LabelTypes.F37:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F37;
-                case model.Enums.YapDigiDPS3600LabelTypes.F38:
+                case YapDigiDPS3600LabelTypes.F38:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F38;
-                case model.Enums.YapDigiDPS3600LabelTypes.F39:
+                case YapDigiDPS3600LabelTypes.F39:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F39;
-                case model.Enums.YapDigiDPS3600LabelTypes.F40:
+                case YapDigiDPS3600LabelTypes.F40:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F40;
-                case model.Enums.YapDigiDPS3600LabelTypes.F41:
+                case YapDigiDPS3600LabelTypes.F41:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F41;
-                case model.Enums.YapDigiDPS3600LabelTypes.F42:
+                case YapDigiDPS3600LabelTypes.F42:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F42;
-                case model.Enums.YapDigiDPS3600LabelTypes.F43:
+                case YapDigiDPS3600LabelTypes.F43:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F43;
-                case model.Enums.YapDigiDPS3600LabelTypes.F44:
+                case YapDigiDPS3600LabelTypes.F44:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F44;
-                case model.Enums.YapDigiDPS3600LabelTypes.F45:
+                case YapDigiDPS3600LabelTypes.F45:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F45;
-                case model.Enums.YapDigiDPS3600LabelTypes.F46:
+                case YapDigiDPS3600LabelTypes.F46:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F46;
-                case model.Enums.YapDigiDPS3600LabelTypes.F47:
+                case YapDigiDPS3600LabelTypes.F47:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F47;
-                case model.Enums.YapDigiDPS3600LabelTypes.F48:
+                case YapDigiDPS3600LabelTypes.F48:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F48;
-                case model.Enums.YapDigiDPS3600LabelTypes.F49:
+                case YapDigiDPS3600LabelTypes.F49:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F49;
-                case model.Enums.YapDigiDPS3600LabelTypes.F50:
+                case YapDigiDPS3600LabelTypes.F50:
                     return dcs.YapDigiFiles.Enums.YapLabelTypes.F50;
 
             }

@@ -6,6 +6,7 @@ using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDevice.Jobs;
 using Synenia.Driver.YapDigiDPS3600Device.Enums;
+using YapDigiDPS3600LabelTypes = Synenia.Driver.YapDigiDPSDevice.Enums.YapDigiDPSLabelTypes;
 using Synenia.Driver.YapDigiDPSDevice.Enums;
 using Synenia.Driver.YapDigiDPSDevice.Jobs;
 using Synenia.Driver.YapDigiFiles;

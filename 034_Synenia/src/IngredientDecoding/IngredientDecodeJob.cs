@@ -4,6 +4,7 @@ using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+using YapDigiSMTCPLabelTypes = Synenia.Driver.YapDigiSMFTPDevice.Enums.YapDigiSMFTPLabelTypes;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
 namespace SmtcpIngredientDecoding

@@ -7,6 +7,7 @@ using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+using YapDigiSMTCPLabelTypes = Synenia.Driver.YapDigiSMFTPDevice.Enums.YapDigiSMFTPLabelTypes;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
 namespace PluFileDecoding

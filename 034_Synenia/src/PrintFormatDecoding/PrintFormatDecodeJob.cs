@@ -5,6 +5,7 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+using YapDigiSMTCPLabelTypes = Synenia.Driver.YapDigiSMFTPDevice.Enums.YapDigiSMFTPLabelTypes;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
 namespace SmtcpPrintFormatDecoding

@@ -5,6 +5,7 @@ namespace Synenia.AdvertisementDecoding
     using Synenia.Driver.YapDigiFiles;
     using Synenia.Driver.YapDigiFiles.CustomDataTypes;
     using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+    using YapDigiSMTCPLabelTypes = Synenia.Driver.YapDigiSMFTPDevice.Enums.YapDigiSMFTPLabelTypes;
     using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
 
     /// <summary>

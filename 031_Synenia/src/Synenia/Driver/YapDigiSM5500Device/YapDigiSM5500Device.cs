@@ -34,11 +34,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
         public YapDigiSM5500Device(string ipAddress, YapDeviceConnectionTypes connectionType)
             : base(ipAddress, connectionType)
         {
-            this.DotsHorizontal = 8.0;
-            this.DotsVertical = 8.0;
-
-            this.OffsetDotsHorizontal = 0;
-            this.OffsetDotsVertical = 0;
+            this.SetDots();
         }
 
         /// <summary>
@@ -51,11 +47,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
         public YapDigiSM5500Device(string ipAddress, int port, YapDeviceConnectionTypes connectionType)
             : base(ipAddress, port, connectionType)
         {
-            this.DotsHorizontal = 8.0;
-            this.DotsVertical = 8.0;
-
-            this.OffsetDotsHorizontal = 0;
-            this.OffsetDotsVertical = 0;
+            this.SetDots();
         }
 
         /// <summary>
@@ -65,11 +57,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
         public YapDigiSM5500Device(string ipAddress, YapDeviceConnectionTypes connectionType, int ftpPort)
             : base(ipAddress, connectionType, ftpPort)
         {
-            this.DotsHorizontal = 8.0;
-            this.DotsVertical = 8.0;
-
-            this.OffsetDotsHorizontal = 0;
-            this.OffsetDotsVertical = 0;
+            this.SetDots();
         }
 
         /// <summary>
@@ -80,11 +68,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
         public YapDigiSM5500Device(string ipAddress, int port, YapDeviceConnectionTypes connectionType, int ftpPort)
             : base(ipAddress, port, connectionType, ftpPort)
         {
-            this.DotsHorizontal = 8.0;
-            this.DotsVertical = 8.0;
-
-            this.OffsetDotsHorizontal = 0;
-            this.OffsetDotsVertical = 0;
+            this.SetDots();
         }
 
         /// <summary>
@@ -136,26 +120,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
             sendBuffer[bufferPosition++] = (Byte)supportedFileType;
 
             this.EncodeJob.ProcessJob(supportedFile, ref sendBuffer, ref bufferPosition);
-
-            try
-            {
-                this.SendAndReceiveBytes(sendBuffer, bufferPosition);
-
-                // 225, or a reply made of a single zero byte, means the write failed; 227 means the
-                // device is out of memory.
-                if ((this.ReceivedBuffer[0] == 225) || ((this.ReceivedBuffer.Count == 1) && (this.ReceivedBuffer[0] == 0)))
-                {
-                    throw new YapDigiSMTCPWriteErrorException(this.DeviceName, supportedFile.GetType().Name, supportedFile.RecordNumber);
-                }
-                else if (this.ReceivedBuffer[0] == 227)
-                {
-                    throw new YapDigiSMTCPOutOfMemoryException(this.DeviceName, supportedFile.GetType().Name, supportedFile.RecordNumber);
-                }
-            }
-            catch (YapDigiDeviceConnectionFailedException)
-            {
-                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
-            }
+            this.WriteRecordFrame(supportedFile, sendBuffer, bufferPosition);
         }
 
         /// <summary>
@@ -174,36 +139,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
                 return;
             }
 
-            Byte[] sendBuffer = new Byte[6];
-            Int32 bufferPosition = 0;
-
-            sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.DeleteRecord;
-            sendBuffer[bufferPosition++] = (Byte)fileType;
-            Byte[] packedRecordNumber = IntToBCD(recordNumber, 4);
-            sendBuffer[bufferPosition++] = packedRecordNumber[0];
-            sendBuffer[bufferPosition++] = packedRecordNumber[1];
-            sendBuffer[bufferPosition++] = packedRecordNumber[2];
-            sendBuffer[bufferPosition++] = packedRecordNumber[3];
-
-            try
-            {
-                this.SendAndReceiveBytes(sendBuffer, bufferPosition);
-
-                // 225 means the delete failed. 226, or a single zero byte, means no record with
-                // that number exists.
-                if (this.ReceivedBuffer[0] == 225)
-                {
-                    throw new YapDigiSMTCPDeleteErrorException(this.DeviceName, supportedFileType.ToString(), recordNumber);
-                }
-                else if ((this.ReceivedBuffer[0] == 226) || ((this.ReceivedBuffer.Count == 1) && (this.ReceivedBuffer[0] == 0)))
-                {
-                    throw new YapDigiSMTCPNoDataException(this.DeviceName, supportedFileType.ToString(), recordNumber);
-                }
-            }
-            catch (YapDigiDeviceConnectionFailedException)
-            {
-                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
-            }
+            this.DeleteRecordOfType(recordNumber, (Byte)fileType, supportedFileType);
         }
 
         /// <summary>
@@ -221,25 +157,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
                 return;
             }
 
-            Byte[] sendBuffer = new Byte[2];
-            Int32 bufferPosition = 0;
-
-            sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.DeleteAllRecords;
-            sendBuffer[bufferPosition++] = (Byte)fileType;
-
-            try
-            {
-                this.SendAndReceiveBytes(sendBuffer, bufferPosition);
-
-                if (this.ReceivedBuffer[0] == 225)
-                {
-                    throw new YapDigiSMTCPDeleteErrorException(this.DeviceName, supportedFileType.ToString());
-                }
-            }
-            catch (YapDigiDeviceConnectionFailedException)
-            {
-                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
-            }
+            this.DeleteAllRecordsOfType((Byte)fileType, supportedFileType);
         }
 
         /// <summary>
@@ -259,38 +177,7 @@ namespace Synenia.Driver.YapDigiSM5500Device
             }
 
             this.DecodeJob = _fileTypeResolver.GetDecodeJob(this, fileType);
-
-            Byte[] sendBuffer = new Byte[6];
-            Int32 bufferPosition = 0;
-
-            sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.ReadRecord;
-            sendBuffer[bufferPosition++] = (Byte)fileType;
-            Byte[] packedRecordNumber = IntToBCD(recordNumber, 4);
-            sendBuffer[bufferPosition++] = packedRecordNumber[0];
-            sendBuffer[bufferPosition++] = packedRecordNumber[1];
-            sendBuffer[bufferPosition++] = packedRecordNumber[2];
-            sendBuffer[bufferPosition++] = packedRecordNumber[3];
-
-            try
-            {
-                this.SendAndReceiveBytes(sendBuffer, bufferPosition);
-
-                // 226, or a single zero byte, means no such record. 224 means the read failed.
-                if ((this.ReceivedBuffer[0] == 226) || ((this.ReceivedBuffer.Count == 1) && (this.ReceivedBuffer[0] == 0)))
-                {
-                    throw new YapDigiSMTCPNoDataException(this.DeviceName, supportedFileType.ToString(), recordNumber);
-                }
-                else if (this.ReceivedBuffer[0] == 224)
-                {
-                    throw new YapDigiSMTCPReadErrorException(this.DeviceName, supportedFileType.ToString(), recordNumber);
-                }
-
-                return this.DecodeJob.ProcessJob(this.ReceivedBuffer.ToArray());
-            }
-            catch (YapDigiDeviceConnectionFailedException)
-            {
-                throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
-            }
+            return this.GetRecordOfType(recordNumber, (Byte)fileType, supportedFileType);
         }
 
         /// <summary>
@@ -312,30 +199,16 @@ namespace Synenia.Driver.YapDigiSM5500Device
 
             this.DecodeJob = _fileTypeResolver.GetDecodeJob(this, fileType);
 
-            Byte[] sendBuffer = new Byte[6];
-            Int32 bufferPosition = 0;
-
             // The first sequential request carries position 0,0,0,0; each later one sends back the
             // first four bytes of the previous reply.
-            base.ReceivedBuffer = new List<Byte>();
-            base.ReceivedBuffer.Add(0);
-            base.ReceivedBuffer.Add(0);
-            base.ReceivedBuffer.Add(0);
-            base.ReceivedBuffer.Add(0);
+            this.ReceivedBuffer = new List<Byte> { 0, 0, 0, 0 };
             try
             {
-                // Requests repeat until a reply starts with 226. A 224 reply throws.
+                // Requests repeat until a reply starts with 226 or is a single zero byte. A 224
+                // reply throws.
                 do
                 {
-                    bufferPosition = 0;
-                    sendBuffer[bufferPosition++] = (Byte)YapTcpCommandTypes.ReadAllRecords;
-                    sendBuffer[bufferPosition++] = (Byte)fileType;
-                    sendBuffer[bufferPosition++] = this.ReceivedBuffer[0];
-                    sendBuffer[bufferPosition++] = this.ReceivedBuffer[1];
-                    sendBuffer[bufferPosition++] = this.ReceivedBuffer[2];
-                    sendBuffer[bufferPosition++] = this.ReceivedBuffer[3];
-
-                    this.SendAndReceiveBytes(sendBuffer, bufferPosition);
+                    this.ReadNextRecord((Byte)fileType);
 
                     if (this.ReceivedBuffer[0] == 224)
                     {
@@ -397,6 +270,15 @@ namespace Synenia.Driver.YapDigiSM5500Device
         public override void ChangeFontTypes(List<YapDigiCharSizes> config, int dpi)
         {
             new Sm5500CharSizeIniJob().ProcessJob(this.Hostname, config, dpi);
+        }
+
+        private void SetDots()
+        {
+            this.DotsHorizontal = 8.0;
+            this.DotsVertical = 8.0;
+
+            this.OffsetDotsHorizontal = 0;
+            this.OffsetDotsVertical = 0;
         }
     }
 }

@@ -407,19 +407,32 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 							this.SendAndReceiveBytes (packetList, packetIndex);
 						}
 					} else {
-						this.SendAndReceiveBytes (packetList, packetIndex);
-						// Reply byte 0xE1, or a reply that is one zero byte, is a write failure.
-						// 0xE3 means the device has no room left. Only non-image sends check these
-						// codes.
-						if (this.ReceivedBuffer [0] == 0xE1 || (this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer [0] == 0)) {
-							throw new YapDigiSMTCPWriteErrorException (this.DeviceName, supportedFile.GetType ().Name, supportedFile.RecordNumber);
-						} else if (this.ReceivedBuffer [0] == 0xE3) {
-							throw new YapDigiSMTCPOutOfMemoryException (this.DeviceName, supportedFile.GetType().Name, supportedFile.RecordNumber);
-						}
+						this.WriteRecordFrame (supportedFile, packetList, packetIndex);
 					}
 				} catch (YapDigiDeviceConnectionFailedException) {
 					throw new YapDigiSMTCPConnectionFailedException (this.DeviceName);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Sends one encoded write frame (0xF1, file-type code, record) and checks the reply.
+		/// </summary>
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		protected void WriteRecordFrame (YapDigiAbstractFile supportedFile, byte[] packetList, int packetIndex)
+		{
+			try {
+				this.SendAndReceiveBytes (packetList, packetIndex);
+				// Reply byte 0xE1, or a reply that is one zero byte, is a write failure.
+				// 0xE3 means the device has no room left. Only non-image sends check these
+				// codes.
+				if (this.ReceivedBuffer [0] == 0xE1 || (this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer [0] == 0)) {
+					throw new YapDigiSMTCPWriteErrorException (this.DeviceName, supportedFile.GetType ().Name, supportedFile.RecordNumber);
+				} else if (this.ReceivedBuffer [0] == 0xE3) {
+					throw new YapDigiSMTCPOutOfMemoryException (this.DeviceName, supportedFile.GetType().Name, supportedFile.RecordNumber);
+				}
+			} catch (YapDigiDeviceConnectionFailedException) {
+				throw new YapDigiSMTCPConnectionFailedException (this.DeviceName);
 			}
 		}
 
@@ -588,24 +601,28 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 						count++;
 					} while (true);
 				} else {
-					var packetList = new byte[6];
-					var packetIndex = 0;
-					packetList [packetIndex++] = 0xF3;
-					packetList [packetIndex++] = (byte)fileType;
-					var bRecordNumber = this.IntToBCD (recordNumber, 4);
-					packetList [packetIndex++] = bRecordNumber [0];
-					packetList [packetIndex++] = bRecordNumber [1];
-					packetList [packetIndex++] = bRecordNumber [2];
-					packetList [packetIndex++] = bRecordNumber [3];
-					this.SendAndReceiveBytes (packetList, packetIndex);
-					// For other files, 0xE1 means the delete failed. 0xE2, or a single zero byte,
-					// means the record is not there. Callers such as SendRecord depend on the
-					// no-data exception to tell these cases apart.
-					if (this.ReceivedBuffer [0] == 0xE1) {
-						throw new YapDigiSMTCPDeleteErrorException (this.DeviceName, supportedFileType.ToString (), recordNumber);
-					} else if (this.ReceivedBuffer [0] == 0xE2 || (this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer [0] == 0)) {
-						throw new YapDigiSMTCPNoDataException (this.DeviceName, supportedFileType.ToString (), recordNumber);
-					}
+					this.DeleteRecordOfType (recordNumber, (byte)fileType, supportedFileType);
+				}
+			} catch (YapDigiDeviceConnectionFailedException) {
+				throw new YapDigiSMTCPConnectionFailedException (this.DeviceName);
+			} 
+		}
+
+		/// <summary>
+		/// Deletes one record of the given file-type code (0xF3 frame).
+		/// </summary>
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		protected void DeleteRecordOfType (int recordNumber, byte fileType, YapDeviceSupportedFileTypes supportedFileType)
+		{
+			try {
+				this.SendRecordFrame (0xF3, fileType, recordNumber);
+				// For other files, 0xE1 means the delete failed. 0xE2, or a single zero byte,
+				// means the record is not there. Callers such as SendRecord depend on the
+				// no-data exception to tell these cases apart.
+				if (this.ReceivedBuffer [0] == 0xE1) {
+					throw new YapDigiSMTCPDeleteErrorException (this.DeviceName, supportedFileType.ToString (), recordNumber);
+				} else if (this.ReceivedBuffer [0] == 0xE2 || (this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer [0] == 0)) {
+					throw new YapDigiSMTCPNoDataException (this.DeviceName, supportedFileType.ToString (), recordNumber);
 				}
 			} catch (YapDigiDeviceConnectionFailedException) {
 				throw new YapDigiSMTCPConnectionFailedException (this.DeviceName);
@@ -731,12 +748,21 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			default:
 				throw new YapDigiSMTCPFileNotSupportedException (this.DeviceName, supportedFileType.ToString ());
 			}
+			this.DeleteAllRecordsOfType ((byte)fileType, supportedFileType);
+		}
+
+		/// <summary>
+		/// Deletes every record of the given file-type code (0xF2 frame).
+		/// </summary>
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		protected void DeleteAllRecordsOfType (byte fileType, YapDeviceSupportedFileTypes supportedFileType)
+		{
 			var packetList2 = new byte[2];
 			var packetIndex2 = 0;
 			// One 0xF2 frame holding only the file type clears every record of that type. Only
 			// 0xE1 counts as failure, so an empty file clears without error.
 			packetList2 [packetIndex2++] = 0xF2;
-			packetList2 [packetIndex2++] = (byte)fileType;
+			packetList2 [packetIndex2++] = fileType;
 			try {
 				this.SendAndReceiveBytes (packetList2, packetIndex2);
 				if (this.ReceivedBuffer [0] == 0xE1) {
@@ -986,25 +1012,29 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 					// redrawn.
 					return imageList [0] as YapDigiImageFile;
 				} else {
-					var packetList = new byte[6];
-					var packetIndex = 0;
-					packetList [packetIndex++] = 0xF0;
-					packetList [packetIndex++] = (byte)fileType;
-					var bRecordNumber = this.IntToBCD (recordNumber, 4);
-					packetList [packetIndex++] = bRecordNumber [0];
-					packetList [packetIndex++] = bRecordNumber [1];
-					packetList [packetIndex++] = bRecordNumber [2];
-					packetList [packetIndex++] = bRecordNumber [3];
-					this.SendAndReceiveBytes (packetList, packetIndex);
-					// For other files, no data is tested before read error. A single zero byte
-					// reply counts as no data.
-					if (this.ReceivedBuffer [0] == 0xE2 || (this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer [0] == 0)) {
-						throw new YapDigiSMTCPNoDataException (this.DeviceName, supportedFileType.ToString (), recordNumber);
-					} else if (this.ReceivedBuffer [0] == 0xE0) {
-						throw new YapDigiSMTCPReadErrorException (this.DeviceName, supportedFileType.ToString (), recordNumber);
-					}
-					return this.DecodeJob.ProcessJob (this.ReceivedBuffer.ToArray ());
+					return this.GetRecordOfType (recordNumber, (byte)fileType, supportedFileType);
 				}
+			} catch (YapDigiDeviceConnectionFailedException) {
+				throw new YapDigiSMTCPConnectionFailedException (this.DeviceName);
+			} 
+		}
+
+		/// <summary>
+		/// Reads one record of the given file-type code (0xF0 frame) with the current DecodeJob.
+		/// </summary>
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		protected YapDigiAbstractFile GetRecordOfType (int recordNumber, byte fileType, YapDeviceSupportedFileTypes supportedFileType)
+		{
+			try {
+				this.SendRecordFrame (0xF0, fileType, recordNumber);
+				// For other files, no data is tested before read error. A single zero byte
+				// reply counts as no data.
+				if (this.ReceivedBuffer [0] == 0xE2 || (this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer [0] == 0)) {
+					throw new YapDigiSMTCPNoDataException (this.DeviceName, supportedFileType.ToString (), recordNumber);
+				} else if (this.ReceivedBuffer [0] == 0xE0) {
+					throw new YapDigiSMTCPReadErrorException (this.DeviceName, supportedFileType.ToString (), recordNumber);
+				}
+				return this.DecodeJob.ProcessJob (this.ReceivedBuffer.ToArray ());
 			} catch (YapDigiDeviceConnectionFailedException) {
 				throw new YapDigiSMTCPConnectionFailedException (this.DeviceName);
 			} 
@@ -1167,8 +1197,6 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			default:
 				throw new YapDigiSMTCPFileNotSupportedException (this.DeviceName, supportedFileType.ToString ());
 			}
-			var packetList = new byte[6];
-			var packetIndex = 0;
 			var supportedFileRecords = new List<YapDigiAbstractFile> ();
 			// The device returns records one at a time. Each 0xF7 request carries the first four
 			// bytes of the previous reply as a cursor. Seeding four zero bytes starts from the
@@ -1176,14 +1204,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			this.ReceivedBuffer = new List<byte> { (byte)0x00, (byte)0x00, (byte)0x00, (byte)0x00 };
 			try {
 				do {
-					packetIndex = 0;
-					packetList [packetIndex++] = 0xF7;
-					packetList [packetIndex++] = (byte)fileType;
-					packetList [packetIndex++] = this.ReceivedBuffer [0];
-					packetList [packetIndex++] = this.ReceivedBuffer [1];
-					packetList [packetIndex++] = this.ReceivedBuffer [2];
-					packetList [packetIndex++] = this.ReceivedBuffer [3];
-					this.SendAndReceiveBytes (packetList, packetIndex);
+					this.ReadNextRecord ((byte)fileType);
 					// 0xE0 stops the whole listing with a read error, and records already read are
 					// dropped. 0xE2 ends the loop normally. A single zero byte decodes nothing.
 					if (this.ReceivedBuffer [0] == 0xE0) {
@@ -1253,6 +1274,41 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 			} catch (YapDigiDeviceConnectionFailedException) {
 				throw new YapDigiSMTCPConnectionFailedException (this.DeviceName);
 			}
+		}
+
+		/// <summary>
+		/// Sends a frame of command, file-type code and BCD record number.
+		/// </summary>
+		private void SendRecordFrame (byte command, byte fileType, int recordNumber)
+		{
+			var packetList = new byte[6];
+			var packetIndex = 0;
+			packetList [packetIndex++] = command;
+			packetList [packetIndex++] = fileType;
+			var bRecordNumber = this.IntToBCD (recordNumber, 4);
+			packetList [packetIndex++] = bRecordNumber [0];
+			packetList [packetIndex++] = bRecordNumber [1];
+			packetList [packetIndex++] = bRecordNumber [2];
+			packetList [packetIndex++] = bRecordNumber [3];
+			this.SendAndReceiveBytes (packetList, packetIndex);
+		}
+
+		/// <summary>
+		/// Asks for the next record of the given file-type code (0xF7 frame); the first four bytes
+		/// of the last reply are the cursor.
+		/// </summary>
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		protected void ReadNextRecord (byte fileType)
+		{
+			var packetList = new byte[6];
+			var packetIndex = 0;
+			packetList [packetIndex++] = 0xF7;
+			packetList [packetIndex++] = fileType;
+			packetList [packetIndex++] = this.ReceivedBuffer [0];
+			packetList [packetIndex++] = this.ReceivedBuffer [1];
+			packetList [packetIndex++] = this.ReceivedBuffer [2];
+			packetList [packetIndex++] = this.ReceivedBuffer [3];
+			this.SendAndReceiveBytes (packetList, packetIndex);
 		}
 
 		#endregion

@@ -2,6 +2,7 @@ using System.IO;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiDPS3600Device.Enums;
+using YapDigiDPS3600LabelTypes = Synenia.Driver.YapDigiDPSDevice.Enums.YapDigiDPSLabelTypes;
 using Synenia.Driver.YapDigiDPSDevice.Enums;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;

@@ -165,58 +165,40 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 case YapFieldNames.Barcode2:
                     WriteSimpleBoxField(printFormatField, data);
                     break;
-                case YapFieldNames.Frame1:
-                case YapFieldNames.Frame2:
-                case YapFieldNames.Frame3:
-                case YapFieldNames.Frame4:
-                case YapFieldNames.Frame5:
-                case YapFieldNames.Frame6:
-                case YapFieldNames.Frame7:
-                case YapFieldNames.Frame8:
-                case YapFieldNames.Frame9:
-                case YapFieldNames.Frame10:
-                    WriteFrameField(printFormatField, data);
+                default:
+                    if (IsFrame(printFormatField.Fieldname))
+                    {
+                        WriteFrameField(printFormatField, data);
+                    }
                     break;
             }
 
             double x = printFormatField.X;
+            double edge = printFormatHeight + gap + 10.0;
             double y;
             switch (printFormatField.Angle)
             {
                 case YapAngleTypes.Angle90:
                     x = printFormatField.X - printFormatField.Height;
-                    y = printFormatHeight + gap + 10.0 - printFormatField.Height - printFormatField.Y;
+                    y = edge - printFormatField.Height - printFormatField.Y;
                     break;
                 case YapAngleTypes.Angle180:
-                    y = printFormatHeight + gap + 10.0 + printFormatField.Height - printFormatField.Y;
+                    y = edge + printFormatField.Height - printFormatField.Y;
                     break;
                 case YapAngleTypes.Angle270:
-                    switch (printFormatField.Fieldname)
+                    YapFieldNames name = printFormatField.Fieldname;
+                    if (IsFrame(name) || name == YapFieldNames.CommodityName || name == YapFieldNames.Ingredients
+                        || name == YapFieldNames.SpecialMessage || name == YapFieldNames.Origin || name == YapFieldNames.Advertisement)
                     {
-                        case YapFieldNames.CommodityName:
-                        case YapFieldNames.Ingredients:
-                        case YapFieldNames.SpecialMessage:
-                        case YapFieldNames.Frame1:
-                        case YapFieldNames.Frame2:
-                        case YapFieldNames.Frame3:
-                        case YapFieldNames.Frame4:
-                        case YapFieldNames.Frame5:
-                        case YapFieldNames.Frame6:
-                        case YapFieldNames.Frame7:
-                        case YapFieldNames.Frame8:
-                        case YapFieldNames.Frame9:
-                        case YapFieldNames.Frame10:
-                        case YapFieldNames.Origin:
-                        case YapFieldNames.Advertisement:
-                            y = printFormatHeight + gap + 10.0 - printFormatField.Width - printFormatField.Y;
-                            break;
-                        default:
-                            y = printFormatHeight + gap + 10.0 + printFormatField.Width - printFormatField.Y;
-                            break;
+                        y = edge - printFormatField.Width - printFormatField.Y;
+                    }
+                    else
+                    {
+                        y = edge + printFormatField.Width - printFormatField.Y;
                     }
                     break;
                 default:
-                    y = printFormatHeight + gap + 10.0 - printFormatField.Height - printFormatField.Y;
+                    y = edge - printFormatField.Height - printFormatField.Y;
                     break;
             }
             WriteInt(data, 0, (int)System.Math.Round(x * Device.DotsVertical));
@@ -615,6 +597,11 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
         #endregion
 
         #region Private Methods
+        private static bool IsFrame(YapFieldNames fieldname)
+        {
+            return fieldname >= YapFieldNames.Frame1 && fieldname <= YapFieldNames.Frame10;
+        }
+
         private void WriteSize(YapDigiPrintFormatField printFormatField, byte[] data)
         {
             WriteInt(data, 8, (int)System.Math.Round(printFormatField.Width * Device.DotsHorizontal));

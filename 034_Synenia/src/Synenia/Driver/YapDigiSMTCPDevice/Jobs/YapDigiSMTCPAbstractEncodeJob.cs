@@ -11,6 +11,7 @@ using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+using YapDigiSMTCPLabelTypes = Synenia.Driver.YapDigiSMFTPDevice.Enums.YapDigiSMFTPLabelTypes;
 
 namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 {

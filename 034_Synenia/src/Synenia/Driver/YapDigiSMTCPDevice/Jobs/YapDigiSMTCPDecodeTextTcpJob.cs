@@ -6,6 +6,7 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+using YapDigiSMTCPLabelTypes = Synenia.Driver.YapDigiSMFTPDevice.Enums.YapDigiSMFTPLabelTypes;
 
 namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Synenia.Driver.YapDevice.Utils;
 using Synenia.Driver.YapDigiFiles.Enums;
 using Synenia.Driver.YapDigiSMTCPDevice.Enums;
+using YapDigiSMTCPLabelTypes = Synenia.Driver.YapDigiSMFTPDevice.Enums.YapDigiSMFTPLabelTypes;
 
 namespace Synenia.Driver.YapDigiSMTCPDevice.Mappers;
 
