@@ -39,7 +39,8 @@ namespace Synenia.Driver.YapDigiFiles.Enums
         InternetSwitch = 39,
         // Statuses of keys read back from a scale keyboard.
         FunctionKeyHidden = 40,
-        FunctionKeyVisible = 41,
+        // A visible function key carries its function name, as the function key the driver writes.
+        FunctionKeyVisible = Function,
         FunctionKeyInvisibleButAvailable = 42,
         MomentaryScanInhibited = 43,
         BlankKeyHidden = 44,

@@ -9,7 +9,7 @@ using Synenia.Driver.YapDigiFiles;
 namespace Synenia.Driver.Api.Executor.Jobs.Receive
 {
     /// <summary>
-    /// Reads clerk files from the device and converts them.
+    /// Reads clerk files from the device and stores them in the output.
     /// </summary>
     internal class ReceiveClerksJob : BaseReceiveJob
     {
@@ -20,16 +20,16 @@ namespace Synenia.Driver.Api.Executor.Jobs.Receive
         public override void Execute(IDevice device, DataUpdate output)
         {
             Context.StartStep("Getting clerks");
-            // ToList below will throw if GetAllFiles returns null, unlike the report jobs, which
-            // test for it.
             var files = GetAllFiles<YapDigiClerkFile>(device, YapDeviceSupportedFileTypes.Clerk);
             var filesToClerksConverter = new DigiClerkFileToDataUpdateClerkConverter();
             var clerks = ConvertFiles<YapDigiClerkFile, DataUpdateClerk>(files.ToList(), filesToClerksConverter);
-            // The clerks are not assigned to the output, so the data update gains no clerks here.
             var dataObject = new DataUpdateClerks
                 {
                     Items = clerks
                 };
+
+            // Replaces any clerks already in the output.
+            output.Clerks = dataObject;
 
             Context.CurrentProgress += MaxProgress;
         }
