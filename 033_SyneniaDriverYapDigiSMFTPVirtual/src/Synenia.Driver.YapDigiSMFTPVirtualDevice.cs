@@ -46,6 +46,18 @@ namespace Synenia.Driver.YapDigiSMFTPVirtualDevice
         }
         #endregion
 
+        #region GetFile
+
+        /// <summary>
+        ///     Get all records: the virtual device holds none (its specification neither)
+        /// </summary>
+        /// <param name="supportedFileType">Supported file type</param>
+        public override List<YapDigiFiles.YapDigiAbstractFile> GetAllRecords(YapDeviceSupportedFileTypes supportedFileType)
+        {
+            return new List<YapDigiFiles.YapDigiAbstractFile>();
+        }
+        #endregion
+
         #region SendFile
 
         /// <summary>

@@ -35,8 +35,11 @@ _lock = threading.Lock()
 
 
 def _rows(data):
-    text = data.decode("latin-1")  # byte-transparent: the store keeps the scale's own code page
-    for line in text.splitlines():
+    # byte-transparent: the store keeps the scale's own code page; as the scale reads the file, a UTF-8
+    # byte-order mark (RM5800's writer puts one before its first line) is no part of a record, and only
+    # CR/LF end a line (not the byte 0x85 of a UTF-8 character, which latin-1 makes a line break)
+    text = data.removeprefix(b"\xef\xbb\xbf").decode("latin-1")
+    for line in re.split(r"\r\n|\r|\n", text):
         if line.strip():
             cells = next(csv.reader(io.StringIO(line)), [])
             yield line, cells

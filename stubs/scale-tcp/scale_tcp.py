@@ -11,6 +11,9 @@ file code (the file-type byte) and record number. Commands, as the drivers frame
 Record numbers are packed BCD, 4 bytes. Trailing zero bytes (PQI padding) are ignored.
 The model-detection probe F7 4F 00 00 00 00 is answered with a 160-byte scale-data record whose byte 85 is
 the mainboard code and byte 148 the model code (settings below).
+Every scale holds from the start its specification record (file 45, record 1) in its family's layout: SM51001
+and SM51002 (127.0.0.12, .13) a BCD number, length, two spare bytes and 800 one-byte settings; the other
+families settings packed in nibbles after the number and length.
 
 Settings (environment): SCALE_TCP_HOSTS   space-separated 127.0.0.x addresses (default 127.0.0.10 .. 127.0.0.14)
                         SCALE_TCP_MODEL   "x=model:board" pairs, e.g. "127.0.0.10=8:2" (default model 8, board 2)
@@ -21,6 +24,13 @@ import json, os, socket, socketserver, threading
 
 ACK, READ_ERROR, WRITE_ERROR, NO_DATA, OUT_OF_MEMORY = 0x06, 0xE0, 0xE1, 0xE2, 0xE3
 DETECT_FILE = 0x4F
+SPEC_FILE = 45
+SPEC_800 = ("127.0.0.12", "127.0.0.13")  # the SM51001 and SM51002 scales
+
+
+def spec_record(host):
+    settings = bytes(802) if host in SPEC_800 else bytes(250)
+    return bytes.fromhex("00000001") + (6 + len(settings)).to_bytes(2, "big") + settings
 
 
 def bcd_to_int(b):
@@ -37,6 +47,7 @@ class Scale:
             with open(self.state) as f:
                 for t, recs in json.load(f).items():
                     self.records[int(t)] = {int(n): bytes.fromhex(r) for n, r in recs.items()}
+        self.records.setdefault(SPEC_FILE, {1: spec_record(host)})
 
     def save(self):
         if self.state:

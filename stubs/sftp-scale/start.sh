@@ -1,6 +1,7 @@
 #!/bin/sh
 # Stand-in for the SM5500 (PC-scale) file server the ini jobs of 031 use (charSize.ini,
-# charSize-300dpi.ini, multipleLanguageMap.ini under /opt/pcscale/cntry/29/ini/system/ of the scale).
+# charSize-300dpi.ini, multipleLanguageMap.ini under /opt/pcscale/cntry/29/ini/system/ of the scale) and
+# the image bitmaps the driver puts into and reads from /opt/pcscale/files/img/common/.
 # The jobs reach it through YapNetFtpClient (035): plain FTP on the scale's own address, port 21,
 # user root. So this is the FTP stand-in of stubs/ftp (Debian python3-pyftpdlib, users and
 # passwords there) started on the SM5500 test scale's address 127.0.0.14:21 with a data folder of
@@ -11,7 +12,7 @@ HOST=${PCSCALE_STUB_HOST:-127.0.0.14}
 ROOT=${PCSCALE_STUB_ROOT:-/tmp/synenia-pcscale}
 DIR="$ROOT/root/opt/pcscale/cntry/29/ini/system"
 HERE="$(cd "$(dirname "$0")" && pwd)"
-mkdir -p "$DIR"
+mkdir -p "$DIR" "$ROOT/root/opt/pcscale/files/img/common"  # the ini files; the bitmaps image records name
 for f in charSize.ini charSize-300dpi.ini multipleLanguageMap.ini; do
   [ -f "$DIR/$f" ] || cp "$HERE/ini/$f" "$DIR/$f"
 done

@@ -9,6 +9,9 @@ DIR=/tmp/ssh-reboot
 HOST=127.0.0.2
 PORT=22
 SSH_USER=rmreboot
+# The RM5800 at this address also has its FTP side (RebootJob connects over FTP before the SSH reboot):
+# the FTP stand-in of stubs/ftp on port 21, its own data folder.
+FTP_STUB_HOST=$HOST FTP_STUB_PORT=21 FTP_STUB_ROOT=/tmp/synenia-ftp-$HOST sh "$(dirname "$0")/../ftp/start.sh" || exit 1
 # already running: our sshd (its pid file) listens
 if [ -f $DIR/sshd.pid ] && kill -0 "$(cat $DIR/sshd.pid)" 2>/dev/null && (exec 3<>/dev/tcp/$HOST/$PORT) 2>/dev/null; then exit 0; fi
 if (exec 3<>/dev/tcp/$HOST/$PORT) 2>/dev/null; then

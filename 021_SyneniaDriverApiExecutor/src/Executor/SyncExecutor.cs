@@ -176,6 +176,7 @@ namespace Synenia.Driver.Api.Executor.Executor
             // location, and a name made only to the second can clash if the same file comes twice.
             foreach (var image in result.Images.Items)
             {
+                if (image.Image == null) continue; // an image the device listed without reading it
                 // Example: 20240105_143000_run7_logo.bmp for run id run7 and source file logo.bmp.
                 string fileName = DateTime.Now.ToString("yyyyMMdd_HHmmss_") + queriedData.Id + "_" + Path.GetFileName(image.Image);
                 string path = Path.Combine(outputDirectory, fileName);

@@ -27,8 +27,8 @@ namespace Synenia.Driver.Api.Executor.Jobs.Receive
             {
                 Items = fileToDataUpdateConverted
             };
-            // Replaces any Images already set; ReceiveImagesJob writes the same property, so the
-            // later job wins.
+            // Replaces the Images ReceiveImagesJob read before, keeping the file each was saved to.
+            fileToDataUpdateConverted.ForEach(i => i.Image = output.Images?.Items.FirstOrDefault(r => r.Number == i.Number)?.Image);
             output.Images = dataUpdateImages;
             Context.CurrentProgress += MaxProgress;
         }

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Runtime.CompilerServices;
 using Synenia.Driver.YapDigiSM5500Device.Jobs.CharSize;
 using Synenia.Driver.YapDigiSM5500Device.Jobs.MultipleLanguage;
+using Synenia.Driver.YapDigiSM5500Device.Jobs;
+using Synenia.Driver.YapFtpClient;
 
 namespace Synenia.Driver.YapDigiSM5500Device
 {
@@ -155,6 +159,41 @@ namespace Synenia.Driver.YapDigiSM5500Device
             catch (YapDigiDeviceConnectionFailedException)
             {
                 throw new YapDigiSMTCPConnectionFailedException(this.DeviceName);
+            }
+
+            // An image record names its bitmap on the scale; the bitmap itself goes there over FTP.
+            if (supportedFileType == YapDigiSM5500SupportedFileTypes.ImageFile)
+            {
+                new YapDigiSM5500EncodeImageFtpJob(this).ProcessJob(supportedFile, ref sendBuffer, ref bufferPosition);
+                this.Ftp(ftp => ftp.SendData(sendBuffer, "/opt/pcscale/files/img/common/" + ((YapDigiImageFile)supportedFile).ImageNumber + ".bmp"));
+            }
+        }
+
+        /// <summary>
+        /// Reads a bitmap an image record names, from the scale over FTP.
+        /// </summary>
+        internal Bitmap GetImage(string path)
+        {
+            var stream = new MemoryStream();
+            this.Ftp(ftp => ftp.GetData(stream, path));
+            stream.Seek(0, SeekOrigin.Begin);
+            return new Bitmap(stream);
+        }
+
+        /// <summary>
+        /// One FTP transfer with the scale's files, on its own address as root like the ini jobs.
+        /// </summary>
+        private void Ftp(Action<YapNetFtpClient> transfer)
+        {
+            var ftp = new YapNetFtpClient(this.Hostname, 0, "root", "DEVICE_PASSWORD_PLACEHOLDER");
+            ftp.Connect();
+            try
+            {
+                transfer(ftp);
+            }
+            finally
+            {
+                ftp.Disconnect();
             }
         }
 

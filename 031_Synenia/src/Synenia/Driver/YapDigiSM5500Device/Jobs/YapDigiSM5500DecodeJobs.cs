@@ -457,8 +457,8 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
     #region Image File
 
     /// <summary>
-    /// Image records carry only a BCD image number ahead of the length and segment bytes. No image
-    /// data is decoded here.
+    /// Image records carry only a BCD image number ahead of the length and segment bytes, and the
+    /// path of the bitmap on the scale. No image data is decoded here.
     /// </summary>
     internal sealed class YapDigiSm5500DecodeImageTcpJob : YapDigiSM5500AbstractDecodeJob
     {
@@ -483,6 +483,11 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 
                 var length = bytes[i++];
                 var segmentCode = bytes[i++];
+
+                // The path the record names (after the command byte) is the bitmap on the scale,
+                // fetched over the scale's FTP side when it is asked for.
+                var path = CharacterEncoding.GetString(bytes, 7, bytes.Length - 7).Split('\0')[0];
+                resultFile.LoadImageData = () => ((YapDigiSM5500Device) Device).GetImage(path);
             }
             catch (Exception ex)
             {
