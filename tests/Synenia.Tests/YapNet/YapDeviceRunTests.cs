@@ -43,23 +43,33 @@ namespace Synenia.Tests.YapNet
             Assert.Contains("Mleko, sol".ToHex(), records);
         }
 
-        // Y3: a YapNET read request reads the PLUs back from the scale into its OUT_ file beside the request.
+        // Y3: a YapNET read request reads the PLUs, or the PLU texts (the scale's text file), back from the
+        // scale into its OUT_ file beside the request.
         [Fact]
         public void YapNet_read_request_writes_its_out_file()
         {
             string dir = YapDriverRun.TempDir("yapnet_req");
-            string plu = Path.Combine(dir, "PLU.xml"), req = Path.Combine(dir, "REQ_PLU.xml");
-            File.WriteAllText(plu, "<File><Type>PLU</Type><CheckSum></CheckSum>" + Device("127.0.0.21") + "<Data>" + Plu + "</Data></File>");
-            YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Write, plu, new YapArgs { ARGS = new[] { "1", plu } }), "DataImport");
-            File.WriteAllText(req, "<File><Type>PLU</Type>" + Device("127.0.0.21") + "<Data><Params></Params></Data></File>");
+            foreach (string type in new[] { "PLU", "PLUTexts" })
+            {
+                string data = Path.Combine(dir, type + ".xml"), req = Path.Combine(dir, "REQ_" + type + ".xml");
+                File.WriteAllText(data, "<File><Type>" + type + "</Type><CheckSum></CheckSum>" + Device("127.0.0.21") + "<Data>" + (type == "PLU" ? Plu : Texts) + "</Data></File>");
+                YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Write, data, new YapArgs { ARGS = new[] { "1", data } }), "DataImport");
+                File.WriteAllText(req, "<File><Type>" + type + "</Type>" + Device("127.0.0.21") + "<Data><Params></Params></Data></File>");
 
-            YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Read, req, new YapArgs { ARGS = new[] { "2", req } }), "DataExport");
+                YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Read, req, new YapArgs { ARGS = new[] { "2", req } }), "DataExport");
+
+                Assert.False(File.Exists(req));
+            }
 
             string result = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "OUT_REQ_PLU_*")));
             Assert.Contains("101", result);
             Assert.Contains("Ser zolty", result);
-            Assert.False(File.Exists(req));
+            result = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "OUT_REQ_PLUTexts_*")));
+            Assert.Contains("<Number>81</Number>", result);
+            Assert.Contains("Przechowywac w chlodzie", result);
         }
+
+        const string Texts = "<Texts><Number>81</Number><Item><Text>Przechowywac w chlodzie</Text><Font>S3</Font></Item></Texts>";
 
         // Y4: an SM_ETH import (Sm_Eth.ini / Wagi.ini beside the program, PLU text lines of layout T=1)
         // writes the PLU to the scale and leaves the report and the semaphore file.
