@@ -1,29 +1,41 @@
 using System;
-using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml;
 using Synenia.Driver.YapDataInterface;
-using Synenia.Driver.YapDataInterface.DataObjects.LogStatus;
 using Synenia.Driver.YapDataInterface.DataObjects.PelroRo;
+using Synenia.Driver.YapDataInterface.Enums;
 using Synenia.YapTools;
 using Xunit;
 
 namespace Synenia.Tests.YapNet
 {
-    public class PelroRoTests
+    public class PelroRoTests : IClassFixture<ScaleFixture>
     {
-        static YapDataInterfaceController Import(out string dir)
+        readonly ScaleFixture _Scales;
+
+        public PelroRoTests(ScaleFixture scales)
         {
-            dir = Path.Combine(Path.GetTempPath(), "pelroro_" + Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
+            _Scales = scales;
+        }
+
+        // The run's three files (devices, references with a wrong line, articles) for the scale at address.
+        static string[] Files(string dir, string address)
+        {
             string devices = Path.Combine(dir, "devices.xml"), refs = Path.Combine(dir, "refs.txt"), articles = Path.Combine(dir, "articles.txt");
-            File.WriteAllText(devices, "<Devices><Device><ID>1</ID><Model>SMTCP</Model><Address>127.0.0.6</Address><OnLine>true</OnLine><DeleteBlankLine>false</DeleteBlankLine><Description>Waga 1</Description><Interface>TCP</Interface></Device></Devices>");
+            File.WriteAllText(devices, "<Devices><Device><ID>1</ID><Model>SMTCP</Model><Address>" + address + "</Address><OnLine>true</OnLine><DeleteBlankLine>false</DeleteBlankLine><Description>Waga 1</Description><Interface>TCP</Interface></Device></Devices>");
             Encoding cp1250 = Encoding.GetEncoding("windows-1250");
             File.WriteAllText(refs, "12345678042\r\n00000001007\r\nBAD\r\n", cp1250);
             File.WriteAllText(articles, "12345678" + "Ser żółty".PadRight(40) + "0000012.50\r\n" + "99999999" + "Brak referencji".PadRight(40) + "0000001.00\r\n", cp1250);
+            return new[] { devices, refs, articles };
+        }
 
-            YapDataInterfaceController c = new YapDataInterfaceController(new YapArgs { DaneTyp = "PelroRo_V1", ARGS = new[] { devices, refs, articles } });
+        static YapDataInterfaceController Import(out string dir)
+        {
+            dir = YapDriverRun.TempDir("pelroro");
+            YapDataInterfaceController c = new YapDataInterfaceController(new YapArgs { DaneTyp = "PelroRo_V1", ARGS = Files(dir, "127.0.0.6") });
             c.Import();
             return c;
         }
@@ -43,33 +55,39 @@ namespace Synenia.Tests.YapNet
             Assert.Equal("0000012.50", p.Price);
         }
 
-        // Y5: the transfer report of a PelroRo run with errors is mailed to both administrators (SMTP sink on 127.0.0.1:2525).
+        // Y5: a PelroRo run as its users start it: the Polish culture, and the program's .config (here with
+        // EmailSendStatus True and administrators of this test). The price 12.50 lands on the scale (BCD
+        // 00001250, not 1250.00), and the report of the run (its references have a wrong line) is mailed to both
+        // administrators through the SMTP sink on 127.0.0.1:2525.
         [Fact]
-        public void Report_with_errors_is_mailed_to_the_administrators()
+        public void Run_puts_the_price_on_the_scale_and_mails_the_report_the_config_asks_for()
         {
-            object settings = typeof(YapDataInterfaceController).Assembly.GetType("Synenia.Driver.YapDataInterface.DataObjects.PelroRo.YapPelroRo").GetProperty("Default").GetValue(null);
-            System.Configuration.SettingsBase s = (System.Configuration.SettingsBase)settings;
+            string dir = YapDriverRun.TempDir("pelroro_run"), bin = Path.GetDirectoryName(typeof(YapDataInterfaceController).Assembly.Location);
             string admin = "admin" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@localhost";
-            s["SMTP_Address"] = "127.0.0.1";
-            s["SMTP_Port"] = "2525";
-            s["Sender_EmailAddress"] = "yapnet@localhost";
-            s["Admin1_EmailAddress"] = admin;
-            s["Admin2_EmailAddress"] = "second-" + admin;
-            s["EmailSendStatus"] = true;
-            string dir;
-            YapDataInterfaceController c = Import(out dir);
-            IYapLogStatus error = (IYapLogStatus)c.GenerujObiekt(YapDataInterfaceObjectTypes.LogStatus);
-            error.UrzadzenieID = "127.0.0.6";
-            error.UrzadzenieNazwa = "Waga 1";
-            error.BladID = 301;
-            error.BladOpis = "Brak połączenia";
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(bin, "YapNetDriverApp.exe.config"));
+            foreach (string[] s in new[] { new[] { "EmailSendStatus", "True" }, new[] { "Admin1_EmailAddress", admin }, new[] { "Admin2_EmailAddress", "second-" + admin }, new[] { "DataType", "0" } })
+                config.SelectSingleNode("//setting[@name='" + s[0] + "']/value").InnerText = s[1];
+            config.Save(Path.Combine(dir, "YapNetDriverApp.exe.config"));
+            File.Copy(Path.Combine(bin, "YapNetDriverApp.exe"), Path.Combine(dir, "YapNetDriverApp.exe"));
+            // Mono reads settings from the .config of the domain's entry assembly: the program's own start
+            // (ended by DataType 0 before its licence check) makes that YapNetDriverApp.exe, then the run goes on.
+            AppDomain domain = AppDomain.CreateDomain("PelroRo", null, new AppDomainSetup { ApplicationBase = bin });
+            domain.ExecuteAssembly(Path.Combine(dir, "YapNetDriverApp.exe"));
+            domain.SetData("ARGS", Files(dir, "127.0.0.20"));
+            domain.DoCallBack(Run);
 
-            c.LogStatusGeneruj(new List<IYapLogStatus> { error });
-
+            Assert.Contains("00001250", _Scales.Records("127.0.0.20"));
             string[] mails = Directory.GetFiles("/tmp/smtp-sink/mail", "*.eml").Select(File.ReadAllText).Where(m => m.Contains(admin)).ToArray();
             Assert.Equal(2, mails.Length);
             Assert.Contains(mails, m => m.Contains("X-Sink-To: " + admin));
             Assert.Contains(mails, m => m.Contains("X-Sink-To: second-" + admin));
+        }
+
+        static void Run()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("pl-PL");
+            YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.PelroRo_V1, YapDataActionTypes.Write, "", new YapArgs { ARGS = (string[])AppDomain.CurrentDomain.GetData("ARGS") }), "DataImport");
         }
     }
 }

@@ -2,6 +2,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
 {
     /// <summary>
     /// PelroRo settings: the SMTP server and addresses of the report e-mail, and whether it is sent.
+    /// Application-scoped: under Mono, user-scoped values in the program's .config are overlaid with
+    /// these built-in defaults.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "15.1.0.0")]
     internal sealed class YapPelroRo : global::System.Configuration.ApplicationSettingsBase
@@ -17,7 +19,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string Sender_EmailAddress
@@ -32,7 +34,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string SMTP_Address
@@ -47,7 +49,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string SMTP_Login
@@ -62,7 +64,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string SMTP_Pass
@@ -77,7 +79,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("25")]
         public string SMTP_Port
@@ -92,7 +94,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("YapNET PelroRo")]
         public string Sender_EmailTopic
@@ -107,7 +109,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string Admin1_EmailAddress
@@ -122,7 +124,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string Admin2_EmailAddress
@@ -137,7 +139,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.PelroRo
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool EmailSendStatus
