@@ -32,21 +32,14 @@ namespace Synenia.Tests.YapNet
             return new[] { devices, refs, articles };
         }
 
-        static YapDataInterfaceController Import(out string dir)
-        {
-            dir = YapDriverRun.TempDir("pelroro");
-            YapDataInterfaceController c = new YapDataInterfaceController(new YapArgs { DaneTyp = "PelroRo_V1", ARGS = Files(dir, "127.0.0.6") });
-            c.Import();
-            return c;
-        }
-
         // Y5: a PelroRo import joins references (PLU numbers) with articles (names, prices); only the
         // referenced articles with a name and a price become PLUs.
         [Fact]
         public void Import_joins_references_and_articles_into_plus()
         {
-            string dir;
-            IYapPelroRo_File f = (IYapPelroRo_File)Import(out dir).DataControler.DaneObiekt;
+            YapDataInterfaceController c = new YapDataInterfaceController(new YapArgs { DaneTyp = "PelroRo_V1", ARGS = Files(YapDriverRun.TempDir("pelroro"), "127.0.0.6") });
+            c.Import();
+            IYapPelroRo_File f = (IYapPelroRo_File)c.DataControler.DaneObiekt;
 
             Assert.Equal("127.0.0.6", Assert.Single(f.DeviceList).Address);
             IYapPelroRo_PLU p = Assert.Single(f.PLUList);
