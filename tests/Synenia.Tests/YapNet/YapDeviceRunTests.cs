@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using Synenia.Driver.YapDataInterface.Enums;
@@ -17,9 +19,9 @@ namespace Synenia.Tests.YapNet
             _Scales = scales;
         }
 
-        static string Device(string ip)
+        static string Device(string ip, string model = "SMTCP")
         {
-            return "<Devices><Device><Ip>" + ip + "</Ip><Model>SMTCP</Model><Interface>TCP</Interface><Firmware></Firmware><Name>Waga</Name><Manufacturer>Digi</Manufacturer><GUID>1</GUID><TCPPort>" + (2000 + int.Parse(ip.Split('.')[3])) + "</TCPPort></Device></Devices>";
+            return "<Devices><Device><Ip>" + ip + "</Ip><Model>" + model + "</Model><Interface>TCP</Interface><Firmware></Firmware><Name>Waga</Name><Manufacturer>Digi</Manufacturer><GUID>1</GUID><TCPPort>" + (2000 + int.Parse(ip.Split('.')[3])) + "</TCPPort></Device></Devices>";
         }
 
         const string Plu = "<Plu><PluNr>101</PluNr><IsWeighted>1</IsWeighted><Label1Format>1</Label1Format><Label2Format>0</Label2Format><BarcodeFormat>1</BarcodeFormat><EAN>2000101</EAN>" +
@@ -43,31 +45,73 @@ namespace Synenia.Tests.YapNet
             Assert.Contains("Mleko, sol".ToHex(), records);
         }
 
-        // Y3: a YapNET read request reads the PLUs, or the PLU texts (the scale's text file), back from the
-        // scale into its OUT_ file beside the request.
+        // Y3: a YapNET read request reads each kind back from the scale into its OUT_ file beside the request: PLUs, PLU
+        // texts, preset keys and their images, labels (each put on the scale by the program's own import first), and the
+        // receipt buffer and play-list log that an SM5500 keeps itself.
         [Fact]
         public void YapNet_read_request_writes_its_out_file()
         {
-            string dir = YapDriverRun.TempDir("yapnet_req");
-            foreach (string type in new[] { "PLU", "PLUTexts" })
+            string dir = YapDriverRun.TempDir("yapnet_req"), image = Path.Combine(dir, "key.png");
+            using (Bitmap b = new Bitmap(16, 8)) b.Save(image, ImageFormat.Png);
+            string[] sent = { Plu, Texts, Keys.Replace("IMG", image), Labels };
+            string[] types = { "PLU", "PLUTexts", "PresetKeys", "Label", "Image", "RTReceipt", "RTPlayList" };
+            for (int i = 0; i < sent.Length; i++)
             {
-                string data = Path.Combine(dir, type + ".xml"), req = Path.Combine(dir, "REQ_" + type + ".xml");
-                File.WriteAllText(data, "<File><Type>" + type + "</Type><CheckSum></CheckSum>" + Device("127.0.0.21") + "<Data>" + (type == "PLU" ? Plu : Texts) + "</Data></File>");
+                string data = Path.Combine(dir, types[i] + ".xml");
+                File.WriteAllText(data, "<File><Type>" + types[i] + "</Type><CheckSum></CheckSum>" + Device("127.0.0.21") + "<Data>" + sent[i] + "</Data></File>");
                 YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Write, data, new YapArgs { ARGS = new[] { "1", data } }), "DataImport");
-                File.WriteAllText(req, "<File><Type>" + type + "</Type>" + Device("127.0.0.21") + "<Data><Params></Params></Data></File>");
+            }
+            for (int n = 1; n <= 2; n++)
+            {
+                byte[] receipt = Record(n, 800, 10, 76 + n);
+                receipt[208] = 0x0C; // an empty item name ends the name lines
+                Smtcp.SmScale.Store("127.0.0.21", 109, receipt);
+                byte[] log = Record(n, 62, 6, 1);
+                System.Text.Encoding.ASCII.GetBytes("promo" + n + ".mp4").CopyTo(log, 10);
+                Smtcp.SmScale.Store("127.0.0.21", 105, log);
+            }
+            foreach (string type in types)
+            {
+                string req = Path.Combine(dir, "REQ_" + type + ".xml");
+                File.WriteAllText(req, "<File><Type>" + type + "</Type>" + Device("127.0.0.21", type.StartsWith("RT") ? "SM5500" : "SMTCP") + "<Data><Params></Params></Data></File>");
 
                 YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Read, req, new YapArgs { ARGS = new[] { "2", req } }), "DataExport");
 
                 Assert.False(File.Exists(req));
             }
 
-            string result = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "OUT_REQ_PLU_*")));
-            Assert.Contains("101", result);
-            Assert.Contains("Ser zolty", result);
-            result = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "OUT_REQ_PLUTexts_*")));
-            Assert.Contains("<Number>81</Number>", result);
-            Assert.Contains("Przechowywac w chlodzie", result);
+            // each OUT_ file holds the values of both records of its kind
+            string[][] expected = { new[] { "101", "Ser zolty" }, new[] { "<Number>81</Number>", "Przechowywac w chlodzie" }, new[] { "Klawisz 101", "Klawisz 102" },
+                new[] { "<FieldName>UnitPrice</FieldName>", "<FieldName>Weight</FieldName>" }, new[] { "<ImageNumber>101</ImageNumber>", "<ImageNumber>102</ImageNumber>" },
+                new[] { "<PluNumber>77</PluNumber>", "<PluNumber>78</PluNumber>" }, new[] { "promo1.mp4", "promo2.mp4" } };
+            for (int i = 0; i < types.Length; i++)
+            {
+                string result = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "OUT_REQ_" + types[i] + "_*")));
+                Assert.All(expected[i], value => Assert.Contains(value, result));
+            }
         }
+
+        // A record as the scale keeps it: BCD number, length, and one little-endian value at a given place.
+        static byte[] Record(int number, int length, int at, int value)
+        {
+            byte[] record = new byte[length];
+            record[3] = (byte)number;
+            record[4] = (byte)(length >> 8);
+            record[5] = (byte)length;
+            record[at] = (byte)value;
+            return record;
+        }
+
+        // Two preset keys (PLU 101 and 102), each with the image at IMG, and two labels (F1 with the unit price, F2 with the weight).
+        static readonly string Keys = string.Concat(new[] { "101", "102" }.Select(plu => "<Item><Number>" + plu.Substring(2) + "</Number><KeySwitch>" + plu +
+            "</KeySwitch><Status>0</Status><CSize>0</CSize><Name>Klawisz " + plu + "</Name><RefererToFile>0</RefererToFile><ButtonWidth>1</ButtonWidth><ButtonHeight>1</ButtonHeight>" +
+            "<SystemFile></SystemFile><Border>0</Border><ImageNumber>0</ImageNumber><ImageFile>IMG</ImageFile><DisplayNumber>0</DisplayNumber><PositionX>1</PositionX>" +
+            "<PositionY>1</PositionY><PageNumber>1</PageNumber><PresetType>0</PresetType><GroupNumber>1</GroupNumber></Item>"));
+
+        static readonly string Labels = string.Concat(new[] { "F1", "F2" }.Select(label => "<Label><LabelNumber>" + label + "</LabelNumber><Width>58</Width><Height>40</Height><Items><Item><FieldName>" +
+            (label == "F1" ? "UnitPrice" : "Weight") + "</FieldName><X>4</X><Y>12</Y><Width>30</Width><Height>8</Height>" +
+            "<Status>PrintedAlways</Status><Angle>0</Angle><FrameBorder>0</FrameBorder><ImageNumber>0</ImageNumber><Font>S3</Font><Texts></Texts><NumberOfDigits>0</NumberOfDigits>" +
+            "<Alignment>Left</Alignment></Item></Items></Label>"));
 
         const string Texts = "<Texts><Number>81</Number><Item><Text>Przechowywac w chlodzie</Text><Font>S3</Font></Item></Texts>";
 

@@ -96,7 +96,7 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField
 
         public bool Linerless { get; set; }
 
-        public string CharSeparator { get; set; }
+        public string CharSeparator { get; set; } = "";
 
         public bool WordWrap { get; set; }
 
