@@ -135,7 +135,7 @@ namespace NutritionFileEncoding
                 // Scales the value to a whole number by its decimal count. Example: 123.456 is
                 // trimmed to 123.5 with one decimal and sent as 1235 in two BCD bytes. The reader
                 // restores the point from the decimal count byte written next.
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 // Decimal count byte, always 0 to 3 given the clamps above.
@@ -167,7 +167,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -210,7 +210,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -239,7 +239,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -266,7 +266,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -293,7 +293,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -320,7 +320,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -347,7 +347,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -374,7 +374,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -401,7 +401,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -428,7 +428,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -455,7 +455,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -482,7 +482,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -509,7 +509,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -536,7 +536,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -563,7 +563,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -590,7 +590,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -617,7 +617,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -644,7 +644,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -671,7 +671,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -698,7 +698,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -725,7 +725,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -752,7 +752,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -779,7 +779,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -806,7 +806,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -833,7 +833,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -860,7 +860,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -887,7 +887,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -914,7 +914,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -941,7 +941,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -968,7 +968,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -995,7 +995,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -1022,7 +1022,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -1049,7 +1049,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
@@ -1077,7 +1077,7 @@ namespace NutritionFileEncoding
                     calParameterOffsetFieldsUnionCount = calParameterOffsetFieldsUnionCount > 0 ? calParameterOffsetFieldsUnionCount : 0;
                     energyAmount = Math.Round(energyAmount, calParameterOffsetFieldsUnionCount, MidpointRounding.ToEven);
                 }
-                buf = this.IntToBCD((int)(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
+                buf = this.IntToBCD((int)Math.Round(energyAmount * Math.Pow(10.0, calParameterOffsetFieldsUnionCount)), 2);
                 x[y++] = buf[0];
                 x[y++] = buf[1];
                 x[y++] = ((byte)calParameterOffsetFieldsUnionCount);
