@@ -182,11 +182,11 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                // The value is scaled to an integer by 10 to the power of the places, then cast.
-                // The cast truncates any remaining fraction. For example, 12.5 with 1 place gives
+                // The value is scaled to an integer by 10 to the power of the places, rounded to
+                // the nearest whole number, then cast. For example, 12.5 with 1 place gives
                 // 125. The count of places travels in the next byte so the scale can rebuild the
                 // decimal point.
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 // This byte holds the number of decimal places, from 0 to 3, that applies to the 2
@@ -235,7 +235,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                 }
 
                 // The scaled value must fit the 2-byte BCD slot.
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -290,7 +290,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -327,7 +327,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -362,7 +362,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -397,7 +397,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -432,7 +432,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -464,7 +464,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -497,7 +497,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -532,7 +532,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -566,7 +566,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -600,7 +600,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -631,7 +631,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -665,7 +665,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -699,7 +699,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -734,7 +734,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -768,7 +768,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -802,7 +802,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -836,7 +836,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -870,7 +870,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -904,7 +904,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -938,7 +938,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -972,7 +972,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1006,7 +1006,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1040,7 +1040,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1074,7 +1074,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1108,7 +1108,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1142,7 +1142,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1176,7 +1176,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1210,7 +1210,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1244,7 +1244,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1278,7 +1278,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1312,7 +1312,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1346,7 +1346,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
@@ -1380,7 +1380,7 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
                     numericValue = (double)Math.Round(numericValue, decimalType, MidpointRounding.ToEven);
                 }
 
-                valueBytes = EncodeHelper.IntToBCD((int)(numericValue * Math.Pow(10, decimalType)), 2);
+                valueBytes = EncodeHelper.IntToBCD((int)Math.Round(numericValue * Math.Pow(10, decimalType)), 2);
                 buffer[i++] = valueBytes[0];
                 buffer[i++] = valueBytes[1];
                 buffer[i++] = (byte)decimalType;
