@@ -664,8 +664,8 @@ namespace Synenia.Driver.YapDigiSM51002Device
                 base.ReceivedBuffer.Add(0);
                 try
                 {
-                    // Requests repeat until a reply starts with 226. A 224 reply throws, and every
-                    // record gathered so far is discarded.
+                    // Requests repeat until a reply starts with 226 or is a single zero byte. A 224
+                    // reply throws, and every record gathered so far is discarded.
                     do
                     {
                         bufferPosition = 0;
@@ -682,7 +682,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                         {
                             throw new YapDigiSM51002ReadErrorException(this.DeviceName, supportedFileType.ToString());
                         }
-                        else if ((this.ReceivedBuffer[0] != 226) || ((this.ReceivedBuffer.Count != 1) && (this.ReceivedBuffer[0] != 0)))
+                        else if ((this.ReceivedBuffer[0] != 226) && ((this.ReceivedBuffer.Count != 1) || (this.ReceivedBuffer[0] != 0)))
                         {
                             // The decoder may return null for a reply, and such a reply adds
                             // nothing to the list.
@@ -692,7 +692,7 @@ namespace Synenia.Driver.YapDigiSM51002Device
                                 resultSet.Add(result);
                             }
                         }
-                    } while (!(this.ReceivedBuffer[0] == 226));
+                    } while (!(this.ReceivedBuffer[0] == 226) && !((this.ReceivedBuffer.Count == 1) && (this.ReceivedBuffer[0] == 0)));
                 }
                 catch (YapDigiDeviceConnectionFailedException)
                 {
