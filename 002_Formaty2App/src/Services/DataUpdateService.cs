@@ -43,6 +43,7 @@ namespace Formaty2.App.Services
             Process process = CreateDriverProcess(driverPath, xmlPathLocal,outputdirectory);
             LogBuffer buffer = new LogBuffer(SaveTimeThreshold);
             bool anyOutputCaptured = false;
+            bool started = false;
             try
             {
                 // The handler must be attached before BeginOutputReadLine starts raising events.
@@ -51,7 +52,7 @@ namespace Formaty2.App.Services
                     anyOutputCaptured = true;
                     buffer.Append(args.Data);
                 };
-                process.Start();
+                started = process.Start();
                 process.BeginOutputReadLine();
 
                 WaitForExit(buffer, process, info);
@@ -63,6 +64,8 @@ namespace Formaty2.App.Services
             }
             catch
             {
+                if (!started)
+                    throw;
                 info.ExitCode = (SyncResult)process.ExitCode;
                 return info;
             }
@@ -81,6 +84,7 @@ namespace Formaty2.App.Services
             }
 
             process.WaitForExit();
+            info.Logs += buffer.GetLog();
         }
 
         /// <summary>
