@@ -65,6 +65,9 @@ namespace EvriZo.API
             header.Login = login;
 
             rangeRequest.Range = new EvriZo.NewOrderOrAddItemsRange.OrderRange();
+            var rangeDateProperty = typeof(EvriZo.NewOrderOrAddItemsRange.OrderRange).GetProperty("RangeDate");
+            if (rangeDateProperty.GetValue(rangeRequest.Range, null) == null)
+                rangeDateProperty.SetValue(rangeRequest.Range, Activator.CreateInstance(rangeDateProperty.PropertyType), null);
 
             rangeRequest.Range.QueryTime = range.QueryTime;
             rangeRequest.Range.RangeDate.FirstDate = range.FirstDate;
