@@ -20,7 +20,7 @@ namespace Payback_WebService
         /// </summary>
         public static PosServicesSoapBinding UtworzWebService(string url, string proxy_adres, string proxy_user, string proxy_pass)
         {
-            WebProxy proxy = new WebProxy(proxy_adres)
+            WebProxy proxy = new WebProxy(string.IsNullOrEmpty(proxy_adres) ? null : proxy_adres)
             {
                 Credentials = new NetworkCredential(proxy_user, proxy_pass)
             };
