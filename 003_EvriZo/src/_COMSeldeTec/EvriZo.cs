@@ -196,7 +196,7 @@ namespace _COMSeldeTec
             if (UserRights == "R")
                 acl_rights = FileSystemRights.ReadAndExecute;
             else if (UserRights == "C")
-                acl_rights = FileSystemRights.ChangePermissions;
+                acl_rights = FileSystemRights.Modify;
             else if (UserRights == "F")
                 acl_rights = FileSystemRights.FullControl;
 
