@@ -145,6 +145,7 @@ namespace DeviceDataImport
             {
                 string log2 = "";
                 log2 = "Błąd importu urządzeń: " + x.Message;
+                importErrors += log2 + Environment.NewLine;
                 // log is only filled on success, so in this handler it is always empty and adds
                 // nothing.
                 if (log != "")
@@ -191,6 +192,7 @@ namespace DeviceDataImport
             {
                 string log2 = "";
                 log2 = "Błąd importu urządzeń: " + x.Message;
+                importErrors += log2 + Environment.NewLine;
                 if (log != "")
                     log2 += " " + log;
                 logController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", log2);
@@ -209,6 +211,7 @@ namespace DeviceDataImport
             {
                 string log2 = "";
                 log2 = "Błąd importu referencji: " + x.Message;
+                importErrors += log2 + Environment.NewLine;
                 if (log != "")
                     log2 += " " + log;
                 logController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", log2);
@@ -224,6 +227,7 @@ namespace DeviceDataImport
             catch (Exception x)
             {
                 string log2 = "Błąd importu artykułów: " + x.Message;
+                importErrors += log2 + Environment.NewLine;
                 logController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", "", "", log2);
             }
 
