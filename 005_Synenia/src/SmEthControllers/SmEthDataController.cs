@@ -269,7 +269,7 @@ namespace SmEthControllers
                             {
                                 playList = this.LoadPluPlayList(device);
 
-                                dataFile.PlayListForPlu.Add(device.MovieID.ToString(), playList);
+                                dataFile.PlayListForPlu[device.MovieID.ToString()] = playList;
                             }
                         }
                     }
