@@ -108,6 +108,7 @@ namespace Synenia.Driver.YapDataInterface
             // The address of the first device in the data object is logged, so for the handled
             // formats the device list must hold at least one entry, or indexing [0] throws before
             // anything is exported.
+            KontrolerSprawdz();
             AddresGet(out AddresIP, out AddresName);
 
             LogProtokol.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, DanePlik4Import, AddresIP, AddresName, "Eksport danych.");
