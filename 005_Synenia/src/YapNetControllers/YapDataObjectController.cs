@@ -1801,13 +1801,13 @@ namespace YapNetControllers
                             itemLabelItem = new Labels.YapNETLabelItem();
 
                             itemLabelItem.FieldName =  xmlItems.SelectSingleNode("FieldName").InnerText;
-                            // The '.' in the file is turned into ',' before parsing, for example
-                            // "1.5" becomes "1,5". The result depends on the current culture's
-                            // decimal separator.
-                            itemLabelItem.X = Convert.ToDouble(xmlItems.SelectSingleNode("X").InnerText.Replace(".", ","));
-                            itemLabelItem.Y = Convert.ToDouble(xmlItems.SelectSingleNode("Y").InnerText.Replace(".", ","));
-                            itemLabelItem.FrameWidth = Convert.ToDouble(xmlItems.SelectSingleNode("Width").InnerText.Replace(".", ","));
-                            itemLabelItem.FrameHeight = Convert.ToDouble(xmlItems.SelectSingleNode("Height").InnerText.Replace(".", ","));
+                            // A ',' in the file is turned into '.' before parsing, for example
+                            // "1,5" becomes "1.5". Parsing uses the invariant culture, so the
+                            // result does not depend on the current culture's decimal separator.
+                            itemLabelItem.X = Convert.ToDouble(xmlItems.SelectSingleNode("X").InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                            itemLabelItem.Y = Convert.ToDouble(xmlItems.SelectSingleNode("Y").InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                            itemLabelItem.FrameWidth = Convert.ToDouble(xmlItems.SelectSingleNode("Width").InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                            itemLabelItem.FrameHeight = Convert.ToDouble(xmlItems.SelectSingleNode("Height").InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                             itemLabelItem.Status =  xmlItems.SelectSingleNode("Status").InnerText ;
                             itemLabelItem.Angle = Convert.ToInt16 (xmlItems.SelectSingleNode("Angle").InnerText);
                             itemLabelItem.FrameBorder = Convert.ToInt16(xmlItems.SelectSingleNode("FrameBorder").InnerText);
