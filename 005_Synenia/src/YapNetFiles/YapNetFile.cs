@@ -54,6 +54,7 @@ namespace YapNetFiles
             _DeviceList = new List<IYapNETDevice>();
             _PluList = new List<IYapNETPlu>();
             _LabelList = new List<IYapNETLabel>();
+            _PresetKeyList = new List<IYapNETPresetKey>();
             // A default settings record is created so the settings can be read before anything has
             // been loaded into them.
             _ConfigParams = new ConfigParamsRecord();
@@ -65,6 +66,7 @@ namespace YapNetFiles
             _BarCodeList = new List<IYapNETBarcode>();
             // Unknown here means no data kind has been chosen for clearing.
             _ClearDataType = YapDataTypes.Unknown;
+            _FlexiBarcodeList = new List<IYapNETFlexiBarcode>();
             _AdvertisementList = new List<IYapNETAdvertisement>();
             _SecondNameList = new List<IYapNETSecondName>();
             _ShopNameList = new List<IYapNETShopName>();
