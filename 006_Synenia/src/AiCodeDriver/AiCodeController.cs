@@ -117,6 +117,7 @@ namespace AiCodeDriver
                 aiCode.FieldDefault.DataSource = aiCodeFile.AICode.DataSource.ToString();
                 aiCode.FieldDefault.DataType = aiCodeFile.AICode.DataType.ToString();
                 aiCode.FieldDefault.DataPreset = aiCodeFile.AICode.DataPreset.ToString();
+                aiCode.FieldDefault.DataSize = aiCodeFile.AICode.DataSize.ToString();
 
 
                 foreach (YapDigiAICodeField field in aiCodeFile.AICodeFields)
@@ -127,6 +128,7 @@ namespace AiCodeDriver
                     aiCodeItem.DataSource = field.DataSource.ToString();
                     aiCodeItem.DataType = field.DataType.ToString();
                     aiCodeItem.DataPreset = field.DataPreset.ToString();
+                    aiCodeItem.DataSize = field.DataSize.ToString();
                     aiCode.ItemList.Add(aiCodeItem);
                 }
 
@@ -225,8 +227,8 @@ namespace AiCodeDriver
                     field.DataType = (YapAICodeDataTypes)Enum.Parse(typeof(YapAICodeDataTypes), aiCode.FieldDefault.DataType);                    
                     field.DataFlag = aiCode.FieldDefault.DataFlag;
                     field.DataPreset = aiCode.FieldDefault.DataPreset;
-                    // DataSize is parsed from the exchange object, but the read path never sets
-                    // it, so a read-then-write round trip depends on its default value.
+                    // DataSize is parsed from the exchange object; the read path stores it as
+                    // text, so a read-then-write round trip keeps it.
                     field.DataSize = (YapAICodeDataSizeTypes)Enum.Parse(typeof(YapAICodeDataSizeTypes), aiCode.FieldDefault.DataSize);
                     aiCodeFile.AICode = field;
 
