@@ -120,10 +120,11 @@ namespace CountryListExport
                 //Kraj pochodzenia
                 item.CountryOfOriginID = TextListHelper.FindOrAddText(countryCacheData, item.CountryOfOrigin);
                 //Tuczona - przerzuty
+                item.FattenCountriesListID.Clear();
                 foreach (IYapDataTextAndFont countryTextAndFont in item.FattenCountries)
                 {
-                    // IDs are appended and never cleared, so calling this again on the same items
-                    // adds the same fattening IDs a second time.
+                    // IDs are cleared above and then appended, so calling this again on the same
+                    // items rebuilds the fattening IDs.
                     item.FattenCountriesListID.Add(TextListHelper.FindOrAddText(countryCacheData, countryTextAndFont));
                 }
                 //Tuczona - ubojnie
