@@ -504,11 +504,10 @@ namespace DeviceListDriver
                 List<string> _supportList = YapMainDevicesController.YapMainDevicesController.GetSupportedDeviceTypes(YapDeviceManufacturers.Lanvovo);
                 foreach (string device in _supportList)
                 {
-                    // A name matches only when the model text appears after its first character,
-                    // so a name that begins with the model keeps the SM500 default; the first
+                    // A name matches when the model text appears anywhere in it; the first
                     // match in the support list wins, so the list order decides between names that
                     // contain each other.
-                    if (rec.Nazwa.IndexOf(device) > 0)
+                    if (rec.Nazwa.IndexOf(device) >= 0)
                     {
                         _deviceType = device;
                         break;
