@@ -357,24 +357,25 @@ namespace ImageListDriver
             string imageNumber = number;
             YapDigiImageFile imageFile = new YapDigiImageFile();
             //Pobierz dane obrazka PC
-            Bitmap bitmap = LoadMonochromeBitmap(imagePath);
             // The image file keeps a copy of the bitmap, not the instance returned by the loader.
             // int.Parse below throws if the number text is not an integer, which the caller's
             // catch turns into an error entry.
-            imageFile.ImageData = (Bitmap)bitmap.Clone();
+            using (Bitmap bitmap = LoadMonochromeBitmap(imagePath))
+                imageFile.ImageData = (Bitmap)bitmap.Clone();
             imageFile.ImageNumber = int.Parse(imageNumber);
             return imageFile;
         }
 
         private Bitmap LoadMonochromeBitmap(string path)
         {
-            Bitmap original = new Bitmap(path);
+            using (Bitmap original = new Bitmap(path))
+            {
+                // Cloning the full rectangle into Format1bppIndexed converts the picture to one bit
+                // per pixel, which is the monochrome form the device image files hold.
+                Bitmap monochrome = original.Clone(new Rectangle(0, 0, original.Width, original.Height), PixelFormat.Format1bppIndexed);
 
-            // Cloning the full rectangle into Format1bppIndexed converts the picture to one bit
-            // per pixel, which is the monochrome form the device image files hold.
-            Bitmap monochrome = original.Clone(new Rectangle(0, 0, original.Width, original.Height), PixelFormat.Format1bppIndexed);
-
-            return monochrome;
+                return monochrome;
+            }
         }
     }//class
 }//ns
