@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using Synenia.YapLog;
@@ -339,28 +340,27 @@ namespace LabelListIo
                     labelCounter = (short)fileRou.LabelType;
 
                     currentField = "Width";
-                    // Replacing "." with "," lets "12.5" be parsed as 12.5 under a culture with a
-                    // decimal comma. Under a culture with a decimal point, "12.5" becomes "12,5",
-                    // where the comma counts as a group separator.
-                    fileRou.PrintFormatWidth = Convert.ToDouble(label.Width.ToString().Replace(".", ","));
+                    // Replacing "," with "." and parsing with the invariant culture lets both
+                    // "12.5" and "12,5" be parsed as 12.5.
+                    fileRou.PrintFormatWidth = Convert.ToDouble(label.Width.ToString().Replace(",", "."), CultureInfo.InvariantCulture);
 
                     currentField = "Heigh";
-                    fileRou.PrintFormatHeight = Convert.ToDouble(label.Height.ToString().Replace(".", ","));
+                    fileRou.PrintFormatHeight = Convert.ToDouble(label.Height.ToString().Replace(",", "."), CultureInfo.InvariantCulture);
 
                     currentField = "GAP";
-                    fileRou.GAP = Convert.ToDouble(label.GAP.ToString().Replace(".", ","));
+                    fileRou.GAP = Convert.ToDouble(label.GAP.ToString().Replace(",", "."), CultureInfo.InvariantCulture);
 
                     currentField = "Name";
                     fileRou.Name = label.Name;
 
                     currentField = "BackFeed";
-                    fileRou.BackFeed = Convert.ToDouble(label.BackFeed.ToString().Replace(".", ","));
+                    fileRou.BackFeed = Convert.ToDouble(label.BackFeed.ToString().Replace(",", "."), CultureInfo.InvariantCulture);
 
                     currentField = "UseBackFeed";
                     fileRou.UseBackFeed = label.UseBackFeed;
 
                     currentField = "PrePrint";
-                    fileRou.PrePrint = Convert.ToDouble(label.PrePrint.ToString().Replace(".", ","));
+                    fileRou.PrePrint = Convert.ToDouble(label.PrePrint.ToString().Replace(",", "."), CultureInfo.InvariantCulture);
 
                     IYapNETLabelItem fieldInt = null;
                     foreach (IYapNETLabelItem fieldInt1 in label.ItemsList)
@@ -399,16 +399,16 @@ namespace LabelListIo
                             field.Fieldname = (YapFieldNames)Enum.Parse(typeof(YapFieldNames), fieldInt1.FieldName);
 
                             currentField = "FrameHeight";
-                            field.Height = Convert.ToDouble(fieldInt1.FrameHeight.ToString().Replace(".", ","));
+                            field.Height = fieldInt1.FrameHeight;
 
                             currentField = "FrameWidth";
-                            field.Width = Convert.ToDouble(fieldInt1.FrameWidth.ToString().Replace(".", ","));
+                            field.Width = fieldInt1.FrameWidth;
 
                             currentField = "X";
-                            field.X = Convert.ToDouble(fieldInt1.X.ToString().Replace(".", ","));
+                            field.X = fieldInt1.X;
 
                             currentField = "Y";
-                            field.Y = Convert.ToDouble(fieldInt1.Y.ToString().Replace(".", ","));
+                            field.Y = fieldInt1.Y;
 
                             currentField = "Status";
                             field.Status = (YapStatusTypes)Enum.Parse(typeof(YapStatusTypes), fieldInt1.Status);
