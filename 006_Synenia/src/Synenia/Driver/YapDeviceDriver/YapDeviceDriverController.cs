@@ -568,7 +568,7 @@ namespace Synenia.Driver.YapDeviceDriver
                     case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.SM_ETH:
                         _WymaganaOperaca = Synenia.Driver.YapDataInterface.Enums.YapDataActionTypes.Write;
 
-                        if (_Parameters.ARGS.Length != 0)
+                        if (_Parameters.ARGS.Length > 1)
                         {
                             // SCMEth shows the window when the second argument is I=1 in any
                             // letter case; otherwise the caller's GUI flag decides.
@@ -778,10 +778,10 @@ namespace Synenia.Driver.YapDeviceDriver
                 {
                     DirectoryInfo di = new DirectoryInfo(_CommunicationDataPath);
                     FileInfo[] fi = di.GetFiles();
-                    // The comparer sorts newest first; the copy loop below reverses this, so Lista
-                    // ends up oldest first. The selection loop walks Lista from the end, so
-                    // ListaPlikow is filled newest first.
-                    Array.Sort<FileInfo>(fi, delegate (FileInfo f1, FileInfo f2) { return f2.CreationTime.CompareTo(f1.CreationTime); });
+                    // The comparer sorts oldest first; the copy loop below reverses this, so Lista
+                    // ends up newest first. The selection loop walks Lista from the end, so
+                    // ListaPlikow is filled oldest first.
+                    Array.Sort<FileInfo>(fi, delegate (FileInfo f1, FileInfo f2) { return f1.CreationTime.CompareTo(f2.CreationTime); });
 
                     Lista = new string[fi.Length];
                     FileInfo _fileInfoTmp;
