@@ -91,7 +91,7 @@ namespace App.PluEdit
             if (file.UsedByDate > -1)
                 row.Add(new XAttribute("Bestbeforedate", file.UsedByDate));
             else
-                row.Add(new XAttribute("Bestbeforedatee", 0));
+                row.Add(new XAttribute("Bestbeforedate", 0));
 
             if (file.UsedByDate > -1)
                 row.Add(new XAttribute("Usebydate", file.UsedByDate));
@@ -203,7 +203,7 @@ namespace App.PluEdit
             services.Add(row);
 
             StreamWriter outStream = new StreamWriter(outputStream, System.Text.Encoding.GetEncoding((Int32)base.Device.EncodingCharacters));
-            outStream.WriteLine(xml.Declaration + xml.ToString().Replace("amp;", String.Empty));
+            outStream.WriteLine(xml.Declaration + xml.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             outStream.Flush();
         }
     }
