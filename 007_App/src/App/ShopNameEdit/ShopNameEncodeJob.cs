@@ -49,7 +49,7 @@ namespace App.ShopNameEdit
                 if (i < namesCount)
                 {
                     // CRLF becomes the character references for CR and LF. XAttribute escapes the
-                    // ampersand to "&amp;", and the "amp;" removal below turns it back into a real
+                    // ampersand to "&amp;", and the replacement below turns it back into a real
                     // reference the scale reads as a line break.
                     row.Add(new XAttribute("Name" + (i + 1).ToString(), file.Names[i].Text.Replace("\r\n", "&#013;&#010;")));
                 }
@@ -66,7 +66,7 @@ namespace App.ShopNameEdit
             // open.
             StreamWriter outStream = new StreamWriter(outputStream, System.Text.Encoding.GetEncoding((Int32)base.Device.EncodingCharacters));
             // XDocument.ToString omits the declaration, so it is prepended here.
-            outStream.WriteLine(xml.Declaration + xml.ToString().Replace("amp;", String.Empty));
+            outStream.WriteLine(xml.Declaration + xml.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             outStream.Flush();
         }
     }
