@@ -38,7 +38,7 @@ namespace App.TextEdit
             XElement row = new XElement("ROW");
             row.Add(new XAttribute("Index", file.TextNumber));
             // Only the first entry of TextNames is sent, and an empty list throws. CRLF becomes
-            // character references that survive the "amp;" removal below.
+            // character references that are restored by the replacement below.
             row.Add(new XAttribute("Name", file.TextNames[0].Text.Replace("\r\n", "&#013;&#010;")));
 
             services.Add(row);
@@ -46,7 +46,7 @@ namespace App.TextEdit
             StreamWriter outStream = new StreamWriter(outputStream, System.Text.Encoding.GetEncoding((Int32)base.Device.EncodingCharacters));
             // The output is written in the device's code page, and the caller keeps ownership of
             // the stream.
-            outStream.WriteLine(xml.Declaration + xml.ToString().Replace("amp;", String.Empty));
+            outStream.WriteLine(xml.Declaration + xml.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             outStream.Flush();
         }
     }
