@@ -61,14 +61,14 @@ namespace App.YapDigiDEL700.Xml
 			// but get no value in the row.
 			row.Add(new XAttribute("Number", textFile.TextNumber));
 			// Only the first text name is written. Line breaks become character references: the
-			// serializer escapes "&" to "&amp;", and the "amp;" removal below brings them back to
+			// serializer escapes "&" to "&amp;", and the replacement below brings them back to
 			// "&#013;&#010;".
 			row.Add(new XAttribute("Name", textFile.TextNames[0].Text.Replace("\r\n", "&#013;&#010;")));
 			rowData.Add(row);
 			StreamWriter writer = new StreamWriter(dataStream, Encoding.GetEncoding((int)((YapAbstractDevice)Device).EncodingCharacters));
 			// ToString leaves out the declaration, so it is put in front by hand. For example,
-			// "&amp;#013;" becomes "&#013;" once "amp;" is removed.
-			writer.WriteLine(document.Declaration + document.ToString().Replace("amp;", string.Empty));
+			// "&amp;#013;&amp;#010;" becomes "&#013;&#010;" again.
+			writer.WriteLine(document.Declaration + document.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
 			// The writer is flushed but not disposed, so dataStream stays open for the caller to
 			// read back.
 			writer.Flush();
