@@ -28,7 +28,7 @@ namespace CustomerEditing
             XElement val4 = new XElement("ROW");
 
             val4.Add(new XAttribute("Index", val.CustomerNumber));
-            // Same CR LF escaping as the write job; the "amp;" strip below restores the character
+            // Same CR LF escaping as the write job; the replacement below restores the character
             // references.
             val4.Add(new XAttribute("CustomerName", val.CustomerName.Text.Replace("\r\n", "&#013;&#010;")));
 
@@ -37,7 +37,7 @@ namespace CustomerEditing
             StreamWriter val5 = new StreamWriter(o, Encoding.GetEncoding((int)Device.EncodingCharacters));
             // Declaration is prefixed by hand; the writer is only flushed, leaving the caller's
             // stream open.
-            val5.WriteLine(val2.Declaration + val2.ToString().Replace("amp;", string.Empty));
+            val5.WriteLine(val2.Declaration + val2.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             val5.Flush();
         }
     }
