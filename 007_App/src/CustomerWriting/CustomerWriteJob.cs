@@ -55,8 +55,8 @@ namespace CustomerWriting
             XElement val9 = new XElement("ROW");
 
             val9.Add(new XAttribute("CustomerNumber", val.CustomerNumber));
-            // The inserted ampersands get escaped to &amp; by the serializer; stripping "amp;"
-            // below turns them back into real character references for CR LF.
+            // The inserted ampersands get escaped to &amp; by the serializer; unescaping the
+            // CR LF sequence below turns them back into real character references.
             val9.Add(new XAttribute("CustomerName", val.CustomerName.Text.Replace("\r\n", "&#013;&#010;")));
 
             val8.Add(val9);
@@ -64,9 +64,9 @@ namespace CustomerWriting
             // The declaration still says utf-8 while the bytes follow the device code page, and
             // the writer is flushed but not disposed so the caller keeps the stream open.
             StreamWriter val10 = new StreamWriter(o, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            // ToString omits the declaration, so it is prefixed here. The "amp;" removal affects
-            // every escaped ampersand, including any in the name itself.
-            val10.WriteLine(val2.Declaration + val2.ToString().Replace("amp;", string.Empty));
+            // ToString omits the declaration, so it is prefixed here. Only the escaped CR LF
+            // references are unescaped; other ampersands stay escaped.
+            val10.WriteLine(val2.Declaration + val2.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             val10.Flush();
 		}
 	}
