@@ -28,7 +28,7 @@ namespace DepartmentEditing
             XElement val4 = new XElement("ROW");
 
             val4.Add(new XAttribute("Index", val.DepartmentCode));
-            // CR LF is replaced by character references that survive the "amp;" strip below.
+            // CR LF is replaced by character references that are restored after serialisation below.
             val4.Add(new XAttribute("Name", val.DepartmentName.Text.Replace("\r\n", "&#013;&#010;")));
 
             val3.Add(val4);
@@ -36,7 +36,7 @@ namespace DepartmentEditing
             StreamWriter val5 = new StreamWriter(o, Encoding.GetEncoding((int)Device.EncodingCharacters));
             // The declaration is added by hand because ToString leaves it out; the stream is only
             // flushed.
-            val5.WriteLine(val2.Declaration + val2.ToString().Replace("amp;", string.Empty));
+            val5.WriteLine(val2.Declaration + val2.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             val5.Flush();
         }
     }
