@@ -56,7 +56,7 @@ namespace DepartmentWriting
             XElement val9 = new XElement("ROW");
 
             val9.Add(new XAttribute("Number", val.DepartmentCode));
-            // Escaped ampersands become &amp; on serialization; removing "amp;" later leaves real
+            // Escaped ampersands become &amp; on serialization; unescaping the CR LF sequence later leaves real
             // CR LF character references.
             val9.Add(new XAttribute("Name", val.DepartmentName.Text.Replace("\r\n", "&#013;&#010;")));
 
@@ -65,7 +65,7 @@ namespace DepartmentWriting
             // The declaration's utf-8 label does not change the bytes, which use the device code
             // page; the stream is left undisposed for the caller.
             StreamWriter val10 = new StreamWriter(o, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            val10.WriteLine(val2.Declaration + val2.ToString().Replace("amp;", string.Empty));
+            val10.WriteLine(val2.Declaration + val2.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             val10.Flush();
 		}
 	}

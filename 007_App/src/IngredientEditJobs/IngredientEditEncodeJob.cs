@@ -34,7 +34,7 @@ namespace IngredientEditJobs
                 if(index < nameCount)
                 {
                     // The character reference is written as text, so XML escapes its "&". The
-                    // "amp;" removal below restores it to a line break on the scale.
+                    // replacement below restores it to a line break on the scale.
                     row.Add(new XAttribute("Name" + (index + 1).ToString(), ingredientFile.IngredientNames[index].Text.Replace("\r\n", "&#013;&#010;")));
                 }
                 else
@@ -44,8 +44,8 @@ namespace IngredientEditJobs
             }
             editElement.Add(row);
             StreamWriter writer = new StreamWriter(stream, Encoding.GetEncoding((Int32)this.Device.EncodingCharacters));
-            // Removing "amp;" also unescapes any literal "&" typed in a name.
-            writer.WriteLine(document.Declaration + document.ToString().Replace("amp;", String.Empty));
+            // Only the escaped CR LF references are unescaped; a literal "&" typed in a name stays escaped.
+            writer.WriteLine(document.Declaration + document.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             writer.Flush();
         }
     }

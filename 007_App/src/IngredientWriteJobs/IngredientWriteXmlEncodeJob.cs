@@ -53,7 +53,7 @@ namespace IngredientWriteJobs
             {
                 if(index < nameCount)
                 {
-                    // Line breaks become character references. After the "amp;" strip they reach
+                    // Line breaks become character references. After the replacement below they reach
                     // the scale as CR LF, which the decoder removes again.
                     row.Add(new XAttribute("Name" + (index + 1).ToString(), ingredientFile.IngredientNames[index].Text.Replace("\r\n", "&#013;&#010;")));
                 }
@@ -65,7 +65,7 @@ namespace IngredientWriteJobs
             rowData.Add(row);
             StreamWriter writer = new StreamWriter(stream, Encoding.GetEncoding((Int32)this.Device.EncodingCharacters));
             // The device code page decides the bytes on the wire, whatever the declaration says.
-            writer.WriteLine(document.Declaration + document.ToString().Replace("amp;", String.Empty));
+            writer.WriteLine(document.Declaration + document.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             writer.Flush();
         }
     }

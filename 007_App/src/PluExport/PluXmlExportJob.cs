@@ -969,11 +969,9 @@ namespace PluExport
 			StreamWriter writer = new StreamWriter(o, Encoding.GetEncoding((int)this.Device.EncodingCharacters));
 
 			// doc.ToString() leaves out the XML declaration, so it is written first by hand.
-			// Removing "amp;" turns the "&amp;#013;&amp;#010;" that LINQ to XML produced from the
-			// placeholder text back into real character references, so line breaks reach the
-			// device. This removal runs over the whole document text, not only the commodity
-			// names.
-			writer.WriteLine(doc.Declaration + doc.ToString().Replace("amp;", string.Empty));
+			// The "&amp;#013;&amp;#010;" that LINQ to XML produced from the placeholder text is
+			// turned back into real character references, so line breaks reach the device.
+			writer.WriteLine(doc.Declaration + doc.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
 
 			writer.Flush();
 		}

@@ -145,9 +145,9 @@ namespace App.ShopNameWrite
             rowdata.Add(row);
 
             StreamWriter outStream = new StreamWriter(outputStream, System.Text.Encoding.GetEncoding((Int32)base.Device.EncodingCharacters));
-            // Removing "amp;" restores "&#013;&#010;" as line breaks after XAttribute escaping.
+            // Unescaping "&amp;#013;&amp;#010;" restores "&#013;&#010;" as line breaks after XAttribute escaping.
             // The declaration is prepended because ToString leaves it out.
-            outStream.WriteLine(xml.Declaration + xml.ToString().Replace("amp;", String.Empty));
+            outStream.WriteLine(xml.Declaration + xml.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
             outStream.Flush();
         }
     }
