@@ -36,7 +36,7 @@ namespace EvriZo.GService
         {
             // Assigning WebRequest.DefaultWebProxy changes the proxy for the whole process, so
             // later HTTP requests anywhere in it use this proxy too.
-            IWebProxy webr = WebRequest.DefaultWebProxy = new WebProxy(req.ProxyAdress);
+            IWebProxy webr = WebRequest.DefaultWebProxy = new WebProxy(string.IsNullOrEmpty(req.ProxyAdress) ? null : req.ProxyAdress);
             webr.Credentials = new NetworkCredential(req.ProxyUser, req.ProxyPassword);
 
             EndpointAddress epAdrs = new EndpointAddress(req.ServiceUrl);

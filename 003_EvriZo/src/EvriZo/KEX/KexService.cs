@@ -22,7 +22,7 @@ namespace EvriZo.KEX
         {
             KEXWebService ws = new KEXWebService();
             ws.Url = req.ServiceUrl;
-            WebProxy proxy = new WebProxy(req.ProxyAdress);
+            WebProxy proxy = new WebProxy(string.IsNullOrEmpty(req.ProxyAdress) ? null : req.ProxyAdress);
             proxy.Credentials = new NetworkCredential(req.ProxyUser, req.ProxyPassword);
             ws.Proxy = proxy;
             return ws;
