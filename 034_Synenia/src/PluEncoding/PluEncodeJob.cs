@@ -833,7 +833,7 @@ namespace PluEncoding
                         // The value is scaled to an integer by its decimal count, and the decimal
                         // count is sent in the fourth byte. Example: 12.5 g with 1 decimal is sent
                         // as 125.
-                        bytes = base.IntToBCD( ( int )( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
+                        bytes = base.IntToBCD( ( int )Math.Round( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
 
                         buffer[ offset++ ] = ( byte )bytes[ 0 ];
                         buffer[ offset++ ] = ( byte )bytes[ 1 ];
@@ -852,7 +852,7 @@ namespace PluEncoding
                         decimals = ((Math.Round((field.NumericValue % 1), 3)).ToString()).Length - 2;
                         decimals = (decimals > 0) ? decimals : 0;
 
-                        bytes = base.IntToBCD( ( int )( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
+                        bytes = base.IntToBCD( ( int )Math.Round( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
 
                         buffer[ offset++ ] = ( byte )bytes[ 0 ];
                         buffer[ offset++ ] = ( byte )bytes[ 1 ];
@@ -874,7 +874,7 @@ namespace PluEncoding
                         decimals = ((Math.Round((field.NumericValue % 1), 3)).ToString()).Length - 2;
                         decimals = (decimals > 0) ? decimals : 0;
 
-                        bytes = base.IntToBCD( ( int )( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
+                        bytes = base.IntToBCD( ( int )Math.Round( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
 
                         buffer[ offset++ ] = ( byte )bytes[ 0 ];
                         buffer[ offset++ ] = ( byte )bytes[ 1 ];
@@ -893,7 +893,7 @@ namespace PluEncoding
                         decimals = ((Math.Round((field.NumericValue % 1), 3)).ToString()).Length - 2;
                         decimals = (decimals > 0) ? decimals : 0;
 
-                        bytes = base.IntToBCD( ( int )( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
+                        bytes = base.IntToBCD( ( int )Math.Round( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
 
                         buffer[ offset++ ] = ( byte )bytes[ 0 ];
                         buffer[ offset++ ] = ( byte )bytes[ 1 ];
@@ -912,7 +912,7 @@ namespace PluEncoding
                         decimals = ((Math.Round((field.NumericValue % 1), 3)).ToString()).Length - 2;
                         decimals = (decimals > 0) ? decimals : 0;
 
-                        bytes = base.IntToBCD( ( int )( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
+                        bytes = base.IntToBCD( ( int )Math.Round( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
 
                         buffer[ offset++ ] = ( byte )bytes[ 0 ];
                         buffer[ offset++ ] = ( byte )bytes[ 1 ];
@@ -926,7 +926,7 @@ namespace PluEncoding
 
                     if ( servingsField != null )
                     {
-                        bytes = base.IntToBCD( ( int )( servingsField.NumericValue * Math.Pow( 10.0, ( int )servingsDecimals ) ), 2 );
+                        bytes = base.IntToBCD( ( int )Math.Round( servingsField.NumericValue * Math.Pow( 10.0, ( int )servingsDecimals ) ), 2 );
 
                         buffer[ offset++ ] = ( byte )bytes[ 0 ];
                         buffer[ offset++ ] = ( byte )bytes[ 1 ];
@@ -938,7 +938,7 @@ namespace PluEncoding
 
                     if ( servingSizeField != null )
                     {
-                        bytes = base.IntToBCD( ( int )( servingSizeField.NumericValue * Math.Pow( 10.0, ( int )servingSizeDecimals ) ), 2 );
+                        bytes = base.IntToBCD( ( int )Math.Round( servingSizeField.NumericValue * Math.Pow( 10.0, ( int )servingSizeDecimals ) ), 2 );
 
                         buffer[ offset++ ] = ( byte )bytes[ 0 ];
                         buffer[ offset++ ] = ( byte )bytes[ 1 ];
@@ -1069,7 +1069,7 @@ namespace PluEncoding
                             int decimals = ((Math.Round((field.NumericValue % 1), 3)).ToString()).Length - 2;
                             decimals = (decimals > 0) ? decimals : 0;
 
-                            bytes = base.IntToBCD( ( int )( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
+                            bytes = base.IntToBCD( ( int )Math.Round( field.NumericValue * Math.Pow( 10.0, ( int )decimals ) ), 2 );
 
                             buffer[ offset++ ] = ( byte )bytes[ 0 ];
                             buffer[ offset++ ] = ( byte )bytes[ 1 ];

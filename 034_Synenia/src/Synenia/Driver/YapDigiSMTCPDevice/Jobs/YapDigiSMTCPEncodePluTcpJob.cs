@@ -646,7 +646,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 					dp3 = (dp3 > 0 ? dp3 : 0);
 					// The value is scaled to an integer by its own decimal count, and that count
 					// follows as a separate byte. Example: 3.5 g gives 35 and 1.
-					b = EncodeHelper.IntToBCD((int)(f9.NumericValue * Math.Pow(10, dp3)), 2);
+					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
 					buffer[i++] = b[0];
 					buffer[i++] = b[1];
 					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
@@ -659,7 +659,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				{
 					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
-					b = EncodeHelper.IntToBCD((int)(f9.NumericValue * Math.Pow(10, dp3)), 2);
+					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
 					buffer[i++] = b[0];
 					buffer[i++] = b[1];
 					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
@@ -674,7 +674,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				{
 					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
-					b = EncodeHelper.IntToBCD((int)(f9.NumericValue * Math.Pow(10, dp3)), 2);
+					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
 					buffer[i++] = b[0];
 					buffer[i++] = b[1];
 					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
@@ -687,7 +687,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				{
 					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
-					b = EncodeHelper.IntToBCD((int)(f9.NumericValue * Math.Pow(10, dp3)), 2);
+					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
 					buffer[i++] = b[0];
 					buffer[i++] = b[1];
 					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
@@ -700,7 +700,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				{
 					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
-					b = EncodeHelper.IntToBCD((int)(f9.NumericValue * Math.Pow(10, dp3)), 2);
+					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
 					buffer[i++] = b[0];
 					buffer[i++] = b[1];
 					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
@@ -712,7 +712,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				{
 					// The serving size decimal values reuse the decimal counts already written for
 					// them earlier, in the same order as f7 and then f8.
-					b = EncodeHelper.IntToBCD((int)(f7.NumericValue * Math.Pow(10, dp1)), 2);
+					b = EncodeHelper.IntToBCD((int)Math.Round(f7.NumericValue * Math.Pow(10, dp1)), 2);
 					buffer[i++] = b[0];
 					buffer[i++] = b[1];
 				}
@@ -720,7 +720,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 					i += 2;
 				if (f8 != null)
 				{
-					b = EncodeHelper.IntToBCD((int)(f8.NumericValue * Math.Pow(10, dp2)), 2);
+					b = EncodeHelper.IntToBCD((int)Math.Round(f8.NumericValue * Math.Pow(10, dp2)), 2);
 					buffer[i++] = b[0];
 					buffer[i++] = b[1];
 				}
@@ -807,7 +807,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 					{
 						dp1 = Math.Round(f9.NumericValue % 1, 3).ToString().Length - 2;
 						dp1 = (dp1 > 0 ? dp1 : 0);
-						b = EncodeHelper.IntToBCD((int)(f9.NumericValue * Math.Pow(10, dp1)), 2);
+						b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp1)), 2);
 						buffer[i++] = b[0];
 						buffer[i++] = b[1];
 						buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
