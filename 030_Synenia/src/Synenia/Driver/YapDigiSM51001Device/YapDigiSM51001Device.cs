@@ -454,9 +454,10 @@ namespace Synenia.Driver.YapDigiSM51001Device
 
             try
             {
-                // The loop keeps requesting until a reply starts with 0xE2, so the end of the file
-                // is signalled by the device and not by a count. A read error (0xE0) ends the loop
-                // with an exception, and records already collected are lost.
+                // The loop keeps requesting until a reply starts with 0xE2 or is a single zero
+                // byte, so the end of the file is signalled by the device and not by a count. A
+                // read error (0xE0) ends the loop with an exception, and records already collected
+                // are lost.
                 do
                 {
                     index = 0;
@@ -476,7 +477,7 @@ namespace Synenia.Driver.YapDigiSM51001Device
                     {
                         throw new YapDigiSM51001ReadErrorException(this.DeviceName, supportedFileType.ToString());
                     }
-                    else if (this.ReceivedBuffer[0] != (byte)0xE2 || (this.ReceivedBuffer.Count != 1 && this.ReceivedBuffer[0] != (byte)0x0))
+                    else if (this.ReceivedBuffer[0] != (byte)0xE2 && (this.ReceivedBuffer.Count != 1 || this.ReceivedBuffer[0] != (byte)0x0))
                     {
                         // The decoder chosen in the switch above is used for every reply. A null
                         // result is skipped and not added to the list, so the list can be shorter
@@ -488,7 +489,7 @@ namespace Synenia.Driver.YapDigiSM51001Device
                             recordsList.Add(file);
                         }
                     }
-                } while (this.ReceivedBuffer[0] != (byte)0xE2);
+                } while (this.ReceivedBuffer[0] != (byte)0xE2 && !(this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer[0] == (byte)0x0));
 
                 // If the first reply already starts with 0xE2, the list comes back empty rather
                 // than null.

@@ -1206,7 +1206,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				do {
 					this.ReadNextRecord ((byte)fileType);
 					// 0xE0 stops the whole listing with a read error, and records already read are
-					// dropped. 0xE2 ends the loop normally. A single zero byte decodes nothing.
+					// dropped. 0xE2 or a single zero byte ends the loop normally.
 					if (this.ReceivedBuffer [0] == 0xE0) {
 						throw new YapDigiSMTCPReadErrorException (this.DeviceName, supportedFileType.ToString ());
 					} else if (this.ReceivedBuffer [0] == 0xE2 || (this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer [0] == 0)) {
@@ -1219,7 +1219,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 							supportedFileRecords.Add (record);
 						}
 					}
-				} while (this.ReceivedBuffer [0] != 0xE2);
+				} while (this.ReceivedBuffer [0] != 0xE2 && !(this.ReceivedBuffer.Count == 1 && this.ReceivedBuffer [0] == 0));
 				// Image sub-records arrive as separate entries. They are grouped and stitched so
 				// the caller gets one entry per image.
 				if (supportedFileType == YapDeviceSupportedFileTypes.ImageFile) {
