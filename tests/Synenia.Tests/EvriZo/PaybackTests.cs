@@ -43,6 +43,9 @@ namespace Synenia.Tests.EvriZo
             Assert.Equal("PB_GET_BALANCE", (string)resp.Element("Information").Element("Metoda"));
             Assert.Equal(40, (int)resp.Element("Points").Element("Available"));
             Assert.Equal("3083012345678902", (string)resp.Element("Customer").Element("CardNumber"));
+            // an empty proxy address means no proxy
+            resp = Call(Request("PB_GET_BALANCE", "3083012345678902").Replace("<Proxy />", "<Proxy><Adres /></Proxy>"));
+            Assert.Equal(40, (int)resp.Element("Points").Element("Available"));
         }
 
         [Fact]

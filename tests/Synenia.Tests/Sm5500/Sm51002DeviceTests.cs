@@ -36,6 +36,7 @@ namespace Synenia.Tests.Sm5500
             var device = SmScale.Device("SM51002", Ip);
             var nutrition = new YapDigiNutritionFile { NutritionNumber = 12, ServingSize = "100 g", UnitWeightPortion = 250, NumberOfPortfions = 4 };
             nutrition.Fields.Add(new YapDigiNutritionField { FieldName = YapNutritionFieldNames.ENERGY, NumericValue = 321, NumericValueUnitSymbol = YapNutritionUnitSymbolTypes.KCAL });
+            nutrition.Fields.Add(new YapDigiNutritionField { FieldName = YapNutritionFieldNames.PROTEIN, NumericValue = 0.29, NumericValueUnitSymbol = YapNutritionUnitSymbolTypes.grams });
             SmScale.Run(device, d => d.SendRecord(nutrition));
 
             var read = (YapDigiNutritionFile)Assert.Single(SmScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.NutritionFile)).Where(f => f.RecordNumber == 12));
@@ -44,6 +45,7 @@ namespace Synenia.Tests.Sm5500
             Assert.Equal(250, read.UnitWeightPortion);
             Assert.Equal(4, read.NumberOfPortfions);
             Assert.Equal(321, read.Fields.First(f => f.NumericValueUnitSymbol == YapNutritionUnitSymbolTypes.KCAL).NumericValue);
+            Assert.Equal(0.29, read.Fields.First(f => f.NumericValueUnitSymbol == YapNutritionUnitSymbolTypes.grams).NumericValue);
         }
 
         [Fact]

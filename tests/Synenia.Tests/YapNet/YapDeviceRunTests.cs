@@ -82,7 +82,7 @@ namespace Synenia.Tests.YapNet
 
             // each OUT_ file holds the values of both records of its kind
             string[][] expected = { new[] { "101", "Ser zolty" }, new[] { "<Number>81</Number>", "Przechowywac w chlodzie" }, new[] { "Klawisz 101", "Klawisz 102" },
-                new[] { "<FieldName>UnitPrice</FieldName>", "<FieldName>Weight</FieldName>" }, new[] { "<ImageNumber>101</ImageNumber>", "<ImageNumber>102</ImageNumber>" },
+                new[] { "<FieldName>UnitPrice</FieldName>", "<FieldName>Weight</FieldName>", "<Width>58.3", "<X>4.4" }, new[] { "<ImageNumber>101</ImageNumber>", "<ImageNumber>102</ImageNumber>" },
                 new[] { "<PluNumber>77</PluNumber>", "<PluNumber>78</PluNumber>" }, new[] { "promo1.mp4", "promo2.mp4" } };
             for (int i = 0; i < types.Length; i++)
             {
@@ -102,14 +102,15 @@ namespace Synenia.Tests.YapNet
             return record;
         }
 
-        // Two preset keys (PLU 101 and 102), each with the image at IMG, and two labels (F1 with the unit price, F2 with the weight).
+        // Two preset keys (PLU 101 and 102), each with the image at IMG, and two labels (F1 with the unit price, F2 with the weight),
+        // sized in decimal millimetres.
         static readonly string Keys = string.Concat(new[] { "101", "102" }.Select(plu => "<Item><Number>" + plu.Substring(2) + "</Number><KeySwitch>" + plu +
             "</KeySwitch><Status>0</Status><CSize>0</CSize><Name>Klawisz " + plu + "</Name><RefererToFile>0</RefererToFile><ButtonWidth>1</ButtonWidth><ButtonHeight>1</ButtonHeight>" +
             "<SystemFile></SystemFile><Border>0</Border><ImageNumber>0</ImageNumber><ImageFile>IMG</ImageFile><DisplayNumber>0</DisplayNumber><PositionX>1</PositionX>" +
             "<PositionY>1</PositionY><PageNumber>1</PageNumber><PresetType>0</PresetType><GroupNumber>1</GroupNumber></Item>"));
 
-        static readonly string Labels = string.Concat(new[] { "F1", "F2" }.Select(label => "<Label><LabelNumber>" + label + "</LabelNumber><Width>58</Width><Height>40</Height><Items><Item><FieldName>" +
-            (label == "F1" ? "UnitPrice" : "Weight") + "</FieldName><X>4</X><Y>12</Y><Width>30</Width><Height>8</Height>" +
+        static readonly string Labels = string.Concat(new[] { "F1", "F2" }.Select(label => "<Label><LabelNumber>" + label + "</LabelNumber><Width>58.5</Width><Height>40</Height><Items><Item><FieldName>" +
+            (label == "F1" ? "UnitPrice" : "Weight") + "</FieldName><X>4.5</X><Y>12</Y><Width>30</Width><Height>8</Height>" +
             "<Status>PrintedAlways</Status><Angle>0</Angle><FrameBorder>0</FrameBorder><ImageNumber>0</ImageNumber><Font>S3</Font><Texts></Texts><NumberOfDigits>0</NumberOfDigits>" +
             "<Alignment>Left</Alignment></Item></Items></Label>"));
 
@@ -123,8 +124,9 @@ namespace Synenia.Tests.YapNet
             string dir = YapDriverRun.TempDir("smeth"), exeDir = Path.GetDirectoryName(typeof(Synenia.Driver.YapDeviceDriver.YapDeviceDriverController).Assembly.Location);
             string[] ini = { Path.Combine(exeDir, "Sm_Eth.ini"), Path.Combine(exeDir, "Wagi.ini"), Path.Combine(exeDir, "Wagi_Parametry.ini") };
             File.WriteAllText(ini[0], "[Zbiory]\r\nDaneWej=" + Path.Combine(dir, "plu.txt") + "\r\nDaneWyj=" + Path.Combine(dir, "raport.txt") + "\r\nSemaforWyj=" + Path.Combine(dir, "semafor.txt") + "\r\n");
-            File.WriteAllText(ini[1], "[1]\r\nAdres=127.0.0.21\r\nNazwa=Waga SM500\r\n");
-            File.WriteAllText(ini[2], "[127.0.0.21]\r\nTCPPort=2021\r\n");
+            // two scales showing the same movie
+            File.WriteAllText(ini[1], "[1]\r\nAdres=127.0.0.21\r\nNazwa=Waga SM500\r\n[2]\r\nAdres=127.0.0.20\r\nNazwa=Waga SM500\r\n");
+            File.WriteAllText(ini[2], "[127.0.0.21]\r\nTCPPort=2021\r\nMovieID=7\r\n[127.0.0.20]\r\nTCPPort=2020\r\nMovieID=7\r\n");
             File.WriteAllText(Path.Combine(dir, "plu.txt"), "0" + "00000202" + "3" + "Kielbasa krakowska".PadRight(29) + new string(' ', 90) + "00001999" + "0" + "01" + "00" + "20002020000000" +
                 "0001" + "1" + "005" + "0000" + "0" + "000" + "0" + "000" + "0000" + "0000" + "0" + "\r\n");
             try
@@ -137,6 +139,7 @@ namespace Synenia.Tests.YapNet
             }
 
             Assert.Contains("Kielbasa krakowska".ToHex(), _Scales.Records("127.0.0.21"));
+            Assert.Contains("Kielbasa krakowska".ToHex(), _Scales.Records("127.0.0.20"));
             Assert.True(File.Exists(Path.Combine(dir, "raport.txt")));
             Assert.True(File.Exists(Path.Combine(dir, "semafor.txt")));
         }
@@ -181,19 +184,22 @@ namespace Synenia.Tests.YapNet
 
         // Y6: a Brarito DigiScales PLU file dropped in the watched folder is taken by the timer pass,
         // renamed to NAME.LAST, its PLU written to the scale, and it stays there as NAME.LAST
-        // beside the operator's Log/UserLog_NAME.OK.
+        // beside the operator's Log/UserLog_NAME.OK. Of two files for the same PLU the newer one is written last.
         [Fact]
         public void Dropped_plu_file_reaches_the_scale_and_stays_last()
         {
             string dir = YapDriverRun.TempDir("brarito_in"), konfig = YapDriverRun.TempDir("brarito_cfg");
             File.WriteAllText(Path.Combine(konfig, "Urzadzenia.xml"), BraritoDevices("127.0.0.20"));
             File.WriteAllText(Path.Combine(dir, "PLU_1.TXT"), BraritoPlu);
+            System.Threading.Thread.Sleep(1100); // a newer file for the same PLU
+            File.WriteAllText(Path.Combine(dir, "PLU_2.TXT"), BraritoPlu.Replace("Szynka wiejska", "Szynka swojska"));
             YapArgs args = new YapArgs { KatalogIn = dir, KatalogKonfig = konfig, KatalogTmp = konfig, FTPCzasUspieniaNaUpload = 10 };
 
             YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.Brarito_DigiScales_V1, YapDataActionTypes.Unknown, "", args), "Process");
 
             string records = _Scales.Records("127.0.0.20");
-            Assert.Contains("Szynka wiejska".ToHex(), records);
+            Assert.Contains("Szynka swojska".ToHex(), records);
+            Assert.DoesNotContain("Szynka wiejska".ToHex(), records);
             Assert.Contains("Mieso wieprzowe, sol".ToHex(), records);
             Assert.False(File.Exists(Path.Combine(dir, "PLU_1.TXT")));
             Assert.True(File.Exists(Path.Combine(dir, "PLU_1.LAST")));
