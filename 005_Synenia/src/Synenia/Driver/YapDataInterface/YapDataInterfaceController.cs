@@ -107,17 +107,15 @@ namespace Synenia.Driver.YapDataInterface
 
             // The address of the first device in the data object is logged, so for the handled
             // formats the device list must hold at least one entry, or indexing [0] throws before
-            // anything is exported.
+            // anything is exported. The controller, which resolves the file type AddresGet
+            // switches on, must exist before that and before its data object and output path are
+            // set on it below.
             KontrolerSprawdz();
             AddresGet(out AddresIP, out AddresName);
 
             LogProtokol.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, DanePlik4Import, AddresIP, AddresName, "Eksport danych.");
             LogProtokol.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, DanePlik4Import, AddresIP, AddresName, "Format danych: " + DaneTyp4Import.ToString());
 
-
-            // The controller must exist before its data object and output path are set on it
-            // below.
-            KontrolerSprawdz();
 
             // The export always writes to a new timestamped file next to the input and never
             // overwrites the input file.
