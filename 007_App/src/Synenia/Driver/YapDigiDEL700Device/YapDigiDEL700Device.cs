@@ -216,6 +216,8 @@ namespace Synenia.Driver.YapDigiDEL700Device
                 }
                 catch
                 {
+                    if (!send)
+                        throw;
                     EncodeJob = new CustomerWriting.CustomerWriteJob(this);
                 }
             }
@@ -231,6 +233,8 @@ namespace Synenia.Driver.YapDigiDEL700Device
                 }
                 catch
                 {
+                    if (!send)
+                        throw;
                     EncodeJob = new DepartmentWriting.DepartmentWriteJob(this);
                 }
             }
@@ -246,6 +250,8 @@ namespace Synenia.Driver.YapDigiDEL700Device
                 }
                 catch
                 {
+                    if (!send)
+                        throw;
                     EncodeJob = new ImageLabelXmlEncodeJob(this);
                 }
             }
@@ -260,6 +266,8 @@ namespace Synenia.Driver.YapDigiDEL700Device
                 }
                 catch
                 {
+                    if (!send)
+                        throw;
                     EncodeJob = new IngredientWriteXmlEncodeJob(this);
                 }
             }
@@ -275,6 +283,8 @@ namespace Synenia.Driver.YapDigiDEL700Device
                 }
                 catch
                 {
+                    if (!send)
+                        throw;
                     EncodeJob = new ShopNameDataPacketEncodeJob(this);
                 }
             }
@@ -290,6 +300,8 @@ namespace Synenia.Driver.YapDigiDEL700Device
                 }
                 catch
                 {
+                    if (!send)
+                        throw;
                     EncodeJob = new XmlDataPacketJob(this);
                 }
             }
@@ -305,6 +317,8 @@ namespace Synenia.Driver.YapDigiDEL700Device
                 }
                 catch
                 {
+                    if (!send)
+                        throw;
                     // Before the PLU itself is written, its ingredients go out as a separate
                     // ingredient record numbered like the PLU. The PLU is then linked to that
                     // number, so the ingredient record exists on the device before the PLU refers
@@ -382,7 +396,7 @@ namespace Synenia.Driver.YapDigiDEL700Device
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SendAllRecords(List<YapDigiAbstractFile> supportedFileList)
         {
-            var send = true;
+            var added = new List<YapDigiAbstractFile>();
             var memoryStream = new MemoryStream();
             var supportedFileType = YapDeviceSupportedFileTypes.NotSupported;
 
@@ -391,6 +405,7 @@ namespace Synenia.Driver.YapDigiDEL700Device
             // a time while the loop is still running.
             supportedFileList.ForEach(supportedFile =>
             {
+                var exists = false;
                 if (supportedFile is YapDigiCustomerFile)
                 {
                     supportedFileType = YapDeviceSupportedFileTypes.Customer;
@@ -398,14 +413,15 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     try
                     {
                         GetRecord(supportedFile.RecordNumber, supportedFileType);
-                        // The flag is shared by the whole list and is never set back to true. Once
-                        // one record is found to exist, later records in the list that would be
-                        // added are not encoded, and the batch message is not sent.
-                        send = false; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
+                        // The flag belongs to this record only, so later records in the list that
+                        // would be added are still encoded and sent in the batch message.
+                        exists = true; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
                         EditRecord(supportedFile);
                     }
                     catch
                     {
+                        if (exists)
+                            throw;
                         EncodeJob = new CustomerWriting.CustomerWriteJob(this);
                     }
                 }
@@ -416,11 +432,13 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     try
                     {
                         GetRecord(supportedFile.RecordNumber, supportedFileType);
-                        send = false; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
+                        exists = true; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
                         EditRecord(supportedFile);
                     }
                     catch
                     {
+                        if (exists)
+                            throw;
                         EncodeJob = new DepartmentWriting.DepartmentWriteJob(this);
                     }
                 }
@@ -431,11 +449,13 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     try
                     {
                         GetRecord(supportedFile.RecordNumber, supportedFileType);
-                        send = false; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
+                        exists = true; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
                         EditRecord(supportedFile);
                     }
                     catch
                     {
+                        if (exists)
+                            throw;
                         EncodeJob = new ImageLabelXmlEncodeJob(this);
                     }
                 }
@@ -445,11 +465,13 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     try
                     {
                         GetRecord(supportedFile.RecordNumber, supportedFileType);
-                        send = false; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
+                        exists = true; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
                         EditRecord(supportedFile);
                     }
                     catch
                     {
+                        if (exists)
+                            throw;
                         EncodeJob = new IngredientWriteXmlEncodeJob(this);
                     }
                 }
@@ -460,11 +482,13 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     try
                     {
                         GetRecord(supportedFile.RecordNumber, supportedFileType);
-                        send = false; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
+                        exists = true; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
                         EditRecord(supportedFile);
                     }
                     catch
                     {
+                        if (exists)
+                            throw;
                         EncodeJob = new ShopNameDataPacketEncodeJob(this);
                     }
                 }
@@ -475,11 +499,13 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     try
                     {
                         GetRecord(supportedFile.RecordNumber, supportedFileType);
-                        send = false; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
+                        exists = true; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
                         EditRecord(supportedFile);
                     }
                     catch
                     {
+                        if (exists)
+                            throw;
                         EncodeJob = new XmlDataPacketJob(this);
                     }
                 }
@@ -490,11 +516,13 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     try
                     {
                         GetRecord(supportedFile.RecordNumber, supportedFileType);
-                        send = false; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
+                        exists = true; //If no exception is thrown, the record already exists. In that case don't encode again, since we will edit it instead.
                         EditRecord(supportedFile);
                     }
                     catch
                     {
+                        if (exists)
+                            throw;
                         var pluFile = supportedFile as YapDigiPLUFile;
                         var fileList = new List<YapDigiAbstractFile>();
                         if (pluFile.Ingredients.Count > 0)
@@ -513,13 +541,16 @@ namespace Synenia.Driver.YapDigiDEL700Device
 
                 // Encoding appends to the same stream, so the batch message is the concatenation
                 // of the encoded records in list order.
-                if (send)
+                if (!exists)
+                {
                     EncodeJob.ProcessJob(supportedFile, memoryStream);
+                    added.Add(supportedFile);
+                }
             });
 
             // The device answers the whole batch with one reply and one status. A failure cannot
             // be traced to a single record, so the error names only the type of the first file.
-            if (send)
+            if (added.Count > 0)
             {
                 try
                 {
@@ -534,9 +565,9 @@ namespace Synenia.Driver.YapDigiDEL700Device
                     var status = write.First().Attribute("status").Value.ToUpper();
                     if (status != "OK")
                         throw new YapDigiDEL700WriteErrorException(this.DeviceName, supportedFileList[0].GetType().Name, new Exception("FatalError"));
-                    // Bitmaps for image records go out over FTP only after the device has accepted
-                    // the whole batch.
-                    supportedFileList.ForEach(supportedFile =>
+                    // Bitmaps for the added image records go out over FTP only after the device has
+                    // accepted the whole batch; edited ones were sent by EditRecord.
+                    added.ForEach(supportedFile =>
                     {
                         if (supportedFile is YapDigiImageFile)
                             SendRecordFtp(supportedFile);
