@@ -161,9 +161,9 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.Plu
                 {
                     if (fields[i] != "0")
                     {
-                        // A colon is inserted after the first character so a value such as "830"
-                        // parses as 8:30; "0" means no time.
-                        pluFile.SellByTime = TimeSpan.Parse(fields[i++].Insert(1, ":"));
+                        // The value is padded to four digits and a colon is inserted before the
+                        // last two, so "830" parses as 8:30; "0" means no time.
+                        pluFile.SellByTime = TimeSpan.Parse(fields[i++].PadLeft(4, '0').Insert(2, ":"));
                     }
                     else
                     {
@@ -200,7 +200,7 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.Plu
                 {
                     if (fields[i] != "0")
                     {
-                        pluFile.PackedTime = TimeSpan.Parse(fields[i++].Insert(1, ":"));
+                        pluFile.PackedTime = TimeSpan.Parse(fields[i++].PadLeft(4, '0').Insert(2, ":"));
                     }
                     else
                     {
