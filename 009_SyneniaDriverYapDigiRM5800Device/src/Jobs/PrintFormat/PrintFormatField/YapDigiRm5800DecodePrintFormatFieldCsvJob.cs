@@ -101,10 +101,9 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.PrintFormat.PrintFormatField
                 if (fieldName == YapDigiSMFTPFieldNames.COLLIMATEDBOX
                     || fieldName == YapDigiSMFTPFieldNames.COLUMNBOX)
                 {
-                    // Box fields store the far corner. Subtracting the origin gives the extent,
-                    // e.g. 800/8 - 160/8 = 80. The integer division truncates before the
-                    // subtraction.
-                    supportedFile.Width = int.Parse(fields[iterator++]) / dpi - supportedFile.X / dpi;
+                    // Box fields store the far corner. Subtracting the origin gives the extent
+                    // in dots, e.g. 800 - 160 = 640.
+                    supportedFile.Width = int.Parse(fields[iterator++]) - supportedFile.X;
                 }
                 else { iterator++; }
 
@@ -113,8 +112,8 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.PrintFormat.PrintFormatField
                     || fieldName == YapDigiSMFTPFieldNames.COLUMNBOX)
                 {
                     // The same far-corner rule applies to height. This value is divided by dpi
-                    // again further down.
-                    supportedFile.Height = int.Parse(fields[iterator++]) / dpi - supportedFile.Y / dpi; ;
+                    // further down.
+                    supportedFile.Height = int.Parse(fields[iterator++]) - supportedFile.Y; ;
                 }
                 else { iterator++; }
 
