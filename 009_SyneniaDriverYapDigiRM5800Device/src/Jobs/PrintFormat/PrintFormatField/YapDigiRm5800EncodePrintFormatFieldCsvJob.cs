@@ -72,23 +72,23 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.PrintFormat.PrintFormatField
 
             YapDigiPrintFormatField fieldAdjust = null;
 
-            // fieldAdjust is a clone resized from its text file. The values written below come
-            // from file, not from the clone.
+            // fieldAdjust is a clone resized from its text file. The width and height written
+            // below come from the clone; the other values come from file.
             fieldAdjust = file.Clone();
             if (file.TextFile.RecordNumber > 0)
             {
                 this.Device.UpadateFieldSize(fieldAdjust, fieldAdjust.TextFile);
             }
             // Ширина объекта
-            csvRecord = csvRecord + Math.Round((file.Width * dpi), 0).ToString() + ",";
+            csvRecord = csvRecord + Math.Round((fieldAdjust.Width * dpi), 0).ToString() + ",";
             // Высота объекта
-            csvRecord = csvRecord + Math.Round((file.Height * dpi), 0).ToString() + ",";
+            csvRecord = csvRecord + Math.Round((fieldAdjust.Height * dpi), 0).ToString() + ",";
             // толщина рамки
             csvRecord = csvRecord + file.ThicknessFrame.ToString() + ",";
             // ширина отсикаемой рамки
-            csvRecord = csvRecord + Math.Round((file.Width * dpi + file.X * dpi), 0).ToString() + ",";
+            csvRecord = csvRecord + Math.Round((fieldAdjust.Width * dpi + file.X * dpi), 0).ToString() + ",";
             // высота отсикаемой рамки
-            csvRecord = csvRecord + Math.Round((file.Height * dpi + file.Y * dpi), 0).ToString() + ",";
+            csvRecord = csvRecord + Math.Round((fieldAdjust.Height * dpi + file.Y * dpi), 0).ToString() + ",";
             // номер текстового объекта для графических объектов (текст, цена, вес)
             if (fieldId == YapDigiSMFTPFieldNames.GRAPHICTEXT
                         || fieldId == YapDigiSMFTPFieldNames.GRAPHICPRICE
