@@ -71,10 +71,10 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs
                 }
                 catch
                 {
-                    // An unparsable end date is replaced with the text of DateTime.MaxValue, for
-                    // the same reason.
+                    // An unparsable end date leaves no date text, so the end stays at
+                    // DateTime.MaxValue.
                     tmpDateTime = DateTime.MaxValue;
-                    endDate = tmpDateTime.ToString("yyMMdd");
+                    endDate = null;
                 }
 
 
@@ -101,7 +101,7 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs
                 string endTime = fields[iterator++];
                 try
                 {
-                    supportedFile.EndDateTime = DateTime.ParseExact(
+                    supportedFile.EndDateTime = endDate == null ? DateTime.MaxValue : DateTime.ParseExact(
                         endDate + endTime, "yyMMddHHmm",
                         CultureInfo.InvariantCulture);
 
