@@ -32,9 +32,9 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs
                 iterator++;
                 supportedFile.ContainerCode = int.Parse(fields[iterator++]);
                 supportedFile.ShortName = fields[iterator++];
-                // If the record has no field at this index, indexing throws and the record is
-                // marked corrupted. A blank value leaves ButtonPosition at its default.
-                if(!string.IsNullOrWhiteSpace(fields[iterator]))
+                // If the record has no field at this index, ButtonPosition keeps its default.
+                // A blank value leaves ButtonPosition at its default.
+                if(iterator < fields.Length && !string.IsNullOrWhiteSpace(fields[iterator]))
                     supportedFile.ButtonPosition = int.Parse(fields[iterator++]);
             }
             catch (Exception ex) {
