@@ -138,6 +138,7 @@ namespace Synenia.Driver.YapDigiRM5800Device
             var playlistFileList = new List<YapDigiAbstractFile>();
             var mainGroupFileList = supportedFileList.OfType<YapDigiMainGroupFile>();
             var imageList = supportedFileList.OfType<YapDigiImageFile>();
+            var otherFileList = supportedFileList.Where(f => !(f is YapDigiPlu2File) && !(f is YapDigiPlaylistFile) && !(f is YapDigiImageFile)).ToList();
 
             if (plu2List.Any() || playlistList.Any() || mainGroupFileList.Any() || imageList.Any())
             {
@@ -235,13 +236,13 @@ namespace Synenia.Driver.YapDigiRM5800Device
                                 playlistFileList.Add(playlist);
                             }
 
-                            // This check is true for null as well as for any non-empty path.
-                            if (playlist.VideoFile != string.Empty || playlist.VideoFile == null)
+                            // Only a non-empty path is uploaded.
+                            if (!string.IsNullOrEmpty(playlist.VideoFile))
                             {
                                 ftpClient.SendData(playlist.VideoFile, "video/" + Path.GetFileName(playlist.VideoFile));
                             }
 
-                            if (playlist.HtmlFile != string.Empty || playlist.HtmlFile == null)
+                            if (!string.IsNullOrEmpty(playlist.HtmlFile))
                             {
                                 ftpClient.SendData(playlist.HtmlFile, "video/" + Path.GetFileName(playlist.HtmlFile));
                             }
@@ -275,11 +276,14 @@ namespace Synenia.Driver.YapDigiRM5800Device
                     finally
                     {
                         ftpClient.Disconnect();
-                        // The whole input list is handed to the base, but only when main groups
-                        // are present. It does not run when only PLU2, playlist or image records
-                        // were given.
-                        base.SendAllRecords(supportedFileList);
+                        // Every record except PLU2, playlist and image records, which were handled
+                        // above, is handed to the base.
+                        base.SendAllRecords(otherFileList);
                     } 
+                }
+                else if (otherFileList.Any())
+                {
+                    base.SendAllRecords(otherFileList);
                 }
             }
             else
@@ -435,12 +439,12 @@ namespace Synenia.Driver.YapDigiRM5800Device
                     ftpClient.Connect();
                     foreach (var playlist in playlistToRemove)
                     {
-                        if (playlist.VideoFile != string.Empty || playlist.VideoFile == null)
+                        if (!string.IsNullOrEmpty(playlist.VideoFile))
                         {
                             ftpClient.DeleteFile("video/" + Path.GetFileName(playlist.VideoFile));
                         }
 
-                        if (playlist.HtmlFile != string.Empty || playlist.HtmlFile == null)
+                        if (!string.IsNullOrEmpty(playlist.HtmlFile))
                         {
                             ftpClient.DeleteFile("video/" + Path.GetFileName(playlist.HtmlFile));
                         }
@@ -458,19 +462,19 @@ namespace Synenia.Driver.YapDigiRM5800Device
 
         /// <summary>
         /// Returns true when no earlier playlist in the list shares this file path. When both paths
-        /// are set, the HTML result overwrites the video result.
+        /// are set, neither may be shared.
         /// </summary>
         private bool IsUniqFileName(YapDigiPlaylistFile playlistFile, List<YapDigiPlaylistFile> playlistToRemove)
         {
             var unique = false;
-            if (playlistFile.VideoFile != string.Empty || playlistFile.VideoFile == null)
+            if (!string.IsNullOrEmpty(playlistFile.VideoFile))
             {
                 unique = playlistToRemove.Where(p => p.VideoFile == playlistFile.VideoFile).FirstOrDefault() == null ? true : false;
             }
 
-            if (playlistFile.HtmlFile != string.Empty || playlistFile.HtmlFile == null)
+            if (!string.IsNullOrEmpty(playlistFile.HtmlFile))
             {
-                unique = playlistToRemove.Where(p => p.HtmlFile == playlistFile.HtmlFile).FirstOrDefault() == null ? true : false;
+                unique = (string.IsNullOrEmpty(playlistFile.VideoFile) || unique) && playlistToRemove.Where(p => p.HtmlFile == playlistFile.HtmlFile).FirstOrDefault() == null;
             }
 
             return unique;
