@@ -148,7 +148,7 @@ namespace Synenia.Driver.YapDigiRM5800Device.Utils
         }
 
         /// <summary>
-        /// The SftpClient is never disposed or disconnected here.
+        /// The SftpClient is disposed here once the upload ends.
         /// </summary>
         private string UploadFile(string tarFilePath)
         {
@@ -159,26 +159,28 @@ namespace Synenia.Driver.YapDigiRM5800Device.Utils
                 sshPort = _device.FtpPort + 1;
             }
             _device.Log.Info("sftpPort: " + sshPort.ToString());
-            var client = new SftpClient(_device.Hostname, sshPort, _device.SshUsername, _device.SshPassword);
-            try
+            using (var client = new SftpClient(_device.Hostname, sshPort, _device.SshUsername, _device.SshPassword))
             {
-                client.Connect();
-                _device.Log.Info("sftpPort: Connect");
-            }
-            catch (Exception noConnectionEx)
-            {
-                throw new YapDeviceConnectionFailedException(noConnectionEx.Message);
-            }
+                try
+                {
+                    client.Connect();
+                    _device.Log.Info("sftpPort: Connect");
+                }
+                catch (Exception noConnectionEx)
+                {
+                    throw new YapDeviceConnectionFailedException(noConnectionEx.Message);
+                }
 
-            // Must stay equal to the archive path in the tar command of UnzipFile.
-            var remotePath = "/home/digi/MaxLabel/y_presets.tgz";
-            using (var fileStream = File.OpenRead(tarFilePath))
-            {
-                _device.Log.Info("Uploading bulk archive");
-                client.UploadFile(fileStream, remotePath);
+                // Must stay equal to the archive path in the tar command of UnzipFile.
+                var remotePath = "/home/digi/MaxLabel/y_presets.tgz";
+                using (var fileStream = File.OpenRead(tarFilePath))
+                {
+                    _device.Log.Info("Uploading bulk archive");
+                    client.UploadFile(fileStream, remotePath);
+                }
+                _device.Log.Info("BulkUpload: UploadFile complete");
+                return remotePath;
             }
-            _device.Log.Info("BulkUpload: UploadFile complete");
-            return remotePath;
         }
     }
 }
