@@ -19,6 +19,8 @@ namespace Synenia.YapTools
             while (Tekst.IndexOf(TekstStary) > -1)
             {
                 Tekst = Tekst.Replace(TekstStary, TekstNowy);
+                if (TekstNowy != null && TekstNowy.IndexOf(TekstStary) > -1)
+                    break;
             }
             return Tekst;
         }
