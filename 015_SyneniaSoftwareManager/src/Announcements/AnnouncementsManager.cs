@@ -77,6 +77,8 @@ namespace Synenia.SoftwareManager.Announcements
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearNotification(Guid id)
         {
+            if (_currentAnnouncements == null)
+                return;
             foreach(Announcement currentAnnouncement in _currentAnnouncements.ToList().Where(m => m.Id == id))
             {
                 _currentAnnouncements.Remove(currentAnnouncement);
