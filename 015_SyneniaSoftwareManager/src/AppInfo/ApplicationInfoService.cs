@@ -95,7 +95,7 @@ namespace Synenia.SoftwareManager.AppInfo
         {
             var entryAssembly = _entryAssembly;
             var version = entryAssembly.GetName().Version;
-            var defaultInformationalVersion = $"{version.Major}.{version.Minor}.{version.Revision}";
+            var defaultInformationalVersion = $"{version.Major}.{version.Minor}.{version.Build}";
 
             var assemblyInformationalVersion =
                 GetAssemblyAttribute<AssemblyInformationalVersionAttribute>(entryAssembly)?.InformationalVersion ?? defaultInformationalVersion;
