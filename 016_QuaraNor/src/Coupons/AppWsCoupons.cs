@@ -79,7 +79,7 @@ namespace QuaraNor.Coupons
                     }
                     catch(Exception ex)
                     {
-                        ws_ref.Cancel2(identity, trx_uuid);
+                        try { ws_ref.Cancel2(identity, trx_uuid); } catch (Exception) { }
                         base.EndTransaction();
                         this.bratevel.ThrowInternalError(POS_APPS.COUPAPP, ex);
                         return;
@@ -106,7 +106,8 @@ namespace QuaraNor.Coupons
                     }
                     else
                     {
-                        TrxEndEvent(TRX_STATUS.GENERAL_ERROR, null);
+                        if (TrxEndEvent != null)
+                            TrxEndEvent(TRX_STATUS.GENERAL_ERROR, null);
                         this.bratevel.ThrowInternalError(POS_APPS.COUPAPP, new WsBridgeException((int)response.response_code, response.error_extended_information));
                     }
                 }, null
@@ -138,7 +139,7 @@ namespace QuaraNor.Coupons
                     }
                     catch (Exception ex)
                     {
-                        ws_ref.Cancel2(identity, trx_uuid);
+                        try { ws_ref.Cancel2(identity, trx_uuid); } catch (Exception) { }
                         EndTransaction();
                         bratevel.ThrowInternalError(POS_APPS.COUPAPP, ex);
                         return;
@@ -146,6 +147,7 @@ namespace QuaraNor.Coupons
 
                     if (response.response_code == EResponseCode.OK)
                     {
+                        if (TrxEndEvent != null)
                         TrxEndEvent(TRX_STATUS.OK, new CPNAPP_TRXEND()
                         {
                             amount = voucher_details.amount,
@@ -159,7 +161,8 @@ namespace QuaraNor.Coupons
                     }
                     else
                     {
-                        TrxEndEvent(TRX_STATUS.GENERAL_ERROR, null);
+                        if (TrxEndEvent != null)
+                            TrxEndEvent(TRX_STATUS.GENERAL_ERROR, null);
                         this.bratevel.ThrowInternalError(POS_APPS.COUPAPP, new WsBridgeException((int)response.response_code, response.error_extended_information));
                     }
                 }, null);
