@@ -61,7 +61,18 @@ namespace QuaraNor.Fleet
                 this.ws_ref.BeginUTAPrint(this.identity, trx_uuid, text, 
                     (IAsyncResult ar) => 
                     {
-                        SResponse response = ws_ref.EndUTAPrint(ar);
+                        SResponse response;
+                        try
+                        {
+                            response = ws_ref.EndUTAPrint(ar);
+                        }
+                        catch (Exception ex)
+                        {
+                            try { this.ws_ref.Cancel2(this.identity, trx_uuid); } catch { }
+                            base.EndTransaction();
+                            bratevel.ThrowInternalError(POS_APPS.PAYOPT, ex);
+                            return;
+                        }
                         
                         if(response.response_code == EResponseCode.OK)
                         {
@@ -131,16 +142,15 @@ namespace QuaraNor.Fleet
             byte[] imgData = new byte[ms.Length + 2];
             imgData[0] = (byte)picRes.Height;
             imgData[1] = (byte)0x00;
-            // GetBuffer may be longer than ms.Length. Copying it into an array of Length+2 then
-            // throws, so this relies on the buffer being exactly filled.
-            ms.GetBuffer().CopyTo(imgData, 2);
+            // GetBuffer may be longer than ms.Length, so only the first Length bytes are copied.
+            Array.Copy(ms.GetBuffer(), 0, imgData, 2, ms.Length);
 
 
 
             this.ws_ref.BeginUTAInitLogoGraphics(this.identity, trx_uuid, imgData,
                 (IAsyncResult ar) =>
                 {
-                    SResponse response = ws_ref.EndUTALoadGraphics(ar);
+                    SResponse response = ws_ref.EndUTAInitLogoGraphics(ar);
 
                     if (response.response_code == EResponseCode.OK)
                     {
