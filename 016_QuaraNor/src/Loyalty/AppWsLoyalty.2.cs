@@ -53,9 +53,15 @@ namespace QuaraNor.Loyalty {
             ws_ref.BeginAddPoints(identity, trx_uuid, pan, amount, receipt_number, points_qty,
                 (IAsyncResult ar) => {
                     SLoyaltyDetails trx_details;
-                    // An exception from End escapes the callback and does not cancel the
+                    // An exception from End raises a failed end event and does not cancel the
                     // transaction.
-                    SResponse response = ws_ref.EndAddPoints(ar, out trx_details);
+                    SResponse response;
+                    try {
+                        response = ws_ref.EndAddPoints(ar, out trx_details);
+                    } catch (Exception) {
+                        TrxEndEvent(TRX_STATUS.GENERAL_ERROR, null);
+                        return;
+                    }
 
                     if (response.response_code == EResponseCode.OK) {
                         TrxEndEvent(TRX_STATUS.OK, new LOYAPP_TRXEND() {
@@ -191,7 +197,7 @@ namespace QuaraNor.Loyalty {
                                 firstname = wscard_data.firstname,
                                 lastname = wscard_data.lastname,
                                 program_name = wscard_data.program_name,
-                                attributes = wscard_data.selected_attributes != null ? wscard_data.selected_attributes.Select(a=>a.id.ToString()+"="+a.value+"\n").Aggregate((sum,next)=>sum+next) : null,
+                                attributes = wscard_data.selected_attributes != null ? wscard_data.selected_attributes.Select(a=>a.id.ToString()+"="+a.value+"\n").Aggregate("", (sum,next)=>sum+next) : null,
                                 points_qty = wscard_data.points_qty ?? 0,
                                 blocked = (wscard_data.blocked == EColouredStatus.BLOCKED),
                                 suspention = (wscard_data.suspention == EColouredStatus.BLOCKED),
@@ -272,8 +278,8 @@ namespace QuaraNor.Loyalty {
                 if (wsreport != null) {
                     foreach (var r in wsreport) {
                         report_type_dict.Add(new KeyValuePair<int, string>(r.report_id, r.report_type));
-                        // Entries are tagged with COUPAPP, as in the coupon client.
-                        report.Add(new REPORT_TYPE_ITEM() { application = POS_APPS.COUPAPP, report_id = r.report_id, report_name = r.report_name });
+                        // Entries are tagged with LOYOPT, the application of this client.
+                        report.Add(new REPORT_TYPE_ITEM() { application = POS_APPS.LOYOPT, report_id = r.report_id, report_name = r.report_name });
                     }
                 }
                 return report.ToArray();
