@@ -162,7 +162,7 @@ namespace QuaraNor.Loyalty
                     // A transport or service fault cancels the transaction on the server so it is
                     // not left half-done. InvokeTrxEnd is then skipped, so TrxEndEvent does not
                     // fire for this failure.
-                    ws_ref.Cancel(identity, trx_uuid);
+                    try { ws_ref.Cancel(identity, trx_uuid); } catch (Exception) { }
                     EndTransaction();
                     bratevel.ThrowInternalError(POS_APPS.LOYOPT, e);
                     return;
@@ -200,7 +200,7 @@ namespace QuaraNor.Loyalty
                 }
                 catch (Exception e)
                 {
-                    ws_ref.Cancel(identity, trx_uuid);
+                    try { ws_ref.Cancel(identity, trx_uuid); } catch (Exception) { }
                     EndTransaction();
                     bratevel.ThrowInternalError(POS_APPS.LOYOPT, e);
                     return;
@@ -238,7 +238,7 @@ namespace QuaraNor.Loyalty
                 }
                 catch (Exception e)
                 {
-                    ws_ref.Cancel(identity, trx_uuid);
+                    try { ws_ref.Cancel(identity, trx_uuid); } catch (Exception) { }
                     EndTransaction();
                     bratevel.ThrowInternalError(POS_APPS.LOYOPT, e);
                     return;
