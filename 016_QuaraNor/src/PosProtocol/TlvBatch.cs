@@ -466,9 +466,9 @@ namespace PosProtocol
 
 
 
-                    value *= 100;
+                    value = checked(value * 100);
 
-                    value += ((inputBuffer[pos] & 0x0f) + ((inputBuffer[pos] >> 4) & 0x0f) * 10);
+                    value = checked(value + ((inputBuffer[pos] & 0x0f) + ((inputBuffer[pos] >> 4) & 0x0f) * 10));
 
                 }
 
