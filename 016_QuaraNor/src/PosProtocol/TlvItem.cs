@@ -22,7 +22,7 @@ namespace PosProtocol
 
         public TlvItem(TlvItem templateTlv, UInt16 tag) 
         {
-            tag = templateTlv.tag;
+            this.tag = templateTlv.tag;
             if (templateTlv.buffer != null)
             {
                 buffer = new byte[templateTlv.buffer.Length];
