@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace POS
 {
@@ -10,6 +11,11 @@ namespace POS
     {
         public NieprawidlowyIdentyfikatorAplikacjiException(string mes)
             : base(mes)
+        {
+        }
+
+        protected NieprawidlowyIdentyfikatorAplikacjiException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
     }
