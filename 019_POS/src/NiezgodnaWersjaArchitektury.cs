@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace POS
 {
@@ -10,6 +11,11 @@ namespace POS
     {
         public NiezgodnaWersjaArchitektury(string mes) : 
             base(mes)
+        {
+        }
+
+        protected NiezgodnaWersjaArchitektury(SerializationInfo info, StreamingContext context) :
+            base(info, context)
         {
         }
     }
