@@ -57,7 +57,7 @@ namespace POS
 
             try
             {
-                file = new FileStream(sciezka, FileMode.Open);
+                file = new FileStream(sciezka, FileMode.Open, FileAccess.Read);
                 dane = new byte[file.Length];
 
                 file.Read(dane, 0, (int)file.Length);
