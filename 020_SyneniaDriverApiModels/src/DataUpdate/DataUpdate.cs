@@ -87,14 +87,14 @@ namespace Synenia.Driver.Api.Models.DataUpdate
 		/// <summary>
 		/// True when at least one data set has something to send. SystemTime counts as soon as it
 		/// is set, even if its own IsNotEmpty would be false, so its later IsNotEmpty check never
-		/// changes the result. Keyboards2 is not consulted, so an update holding only Keyboards2
-		/// reports empty.
+		/// changes the result. Keyboards2 is consulted like the other data sets.
 		/// </summary>
 		public override bool IsNotEmpty => Plus?.IsNotEmpty == true
 										|| Plus2?.IsNotEmpty == true
 										|| Departments?.IsNotEmpty == true
 										|| MainGroups?.IsNotEmpty == true
 										|| Keyboards?.IsNotEmpty == true
+										|| Keyboards2?.IsNotEmpty == true
 										|| KeyboardPresetGroups?.IsNotEmpty == true
 										|| Labels?.IsNotEmpty == true
 										|| Texts?.IsNotEmpty == true
