@@ -144,7 +144,7 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Plus
     /// SellByTimeText carries it as text. DisplayFormat affects display only, not the XML.
     /// </summary>
     [Required]
-    [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:hh:mm}")]
+    [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:hh\\:mm}")]
     [XmlIgnore]
     public TimeSpan? SellByTime { get; set; }
 
@@ -177,7 +177,7 @@ namespace Synenia.Driver.Api.Models.DataUpdate.Plus
     public bool ShouldSerializePackedTimeEnabled() => !this.PackedTimeEnabled;
 
     [Required]
-    [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:hh:mm}")]
+    [DisplayFormat(ApplyFormatInEditMode = true, DataFormatString = "{0:hh\\:mm}")]
     [XmlIgnore]
     public TimeSpan? PackedTime { get; set; }
 
