@@ -17,6 +17,8 @@ namespace Synenia.Driver.Api.Models.DataUpdate.JobBatchSchedule
 
         NotOutOutput = 3,
 
-        RESERVE_NUMBER = 4
+        RESERVE_NUMBER = 4,
+
+        NOT_RESERVE_NUMBER = 5
     }
 }

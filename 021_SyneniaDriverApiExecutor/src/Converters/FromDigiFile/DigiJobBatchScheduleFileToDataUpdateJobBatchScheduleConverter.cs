@@ -135,7 +135,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
                 case YapDpsFlagForReserve.ReserveNumber:
                     return DataUpdateFlagForReserve.RESERVE_NUMBER;
                 case YapDpsFlagForReserve.NotReserveNumber:
-                    return DataUpdateFlagForReserve.RESERVE_NUMBER;
+                    return DataUpdateFlagForReserve.NOT_RESERVE_NUMBER;
                 default:
                     throw new NotImplementedException();
             }
