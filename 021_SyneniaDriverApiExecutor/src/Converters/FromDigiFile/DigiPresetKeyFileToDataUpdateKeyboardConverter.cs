@@ -97,6 +97,7 @@ public class DigiPresetKeyFileToDataUpdateKeyboardConverter : IFileConverter<IEn
         switch (item.PresetStatus)
         {
             case YapPresetStatusTypes.FunctionKeyHidden:
+            case YapPresetStatusTypes.BlankKeyHidden:
             case YapPresetStatusTypes.BlankKeyVisible:
             case YapPresetStatusTypes.MomentaryScanInhibited:
             case YapPresetStatusTypes.BlankKeyInvisibleButAvailable:
