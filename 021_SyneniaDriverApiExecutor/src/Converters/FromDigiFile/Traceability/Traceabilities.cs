@@ -69,9 +69,8 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile.Traceability
             // The ear tag and eat date are copied even when empty or zero; they get no zero check.
             new_one.ReferenceNumber = source.EarTag;
             
-            // Only the first breed is kept. A non-null but empty Breeds collection makes First()
-            // throw InvalidOperationException.
-            if (source.Breeds != null) 
+            // Only the first breed is kept. A null or empty Breeds collection leaves Race unset.
+            if (source.Breeds != null && source.Breeds.Any()) 
             {
                 new_one.Race = source.Breeds.First();
             }
