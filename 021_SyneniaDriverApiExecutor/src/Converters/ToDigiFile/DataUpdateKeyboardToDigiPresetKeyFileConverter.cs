@@ -79,6 +79,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
                     case YapDigiFiles.Enums.YapPresetStatusTypes.Macro:
                     case YapDigiFiles.Enums.YapPresetStatusTypes.CustomFunction:
                     case YapDigiFiles.Enums.YapPresetStatusTypes.Symbol:
+                    case YapDigiFiles.Enums.YapPresetStatusTypes.Digit:
                     case YapDigiFiles.Enums.YapPresetStatusTypes.Disabled:
                     case YapDigiFiles.Enums.YapPresetStatusTypes.InternetSwitch:
                         // Int32.Parse throws on null, empty or non-numeric values, so every key
