@@ -59,10 +59,10 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile.Traceability
             if (source.SlaughterPlace.HasValue)
                 f.Slaughterhouse = source.SlaughterPlace.Value;
 
-            // Convert.ToInt32 rounds to the nearest whole number before scaling to grams, so 2.4
-            // kg gives 2000 and 2.6 kg gives 3000.
+            // The weight is scaled to grams first and then rounded to the nearest whole gram by
+            // Convert.ToInt32, so 2.4 kg gives 2400.
             if (source.Weight.HasValue)
-                f.Weight = System.Convert.ToInt32(source.Weight) * 1000;  //kg palautetaan dokumenteissa gramoinna
+                f.Weight = System.Convert.ToInt32(source.Weight.Value * 1000);  //kg palautetaan dokumenteissa gramoinna
             return f;
         }
     }
