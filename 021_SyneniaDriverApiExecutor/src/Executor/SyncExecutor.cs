@@ -173,13 +173,15 @@ namespace Synenia.Driver.Api.Executor.Executor
         private void SaveImagesInDirectory(DataRead queriedData, Models.DataUpdate.DataUpdate result, string outputDirectory)
         {
             // Files are moved rather than copied; each image path is rewritten to its new
-            // location, and a name made only to the second can clash if the same file comes twice.
+            // location, and a counter is added to the name when that name is already taken.
             foreach (var image in result.Images.Items)
             {
                 if (image.Image == null) continue; // an image the device listed without reading it
                 // Example: 20240105_143000_run7_logo.bmp for run id run7 and source file logo.bmp.
                 string fileName = DateTime.Now.ToString("yyyyMMdd_HHmmss_") + queriedData.Id + "_" + Path.GetFileName(image.Image);
                 string path = Path.Combine(outputDirectory, fileName);
+                for (int n = 1; File.Exists(path); n++)
+                    path = Path.Combine(outputDirectory, Path.GetFileNameWithoutExtension(fileName) + "_" + n + Path.GetExtension(fileName));
                 File.Move(image.Image, path);
                 image.Image = path;
             }
