@@ -91,11 +91,10 @@ namespace Synenia.Driver.Api.Executor.Jobs.Send
 			currentMainMenuState = 0;
 
 			// With no explicit main menu key, each collected group number becomes a main menu
-			// (997) button, numbered from 0 in the order found. Duplicates are not removed, so a
-			// group can appear more than once.
+			// (997) button, numbered from 0 in the order found. Each group appears only once.
 			if (!mainGroupNumbers.Contains(1011))
 			{
-				foreach (var mainGroupNumber in mainGroupNumbers)
+				foreach (var mainGroupNumber in mainGroupNumbers.Distinct())
 				{
 					// let's bump up the main menu
 					if (mainGroupNumber != 2002)
