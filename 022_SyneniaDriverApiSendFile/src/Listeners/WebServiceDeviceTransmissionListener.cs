@@ -112,6 +112,10 @@ namespace Synenia.Driver.Api.SendFile.Listeners
             catch (WebException ex)
             {
                 Log.Error("Error while updating status using web service {0}", ex.Message);
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
             }
         }
 
