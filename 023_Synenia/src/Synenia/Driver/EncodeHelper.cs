@@ -86,10 +86,9 @@ namespace Synenia.Driver
         /// <param name="numberOfBytes">Number of bytes.</param>
         public static byte[] DoubleToBCD(double value, int numberOfBytes)
         {
-            // Scaling by 100 fixes two decimal places, so 12.34 gives "1234"; a result with a
-            // fraction, an exponent or a culture decimal separator in its text makes StringToBCD
-            // throw.
-            double newValue = value * 100;
+            // Scaling by 100 and rounding fixes two decimal places, so 12.34 gives "1234"; a result
+            // with an exponent in its text makes StringToBCD throw.
+            double newValue = Math.Round(value * 100);
             return StringToBCD(newValue.ToString(), numberOfBytes);
         }
 
@@ -284,8 +283,18 @@ namespace Synenia.Driver
         {
             string hex = HexBigEndianToString(bytes);
 
-            // Only the two-byte and four-byte layouts are handled; other lengths either drop bytes
-            // or index past the end of the string.
+            // The two-byte and four-byte layouts are swapped directly; other lengths have their
+            // byte pairs reversed in a loop.
+            if (hex.Length != 4 && hex.Length != 8)
+            {
+                string reversed = string.Empty;
+                for (int i = hex.Length - 2; i >= 0; i -= 2)
+                {
+                    reversed += hex.Substring(i, 2);
+                }
+                return reversed;
+            }
+
             if (hex.Length > 4)
             {
                 return
@@ -468,8 +477,6 @@ namespace Synenia.Driver
             rgbimage.Dispose();
             rgbimage = (System.Drawing.Bitmap)
                 System.Drawing.Bitmap.FromStream(rgbstream);
-            rgbstream.Close();
-            rgbstream.Dispose();
 
             byte[] rgbboxBitmapBytes = null;
             var bmpData = new System.Drawing.Imaging.BitmapData();
@@ -508,6 +515,8 @@ namespace Synenia.Driver
                 numberOfRetries--;
             }
             rgbimage.Dispose();
+            rgbstream.Close();
+            rgbstream.Dispose();
 
             return rgbboxBitmapBytes;
         }
