@@ -31,7 +31,7 @@ namespace Synenia.Driver.YapDigiDevice
                 YapFontSizeTypes largestFont = text.TextNames[0].FontSize;
                 // A single text part gets no line gap, while each further part adds 2 dots; the
                 // first of several parts starts at 0 because the loop sets the gap to 2 after it.
-                int space = (text.TextNames.Count > 1) ? 0 : 2;
+                int space = 0;
 
                 foreach (var textParts in text.TextNames)
                 {
