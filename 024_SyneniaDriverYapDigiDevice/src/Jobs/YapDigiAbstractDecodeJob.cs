@@ -96,10 +96,12 @@ namespace Synenia.Driver.YapDigiDevice.Jobs
 			// 2016-March-30 DiS-411
 			if (intermediateString.Length > 4)
 			{
-				return intermediateString[6].ToString() + intermediateString[7].ToString() +
-				intermediateString[4].ToString() + intermediateString[5].ToString() +
-				intermediateString[2].ToString() + intermediateString[3].ToString() +
-				intermediateString[0].ToString() + intermediateString[1].ToString();
+				string reversedString = string.Empty;
+				for (int i = intermediateString.Length - 2; i >= 0; i -= 2)
+				{
+					reversedString = reversedString + intermediateString.Substring(i, 2);
+				}
+				return reversedString;
 
 			}
 			else // as was before
@@ -186,7 +188,10 @@ namespace Synenia.Driver.YapDigiDevice.Jobs
 				try
 				{
 					bitmapData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.WriteOnly, bitmap.PixelFormat);
-					System.Runtime.InteropServices.Marshal.Copy(bytes, 0, bitmapData.Scan0, ((width / 8) * height));
+					for (int row = 0; row < height; row++)
+					{
+						System.Runtime.InteropServices.Marshal.Copy(bytes, row * (width / 8), IntPtr.Add(bitmapData.Scan0, row * bitmapData.Stride), (width / 8));
+					}
 					retry = false;
 				}
 				catch (Exception ex)
