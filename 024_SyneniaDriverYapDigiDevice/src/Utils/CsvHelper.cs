@@ -28,7 +28,8 @@ namespace Synenia.Driver.YapDigiDevice.Utils
                     // that is exactly "" stays as an empty quoted value.
                     if (entry != "\"\"")
                     {
-                        entry = entry.Replace("\"\"", "\a");
+                        int start = (!multi && entry.TrimStart().StartsWith("\"")) ? entry.IndexOf('"') + 1 : 0;
+                        entry = entry.Substring(0, start) + entry.Substring(start).Replace("\"\"", "\a");
                     }
                     if (entry.Trim().StartsWith("\"") && !multi)
                     {
