@@ -790,7 +790,7 @@ namespace Synenia.Driver.YapDigiDevice
                     Reconnect();
                 }
 
-                ReconnectionCount = 2;
+                ReconnectionCount += 1;
             }
 
             // This ensures at least one byte in ReceivedBuffer whichever way the loop ended.
