@@ -43,6 +43,7 @@ namespace DpsLabelEncoding
 		{
 			var stream = new MemoryStream ();
 			ProcessJob (file, stream);
+			stream.Position = 0;
 			// The text is decoded with the code page the device reports, so the characters depend
 			// on the device setting and not on a fixed encoding.
 			var sr = new StreamReader (stream, Encoding.GetEncoding ((int)Device.EncodingCharacters));
