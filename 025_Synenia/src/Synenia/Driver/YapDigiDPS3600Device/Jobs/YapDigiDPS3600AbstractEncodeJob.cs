@@ -48,6 +48,7 @@ namespace Synenia.Driver.YapDigiDPS3600Device.Jobs
         {
             var memoryStream = new MemoryStream();
             ProcessJob(supportedFile, memoryStream);
+            memoryStream.Position = 0;
             // The text is decoded with the device's CharacterEncoding, so the same bytes can give
             // different text under another encoding.
             var reader = new StreamReader(memoryStream, CharacterEncoding);
