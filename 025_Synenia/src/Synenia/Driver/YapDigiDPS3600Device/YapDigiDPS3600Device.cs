@@ -239,6 +239,7 @@ namespace Synenia.Driver.YapDigiDPS3600Device {
       List<YapDigiAbstractFile> ingredientsList = new List<YapDigiAbstractFile>();
       List<YapDigiAbstractFile> specialMessagesList = new List<YapDigiAbstractFile>();
       bool sendData = true;
+      List<YapDigiAbstractFile> otherRecordsList = new List<YapDigiAbstractFile>();
       // An unsupported record anywhere in the list throws straight out of ForEach. It is not
       // wrapped, and nothing is uploaded, because the upload only happens after the loop.
       supportedFileList.ForEach(
@@ -342,11 +343,17 @@ namespace Synenia.Driver.YapDigiDPS3600Device {
             this.EncodeJob.ProcessJob(supportedFile, memoryStream);
             sendData = false;
           }
+          else {
+            otherRecordsList.Add(supportedFile);
+          }
         }
       );
       if (!sendData) {
         try {
           this.FtpClient.SendData(memoryStream, base.FtpFileName);
+          if (otherRecordsList.Count > 0) {
+            base.SendAllRecords(otherRecordsList);
+          }
           if (ingredientsList.Count > 0) {
             // The nested call receives only ingredient records. Those are neither PLU nor
             // print-format, so it takes the base-class path and does not recurse again.
