@@ -59,12 +59,21 @@ namespace BarcodeFormatExport
             // nahrazeni uvozovek, aby nepadl excel
             name = name.Replace("\"", "\"\"");
 
-            // A cut after doubling can end inside a doubled quote pair and leave a single quote
-            // before the closing one.
+            // A cut after doubling can end inside a doubled quote pair; the cut then moves back by
+            // one character so no single quote is left before the closing one.
             int nameLenght = name.Length;
             if (nameLenght > maxLenght)
             {
                 nameLenght = maxLenght;
+                int quoteRun = 0;
+                while (quoteRun < nameLenght && name[nameLenght - 1 - quoteRun] == '"')
+                {
+                    quoteRun++;
+                }
+                if (quoteRun % 2 == 1)
+                {
+                    nameLenght--;
+                }
             }
 
             text += "\"";
