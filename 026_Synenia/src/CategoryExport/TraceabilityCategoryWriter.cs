@@ -37,10 +37,12 @@ namespace CategoryExport
             int correctLength = 80; //The maximum length of text.
             string text = rfile.CategoryName.Text;
             // Quotes are doubled before truncation, so the 80-character limit counts the escaped
-            // text; a 79-character name with one quote becomes 81 and is cut to 80.
+            // text; a 79-character name with one quote becomes 81 and is cut to at most 80, keeping
+            // each doubled quote pair whole.
             text = text.Replace("\"", "\"\"");
             int textLength = text.Length;
             if (textLength > correctLength) textLength = correctLength;
+            if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
 
             ejsstr += "\"";
             for (int i = 0; i < textLength; i++, correctLength--) ejsstr += text[i];
