@@ -57,6 +57,15 @@ namespace DepartmentEncoding
             if (nameLenght > maxLenght)
             {
                 nameLenght = maxLenght;
+                int quotes = 0;
+                while (quotes < nameLenght && name[nameLenght - 1 - quotes] == '"')
+                {
+                    quotes++;
+                }
+                if (quotes % 2 == 1)
+                {
+                    nameLenght--;
+                }
             }
 
             csvText += "\"";
