@@ -40,6 +40,7 @@ namespace Dps5600Labels
 			// The returned array is therefore the complete output, even when the writer leaves the
 			// position at the end.
 			stream = tempStream.ToArray();
+			dataLength = stream.Length;
 			// The array has already been copied out, so closing the buffer here does not affect
 			// the returned bytes.
 			tempStream.Close();
@@ -54,6 +55,7 @@ namespace Dps5600Labels
 			// the scale expects. Encoding.GetEncoding throws if that code page number is not
 			// available on the machine. StreamReader reads from the stream's current position, so
 			// what it returns depends on where the encoding pass leaves that position.
+			tempStream.Position = 0;
 			StreamReader sr = new StreamReader(tempStream, Encoding.GetEncoding((int)Device.EncodingCharacters));
 			stream = sr.ReadToEnd();
 			// The reader is not closed separately. Closing the underlying stream is the only
@@ -666,6 +668,8 @@ namespace Dps5600Labels
 					return YapFieldNames.Box9;
 				case YapDigiDPS5600FieldNames.Box10:
 					return YapFieldNames.Box10;
+				case YapDigiDPS5600FieldNames.RefferenceNumber:
+					return YapFieldNames.RefferenceNumber;
 				case YapDigiDPS5600FieldNames.FixedImage1:
 					return YapFieldNames.FixedImage1;
 				case YapDigiDPS5600FieldNames.FixedImage2:
