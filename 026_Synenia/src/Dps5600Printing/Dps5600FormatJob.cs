@@ -247,6 +247,7 @@ namespace Dps5600Printing
                 // to NutritionItem12Data2. Any item and index pair without its own case goes to
                 // the default at the end of the switch.
                 case YapDigiDPS5600FieldNames.NutritionItem1Data2: return YapFieldNames.NutritionItem1Data2;
+                case YapDigiDPS5600FieldNames.NutritionItem2Data2: return YapFieldNames.NutritionItem2Data2;
                 case YapDigiDPS5600FieldNames.NutritionItem3Data2: return YapFieldNames.NutritionItem3Data2;
                 case YapDigiDPS5600FieldNames.NutritionItem4Data2: return YapFieldNames.NutritionItem4Data2;
                 case YapDigiDPS5600FieldNames.NutritionItem5Data2: return YapFieldNames.NutritionItem5Data2;

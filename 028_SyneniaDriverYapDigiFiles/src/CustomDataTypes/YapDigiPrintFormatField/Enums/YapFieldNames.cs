@@ -1366,5 +1366,6 @@ namespace Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.En
         v7 = 1480,
         v8 = 1481,
         v9 = 1482,
+        NutritionItem2Data2 = 1483,
     }
 }
