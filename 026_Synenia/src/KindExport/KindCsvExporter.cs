@@ -55,11 +55,20 @@ namespace KindExport
 
             int lenz = nazev.Length;
 
-            // Longer names are cut to 80 characters. For example, a 95-character name keeps its
-            // first 80.
+            // Longer names are cut to at most 80 characters, never splitting a doubled quote. For
+            // example, a 95-character name keeps its first 80.
             if (lenz > dlr)
             {
                 lenz = dlr;
+                int q = 0;
+                while (q < lenz && nazev[lenz - 1 - q] == '"')
+                {
+                    q++;
+                }
+                if (q % 2 == 1)
+                {
+                    lenz--;
+                }
             }
 
             // The name is always wrapped in quotes so that commas inside it do not split the
