@@ -58,6 +58,10 @@ namespace MainGroupEncoding
             if (actuall > maximumLength)
             {
                 actuall = maximumLength;
+                if (toprint.Substring(0, actuall).Split('"').Length % 2 == 0)
+                {
+                    actuall--;
+                }
             }
 
             ts += "\"";
