@@ -44,10 +44,14 @@ namespace Ng5HSwtv5NNZVSVRd5R
 			value = value.Replace("\"", "\"\"");
 			int length = value.Length;
 			// The limit is applied after the quotes are doubled, so a text full of quotes keeps
-			// fewer than 40 source characters and can be cut between the two quotes of a pair.
+			// fewer than 40 source characters; a cut that would split a pair drops its first quote.
 			if (length > maxLength)
 			{
 				length = maxLength;
+				if ((length - value.Substring(0, length).TrimEnd('"').Length) % 2 != 0)
+				{
+					length--;
+				}
 			}
 			line += "\"";
 			for (int i = 0; i < length; i++)
@@ -63,6 +67,10 @@ namespace Ng5HSwtv5NNZVSVRd5R
 			if (length > maxLength)
 			{
 				length = maxLength;
+				if ((length - value.Substring(0, length).TrimEnd('"').Length) % 2 != 0)
+				{
+					length--;
+				}
 			}
 			line += "\"";
 			for (int j = 0; j < length; j++)
