@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 using Synenia.Driver.YapDigiFiles;
@@ -108,11 +109,11 @@ namespace NutritionDecoding
                         // The field name is taken from the slot order, slot 0 giving enum value 1,
                         // so the enum order must match the device order.
                         field.FieldName = (Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapNutritionFieldNames)(i + 1);
-                        field.NumericValue = Double.Parse(csvtokens[position++]);
+                        field.NumericValue = Double.Parse(csvtokens[position++], CultureInfo.InvariantCulture);
                         position++;//unit
-                        // A percent sign is removed before parsing; parsing uses the current
+                        // A percent sign is removed before parsing; parsing uses the invariant
                         // culture.
-                        field.PercentageValue = Double.Parse(csvtokens[position++].Replace("%", string.Empty));
+                        field.PercentageValue = Double.Parse(csvtokens[position++].Replace("%", string.Empty), CultureInfo.InvariantCulture);
 
                         ipl.Fields.Add(field);
 
@@ -126,9 +127,9 @@ namespace NutritionDecoding
                             // One token between the two Grassi values is skipped, so this slot is
                             // 8 tokens long, not 4.
                             position++;
-                            field.NumericValue = Double.Parse(csvtokens[position++]);
+                            field.NumericValue = Double.Parse(csvtokens[position++], CultureInfo.InvariantCulture);
                             position++;//unit
-                            field.PercentageValue = Double.Parse(csvtokens[position++].Replace("%", string.Empty));
+                            field.PercentageValue = Double.Parse(csvtokens[position++].Replace("%", string.Empty), CultureInfo.InvariantCulture);
                             field.NumericValueUnitSymbol = YapDigiFiles.CustomDataTypes.Enums.YapNutritionUnitSymbolTypes.g;
 
                             ipl.Fields.Add(field);
