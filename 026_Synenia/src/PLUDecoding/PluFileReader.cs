@@ -97,9 +97,9 @@ namespace PLUDecoding
 				}
 				if (int.Parse(values[index++]) > 0 && values[index] != string.Empty)
 				{
-					// A colon is put after the first character before parsing, so "930" becomes
-					// "9:30". This assumes a one-digit hour.
-					yapDigiPLUFile.PackedTime = TimeSpan.Parse(values[index++].Insert(1, ":"));
+					// The value is padded to four digits and a colon is put before the minutes, so
+					// "930" becomes "09:30".
+					yapDigiPLUFile.PackedTime = TimeSpan.Parse(values[index++].PadLeft(4, '0').Insert(2, ":"));
 				}
 				else
 				{
@@ -273,7 +273,7 @@ namespace PLUDecoding
 				{
 					if (int.Parse(values[index++]) > 0 && values[index] != string.Empty)
 					{
-						yapDigiPLUFile.SellByTime = TimeSpan.Parse(values[index++].Insert(1, ":"));
+						yapDigiPLUFile.SellByTime = TimeSpan.Parse(values[index++].PadLeft(4, '0').Insert(2, ":"));
 					}
 					else
 					{
