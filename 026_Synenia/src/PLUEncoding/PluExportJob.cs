@@ -68,12 +68,21 @@ namespace PLUEncoding
                     // the comma-separated line.
                     current_text.Text = current_text.Text.Replace("\"", "\"\"");
 
-                    // At most 110 characters are copied, counted after quote doubling, so a
-                    // doubled quote can be split at the cut.
+                    // At most 110 characters are copied, counted after quote doubling; the cut
+                    // is moved back one character rather than split a doubled quote.
                     int length = current_text.Text.Length;
                     if (length > word_length)
                     {
                         length = word_length;
+                        int trailing_quotes = 0;
+                        while (trailing_quotes < length && current_text.Text[length - 1 - trailing_quotes] == '"')
+                        {
+                            ++trailing_quotes;
+                        }
+                        if (trailing_quotes % 2 == 1)
+                        {
+                            --length;
+                        }
                     }
 
                     ban += (int)ToDps5600FontSizeType(current_text.FontSize) + ",";
