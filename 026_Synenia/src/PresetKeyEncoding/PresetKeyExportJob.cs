@@ -31,7 +31,7 @@ namespace PresetKeyEncoding
             ban += ",";
 
             ban += "0,"; // DstFile, kam soubor odeslat - nepotrebuji to
-            ban += "1,";
+            ban += plu.PresetNumber + ",";
             ban += Convert.ToByte(plu.FlagForDeleting) + ",";
             ban += "0,";
 
