@@ -38,12 +38,12 @@ namespace PrintFormatDecoding
                 i++;
                 i++;//5
                 i++;//6
-                // double.Parse uses the current culture, so a decimal separator differing from the
-                // device's throws or misreads.
-                RetVal.PrintFormatWidth = (double)double.Parse(TmpSplitted[i++]);//7                
-                RetVal.PrintFormatHeight = (double)double.Parse(TmpSplitted[i++]);
-                RetVal.GAP = (double)double.Parse(TmpSplitted[i++]);
-                RetVal.PrePrint = (double)double.Parse(TmpSplitted[i++]);//10
+                // double.Parse uses the invariant culture, so the device's decimal separator is read
+                // the same on every machine.
+                RetVal.PrintFormatWidth = (double)double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);//7                
+                RetVal.PrintFormatHeight = (double)double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);
+                RetVal.GAP = (double)double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);
+                RetVal.PrePrint = (double)double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);//10
                 i++;
                 i++;
                 i++;
