@@ -65,6 +65,10 @@ namespace SecondNameDecoding
                         name.Text = tab[i++];
                         resultFile.Names.Add(name);
                     }
+                    else
+                    {
+                        i += 2;
+                    }
                 }
             }
             catch (Exception exc)
