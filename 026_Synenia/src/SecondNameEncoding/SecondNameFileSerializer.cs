@@ -60,8 +60,8 @@ namespace SecondNameEncoding
                     YapDigiDeviceString name = currentItem.Names[q];
                     // Quotes are doubled before the length is measured, so every quote counts as
                     // two toward the 110 limit.
-                    name.Text = name.Text.Replace("\"", "\"\"");
-                    int realCharactersNumberSS = name.Text.Length;
+                    string nameText = name.Text.Replace("\"", "\"\"");
+                    int realCharactersNumberSS = nameText.Length;
                     if (realCharactersNumberSS > maximumCharacters)
                         realCharactersNumberSS = maximumCharacters;
 
@@ -73,7 +73,7 @@ namespace SecondNameEncoding
                     // Copies at most 110 characters, so a 150-character name keeps its first 110.
                     for (int j = 0; j < realCharactersNumberSS;
                         j++, maximumCharacters--)
-                        WriteBuffer += name.Text[j];
+                        WriteBuffer += nameText[j];
                     WriteBuffer += "\",";
                 }
                 else
