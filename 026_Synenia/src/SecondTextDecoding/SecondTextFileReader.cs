@@ -63,6 +63,10 @@ namespace SecondTextDecoding
                         name.Text = tab[i++];
                         resultFile.TextNames.Add(name);
                     }
+                    else
+                    {
+                        i += 2;
+                    }
                 }
             }
             catch (Exception exc)
