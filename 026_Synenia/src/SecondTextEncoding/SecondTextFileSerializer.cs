@@ -63,8 +63,8 @@ namespace SecondTextEncoding
                         TextNames[q];
                     // Quotes are doubled before measuring, so each quote uses two of the 110
                     // characters.
-                    textName.Text = textName.Text.Replace("\"", "\"\"");
-                    int realCharactersNumberST = textName.Text.Length;
+                    string escapedText = textName.Text.Replace("\"", "\"\"");
+                    int realCharactersNumberST = escapedText.Length;
                     if (realCharactersNumberST > maximumCharacters)
                         realCharactersNumberST = maximumCharacters;
 
@@ -76,7 +76,7 @@ namespace SecondTextEncoding
                     // Copies at most 110 characters of the escaped text.
                     for (int j = 0; j < realCharactersNumberST;
                         j++, maximumCharacters--)
-                        WriteBuffer += textName.Text[j];
+                        WriteBuffer += escapedText[j];
                     WriteBuffer += "\",";
                 }
                 else
