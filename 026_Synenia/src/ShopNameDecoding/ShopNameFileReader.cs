@@ -63,6 +63,10 @@ namespace ShopNameDecoding
                         name.Text = tab[i++];
                         resultFile.Names.Add(name);
                     }
+                    else
+                    {
+                        i += 2;
+                    }
                 }
             }
             catch (Exception exc)
