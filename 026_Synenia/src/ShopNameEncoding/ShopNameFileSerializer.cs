@@ -59,8 +59,8 @@ namespace ShopNameEncoding
                     YapDigiDeviceString name =
                         currentItem.Names[q];
                     // Quotes are doubled before measuring, so each one counts twice toward 110.
-                    name.Text = name.Text.Replace("\"", "\"\"");
-                    int realCharactersNumberSS = name.Text.Length;
+                    string escapedText = name.Text.Replace("\"", "\"\"");
+                    int realCharactersNumberSS = escapedText.Length;
                     if (realCharactersNumberSS > maximumCharacters)
                         realCharactersNumberSS = maximumCharacters;
 
@@ -72,7 +72,7 @@ namespace ShopNameEncoding
                     // Copies at most 110 escaped characters per name.
                     for (int j = 0; j < realCharactersNumberSS;
                         j++, maximumCharacters--)
-                        WriteBuffer += name.Text[j];
+                        WriteBuffer += escapedText[j];
                     WriteBuffer += "\",";
                 }
                 else
