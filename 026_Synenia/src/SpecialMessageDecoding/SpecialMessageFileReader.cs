@@ -49,11 +49,11 @@ namespace SpecialMessageDecoding
                 //omit
                 i++;
 
-                //specialmessage (for now special message max 18 items)
-                for (int j = 0; j < 18; j++)
+                //specialmessage (up to the 40 slots the serializer writes)
+                for (int j = 0; j < 40 && i + 1 < tab.Length; j++)
                 {
                     // A pair counts only if its font size is not "0" and its text is not empty.
-                    // Only 18 pairs are tried, although the serializer writes 40 slots.
+                    // Up to 40 pairs are tried, matching the slots the serializer writes.
                     if (tab[i] != "0" && tab[i + 1] != String.Empty)
                     {
                         YapDigiDeviceString name =
@@ -64,6 +64,10 @@ namespace SpecialMessageDecoding
                             tab[i++])));
                         name.Text = tab[i++];
                         resultFile.SpecialMessageNames.Add(name);
+                    }
+                    else
+                    {
+                        i += 2;
                     }
                 }
             }
