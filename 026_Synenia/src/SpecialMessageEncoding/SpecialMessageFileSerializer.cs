@@ -62,10 +62,9 @@ namespace SpecialMessageEncoding
                     YapDigiDeviceString specialMessageName =
                         currentItem.SpecialMessageNames[q];
                     // Quotes are doubled before measuring, so each one counts twice toward 110.
-                    specialMessageName.Text = specialMessageName.Text.
+                    string escapedText = specialMessageName.Text.
                         Replace("\"", "\"\"");
-                    int realCharactersNumberSM = specialMessageName.
-                        Text.Length;
+                    int realCharactersNumberSM = escapedText.Length;
                     if (realCharactersNumberSM > maximumCharacters)
                         realCharactersNumberSM = maximumCharacters;
 
@@ -77,7 +76,7 @@ namespace SpecialMessageEncoding
                     // Copies at most 110 escaped characters per entry.
                     for (int k = 0; k < realCharactersNumberSM;
                         k++, maximumCharacters--)
-                        WriteBuffer += specialMessageName.Text[k];
+                        WriteBuffer += escapedText[k];
                     WriteBuffer += "\",";
                 }
                 else
