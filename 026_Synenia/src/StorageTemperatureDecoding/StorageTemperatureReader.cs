@@ -49,6 +49,10 @@ namespace StorageTemperatureDecoding
                         // Only filled pairs are added, so the list can be shorter than 18.
                         tfile.TemperatureNames.Add(tempName);
                     }
+                    else
+                    {
+                        param += 2;
+                    }
                 }
             }
             catch (Exception Exception)
