@@ -26,7 +26,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
 				{ YapFontSizeTypes.Font12x21, new YapDigiFontSize(YapFontSizeTypes.Font12x21, 11, 21, 5, 4, 0) },
 				{ YapFontSizeTypes.Font14x27, new YapDigiFontSize(YapFontSizeTypes.Font14x27, 12, 27, 2, 0, 0) },
 				{ YapFontSizeTypes.Font16x29, new YapDigiFontSize(YapFontSizeTypes.Font16x29, 13, 29, 2, -2, 0) },
-				{ YapFontSizeTypes.Font17x30, new YapDigiFontSize(YapFontSizeTypes.Font17x30, 14, 34, 3, -2, 0) },
+				{ YapFontSizeTypes.Font17x30, new YapDigiFontSize(YapFontSizeTypes.Font17x30, 14, 30, 3, -2, 0) },
 				{ YapFontSizeTypes.Font28x51, new YapDigiFontSize(YapFontSizeTypes.Font28x51, 21, 51, 5, 0, 0) },
 			};
 	}
