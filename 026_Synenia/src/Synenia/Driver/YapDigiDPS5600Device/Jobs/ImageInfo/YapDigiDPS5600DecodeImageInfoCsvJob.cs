@@ -27,7 +27,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs.ImageInfo
 
                 file.ImageNumber = int.Parse(fields[3]);
                 file.Type = 
-                    (YapImageTypes)System.Convert.ChangeType(fields[10], typeof(YapImageTypes));
+                    (YapImageTypes)System.Enum.Parse(typeof(YapImageTypes), fields[10]);
 
             }
             catch (System.Exception exc)
