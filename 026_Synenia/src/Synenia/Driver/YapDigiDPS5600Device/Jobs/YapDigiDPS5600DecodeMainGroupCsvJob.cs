@@ -11,8 +11,8 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
     {
     }
     /// <summary>
-    /// Layout: three skipped fields, group code, delete flag, name, two skipped fields, a marker,
-    /// code type, linked department.
+    /// Layout: three skipped fields, group code, delete flag, name, two skipped fields, code type,
+    /// linked department.
     /// </summary>
     public override YapDigiAbstractFile ProcessJob(string[] fields)
     {
@@ -28,11 +28,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
         result.MainGroupName.Text = fields[i++];
         i++;
         i++;
-        // The marker field is consumed either way; the code type is read only when the marker is
-        // not empty.
+        // The code type field is consumed either way; it is read only when it is not empty.
         if (fields[i++] != string.Empty)
         {
-          result.CodeType = (YapCodeTypes)int.Parse(fields[i++]);
+          result.CodeType = (YapCodeTypes)int.Parse(fields[i - 1]);
         }
         result.LinkedDepartmentCode = int.Parse(fields[i++]);
       }
