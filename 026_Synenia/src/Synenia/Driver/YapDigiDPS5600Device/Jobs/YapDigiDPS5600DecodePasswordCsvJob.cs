@@ -42,10 +42,12 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 i++;      //StdFlag
                 result.SModePassword = int.Parse(fields[i++]);
 
-                // The index advances here whether or not the field is empty, and only a non-empty
-                // field is parsed, so an empty field shifts every later read by one position.
-                if (fields[i++] != string.Empty)
+                // An empty schedule field leaves SchedulePassword at its default but still advances
+                // the index, so later fields keep their positions.
+                if (fields[i] != string.Empty)
                     result.SchedulePassword = int.Parse(fields[i++]);
+                else
+                    i++;
 
                 // This overwrites the SModePassword read a few fields earlier, so the later field
                 // wins.
