@@ -94,7 +94,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
 
         plu.PackedTimeEnabled = Int32.Parse(fields[indexer++]) > 0;
         if (plu.PackedTimeEnabled && fields[indexer] != string.Empty)
-          plu.PackedTime = TimeSpan.Parse(fields[indexer++].Insert(1, ":"));
+          plu.PackedTime = TimeSpan.Parse(fields[indexer].Insert(fields[indexer++].Length - 2, ":"));
         else indexer++;
 
         indexer++; //Unknown
@@ -270,7 +270,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
         {
           plu.SellByTimeEnabled = Int32.Parse(fields[indexer++]) > 0;
           if (plu.SellByTimeEnabled && fields[indexer] != string.Empty)
-            plu.SellByTime = TimeSpan.Parse(fields[indexer++].Insert(1, ":"));
+            plu.SellByTime = TimeSpan.Parse(fields[indexer].Insert(fields[indexer++].Length - 2, ":"));
           else indexer++;
         }
         else
