@@ -99,7 +99,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 result.PackedTimeEnabled = int.Parse(fields[i++]) > 0;
 
                 if (result.PackedTimeEnabled && fields[i] != string.Empty)
-                    result.PackedTime = TimeSpan.Parse(fields[i++].Insert(1, ":"));
+                    result.PackedTime = TimeSpan.Parse(fields[i++].PadLeft(4, '0').Insert(2, ":"));
                 else
                     i++;
 
@@ -316,7 +316,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     result.SellByTimeEnabled = int.Parse(fields[i++]) > 0;
 
                     if (result.SellByTimeEnabled && fields[i] != string.Empty)
-                        result.SellByTime = TimeSpan.Parse(fields[i++].Insert(1, ":"));
+                        result.SellByTime = TimeSpan.Parse(fields[i++].PadLeft(4, '0').Insert(2, ":"));
                     else
                         i++;
                 }

@@ -147,7 +147,6 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
             {
                 TimeSpan time = file.PackedTime.Value;
                 // The time is written as HHmm with zero padding. For example, 9:05 becomes "0905".
-                // The decoder's single-digit colon insert does not split this form correctly.
                 data += string.Format("{0:00}{1:00}", time.Hours, time.Minutes) + ",";
             }
             else
