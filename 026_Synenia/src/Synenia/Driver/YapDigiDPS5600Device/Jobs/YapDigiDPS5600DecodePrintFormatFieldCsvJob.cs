@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
@@ -94,22 +95,22 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
 
                 if (printDataNodes.FirstOrDefault(m => m.Name == "x") != null)
                 {
-                       // The decimal point is swapped for a comma before parsing with the current
-                       // thread culture, so "-0.413379" is parsed as "-0,413379". Every
+                       // The text is parsed with the invariant culture, so "-0.413379" is read
+                       // with a point as decimal separator on any machine. Every
                        // Double.Parse in this method follows the same rule.
-                       position.X = Double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "x")?.InnerText.Replace(".", ","));
+                       position.X = Double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "x")?.InnerText, CultureInfo.InvariantCulture);
                 }
                 if (printDataNodes.FirstOrDefault(m => m.Name == "y") != null)
                 {
-                    position.Y = Double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "y")?.InnerText.Replace(".", ","));
+                    position.Y = Double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "y")?.InnerText, CultureInfo.InvariantCulture);
                 }
                 if (printDataNodes.FirstOrDefault(m => m.Name == "w") != null)
                 {
-                    position.Width = Double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "w")?.InnerText.Replace(".", ","));
+                    position.Width = Double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "w")?.InnerText, CultureInfo.InvariantCulture);
                 }
                 if (printDataNodes.FirstOrDefault(m => m.Name == "h") != null)
                 {
-                    position.Height = Double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "h")?.InnerText.Replace(".", ","));
+                    position.Height = Double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "h")?.InnerText, CultureInfo.InvariantCulture);
                 }
                 if (printDataNodes.FirstOrDefault(m => m.Name == "vAlign") != null)
                 {
@@ -168,7 +169,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 // after h, its value wins when both are present.
                 if (printDataNodes.FirstOrDefault(m => m.Name == "barheight") != null)
                 {
-                    position.Height = double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "barheight")?.InnerText.Replace(".", ","));
+                    position.Height = double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "barheight")?.InnerText, CultureInfo.InvariantCulture);
                 }
                 if (printDataNodes.FirstOrDefault(m => m.Name == "segment") != null)
                 {
@@ -196,7 +197,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 // 0.001801 * 8 = 0.0144 gives 0.
                 if (printDataNodes.FirstOrDefault(m => m.Name == "thick") != null)
                 {
-                    double valuedouble = double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "thick")?.InnerText.Replace(".", ",")) * 8.0;
+                    double valuedouble = double.Parse(printDataNodes.FirstOrDefault(m => m.Name == "thick")?.InnerText, CultureInfo.InvariantCulture) * 8.0;
                     position.ThicknessFrame = Convert.ToInt32(valuedouble);
                 }
 
