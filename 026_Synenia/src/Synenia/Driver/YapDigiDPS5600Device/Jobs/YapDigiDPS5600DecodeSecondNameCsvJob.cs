@@ -30,11 +30,15 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     if (fields[i] != "0" && fields[i + 1] != string.Empty)
                     {
                         YapDigiDeviceString secondName = new YapDigiDeviceString();
-                        // The index moves forward only when a pair is taken, so a skipped pair is
-                        // checked again on the next pass and later pairs are never reached.
+                        // The index moves past both slots of a taken pair; a skipped pair is
+                        // stepped over below so that later pairs are still reached.
                         secondName.FontSize = GetFontSize((YapDigiDPS5600FontSizeTypes)int.Parse(fields[i++]));
                         secondName.Text = fields[i++];
                         result.Names.Add(secondName);
+                    }
+                    else
+                    {
+                        i += 2;
                     }
                 }
             }
