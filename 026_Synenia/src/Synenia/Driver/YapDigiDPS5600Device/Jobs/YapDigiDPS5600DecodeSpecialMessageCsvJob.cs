@@ -39,6 +39,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                         tmp.Text = fields[i++];
                         file.SpecialMessageNames.Add(tmp);
                     }
+                    else
+                    {
+                        i += 2;
+                    }
                 }
             }
             catch (Exception ex)
