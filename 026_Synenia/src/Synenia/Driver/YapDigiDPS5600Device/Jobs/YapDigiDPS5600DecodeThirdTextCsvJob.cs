@@ -38,6 +38,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                         tmp.Text = fields[i++];
                         file.TextNames.Add(tmp);
                     }
+                    else
+                    {
+                        i += 2;
+                    }
                 }
             }
             catch (Exception ex)
