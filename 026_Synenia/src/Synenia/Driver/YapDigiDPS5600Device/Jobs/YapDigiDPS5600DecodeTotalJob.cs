@@ -124,6 +124,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 i++; // FreeText10..12
                 i++; // FreeText10..12
                 i++; // FreeText13..15
+                i++; // FreeText13..15
                 for (int j = 0; j < 20; j++)
                 {
                     // FreeTextNumberArray(20)
