@@ -64,6 +64,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
             if (maximumLength > charCount)
                 maximumLength = charCount;
 
+            // Do not split a doubled quote pair at the cut.
+            if (buffer.Substring(0, maximumLength).Split('"').Length % 2 == 0)
+                maximumLength--;
+
             line += "\"";
             for (int i = 0; i < maximumLength; i++)
             {
