@@ -199,7 +199,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
       toWrite += plu.AdditionalBarcodeData?.FreeCode2 + ",";
       toWrite += plu.AdditionalBarcodeData?.FreeCode3 + ",";
       // Cost is written in hundredths, so 12.5 becomes 1250.
-      toWrite += (plu.Cost*100) + ",";
+      toWrite += Convert.ToInt64(plu.Cost*100) + ",";
 
       toWrite += "0,"; //Global Barcode(FreeCode)
       toWrite += ","; //Unknown
@@ -454,7 +454,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
     /// </summary>
     private static int GetSellByHours(YapDigiPluFile plu)
     {
-      var dateMinutes = plu.SellByDate*24;
+      var dateMinutes = Math.Max(plu.SellByDate, 0)*24;
       int? hoursMinutes = plu.SellByTime?.Hours;
       int? tempMinutes = dateMinutes + hoursMinutes;
       return tempMinutes ?? 0;
