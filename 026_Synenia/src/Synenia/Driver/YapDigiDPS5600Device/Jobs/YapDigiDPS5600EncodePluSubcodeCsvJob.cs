@@ -43,8 +43,8 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
             else
                 data += ",";
 
-            // Each commodity text is cut to 110 characters after quote doubling, so a cut can
-            // split a doubled quote pair.
+            // Each commodity text is cut to 110 characters after quote doubling, and a cut that
+            // would split a doubled quote pair is moved one character back.
             int count = 110;
             int amountOfNotEmptyCommodityTexts = file.CommodityTexts.Count;
 
@@ -55,13 +55,20 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     count = 110;
                     var commodityText = file.CommodityTexts[commodityTextCounter];
 
-                    // Doubling embedded quotes overwrites the Text of the caller's record, so
-                    // encoding twice doubles the quotes again.
-                    commodityText.Text = commodityText.Text.Replace("\"", "\"\"");
-                    int Max = commodityText.Text.Length;
+                    // Embedded quotes are doubled in a local copy, so the caller's record is left
+                    // as it is.
+                    string text = commodityText.Text.Replace("\"", "\"\"");
+                    int Max = text.Length;
 
                     if (Max > count)
+                    {
                         Max = count;
+                        int quotes = 0;
+                        while (quotes < Max && text[Max - 1 - quotes] == '"')
+                            quotes++;
+                        if (quotes % 2 == 1)
+                            Max--;
+                    }
 
                     data += ((int)GetFontSize(commodityText.FontSize)) + ",";
                     data += "\"";
@@ -70,7 +77,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
 
                     while (commodityTextCharacterCounter < Max)
                     {
-                        data += commodityText.Text[commodityTextCharacterCounter];
+                        data += text[commodityTextCharacterCounter];
                         commodityTextCharacterCounter++;
                         count--;
                     }
@@ -216,9 +223,8 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
             data += file.AdditionalBarcodeData?.FreeCode2 + ",";
             data += file.AdditionalBarcodeData?.FreeCode3 + ",";
 
-            // Cost is written in hundredths as a double. Fractional cents leave a decimal part
-            // that the decoder's int.Parse rejects.
-            data += (file.Cost * 100) + ",";
+            // Cost is written in hundredths, rounded to a whole number.
+            data += Convert.ToInt64(Math.Round(file.Cost * 100)) + ",";
             data += "0,";                           // SignType
             data += ",";                            // UnitMark
             data += ",";                            // EcFlag
@@ -540,7 +546,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
         {
             // The total is days times 24 plus the hour part. For example, 2 days and 5 hours gives
             // 53. Minutes are dropped.
-            int hoursInDays = (plu.SellByDate * 24);
+            int hoursInDays = plu.SellByDate > -1 ? (plu.SellByDate * 24) : 0;
             int? time = plu.SellByTime?.Hours;
 
             // With no SellByTime the sum is null and 0 is returned.
