@@ -34,10 +34,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 {
                     maxLength = 110;
                     currentString = file.SpecialMessageNames[i];
-                    // Quotes are doubled on the stored item itself, so `a"` becomes `a""`.
-                    currentString.Text = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
+                    // Quotes are doubled on a local copy of the text, so `a"` becomes `a""`.
+                    string escapedText = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
                         YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterDoubleQuotation);
-                    int actualLength = currentString.Text.Length;
+                    int actualLength = escapedText.Length;
                     // The cut at 110 characters is made after escaping.
                     if (actualLength > maxLength)
                     {
@@ -47,7 +47,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation;
                     for (int j = 0; j < actualLength; j++)
                     {
-                        info += currentString.Text[j];
+                        info += escapedText[j];
                         maxLength--;
                     }
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterSeparator;
