@@ -35,10 +35,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 {
                     maxLength = 110;
                     currentString = file.TextNames[i];
-                    // Quotes are doubled on the stored item itself, so `a"b` becomes `a""b`.
-                    currentString.Text = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
+                    // Quotes are doubled in a local copy of the text, so `a"b` becomes `a""b`.
+                    string escapedText = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
                         YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterDoubleQuotation);
-                    int actualLength = currentString.Text.Length;
+                    int actualLength = escapedText.Length;
                     // The 110-character limit counts the escaped characters.
                     if (actualLength > maxLength)
                     {
@@ -48,7 +48,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation;
                     for (int j = 0; j < actualLength; j++)
                     {
-                        info += currentString.Text[j];
+                        info += escapedText[j];
                         maxLength--;
                     }
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterSeparator;
