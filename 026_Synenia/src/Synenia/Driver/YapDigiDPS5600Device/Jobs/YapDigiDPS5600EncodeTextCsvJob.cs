@@ -34,10 +34,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 {
                     maxLength = 110;
                     currentString = file.TextNames[i];
-                    // Quotes are doubled in place on the list item, so `a"b` becomes `a""b`.
-                    currentString.Text = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
+                    // Quotes are doubled in a local copy of the text, so `a"b` becomes `a""b`.
+                    string text = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
                         YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterDoubleQuotation);
-                    int actualLength = currentString.Text.Length;
+                    int actualLength = text.Length;
                     // The cut at 110 characters is made after escaping.
                     if (actualLength > maxLength)
                     {
@@ -47,7 +47,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation;
                     for (int j = 0; j < actualLength; j++)
                     {
-                        info += currentString.Text[j];
+                        info += text[j];
                         maxLength--;
                     }
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterSeparator;
