@@ -35,10 +35,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 {
                     maxLength = 110;
                     currentString = file.TextNames[i];
-                    // Doubling the quotes mutates the stored line, so `"` becomes `""`.
-                    currentString.Text = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
+                    // Doubling the quotes is done on a copy of the stored line, so `"` becomes `""`.
+                    string escapedText = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
                         YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterDoubleQuotation);
-                    int actualLength = currentString.Text.Length;
+                    int actualLength = escapedText.Length;
                     // The cut at 110 characters is made after escaping.
                     if (actualLength > maxLength)
                     {
@@ -48,7 +48,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation;
                     for (int j = 0; j < actualLength; j++)
                     {
-                        info += currentString.Text[j];
+                        info += escapedText[j];
                         maxLength--;
                     }
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterSeparator;
