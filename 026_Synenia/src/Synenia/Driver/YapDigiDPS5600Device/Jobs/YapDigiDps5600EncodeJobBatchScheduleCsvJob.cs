@@ -25,8 +25,8 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
       line += item.BatchNumber.ToString() + ",";
       line += item.JobNumber.ToString() + ",";
       line += Convert.ToByte(item.FlagForDeleting).ToString() + ",";
-      // The name is written unquoted, so a comma in it would shift every later column.
-      line += item.Name + ",";
+      // The name is written unquoted, so commas in it are replaced with spaces to keep every later column in place.
+      line += (item.Name ?? string.Empty).Replace(',', ' ') + ",";
       line += item.NumberReservedPackage.ToString() + ",";
       line += item.NumberCompletedPackage.ToString() + ",";
       line += ((int)item.BatchStatus).ToString() + ",";
