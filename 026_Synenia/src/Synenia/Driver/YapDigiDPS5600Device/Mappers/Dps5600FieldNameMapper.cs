@@ -29,8 +29,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Mappers
         /// Reverse-direction fallback. PLUNumber is also a real, mapped field, so a reverse lookup
         /// that missed looks the same as a genuine PLUNumber. Callers cannot tell the two apart
         /// from the result alone. Model fields with no key in ReverseMapping come back as
-        /// PLUNumber. Among those shown are Unknown, MultiImage1 to MultiImage10 and
-        /// SubTotalOrGrandTotalGrossWeight.
+        /// PLUNumber. Among those shown is Unknown.
         /// </summary>
         public override YapFieldNames ReverseDefaultValue => YapFieldNames.PLUNumber;
 
@@ -43,7 +42,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Mappers
         /// cannot be produced by inverting ReverseMapping. Entry order has no effect on lookups;
         /// the nutrition rows, for example, are not in numeric order and still work. Each of
         /// FixedImage1 to FixedImage10 and MultiImage1 to MultiImage10 maps to the model field of
-        /// the same name here. The reverse table treats these two groups differently.
+        /// the same name here. The reverse table maps them back the same way.
         /// </summary>
         protected override Dictionary<YapFieldNames, YapDigiDPS5600FieldNames> ForwardMapping { get; } =
             new Dictionary<YapFieldNames, YapDigiDPS5600FieldNames>
@@ -353,16 +352,26 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Mappers
                 {YapDigiDPS5600FieldNames.Box8, YapFieldNames.Box8},
                 {YapDigiDPS5600FieldNames.Box9, YapFieldNames.Box9},
                 {YapDigiDPS5600FieldNames.Box10, YapFieldNames.Box10},
-                {YapDigiDPS5600FieldNames.FixedImage1, YapFieldNames.MultiImage1},
-                {YapDigiDPS5600FieldNames.FixedImage2, YapFieldNames.MultiImage2},
-                {YapDigiDPS5600FieldNames.FixedImage3, YapFieldNames.MultiImage3},
-                {YapDigiDPS5600FieldNames.FixedImage4, YapFieldNames.MultiImage4},
-                {YapDigiDPS5600FieldNames.FixedImage5, YapFieldNames.MultiImage5},
-                {YapDigiDPS5600FieldNames.FixedImage6, YapFieldNames.MultiImage6},
-                {YapDigiDPS5600FieldNames.FixedImage7, YapFieldNames.MultiImage7},
-                {YapDigiDPS5600FieldNames.FixedImage8, YapFieldNames.MultiImage8},
-                {YapDigiDPS5600FieldNames.FixedImage9, YapFieldNames.MultiImage9},
-                {YapDigiDPS5600FieldNames.FixedImage10, YapFieldNames.MultiImage10},
+                {YapDigiDPS5600FieldNames.MultiImage1, YapFieldNames.MultiImage1},
+                {YapDigiDPS5600FieldNames.MultiImage2, YapFieldNames.MultiImage2},
+                {YapDigiDPS5600FieldNames.MultiImage3, YapFieldNames.MultiImage3},
+                {YapDigiDPS5600FieldNames.MultiImage4, YapFieldNames.MultiImage4},
+                {YapDigiDPS5600FieldNames.MultiImage5, YapFieldNames.MultiImage5},
+                {YapDigiDPS5600FieldNames.MultiImage6, YapFieldNames.MultiImage6},
+                {YapDigiDPS5600FieldNames.MultiImage7, YapFieldNames.MultiImage7},
+                {YapDigiDPS5600FieldNames.MultiImage8, YapFieldNames.MultiImage8},
+                {YapDigiDPS5600FieldNames.MultiImage9, YapFieldNames.MultiImage9},
+                {YapDigiDPS5600FieldNames.MultiImage10, YapFieldNames.MultiImage10},
+                {YapDigiDPS5600FieldNames.FixedImage1, YapFieldNames.FixedImage1},
+                {YapDigiDPS5600FieldNames.FixedImage2, YapFieldNames.FixedImage2},
+                {YapDigiDPS5600FieldNames.FixedImage3, YapFieldNames.FixedImage3},
+                {YapDigiDPS5600FieldNames.FixedImage4, YapFieldNames.FixedImage4},
+                {YapDigiDPS5600FieldNames.FixedImage5, YapFieldNames.FixedImage5},
+                {YapDigiDPS5600FieldNames.FixedImage6, YapFieldNames.FixedImage6},
+                {YapDigiDPS5600FieldNames.FixedImage7, YapFieldNames.FixedImage7},
+                {YapDigiDPS5600FieldNames.FixedImage8, YapFieldNames.FixedImage8},
+                {YapDigiDPS5600FieldNames.FixedImage9, YapFieldNames.FixedImage9},
+                {YapDigiDPS5600FieldNames.FixedImage10, YapFieldNames.FixedImage10},
                 {YapDigiDPS5600FieldNames.AdvertisingMessage, YapFieldNames.AdvertisingMessage},
                 {YapDigiDPS5600FieldNames.PLUNumber, YapFieldNames.PLUNumber},
                 {YapDigiDPS5600FieldNames.Weight, YapFieldNames.Weight},
@@ -492,6 +501,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Mappers
                 {YapDigiDPS5600FieldNames.NutritionItem49Data1, YapFieldNames.NutritionItem49Data1},
                 {YapDigiDPS5600FieldNames.NutritionItem49Data2, YapFieldNames.NutritionItem49Data2},
                 {YapDigiDPS5600FieldNames.SubTotalOrGrandTotalWeight, YapFieldNames.SubTotalOrGrandTotalWeight},
+                {YapDigiDPS5600FieldNames.SubTotalOrGrandTotalGrossWeight, YapFieldNames.SubTotalOrGrandTotalGrossWeight},
                 {YapDigiDPS5600FieldNames.PackCountOfSubOrGrandTotal, YapFieldNames.PackCountOfSubOrGrandTotal},
                 {YapDigiDPS5600FieldNames.SubTotalLabelCount, YapFieldNames.SubTotalLabelCount},
                 {YapDigiDPS5600FieldNames.SubTotalOrGrandTotalPrice, YapFieldNames.SubTotalOrGrandTotalPrice},
