@@ -251,7 +251,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                 }
 
                 // Nutrition is sent before the PLU, and only when it has a positive number.
-                if (plu.Nutritions.NutritionNumber > 0)
+                if (plu.Nutritions != null && plu.Nutritions.NutritionNumber > 0)
                 {
                     this.SendRecord(plu.Nutritions);
                 }
@@ -390,7 +390,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                         plu.LinkedStorageTemperatureNumber = plu.PLUNumber;
                     }
 
-                    if (plu.Nutritions.NutritionNumber > 0)
+                    if (plu.Nutritions != null && plu.Nutritions.NutritionNumber > 0)
                     {
                         nutritionList.Add(plu.Nutritions);
                     }
@@ -655,8 +655,9 @@ namespace Synenia.Driver.YapDigiDPS5600Device
                 {
                     case YapDeviceSupportedFileTypes.Barcode:
                     {
-                        // Barcode formats span two files. The non-AI file is cleared here instead
-                        // of the AI file named above.
+                        // Barcode formats span two files. The AI file named above is removed
+                        // first, then the non-AI file is cleared.
+                        this.FtpClient.DeleteFile(this.FtpFileName);
                         this.DeleteAllRecords(YapDeviceSupportedFileTypes.BarcodeNonAI);
                         break;
                     }
@@ -836,7 +837,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
 
                         if (ingredientFile != null)
                         {
-                            (supportedFile as YapDigiPLUFile).Ingredients.AddRange((ingredientFile as YapDigiIngredientFile).IngredientNames);
+                            (supportedFile as YapDigiPLUFile).Ingredients = (ingredientFile as YapDigiIngredientFile).IngredientNames.ToList();
                         }
                     }
                     catch (YapDigiDPS5600NoDataException) { }
@@ -847,7 +848,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device
 
                         if (specialMessageFile != null)
                         {
-                            (supportedFile as YapDigiPLUFile).SpecialMessages.AddRange((specialMessageFile as YapDigiSpecialMessageFile).SpecialMessageNames);
+                            (supportedFile as YapDigiPLUFile).SpecialMessages = (specialMessageFile as YapDigiSpecialMessageFile).SpecialMessageNames.ToList();
                         }
                     }
                     catch (YapDigiDPS5600NoDataException) { }
