@@ -48,6 +48,10 @@ namespace TextDecoding
                         // Only filled pairs are added, so the list can be shorter than 40.
                         tfile.TextNames.Add(textName);
                     }
+                    else
+                    {
+                        param += 2;
+                    }
                 }
             }
             catch (Exception Exception)
