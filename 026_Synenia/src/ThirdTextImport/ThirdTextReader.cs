@@ -48,6 +48,10 @@ namespace ThirdTextImport
                         // Only filled pairs are added, so the list can be shorter than 5.
                         tfile.TextNames.Add(textName);
                     }
+                    else
+                    {
+                        param += 2;
+                    }
                 }
             }
             catch (Exception Exception)
