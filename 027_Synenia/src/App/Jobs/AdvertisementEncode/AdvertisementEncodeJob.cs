@@ -63,6 +63,7 @@ namespace App.Jobs.AdvertisementEncode
 
                 // Once the budget reaches 0, any later names add only their separating space.
                 if (podanyText > max) podanyText = max;
+                if (podanyText > 0 && stringSrc.Substring(0, podanyText).Split('"').Length % 2 == 0) podanyText--;
                 for (var j = 0; j < podanyText; j++, max--) csv += stringSrc[j]; //G
             }
 
