@@ -43,6 +43,8 @@ namespace App.Jobs.BreedEncode
 
             // A name of 120 characters is written as its first 100.
             if (podanyText > max) podanyText = max;
+            // An odd count of quotes in the kept part means the cut split a doubled pair.
+            if (stringSrc.Substring(0, podanyText).Split('"').Length % 2 == 0) podanyText--;
             csv += "\"";
             for (var i = 0; i < podanyText; i++, max--) csv += stringSrc[i]; //G
 
