@@ -49,12 +49,13 @@ namespace IngredientDecoding
                     }
                 }
 
-                // Shop group and shop code are optional. n only advances when a value is present,
-                // so an empty shop group leaves n on that field for the shop code check.
+                // Shop group and shop code are optional. n advances past the shop group field
+                // whether or not it holds a value, so the shop code check reads its own field.
                 if (parts[n] != string.Empty)
                 {
-                    returns.ShopGroup = int.Parse(parts[n++]);
+                    returns.ShopGroup = int.Parse(parts[n]);
                 }
+                n++;
                 if (parts[n] != string.Empty)
                 {
                     returns.ShopCode = int.Parse(parts[n++]);
