@@ -51,7 +51,7 @@ namespace MainGroupFileDecoding
                 // An empty code-type column leaves CodeType at its default.
                 if (values[i++] != string.Empty)
                 {
-                    source.CodeType = (YapCodeTypes)int.Parse(values[i++]);
+                    source.CodeType = (YapCodeTypes)int.Parse(values[i - 1]);
                 }
 
                 source.LinkedDepartmentCode = int.Parse(values[i++]);
