@@ -95,10 +95,9 @@ namespace PluDecoding
                 }
                 if (int.Parse(parts[n++]) > 0 && parts[n] != string.Empty)
                 {
-                    // A colon is put after the first character before parsing, so "930" becomes
-                    // "9:30". A four-digit value such as "1230" becomes "1:230" and throws, which
-                    // marks the whole record corrupted.
-                    returns.PackedTime = TimeSpan.Parse(parts[n++].Insert(1, ":"));
+                    // The value is padded to four digits and a colon is put before the minutes
+                    // before parsing, so "930" becomes "09:30" and "1230" becomes "12:30".
+                    returns.PackedTime = TimeSpan.Parse(parts[n++].PadLeft(4, '0').Insert(2, ":"));
                 }
                 else
                 {
@@ -281,7 +280,7 @@ namespace PluDecoding
                 {
                     if (int.Parse(parts[n++]) > 0 && parts[n] != string.Empty)
                     {
-                        returns.SellByTime = TimeSpan.Parse(parts[n++].Insert(1, ":"));
+                        returns.SellByTime = TimeSpan.Parse(parts[n++].PadLeft(4, '0').Insert(2, ":"));
                     }
                     else
                     {
