@@ -80,10 +80,16 @@ namespace PluFileEncoding
                         commodity.Text = commodity.Text.Replace('°', '\'');
                     }
 
-                    // Text longer than 100 characters is cut to its first 100.
+                    // Text longer than 100 characters is cut to at most its first 100, without
+                    // splitting a doubled quote.
                     if (length > value)
                     {
                         length = value;
+
+                        if (commodity.Text.Take(length).Count(c => c == '"') % 2 != 0)
+                        {
+                            length--;
+                        }
                     }
 
                     lineToWrite += (int)GetFontSize(commodity.FontSize) + ",";
