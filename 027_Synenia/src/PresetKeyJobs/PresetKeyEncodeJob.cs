@@ -65,7 +65,7 @@ namespace PresetKeyJobs
             output += DateTime.Now.ToString("yyyyMMdd") + ",";
             output += ",";
             output += "0,";
-            output += "1,";
+            output += file.PresetNumber + ",";
             output += Convert.ToByte(file.FlagForDeleting) + ",";
             output += "0,";
             output += pageNumber + ",";
