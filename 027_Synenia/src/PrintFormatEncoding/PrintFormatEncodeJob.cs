@@ -39,7 +39,7 @@ namespace PrintFormatEncoding
 			//MTYPE
 			line += "0" + ",";
 			//TYPE
-			line += ((int)GetLabelType(printFormat.LabelType) - 30) + "";
+			line += ((int)GetLabelType(printFormat.LabelType) - 30) + ",";
 			//DELETE
 			line += Convert.ToByte(printFormat.FlagForDeleting) + ",";
 			//PFS_LEN
