@@ -45,10 +45,14 @@ namespace SearchingWordEncoding
 			// Doubling quotes keeps a quote inside the text from ending the quoted column early.
 			text = text.Replace("\"", "\"\"");
 			length = text.Length;
-			// Longer text is cut to 24 characters. The cut can split a doubled quote pair.
+			// Longer text is cut to 24 characters. The cut keeps doubled quote pairs whole.
 			if (length > remaining)
 			{
 				length = remaining;
+				if (text.Substring(0, length).Split('"').Length % 2 == 0)
+				{
+					length--;
+				}
 			}
 			
 			line += "\"";
