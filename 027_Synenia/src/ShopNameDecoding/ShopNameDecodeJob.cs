@@ -45,6 +45,10 @@ namespace ShopNameDecoding
 						name.Text = values[index++];
 						shopFile.Names.Add(name);
 					}
+					else
+					{
+						index += 2;
+					}
 				}
 			}
 			catch (Exception ex)
