@@ -52,6 +52,10 @@ namespace SpecialMessageDecoding
                         subitemObject.Text = terms[i++];
                         result.SpecialMessageNames.Add(subitemObject);
                     }
+                    else
+                    {
+                        i += 2;
+                    }
                 }
             }
             catch (System.Exception ex)
