@@ -49,10 +49,10 @@ namespace SpecialMessageEncoding
                     totalCharactersToSend = 100;
 
                     item = file.SpecialMessageNames[number];
-                    // Doubles quotes so the text can sit inside a quoted CSV field. This also
-                    // rewrites item.Text on the caller's object.
-                    item.Text = item.Text.Replace("\"", "\"\"");
-                    int itemLength = item.Text.Length;
+                    // Doubles quotes so the text can sit inside a quoted CSV field. The caller's
+                    // item.Text is left as it is.
+                    string itemText = item.Text.Replace("\"", "\"\"");
+                    int itemLength = itemText.Length;
                     if (itemLength > totalCharactersToSend)
                     {
                         itemLength = totalCharactersToSend;
@@ -62,7 +62,7 @@ namespace SpecialMessageEncoding
                     temp += '\"';
                     for (int i = 0; i < itemLength; ++i, --totalCharactersToSend)
                     {
-                        temp += item.Text[i];
+                        temp += itemText[i];
                     }
                     temp += "\"" + ",";
                 }
