@@ -44,6 +44,10 @@ namespace StorageTemperatureDecoding
 						name.Text = values[index++];
 						temperatureFile.TemperatureNames.Add(name);
 					}
+					else
+					{
+						index += 2;
+					}
 				}
 			}
 			catch (Exception ex)
