@@ -107,9 +107,9 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
 
                 if (int.Parse(fields[i++]) > 0 && fields[i] != string.Empty)
                 {
-                    // A colon is put after the first character before parsing; e.g. "830" becomes
-                    // "8:30".
-                    information.PackedTime = TimeSpan.Parse(fields[i++].Insert(1, ":"));
+                    // The value is padded to four digits and a colon put after the hours before
+                    // parsing; e.g. "830" becomes "08:30".
+                    information.PackedTime = TimeSpan.Parse(fields[i++].PadLeft(4, '0').Insert(2, ":"));
                 }
                 else
                 {
@@ -190,11 +190,10 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 }
                 i++;
 
-                // If the tax field is blank, i moves past it only once, so all later fields are
-                // read one column early.
+                // A blank tax field leaves TaxNumber unset; either way i moves past it once.
                 if (!string.IsNullOrWhiteSpace(fields[i++]))
                 {
-                    information.TaxNumber = int.Parse(fields[i++]);
+                    information.TaxNumber = int.Parse(fields[i - 1]);
                 }
                 i++;
                 i++;
@@ -320,7 +319,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                     information.SellByTimeEnabled = (int.Parse(fields[i++]) > 0);
                     if (information.SellByTimeEnabled && fields[i] != string.Empty)
                     {
-                        information.SellByTime = TimeSpan.Parse(fields[i++].Insert(1, ":"));
+                        information.SellByTime = TimeSpan.Parse(fields[i++].PadLeft(4, '0').Insert(2, ":"));
                     }
                     else
                     {
