@@ -62,9 +62,9 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                     editlength--;
                 }
             }
-            // When the list is empty, no opening quote was written, so this adds only a closing
-            // quote and the field ends up unbalanced.
-            lineStr += "\",";
+            // When the list is empty, no opening quote was written, so both quotes are added
+            // here and the field stays balanced.
+            lineStr += supportedFile_.AdvertisementNames.Count > 0 ? "\"," : "\"\",";
             lineStr += ",";
 
             StreamWriter sr = new StreamWriter(dataStream, this.CharacterEncoding);
