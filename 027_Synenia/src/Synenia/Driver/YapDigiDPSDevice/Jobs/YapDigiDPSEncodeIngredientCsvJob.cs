@@ -36,16 +36,16 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                     // Each name is cut to 100 characters after quote doubling.
                     int finalMaxChars = 100;
                     Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiDeviceString text = file.IngredientNames[j];
-                    // This changes the Text of the record's own string object, not a copy.
-                    text.Text = text.Text.Replace("\"", "\"\"");
+                    // The escaped name is kept in a local copy; the record's own string is left as is.
+                    string textValue = text.Text.Replace("\"", "\"\"");
 
                     // The length is taken before the DPS3600 degree substitution; a one-for-one
                     // character swap keeps it the same.
-                    int textLength = text.Text.Length;
+                    int textLength = textValue.Length;
                     if (base.Device.DeviceType == "DPS3600")
                     {
                         // On DPS3600 the degree sign is written as an apostrophe.
-                        text.Text = text.Text.Replace('°', '\'');
+                        textValue = textValue.Replace('°', '\'');
                     }
 
                     if (textLength > finalMaxChars) { textLength = finalMaxChars; }
@@ -55,7 +55,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                     int k = 0;
                     while (k < textLength)
                     {
-                        dataString += "" + text.Text[k];
+                        dataString += "" + textValue[k];
                         k++;
                         finalMaxChars--;
                     }
