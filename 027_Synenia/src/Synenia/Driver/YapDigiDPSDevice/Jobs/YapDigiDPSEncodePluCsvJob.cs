@@ -280,7 +280,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             //Цвет ключа вызова - 59 (not used by device)
             line += ",";
             //Начальная стоимость - 60
-            line += (plu.Cost * 100d) + ",";
+            line += (long)Math.Round(plu.Cost * 100d) + ",";
             //Использовать часы - 61 (not used by device)
             line += ",";
             //Продать до (с меткой времени) - 62 (not used by device)
@@ -449,8 +449,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 if (k < addBarcodesCount)
                 {
                     YapDigiAdditionalBarcodeFormat format = plu.AdditionalBarcodeFormats[k];
-                    // A null entry writes nothing at all, so every later field shifts two places
-                    // to the left.
+                    // A null entry is written as "0,0", the same as a missing slot.
                     if (format != null)
                     {
                         if (format.BarcodeType == YapBarcodeTypes.Numeric ||
@@ -475,6 +474,10 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                                 line += ",";
                             }
                         }
+                    }
+                    else
+                    {
+                        line += "0,0,";
                     }
                 }
                 else
@@ -590,7 +593,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
         {
             // The total counts whole hours: a sell-by date of 3 with a time of 5 h gives 3*24+5 =
             // 77 hours. Minutes are dropped.
-            return plu.SellByDate * 24 + 
+            return (plu.SellByDate > -1 ? plu.SellByDate : 0) * 24 + 
                 (plu.SellByTime == null ? 0 : plu.SellByTime.Value.Hours);
         }
         #endregion
