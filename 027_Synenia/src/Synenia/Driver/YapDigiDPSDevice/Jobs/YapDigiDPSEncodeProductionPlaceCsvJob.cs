@@ -77,7 +77,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 // 製造所名設定
                 placeName = productionPlaceFile.PlaceNames[i].Text;
                 // Quotes are doubled before the length is measured, so the escape characters count
-                // toward the 93. A cut at the limit can split a doubled quote.
+                // toward the 93. A cut at the limit is moved back so a doubled quote stays whole.
                 placeName = placeName.Replace("\"", "\"\"");
                 int placeNameLength = placeName.Length;
 
@@ -87,6 +87,10 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 {
                     // クッピング対応
                     placeNameLength = maximumLegthOfPlaceName;
+                    if (placeNameLength > 0 && placeName.Substring(0, placeNameLength).Split('"').Length % 2 == 0)
+                    {
+                        placeNameLength--;
+                    }
                 }
 
                 for (j = 0; j < placeNameLength; j++)
