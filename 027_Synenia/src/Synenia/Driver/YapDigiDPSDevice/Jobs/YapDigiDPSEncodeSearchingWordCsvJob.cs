@@ -67,6 +67,10 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             {
                 // クッピング対応
                 wordNameLength = maximumLegthOfWordName;
+                if (wordName.Substring(0, wordNameLength).Split('"').Length % 2 == 0)
+                {
+                    wordNameLength--;
+                }
             }
 
             // The quoted name is written even when the text is empty, giving an empty quoted field
