@@ -660,7 +660,7 @@ namespace Synenia.Driver.YapDigiDPSDevice
 
                     if (ingredient != null)
                     {
-                        (returnFile as YapDigiPLUFile).Ingredients.AddRange((ingredient as YapDigiIngredientFile).IngredientNames);
+                        (returnFile as YapDigiPLUFile).Ingredients = (ingredient as YapDigiIngredientFile).IngredientNames.ToList();
                     }
                 }
                 catch (YapDigiDPSNoDataException)
@@ -674,7 +674,7 @@ namespace Synenia.Driver.YapDigiDPSDevice
 
                     if (specialMessage != null)
                     {
-                        (returnFile as YapDigiPLUFile).SpecialMessages.AddRange((specialMessage as YapDigiSpecialMessageFile).SpecialMessageNames);
+                        (returnFile as YapDigiPLUFile).SpecialMessages = (specialMessage as YapDigiSpecialMessageFile).SpecialMessageNames.ToList();
                     }
                 }
                 catch (YapDigiDPSNoDataException)
