@@ -51,6 +51,10 @@ namespace TextDecoding
                         subitemObject.Text = terms[i++];
                         result.TextNames.Add(subitemObject);
                     }
+                    else
+                    {
+                        i += 2;
+                    }
                 }
                 // Steps over the 18 trailing columns without reading them.
                 for (int number = 0; number < 18; ++number)
