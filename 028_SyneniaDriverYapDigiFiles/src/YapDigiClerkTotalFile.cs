@@ -230,6 +230,18 @@ namespace Synenia.Driver.YapDigiFiles
             this.PlannedSale = 0;
             this.NominalSale = 0;
 
+            this.DiscountPrice = 0;
+            this.Weight = 0;
+            this.RefundItemCount = 0;
+            this.RefundPrice = 0;
+            this.AllPickoutRefundItemCount = 0;
+            this.AllPickoutRefundPrice = 0;
+            this.AllRCTCorrectItemCount = 0;
+            this.AllRCTCorrectRCTCount = 0;
+            this.AllRCTCorrectPrice = 0;
+
+            this.ValueOfSale = 0;
+
             this.ValueOfSaleGSTInc = 0;
             this.ValueOfSaleGSTFree = 0;
 
