@@ -44,8 +44,8 @@ namespace Synenia.Driver.YapDigiFiles
         public YapDigiProductionPlaceFile()
             : base()
         {
-            // Only this constructor calls Reset; the others leave the label type at its enum
-            // default and the name list null.
+            // Only this constructor calls Reset; the others set the label type and the name
+            // list directly so the record number is kept.
             Reset();
         }
 
@@ -58,7 +58,8 @@ namespace Synenia.Driver.YapDigiFiles
         public YapDigiProductionPlaceFile(int recordNumber, bool flagForDeleting)
             : base(recordNumber, flagForDeleting)
         {
-
+            _labelType = YapLabelTypes.Unknown;
+            _placeNames = new List<YDC::YapDigiDeviceString>();
         }
 
         /// <summary>
@@ -71,7 +72,8 @@ namespace Synenia.Driver.YapDigiFiles
         public YapDigiProductionPlaceFile(int recordNumber, bool flagForDeleting, bool isCorrupted)
             : base(recordNumber, flagForDeleting,isCorrupted)
         {
-
+            _labelType = YapLabelTypes.Unknown;
+            _placeNames = new List<YDC::YapDigiDeviceString>();
         }
         #endregion
         #region Public Properties
