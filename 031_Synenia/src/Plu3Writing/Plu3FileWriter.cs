@@ -47,10 +47,19 @@ namespace Plu3Writing
 			
 			// Status bits tell the reader which name lines follow, so they must match the blocks
 			// written below.
-			data[i++] = (byte)plu.Status; // 0x0F con "01 02 03 04" / 0x01 con "01" / 0x03 con "01 02"
+			YapPlu3StatusTypes status = plu.Status;
+			if ((status & YapPlu3StatusTypes.NameLine1) == YapPlu3StatusTypes.NameLine1 && !plu.Names1.Any(n => n.Text != string.Empty))
+				status &= ~YapPlu3StatusTypes.NameLine1;
+			if ((status & YapPlu3StatusTypes.NameLine2) == YapPlu3StatusTypes.NameLine2 && !plu.Names2.Any(n => n.Text != string.Empty))
+				status &= ~YapPlu3StatusTypes.NameLine2;
+			if ((status & YapPlu3StatusTypes.NameLine3) == YapPlu3StatusTypes.NameLine3 && !plu.Names3.Any(n => n.Text != string.Empty))
+				status &= ~YapPlu3StatusTypes.NameLine3;
+			if ((status & YapPlu3StatusTypes.NameLine4) == YapPlu3StatusTypes.NameLine4 && !plu.Names4.Any(n => n.Text != string.Empty))
+				status &= ~YapPlu3StatusTypes.NameLine4;
+			data[i++] = (byte)status; // 0x0F con "01 02 03 04" / 0x01 con "01" / 0x03 con "01 02"
             data[i++] = 0;
 			
-            if ((plu.Status & YapPlu3StatusTypes.NameLine1) == YapPlu3StatusTypes.NameLine1)
+            if ((status & YapPlu3StatusTypes.NameLine1) == YapPlu3StatusTypes.NameLine1)
 			{
                 // Maximum length is 412 bytes, do not overwrite
 
@@ -69,7 +78,7 @@ namespace Plu3Writing
 							d = this.StringToBytes(s);
 							int j = d.Length;
 
-                            if (z > 0)
+                            if (count < 412)
                             {
                                 // Byte 13 separates segments; the reader consumes it as the byte
                                 // checked against 0x0C.
@@ -108,7 +117,7 @@ namespace Plu3Writing
 				    data[i++] = 12; // from emulation
 				}				
 			}
-			if ((plu.Status & YapPlu3StatusTypes.NameLine2) == YapPlu3StatusTypes.NameLine2)
+			if ((status & YapPlu3StatusTypes.NameLine2) == YapPlu3StatusTypes.NameLine2)
 			{
                 // Maximum length is 412 bytes, do not overwrite
 
@@ -125,7 +134,7 @@ namespace Plu3Writing
 							d = this.StringToBytes(s);
 							int j = d.Length;
 
-                            if (z > 0)
+                            if (count < 412)
                             {
                                 data[i++] = 13;
                                 count--;
@@ -155,7 +164,7 @@ namespace Plu3Writing
                     data[i++] = 12; // from emulation
 				}				
 			}
-			if ((plu.Status & YapPlu3StatusTypes.NameLine3) == YapPlu3StatusTypes.NameLine3)
+			if ((status & YapPlu3StatusTypes.NameLine3) == YapPlu3StatusTypes.NameLine3)
 			{
                 // Maximum length is 412 bytes, do not overwrite
 
@@ -172,7 +181,7 @@ namespace Plu3Writing
 							d = this.StringToBytes(s);
 							int j = d.Length;
 
-                            if (z > 0)
+                            if (count < 412)
                             {
                                 data[i++] = 13;
                                 count--;
@@ -202,7 +211,7 @@ namespace Plu3Writing
                     data[i++] = 12; // from emulation
 				}				
 			}
-			if ((plu.Status & YapPlu3StatusTypes.NameLine4) == YapPlu3StatusTypes.NameLine4)
+			if ((status & YapPlu3StatusTypes.NameLine4) == YapPlu3StatusTypes.NameLine4)
 			{
                 // Maximum length is 412 bytes, do not overwrite
 
@@ -219,7 +228,7 @@ namespace Plu3Writing
 							d = this.StringToBytes(s);
 							int j = d.Length;
 
-                            if (z > 0)
+                            if (count < 412)
                             {
                                 data[i++] = 13;
                                 count--;
