@@ -137,9 +137,9 @@ namespace Receipts.Jobs
         // Skips four bytes before the variable-length item name area.
         i += 4;
         int lenght1 = 0;
-        // Starts at 2 so that the name area's own overhead is counted together with the 2 bytes
-        // per line added in the loop.
-        int lenght2 = 2;
+        // Starts at 0 and counts the 3 bytes of structure per line (font size, length and
+        // trailing byte) added in the loop.
+        int lenght2 = 0;
         // Reads the item name lines until a 0x0c marker follows a line or i reaches lenght - 1.
         // Each line is a font size byte, a length byte, that many text bytes and one trailing
         // byte. The trailing byte of every line is consumed, even when it is not the marker.
@@ -150,7 +150,7 @@ namespace Receipts.Jobs
           s.FontSize = GetFontSize((YapDigiSMTCPFontSizeTypes)job[i++]);
           byte btemp = job[i++];
           lenght1 += btemp;
-          lenght2 += 2;
+          lenght2 += 3;
           bytes = new byte[btemp];
           for (int it = 0; it < btemp; it++)
             bytes[it] = job[i++];
@@ -162,8 +162,8 @@ namespace Receipts.Jobs
         }
         // Skips to the fixed offset that follows the name area, which takes 412 bytes whatever the
         // number of lines. lenght1 counts the text bytes read and lenght2 counts the bytes of
-        // structure. Example: two lines of 10 and 8 chars give lenght1 = 18 and lenght2 = 2 + 2 +
-        // 2 = 6, so i moves on by 388.
+        // structure. Example: two lines of 10 and 8 chars give lenght1 = 18 and lenght2 = 3 + 3
+        // = 6, so i moves on by 388.
         i += 412 - lenght1 - lenght2;
         ret.Cost = this.HexLittleEndianToInt(new byte[] { job[i++], job[i++], job[i++], job[i++] }) / 100.0;
         ret.ColliContentNumber = job[i++];
