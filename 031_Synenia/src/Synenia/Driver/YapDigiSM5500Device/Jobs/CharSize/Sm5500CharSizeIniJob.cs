@@ -273,9 +273,9 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs.CharSize
                 for (var j = 0; j < deviceCharSize.Length; j++)
                 {
                     string typeCharSize = "[" + newCharSizes[i].Type;
-                    // Prefix matching means Name "1" also matches "Name=10", and Type "CHARSIZE"
-                    // also matches an "[CHARSIZE...]" header.
-                    if (deviceCharSize[j].StartsWith("Name=" + newCharSizes[i].Name.ToString())
+                    // The Name line must match exactly, while Type "CHARSIZE" matches any
+                    // "[CHARSIZE...]" header by prefix.
+                    if (deviceCharSize[j] == "Name=" + newCharSizes[i].Name.ToString()
                         && deviceCharSize[j - 1].StartsWith(typeCharSize))
                     {
                         for (var k = 0; k < 6; k++)
