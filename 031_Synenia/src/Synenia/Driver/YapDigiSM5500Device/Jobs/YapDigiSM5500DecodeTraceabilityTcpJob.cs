@@ -77,11 +77,11 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                 for (int j = 0; j < 4; j++)
                     bytesTmp[j] = (bytes[i++]);
                 // The date uses 4 BCD bytes for a 6-digit ddMMyy value, so the text has 8 digits
-                // and normally fails ParseExact.
+                // and only the last 6 are parsed.
                 var dt = EncodeHelper.BCDToString(bytesTmp);
                 try
                 {
-                    traceabilityFile.ReferenceDate = DateTime.ParseExact(dt, "ddMMyy", CultureInfo.InvariantCulture);
+                    traceabilityFile.ReferenceDate = DateTime.ParseExact(dt.Substring(dt.Length - 6), "ddMMyy", CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -132,9 +132,8 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                 bytesTmp = new byte[2];
                 for (int j = 0; j < 2; j++)
                     bytesTmp[j] = (bytes[i++]);
-                // Breed is read little-endian while the encoder writes it big-endian, so a round
-                // trip swaps its bytes.
-                traceabilityFile.Breeds.Add(EncodeHelper.HexLittleEndianToInt(bytesTmp));
+                // Breed is read big-endian, as the encoder writes it.
+                traceabilityFile.Breeds.Add(EncodeHelper.HexBigEndianToInt(bytesTmp));
 
                 strTmp = string.Empty;
                 bytesTmp = new byte[30];
@@ -156,7 +155,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                 dt = EncodeHelper.BCDToString(bytesTmp);
                 try
                 {
-                    traceabilityFile.EatDate = DateTime.ParseExact(dt, "ddMMyy", CultureInfo.InvariantCulture);
+                    traceabilityFile.EatDate = DateTime.ParseExact(dt.Substring(dt.Length - 6), "ddMMyy", CultureInfo.InvariantCulture);
                 }
                 catch
                 {

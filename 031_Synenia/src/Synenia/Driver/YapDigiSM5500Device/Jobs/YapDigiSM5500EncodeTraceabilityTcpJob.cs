@@ -191,7 +191,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
             //--------------------------------------------------
             if (traceabilityFile.Breeds.Any())
             {
-                // Written big-endian here, but the decode job reads this field little-endian.
+                // Written big-endian, as the decode job reads it.
                 bytesTmp = EncodeHelper.IntToHexBigEndian(traceabilityFile.Breeds[0], 2);
                 buffer[i++] = bytesTmp[0];
                 buffer[i++] = bytesTmp[1];
