@@ -45,9 +45,9 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
             // ****************
             // * Department bit
             // ****************
-            if (file.LinkedDepartmentCode < 256)
+            if (file.LinkedDepartmentCode < 100)
             {
-                // Codes below 256 go into this one-byte slot; larger codes go into the 4-byte slot
+                // Codes below 100 go into this one-byte slot; larger codes go into the 4-byte slot
                 // near the end, and the unused slot is skipped, not written.
                 newData = EncodeHelper.IntToBCD(file.LinkedDepartmentCode, 1);
                 buffer[i++] = newData[0];
@@ -93,9 +93,9 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
             // ***************
             // * Department bit
             // ***************
-            if (file.LinkedDepartmentCode > 255)
+            if (file.LinkedDepartmentCode > 99)
             {
-                // Only codes above 255 land here, so exactly one of the two department slots
+                // Only codes above 99 land here, so exactly one of the two department slots
                 // carries the value.
                 newData = EncodeHelper.IntToBCD(file.LinkedDepartmentCode, 4);
                 buffer[i++] = newData[0];
