@@ -62,9 +62,17 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
             //--------------------------------------------------
             //  18 - Fattened Country (2 Bytes)
             //--------------------------------------------------
-            bytesTmp = EncodeHelper.IntToHexBigEndian(traceabilityFile.FattenCountries[0], 2);
-            buffer[i++] = bytesTmp[0];
-            buffer[i++] = bytesTmp[1];
+            if (traceabilityFile.FattenCountries.Count > 0)
+            {
+                bytesTmp = EncodeHelper.IntToHexBigEndian(traceabilityFile.FattenCountries[0], 2);
+                buffer[i++] = bytesTmp[0];
+                buffer[i++] = bytesTmp[1];
+            }
+            else
+            {
+                i += 1;
+                i += 1;
+            }
 
             //--------------------------------------------------
             //  20 - Slaughterhouse (2 Bytes)
