@@ -51,6 +51,10 @@ namespace CategoryFileWriting
                 if (lenght > localMaxLenght)
                     lenght = localMaxLenght;
 
+                // Do not split a doubled quote at the cut.
+                if (cleanText.Substring(0, lenght).Split('\"').Length % 2 == 0)
+                    lenght--;
+
                 //Zacytuj wartość tekstu
                 strResponse += '\"';
 
