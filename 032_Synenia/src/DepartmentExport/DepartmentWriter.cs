@@ -23,13 +23,22 @@ namespace DepartmentExport
             int maxLength = 16;
             string txt = department.DepartmentName.Text;
             // Quotes are doubled before truncation, so the 16-character cap counts escaped quotes
-            // twice and can cut a doubled pair in half.
+            // twice; a doubled pair at the cut is dropped whole.
             txt = txt.Replace("\"", "\"\"");
 
             int length = txt.Length;
             if (length > maxLength)
             {
                 length = maxLength;
+                int quotes = 0;
+                while (quotes < length && txt[length - 1 - quotes] == '"')
+                {
+                    quotes++;
+                }
+                if (quotes % 2 == 1)
+                {
+                    length--;
+                }
             }
 
             text += "\"";
