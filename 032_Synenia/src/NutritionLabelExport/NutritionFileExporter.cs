@@ -103,7 +103,7 @@ namespace NutritionLabelExport
 				// The value is written as a scaled whole number followed by its power of ten.
 				// 12.25 becomes "1225,2" and 0.125 becomes "125,3". The device reads the value
 				// back by dividing by ten to the exponent.
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				// The third column of each nutrient block is always written as zero.
 				data += 0 + ",";
@@ -135,7 +135,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 			}
@@ -180,7 +180,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				// The cast truncates the percentage toward zero rather than rounding it.
@@ -211,7 +211,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -239,7 +239,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -267,7 +267,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -295,7 +295,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -323,7 +323,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -351,7 +351,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -379,7 +379,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -407,7 +407,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -435,7 +435,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -463,7 +463,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -491,7 +491,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -519,7 +519,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -547,7 +547,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -575,7 +575,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -603,7 +603,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -631,7 +631,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -659,7 +659,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -687,7 +687,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -715,7 +715,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -743,7 +743,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -771,7 +771,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -799,7 +799,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -827,7 +827,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -855,7 +855,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -883,7 +883,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -911,7 +911,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -939,7 +939,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -967,7 +967,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -995,7 +995,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -1023,7 +1023,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -1051,7 +1051,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
@@ -1079,7 +1079,7 @@ namespace NutritionLabelExport
 					value = Math.Round(value, exponent, MidpointRounding.ToEven);
 				}
 
-				data += (value * Math.Pow(10, exponent)) + ",";
+				data += ((long)Math.Round(value * Math.Pow(10, exponent))) + ",";
 				data += exponent + ",";
 				data += 0 + ",";
 				data += (int)fld.PercentageValue + ",";
