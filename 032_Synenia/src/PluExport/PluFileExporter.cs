@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.Enums;
@@ -49,8 +50,8 @@ namespace PluExport
             obj += "1,";
             obj += "0,";
 
-            // Price in hundredths, e.g. 12.5 becomes 1250; ToString uses the current culture.
-            obj += (file.UnitPrice * 100.0).ToString() + ",";
+            // Price in hundredths, e.g. 12.5 becomes 1250; rounded and written with the invariant culture.
+            obj += Math.Round(file.UnitPrice * 100.0).ToString(CultureInfo.InvariantCulture) + ",";
             // Label 1 Format
             obj += ((int)ToSmftpLabelType(file.Label1Format)).ToString() + ",";
             // Label 2 Format
@@ -65,12 +66,16 @@ namespace PluExport
             }
 
             obj += ((int)ToSmftpBarcodeFormat(file.BarcodeFormat)).ToString() + ",";
-            // EANData shorter than 2 or 12 characters drops fields, which shifts every later
-            // field.
+            // EANData shorter than 2 or 12 characters writes an empty field in place of the
+            // missing part.
             if (file.EANData.Length > 1)
                 obj += file.EANData.Substring(0, 2) + ",";
+            else
+                obj += ",";
             if (file.EANData.Length > 11)
                 obj += file.EANData.Substring(2, 10) + ",";
+            else
+                obj += ",";
             // Empty fields here correspond to positions the importer reads or skips.
             obj += ",";
             obj += "0,";
@@ -234,10 +239,9 @@ namespace PluExport
                 {
                     int remain = 100;
                     var v = file.CommodityTexts[i];
-                    // Doubles embedded quotes for CSV; this changes the stored CommodityTexts
-                    // object itself.
-                    v.Text = v.Text.Replace("\"", "\"\"");
-                    int len = v.Text.Length;
+                    // Doubles embedded quotes for CSV in a local copy of the text.
+                    string text = v.Text.Replace("\"", "\"\"");
+                    int len = text.Length;
                     // Text is limited to 100 characters after quote doubling, so a doubled quote
                     // can be split.
                     if (len > remain) len = remain;
@@ -246,7 +250,7 @@ namespace PluExport
                     obj += "\"";
                     for (int x = 0; x < len; x++, remain--)
                     {
-                        obj += v.Text[x];
+                        obj += text[x];
                     }
                     obj += "\",";
                 }
