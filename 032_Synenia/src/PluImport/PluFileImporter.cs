@@ -86,12 +86,12 @@ namespace PluImport
                     result.SellByDate = int.Parse(itms[i++]);
                 else
                     i++;
-                // Times are stored as H:MM or HH:MM digits; a colon is inserted after the first
-                // digit, so "930" parses as 9:30.
+                // Times are stored as H:MM or HH:MM digits; a colon is inserted before the last
+                // two digits, so "930" parses as 9:30.
                 if (useSellByTime)
                 {
                     if (itms[i] != "0")
-                        result.SellByTime = TimeSpan.Parse(itms[i++].Insert(1, ":"));
+                        result.SellByTime = TimeSpan.Parse(itms[i++].Insert(itms[i - 1].Length - 2, ":"));
                     else
                         i++;
                 }
@@ -108,7 +108,7 @@ namespace PluImport
                 if (usePackedTime)
                 {
                     if (itms[i] != "0")
-                        result.PackedTime = TimeSpan.Parse(itms[i++].Insert(1, ":"));
+                        result.PackedTime = TimeSpan.Parse(itms[i++].Insert(itms[i - 1].Length - 2, ":"));
                     else
                         i++;
                 }
