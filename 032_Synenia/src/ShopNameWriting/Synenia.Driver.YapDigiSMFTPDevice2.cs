@@ -40,8 +40,8 @@ namespace ShopNameWriting
           Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiDeviceString name = file.Names[nameIndex];
           // Quotes are doubled before truncation, so the 100-character limit counts the escaped
           // text.
-          name.Text = name.Text.Replace("\"", "\"\"");
-          int length = name.Text.Length;
+          string text = name.Text.Replace("\"", "\"\"");
+          int length = text.Length;
           if (length > maxLength)
           {
             length = maxLength;
@@ -51,7 +51,7 @@ namespace ShopNameWriting
           content += "\"";
           for (int charIndex = 0; charIndex < length; charIndex++, maxLength--)
           {
-            content += name.Text[charIndex];
+            content += text[charIndex];
           }
           content += "\"" + ",";
           // Line breaks go only between names; WriteLine ends the last one.
