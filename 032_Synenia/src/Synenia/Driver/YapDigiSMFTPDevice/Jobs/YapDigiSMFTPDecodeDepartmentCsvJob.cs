@@ -53,7 +53,14 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             var departmentName = file.DepartmentName.Text.Replace("\"", "\"\"");
             var textLenght = departmentName.Length;
             if (textLenght > maxChar)
+            {
                 textLenght = maxChar;
+                var trailingQuotes = 0;
+                while (trailingQuotes < textLenght && departmentName[textLenght - 1 - trailingQuotes] == '"')
+                    ++trailingQuotes;
+                if (trailingQuotes % 2 == 1)
+                    --textLenght;
+            }
 
             strBuf += '"';
 
