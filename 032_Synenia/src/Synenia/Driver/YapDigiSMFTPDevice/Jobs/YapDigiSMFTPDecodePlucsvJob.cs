@@ -14,6 +14,11 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 	{
 		public YapDigiSMFTPDecodePlucsvJob(YapDigiAbstractDevice device) : base(device) { }
 
+		private static TimeSpan ParseTime(string value)
+		{
+			return TimeSpan.Parse(value.Insert(value.Length - 2, ":"));
+		}
+
 		public override YapDigiAbstractFile ProcessJob(string[] fields)
 		{
 			YapDigiPLUFile supportedFile = new YapDigiPLUFile();
@@ -94,7 +99,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 				if (useSellByTime)
 				{
 					if (fields[index] != "0")
-						supportedFile.SellByTime = TimeSpan.Parse(fields[index++].Insert(1, ":"));
+						supportedFile.SellByTime = ParseTime(fields[index++]);
 					else
 						index++;
 				}
@@ -114,7 +119,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 				if (usePackedTime)
 				{
 					if (fields[index] != "0")
-						supportedFile.PackedTime = TimeSpan.Parse(fields[index++].Insert(1, ":"));
+						supportedFile.PackedTime = ParseTime(fields[index++]);
 					else
 						index++;
 				}
