@@ -38,15 +38,18 @@ namespace Synenia.Tests.SmFtp
             FtpScale.Run(device, d => d.SendRecord(Plu(41, 2.50, "PEARS")));
             FtpScale.Run(device, d => d.SendRecord(Plu(41, 3.10, "PEARS EXTRA")));
             FtpScale.Run(device, d => d.SendAllRecords(new[] { Plu(42, 1.00, "PLUMS") }.Cast<YapDigiAbstractFile>().ToList()));
+            // a batch with an existing record first: it is edited and the new one still added
+            FtpScale.Run(device, d => d.SendAllRecords(new[] { Plu(42, 1.20, "PLUMS RED"), Plu(43, 0.80, "FIGS") }.Cast<YapDigiAbstractFile>().ToList()));
 
             var all = FtpScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.NewPlu)).Cast<YapDigiPLUFile>().ToList();
-            Assert.Equal(new[] { 41, 42 }, all.Select(p => p.PLUNumber));
+            Assert.Equal(new[] { 41, 42, 43 }, all.Select(p => p.PLUNumber));
             Assert.Equal(3.10, all[0].UnitPrice, 2);
             Assert.Equal("PEARS EXTRA", all[0].CommodityTexts[0].Text);
+            Assert.Equal(1.20, all[1].UnitPrice, 2);
 
             FtpScale.Run(device, d => d.DeleteRecord(41, YapDeviceSupportedFileTypes.NewPlu));
             var left = FtpScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.NewPlu));
-            Assert.Equal(new[] { 42 }, left.Select(f => ((YapDigiPLUFile)f).PLUNumber));
+            Assert.Equal(new[] { 42, 43 }, left.Select(f => ((YapDigiPLUFile)f).PLUNumber));
         }
 
         [Fact]
