@@ -151,7 +151,7 @@ namespace QuaraNor.EVoucher
                         catch(Exception e)
                         {
                             this.FinalizeTransaction();
-                            ws_ref.Cancel(identity, trx_uuid);
+                            try { ws_ref.Cancel(identity, trx_uuid); } catch (Exception) { }
                             EndTransaction();
                             this.bratevel.ThrowInternalError(POS_APPS.EVOPT, e);
                         }
