@@ -91,7 +91,13 @@ namespace QuaraNor.Loyalty {
             ws_ref.BeginCorrection(identity, trx_uuid, pan, amount, receipt_number, points_qty,
                 (IAsyncResult ar) => {
                     SLoyaltyDetails trx_details;
-                    SResponse response = ws_ref.EndCorrection(ar, out trx_details);
+                    SResponse response;
+                    try {
+                        response = ws_ref.EndCorrection(ar, out trx_details);
+                    } catch (Exception) {
+                        TrxEndEvent(TRX_STATUS.GENERAL_ERROR, null);
+                        return;
+                    }
 
                     if (response.response_code == EResponseCode.OK) {
                         TrxEndEvent(TRX_STATUS.OK, new LOYAPP_TRXEND() {
@@ -121,7 +127,13 @@ namespace QuaraNor.Loyalty {
             ws_ref.BeginPrizeDelivery(identity, trx_uuid, pan, prize_qty, points_qty, prize_name, ext_prize_id,
                 (IAsyncResult ar) => {
                     SLoyaltyDetails trx_details;
-                    SResponse response = ws_ref.EndPrizeDelivery(ar, out trx_details);
+                    SResponse response;
+                    try {
+                        response = ws_ref.EndPrizeDelivery(ar, out trx_details);
+                    } catch (Exception) {
+                        TrxEndEvent(TRX_STATUS.GENERAL_ERROR, null);
+                        return;
+                    }
 
                     if (response.response_code == EResponseCode.OK) {
                         TrxEndEvent(TRX_STATUS.OK, new LOYAPP_TRXEND() {
@@ -151,7 +163,14 @@ namespace QuaraNor.Loyalty {
             // The token returned by the service is not exposed to the caller.
             ws_ref.BeginPointsTransfer(identity, trx_uuid, out string token,
                 (IAsyncResult ar) => {
-                    SResponse response = ws_ref.EndPointsTransfer(ar, out token);
+                    SResponse response;
+                    try {
+                        response = ws_ref.EndPointsTransfer(ar, out token);
+                    } catch (Exception) {
+                        EndTransaction();
+                        TrxEndEvent(TRX_STATUS.GENERAL_ERROR, null);
+                        return;
+                    }
                     EndTransaction();
 
                     if (response.response_code == EResponseCode.OK) {
