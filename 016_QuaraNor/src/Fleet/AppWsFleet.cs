@@ -150,7 +150,18 @@ namespace QuaraNor.Fleet
             this.ws_ref.BeginUTAInitLogoGraphics(this.identity, trx_uuid, imgData,
                 (IAsyncResult ar) =>
                 {
-                    SResponse response = ws_ref.EndUTAInitLogoGraphics(ar);
+                    SResponse response;
+                    try
+                    {
+                        response = ws_ref.EndUTAInitLogoGraphics(ar);
+                    }
+                    catch (Exception ex)
+                    {
+                        try { this.ws_ref.Cancel2(this.identity, trx_uuid); } catch { }
+                        base.EndTransaction();
+                        bratevel.ThrowInternalError(POS_APPS.PAYOPT, ex);
+                        return;
+                    }
 
                     if (response.response_code == EResponseCode.OK)
                     {
