@@ -76,9 +76,9 @@ namespace Synenia.Driver.YapDigiDevice.Jobs
 		[TargetedPatchingOptOut("Performance critical to inline across NGen image boundaries")]
 		protected byte[] DoubleToBCD(double value, int numberOfBytes)
 		{
-			// Stores two decimal places as a whole number: 12.34 becomes "1234". A result with a
-			// decimal point or an exponent left over makes StringToBCD throw.
-			return StringToBCD((value * 100).ToString(), numberOfBytes);
+			// Stores two decimal places as a whole number, rounded: 12.34 becomes "1234". A result
+			// with an exponent makes StringToBCD throw.
+			return StringToBCD(Math.Round(value * 100).ToString(), numberOfBytes);
 		}
 
 		//Convert int to HEX byte array given len
