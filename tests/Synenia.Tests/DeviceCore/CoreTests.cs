@@ -51,6 +51,10 @@ namespace Synenia.Tests.DeviceCore
             byte[] bigEndian = EncodeHelper.IntToHexBigEndian(300, 2);
             Assert.Equal(new byte[] { 0x01, 0x2C }, bigEndian);
             Assert.Equal(300, EncodeHelper.HexBigEndianToInt(bigEndian));
+
+            // little endian fields of three and eight bytes keep all their bytes
+            Assert.Equal(0x563412, EncodeHelper.HexLittleEndianToInt(new byte[] { 0x12, 0x34, 0x56 }));
+            Assert.Equal(0x0807060504030201L, EncodeHelper.HexLittleEndianToLong(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }));
         }
 
         [Fact]
