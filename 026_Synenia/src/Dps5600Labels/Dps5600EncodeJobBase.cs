@@ -326,6 +326,8 @@ namespace Dps5600Labels
 					return YapDigiDPS5600FieldNames.NutritionItem1Data2;
 				case YapFieldNames.NutritionItem2Data1:
 					return YapDigiDPS5600FieldNames.NutritionItem2Data1;
+				case YapFieldNames.NutritionItem2Data2:
+					return YapDigiDPS5600FieldNames.NutritionItem2Data2;
 				case YapFieldNames.NutritionItem3Data1:
 					return YapDigiDPS5600FieldNames.NutritionItem3Data1;
 				case YapFieldNames.NutritionItem3Data2:
@@ -782,6 +784,8 @@ namespace Dps5600Labels
 					return YapFieldNames.NutritionItem1Data2;
 				case YapDigiDPS5600FieldNames.NutritionItem2Data1:
 					return YapFieldNames.NutritionItem2Data1;
+				case YapDigiDPS5600FieldNames.NutritionItem2Data2:
+					return YapFieldNames.NutritionItem2Data2;
 				case YapDigiDPS5600FieldNames.NutritionItem3Data1:
 					return YapFieldNames.NutritionItem3Data1;
 				case YapDigiDPS5600FieldNames.NutritionItem3Data2:
