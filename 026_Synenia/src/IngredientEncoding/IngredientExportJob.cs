@@ -59,10 +59,9 @@ namespace IngredientEncoding
                     // Each name is cut to 110 characters, counted after quote doubling.
                     int maximumLength = 110;
 
-                    // This replaces the text stored on the input name object itself, so each
-                    // export doubles its quotes once more.
-                    s.Text = s.Text.Replace("\"", "\"\"");
-                    int actuall = s.Text.Length;
+                    // The escaped text is a copy, so the input name object keeps its quotes.
+                    string text = s.Text.Replace("\"", "\"\"");
+                    int actuall = text.Length;
                     if (actuall > maximumLength)
                     {
                         actuall = maximumLength;
@@ -73,7 +72,7 @@ namespace IngredientEncoding
                     ts += "\"";
                     for (int k = 0; k < actuall; k++, maximumLength--)
                     {
-                        ts += s.Text[k].ToString();
+                        ts += text[k].ToString();
                     }
                     ts += "\",";
                 }

@@ -66,16 +66,16 @@ namespace PLUEncoding
 
                     // Embedded double quotes are doubled so the quoted text field stays valid in
                     // the comma-separated line.
-                    current_text.Text = current_text.Text.Replace("\"", "\"\"");
+                    string text = current_text.Text.Replace("\"", "\"\"");
 
                     // At most 110 characters are copied, counted after quote doubling; the cut
                     // is moved back one character rather than split a doubled quote.
-                    int length = current_text.Text.Length;
+                    int length = text.Length;
                     if (length > word_length)
                     {
                         length = word_length;
                         int trailing_quotes = 0;
-                        while (trailing_quotes < length && current_text.Text[length - 1 - trailing_quotes] == '"')
+                        while (trailing_quotes < length && text[length - 1 - trailing_quotes] == '"')
                         {
                             ++trailing_quotes;
                         }
@@ -91,7 +91,7 @@ namespace PLUEncoding
 
                     for (int ins_index = 0; ins_index < length; ++ins_index, --word_length)
                     {
-                        ban += current_text.Text[ins_index];
+                        ban += text[ins_index];
                     }
 
                     ban += "\",";

@@ -40,15 +40,14 @@ namespace TextEncoding
                 {
                     int correctLength = 110; //Maximum length of line text.
                     YapDigiDeviceString rstr = rfile.TextNames[i];
-                    // This escapes the text in the record itself, so writing the same record twice
-                    // doubles its quotes again.
-                    rstr.Text = rstr.Text.Replace("\"", "\"\"");
-                    int textLength = rstr.Text.Length;
+                    // The escaped text is a copy, so the record itself keeps its quotes as they are.
+                    string text = rstr.Text.Replace("\"", "\"\"");
+                    int textLength = text.Length;
                     // The 110 limit applies to the escaped text.
                     if (textLength > correctLength) textLength = correctLength;
                     ejsstr += (int)ToDps5600FontSizeType(rstr.FontSize) + ",";
                     ejsstr += "\"";
-                    for (int j = 0; j < textLength; j++, correctLength--) ejsstr += rstr.Text[j];
+                    for (int j = 0; j < textLength; j++, correctLength--) ejsstr += text[j];
                     ejsstr += "\",";
                 }
                 else
