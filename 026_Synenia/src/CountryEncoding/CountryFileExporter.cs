@@ -60,6 +60,7 @@ namespace CountryEncoding
             if (nameLenght > maxLenght)
             {
                 nameLenght = maxLenght;
+                if (name.Substring(0, nameLenght).Split('"').Length % 2 == 0) nameLenght--;
             }
 
             text += "\"";

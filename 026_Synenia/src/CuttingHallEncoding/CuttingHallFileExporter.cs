@@ -63,6 +63,7 @@ namespace CuttingHallEncoding
             if (nameLenght > maxLenght)
             {
                 nameLenght = maxLenght;
+                if (name.Substring(0, nameLenght).Split('"').Length % 2 == 0) nameLenght--;
             }
 
             // The name is always wrapped in quotes so commas inside it do not split the field.

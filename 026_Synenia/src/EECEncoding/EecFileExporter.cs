@@ -59,6 +59,7 @@ namespace EECEncoding
             if (nameLenght > maxLenght)
             {
                 nameLenght = maxLenght;
+                if (name.Substring(0, nameLenght).Split('"').Length % 2 == 0) nameLenght--;
             }
 
             // The quoted field keeps commas in the text from splitting the record.

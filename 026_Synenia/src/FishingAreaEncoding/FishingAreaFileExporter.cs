@@ -58,6 +58,7 @@ namespace FishingAreaEncoding
             if (nameLenght > maxLenght)
             {
                 nameLenght = maxLenght;
+                if (name.Substring(0, nameLenght).Split('"').Length % 2 == 0) nameLenght--;
             }
 
             // Always quoted, so an empty name gives "" and the column count stays the same.

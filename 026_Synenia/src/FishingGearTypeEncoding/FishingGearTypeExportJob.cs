@@ -65,6 +65,7 @@ namespace FishingGearTypeEncoding
             if (actuall > maximumLength)
             {
                 actuall = maximumLength;
+                if (toprint.Substring(0, actuall).Split('"').Length % 2 == 0) actuall--;
             }
 
             ts += "\"";

@@ -51,8 +51,8 @@ namespace FishingSpeciesEncoding
 
             ts += ((int)ToDps5600FontSizeType(sf.FishingSpecieName.FontSize)).ToString() + ",";
 
-            // The 80-character cap counts the text after quote doubling, so a doubled quote can be
-            // split at the limit.
+            // The 80-character cap counts the text after quote doubling; a cut that would split a
+            // doubled quote stops one character earlier.
             int maximumLength = 80;
 
             string toprint = sf.FishingSpecieName.Text;
@@ -64,6 +64,7 @@ namespace FishingSpeciesEncoding
             if (actuall > maximumLength)
             {
                 actuall = maximumLength;
+                if (toprint.Substring(0, actuall).Split('"').Length % 2 == 0) actuall--;
             }
 
             ts += "\"";

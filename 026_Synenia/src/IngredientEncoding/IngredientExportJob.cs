@@ -65,6 +65,7 @@ namespace IngredientEncoding
                     if (actuall > maximumLength)
                     {
                         actuall = maximumLength;
+                        if (text.Substring(0, actuall).Split('"').Length % 2 == 0) actuall--;
                     }
 
                     ts += ((int)ToDps5600FontSizeType(s.FontSize)).ToString() + ",";

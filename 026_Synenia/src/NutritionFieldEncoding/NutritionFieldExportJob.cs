@@ -69,6 +69,7 @@ namespace NutritionFieldEncoding
             if (actuall > maximumLength)
             {
                 actuall = maximumLength;
+                if (toprint.Substring(0, actuall).Split('"').Length % 2 == 0) actuall--;
             }
 
             ts += "\"";

@@ -48,13 +48,13 @@ namespace PrintFormatListEncoding
             TmpInterfaceData += ",";
             
             // The name is cut to at most 30 characters after quote doubling, so a doubled quote
-            // counts as two characters and can be split at the limit.
+            // counts as two characters; a cut never splits one.
             int MT = 30;
             string wordex = TmpDeviceData.PrintFormatName.Text;
             // Quotes are doubled because the name is wrapped in quotes as a CSV field.
             wordex=wordex.Replace("\"", "\"\"");
                 int lenn = wordex.Length;                
-                if (lenn > MT) { lenn = MT; }
+                if (lenn > MT) { lenn = MT; if (wordex.Substring(0, lenn).Split('"').Length % 2 == 0) lenn--; }
                 
                 TmpInterfaceData += "\"";
                 

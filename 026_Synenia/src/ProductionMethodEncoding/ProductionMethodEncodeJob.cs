@@ -32,13 +32,13 @@ namespace ProductionMethodEncoding
                
                 // The font size field comes before the quoted name, mirroring the decoder's order.
                 TmpInterfaceData += (int)ToDps5600FontSizeType(TmpDeviceData.ProductionMethodName.FontSize) + ",";
-                // The name is cut to 80 characters after quote doubling, so a doubled quote can be
-                // split at the limit.
+                // The name is cut to at most 80 characters after quote doubling, never splitting a
+                // doubled quote.
                 int MT = 80;
                 string word = TmpDeviceData.ProductionMethodName.Text;
                 word=word.Replace("\"", "\"\"");
                 int len = word.Length;                
-                if (len > MT) { len = MT; }
+                if (len > MT) { len = MT; if (word.Substring(0, len).Split('"').Length % 2 == 0) len--; }
                 TmpInterfaceData += "\"";
                 
                 for (int i = 0; i < len; i++,MT--) 

@@ -57,7 +57,7 @@ namespace Dps5600ProductionPlaceEncoding
                     // Once the budget reaches zero, later names add only their separating space
                     // and MT can go negative, which still truncates to nothing.
                     int len = word.Length;                
-                    if (len > MT) { len = MT; }
+                    if (len > MT) { len = MT; if (len > 0 && word.Substring(0, len).Split('"').Length % 2 == 0) len--; }
                     
                     for (int i = 0; i < len; i++,MT--) 
                     { 

@@ -56,6 +56,8 @@ namespace SearchingWordEncoding
             int realCharactrsNumber = wordName.Length;
             if (realCharactrsNumber > maximumCharacters)
                 realCharactrsNumber = maximumCharacters;
+            if (wordName.Substring(0, realCharactrsNumber).Split('"').Length % 2 == 0)
+                realCharactrsNumber--;
             WriteBuffer += "\"";
             // Copies at most 24 characters. For example, a 30-character word is written as its
             // first 24 characters.

@@ -64,6 +64,8 @@ namespace SecondNameEncoding
                     int realCharactersNumberSS = nameText.Length;
                     if (realCharactersNumberSS > maximumCharacters)
                         realCharactersNumberSS = maximumCharacters;
+                    if (nameText.Substring(0, realCharactersNumberSS).Split('"').Length % 2 == 0)
+                        realCharactersNumberSS--;
 
                     //(uint) fontsize
                     WriteBuffer += ((int)ToDps5600FontSizeType(

@@ -67,6 +67,8 @@ namespace SecondTextEncoding
                     int realCharactersNumberST = escapedText.Length;
                     if (realCharactersNumberST > maximumCharacters)
                         realCharactersNumberST = maximumCharacters;
+                    if (escapedText.Substring(0, realCharactersNumberST).Split('"').Length % 2 == 0)
+                        realCharactersNumberST--;
 
                     //fontsize
                     WriteBuffer += ((int)ToDps5600FontSizeType(

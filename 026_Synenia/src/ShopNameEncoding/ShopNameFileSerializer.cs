@@ -63,6 +63,8 @@ namespace ShopNameEncoding
                     int realCharactersNumberSS = escapedText.Length;
                     if (realCharactersNumberSS > maximumCharacters)
                         realCharactersNumberSS = maximumCharacters;
+                    if (escapedText.Substring(0, realCharactersNumberSS).Split('"').Length % 2 == 0)
+                        realCharactersNumberSS--;
 
                     //(uint) fontsize
                     WriteBuffer += ((int)ToDps5600FontSizeType(

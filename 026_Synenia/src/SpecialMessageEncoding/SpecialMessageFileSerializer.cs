@@ -67,6 +67,8 @@ namespace SpecialMessageEncoding
                     int realCharactersNumberSM = escapedText.Length;
                     if (realCharactersNumberSM > maximumCharacters)
                         realCharactersNumberSM = maximumCharacters;
+                    if (escapedText.Substring(0, realCharactersNumberSM).Split('"').Length % 2 == 0)
+                        realCharactersNumberSM--;
 
                     //fontsize
                     WriteBuffer += ((int)ToDps5600FontSizeType(

@@ -49,6 +49,7 @@ namespace StorageTemperatureEncoding
                     // The 110 limit applies to the escaped text; 109 characters plus one quote
                     // become 111 and are cut to 110.
                     if (textLength > correctLength) textLength = correctLength;
+                    if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
                     ejsstr += (int)ToDps5600FontSizeType(rstr.FontSize) + ",";
                     ejsstr += "\"";
                     for (int j = 0; j < textLength; j++, correctLength--) ejsstr += text[j];

@@ -58,6 +58,7 @@ namespace SupplierExport
             if (lenz > dlr)
             {
                 lenz = dlr;
+                if (nazev.Substring(0, lenz).Split('"').Length % 2 == 0) lenz--;
             }
 
             s += "\"";

@@ -45,6 +45,7 @@ namespace TextEncoding
                     int textLength = text.Length;
                     // The 110 limit applies to the escaped text.
                     if (textLength > correctLength) textLength = correctLength;
+                    if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
                     ejsstr += (int)ToDps5600FontSizeType(rstr.FontSize) + ",";
                     ejsstr += "\"";
                     for (int j = 0; j < textLength; j++, correctLength--) ejsstr += text[j];

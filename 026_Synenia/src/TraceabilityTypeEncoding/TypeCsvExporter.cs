@@ -55,6 +55,7 @@ namespace TraceabilityTypeEncoding
             if (lenz > dlr)
             {
                 lenz = dlr;
+                if (nazev.Substring(0, lenz).Split('"').Length % 2 == 0) lenz--;
             }
 
             s += "\"";

@@ -53,6 +53,7 @@ namespace TrayEncoding
             if (lenz > dlr)
             {
                 lenz = dlr;
+                if (nazev.Substring(0, lenz).Split('"').Length % 2 == 0) lenz--;
             }
 
             s += "\"";
