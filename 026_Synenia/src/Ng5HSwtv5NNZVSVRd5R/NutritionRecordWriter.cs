@@ -138,7 +138,7 @@ namespace Ng5HSwtv5NNZVSVRd5R
 						line,
 						"\"",
 						field.PrefixNumericValue,
-						field.NumericValue.ToString(),
+						field.NumericValue.ToString(System.Globalization.CultureInfo.InvariantCulture),
 						field.SuffixNumericValue,
 						"\","
 					});
@@ -148,7 +148,7 @@ namespace Ng5HSwtv5NNZVSVRd5R
 						line,
 						"\"",
 						field.PrefixPercentageValue,
-						field.PercentageValue.ToString(),
+						field.PercentageValue.ToString(System.Globalization.CultureInfo.InvariantCulture),
 						field.SuffixPercentageValue,
 						"%\","
 					});
@@ -168,7 +168,7 @@ namespace Ng5HSwtv5NNZVSVRd5R
 								line,
 								"\"",
 								field.PrefixNumericValue,
-								field.NumericValue.ToString(),
+								field.NumericValue.ToString(System.Globalization.CultureInfo.InvariantCulture),
 								field.SuffixNumericValue,
 								"\","
 							});
@@ -178,7 +178,7 @@ namespace Ng5HSwtv5NNZVSVRd5R
 								line,
 								"\"",
 								field.PrefixPercentageValue,
-								field.PercentageValue.ToString(),
+								field.PercentageValue.ToString(System.Globalization.CultureInfo.InvariantCulture),
 								field.SuffixPercentageValue,
 								"%\","
 							});
