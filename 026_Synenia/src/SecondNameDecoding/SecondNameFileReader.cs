@@ -49,11 +49,11 @@ namespace SecondNameDecoding
                 //omit
                 i++;
 
-                //text (for now SS names max 18 items)
-                for (int j = 0; j < 18; j++)
+                //text (up to the 40 slots the serializer writes)
+                for (int j = 0; j < 40 && i + 1 < tab.Length; j++)
                 {
                     // A pair counts as a name only if its font size is not "0" and its text is not
-                    // empty. At most 18 pairs are tried.
+                    // empty. Up to 40 pairs are tried, matching the slots the serializer writes.
                     if (tab[i] != "0" && tab[i + 1] != String.Empty)
                     {
                         YapDigiDeviceString name =
