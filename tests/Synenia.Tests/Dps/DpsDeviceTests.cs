@@ -65,6 +65,10 @@ namespace Synenia.Tests.Dps
 
             Assert.Equal("FRESH", FirstText(Run(device, d => d.GetRecord(7, YapDeviceSupportedFileTypes.Text))));
             Assert.Equal(48, ((YapDigiImageFile)Run(device, d => d.GetRecord(3, YapDeviceSupportedFileTypes.Image))).ImageData.Width);
+
+            // a preset key is kept under its own number, not as preset 1
+            Run(device, d => { d.DeleteAllRecords(YapDeviceSupportedFileTypes.PresetKey); d.SendRecord(new YapDigiPresetKeyFile(5, 41, "HAM")); return 0; });
+            Assert.Equal(5, ((YapDigiPresetKeyFile)Run(device, d => d.GetRecord(5, YapDeviceSupportedFileTypes.PresetKey))).PresetNumber);
         }
 
         [Fact]
