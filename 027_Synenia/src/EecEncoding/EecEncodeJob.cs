@@ -40,6 +40,8 @@ namespace EecEncoding
 
             int dbm = m.Length;
             if (dbm > tm) { dbm = tm; }
+            // Do not split a doubled quote pair at the cut.
+            if (m.Substring(0, dbm).Split('"').Length % 2 == 0) { dbm--; }
 
             sl += "\"";
             for (int j = 0; j < dbm; j++, tm--)

@@ -42,6 +42,8 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             int actualLength = finalString.Length;
 
             if (actualLength > finalMaxChars) { actualLength = finalMaxChars; }
+            // Do not split a doubled quote pair at the cut.
+            if (finalString.Substring(0, actualLength).Split('"').Length % 2 == 0) { actualLength--; }
 
             dataString += "\"";
             int j = 0;
