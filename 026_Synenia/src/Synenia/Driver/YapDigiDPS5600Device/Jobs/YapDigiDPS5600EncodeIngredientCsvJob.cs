@@ -36,15 +36,15 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
           YapDigiDeviceString text = item.IngredientNames[j];
           // Quotes are doubled for CSV before the length cut, so the 110-character limit counts
           // the escaped text.
-          text.Text = text.Text.Replace("\"", "\"\"");
-          textLength = text.Text.Length;
+          string escapedText = text.Text.Replace("\"", "\"\"");
+          textLength = escapedText.Length;
           if (textLength > maxLength)
             textLength = maxLength;
           line += ((int)GetFontSize(text.FontSize)).ToString() + ",";
           line += "\"";
           for (i = 0; i < textLength; i++)
           {
-            line += text.Text[i].ToString();
+            line += escapedText[i].ToString();
             maxLength--;
           }
           line += "\",";

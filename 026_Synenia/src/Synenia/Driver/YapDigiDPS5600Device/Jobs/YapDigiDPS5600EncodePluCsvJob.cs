@@ -52,21 +52,28 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
       for (var z = 0; z < 5; z++)
         if (z < commodityStringCount)
         {
-          // Texts are limited to 110 characters after quotes are doubled, so a doubled quote near
-          // the limit can be cut in half.
+          // Texts are limited to 110 characters after quotes are doubled; a cut that would split
+          // a doubled quote is moved one character back.
           maxCommodityLength = 55 * 2;
           var item = plu.CommodityTexts[z];
-          // This doubling changes the stored text on the passed object.
-          item.Text = item.Text.Replace("\"", "\"\"");
-          commodityLength = item.Text.Length;
+          // The doubling is done on a local copy, so the passed object keeps its text.
+          var escapedText = item.Text.Replace("\"", "\"\"");
+          commodityLength = escapedText.Length;
           if (commodityLength > maxCommodityLength)
+          {
             commodityLength = maxCommodityLength;
+            var quotes = 0;
+            while (quotes < commodityLength && escapedText[commodityLength - 1 - quotes] == '"')
+              quotes++;
+            if (quotes % 2 == 1)
+              commodityLength--;
+          }
 
           toWrite += (int) GetFontSize(item.FontSize) + ",";
           toWrite += "\"";
           for (var i = 0; i < commodityLength; i++)
           {
-            toWrite += item.Text[i];
+            toWrite += escapedText[i];
             maxCommodityLength--;
           }
           toWrite += "\",";

@@ -39,12 +39,11 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 {
                     maxLength = 110;
                     currentString = file.Names[i];
-                    // Quotes inside the text are doubled, so `5"A` becomes `5""A`. The escaped
-                    // text is written back onto the list item, so the item holds the escaped form
-                    // afterwards.
-                    currentString.Text = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
+                    // Quotes inside the text are doubled in a local copy, so `5"A` becomes `5""A`
+                    // and the list item keeps its own text.
+                    string escapedText = currentString.Text.Replace(YapDigiDPS5600CSVFile.CharacterDoubleQuotation,
                         YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterDoubleQuotation);
-                    int actualLength = currentString.Text.Length;
+                    int actualLength = escapedText.Length;
                     // The 110 limit counts the escaped characters, so each doubled quote uses two
                     // of them.
                     if (actualLength > maxLength)
@@ -55,7 +54,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation;
                     for (int j = 0; j < actualLength; j++)
                     {
-                        info += currentString.Text[j];
+                        info += escapedText[j];
                         maxLength--;
                     }
                     info += YapDigiDPS5600CSVFile.CharacterDoubleQuotation + YapDigiDPS5600CSVFile.CharacterSeparator;
