@@ -53,7 +53,7 @@ namespace Synenia.Tests.Dps
             var read = (YapDigiPLUFile)Run(device, d => d.GetRecord(41, YapDeviceSupportedFileTypes.PLU));
 
             Assert.Equal(41, read.PLUNumber);
-            Assert.Equal("PORK, SALT", read.Ingredients.First().Text);
+            Assert.Equal("PORK, SALT", read.Ingredients.Single().Text);
             Assert.Equal("100g", read.Nutritions.ServingSize);
         }
 
@@ -69,6 +69,9 @@ namespace Synenia.Tests.Dps
             // a preset key is kept under its own number, not as preset 1
             Run(device, d => { d.DeleteAllRecords(YapDeviceSupportedFileTypes.PresetKey); d.SendRecord(new YapDigiPresetKeyFile(5, 41, "HAM")); return 0; });
             Assert.Equal(5, ((YapDigiPresetKeyFile)Run(device, d => d.GetRecord(5, YapDeviceSupportedFileTypes.PresetKey))).PresetNumber);
+            // A text whose first line is empty keeps its later lines.
+            Run(device, d => { d.SendRecord(new YapDigiTextFile(8, false) { TextNumber = 8, TextNames = new List<YapDigiDeviceString> { Text(""), Text("DAILY") } }); return 0; });
+            Assert.Equal("DAILY", FirstText(Run(device, d => d.GetRecord(8, YapDeviceSupportedFileTypes.Text))));
         }
 
         [Fact]
