@@ -53,12 +53,13 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                         i += 2;
                     }
                 }
-                // The shop fields are optional; when the group is empty i does not advance, so the
-                // next check looks at the same field.
+                // The shop fields are optional; i moves past the group field whether or not it
+                // holds a value, so the next check looks at the shop code field.
                 if (fields[i] != string.Empty)
                 {
-                    information.ShopGroup = int.Parse(fields[i++]);
+                    information.ShopGroup = int.Parse(fields[i]);
                 }
+                i++;
                 if (fields[i] != string.Empty)
                 {
                     information.ShopCode = int.Parse(fields[i++]);
