@@ -283,7 +283,7 @@ namespace PluFileEncoding
             lineToWrite += string.Empty + ",";
 
             // The cost is scaled by 100 into hundredths.
-            lineToWrite += (source.Cost * 100).ToString() + ",";
+            lineToWrite += ((long)Math.Round(source.Cost * 100)).ToString() + ",";
 
             lineToWrite += string.Empty + ",";
             lineToWrite += string.Empty + ",";
