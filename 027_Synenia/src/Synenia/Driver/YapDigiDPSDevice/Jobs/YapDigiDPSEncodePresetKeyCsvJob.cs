@@ -71,8 +71,8 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             line += ",";
             //Config record # - 3
             line += "0,";
-            //Type of Record - 4 PLU/Text Key
-            line += "1,";
+            //Preset Number - 4
+            line += preset.PresetNumber + ",";
             //Flag for delete - 5
             line += Convert.ToByte(preset.FlagForDeleting) + ",";
             //Q - 6
