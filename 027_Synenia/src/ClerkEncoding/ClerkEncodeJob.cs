@@ -58,15 +58,15 @@ namespace ClerkEncoding
                 {
                     tm = 32;
                     var dbj = w.EmployeeName[p];
-                    dbj.Text = dbj.Text.Replace("\"", "\"\"");
-                    dbm = dbj.Text.Length;
+                    var dbt = dbj.Text.Replace("\"", "\"\"");
+                    dbm = dbt.Length;
                     if (dbm > tm) { dbm = tm; }
 
                     sl += "3" + ","; //EMPLOYEE STATUS
                     sl += "\"";
                     for (int j = 0; j < dbm; j++, tm--)
                     {
-                        sl += dbj.Text[j];
+                        sl += dbt[j];
                     }
                     sl += "\"" + ",";
                 }

@@ -68,16 +68,17 @@ namespace PluFileEncoding
                     YapDigiDeviceString commodity = source.CommodityTexts[i];
 
                     // Quotes are doubled before the length is taken, so escaped quotes count
-                    // toward the 100-character cap.
-                    commodity.Text = commodity.Text.Replace("\"", "\"\"");
+                    // toward the 100-character cap. The escaped text is a local copy, so the
+                    // caller's commodity.Text is left as it is.
+                    string commodityText = commodity.Text.Replace("\"", "\"\"");
 
-                    int length = commodity.Text.Length;
+                    int length = commodityText.Length;
 
                     // Replacing the degree sign is one character for one, so the length measured
                     // above still holds.
                     if (Device.DeviceType == "DPS3600")
                     {
-                        commodity.Text = commodity.Text.Replace('°', '\'');
+                        commodityText = commodityText.Replace('°', '\'');
                     }
 
                     // Text longer than 100 characters is cut to at most its first 100, without
@@ -86,7 +87,7 @@ namespace PluFileEncoding
                     {
                         length = value;
 
-                        if (commodity.Text.Take(length).Count(c => c == '"') % 2 != 0)
+                        if (commodityText.Take(length).Count(c => c == '"') % 2 != 0)
                         {
                             length--;
                         }
@@ -98,7 +99,7 @@ namespace PluFileEncoding
 
                     for (int j = 0; j < length; j++, value--)
                     {
-                        lineToWrite += commodity.Text[j].ToString();
+                        lineToWrite += commodityText[j].ToString();
                     }
 
                     lineToWrite += "\",";

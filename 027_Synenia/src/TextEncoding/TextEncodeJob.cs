@@ -45,9 +45,9 @@ namespace TextEncoding
                     totalCharactersToSend = 100;
 
                     item = file.TextNames[number];
-                    // Quote doubling also changes item.Text on the caller's list entry.
-                    item.Text = item.Text.Replace("\"", "\"\"");
-                    int itemLength = item.Text.Length;
+                    // Quotes are doubled in a local copy; the caller's item.Text is left as it is.
+                    string itemText = item.Text.Replace("\"", "\"\"");
+                    int itemLength = itemText.Length;
                     if (itemLength > totalCharactersToSend)
                     {
                         itemLength = totalCharactersToSend;
@@ -57,7 +57,7 @@ namespace TextEncoding
                     temp += '\"';
                     for (int i = 0; i < itemLength; ++i, --totalCharactersToSend)
                     {
-                        temp += item.Text[i];
+                        temp += itemText[i];
                     }
                     temp += "\"" + ",";
                 }

@@ -65,10 +65,9 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
 
                     // 装飾その他設定
                     CustomDataTypes.YapDigiDeviceString deviceString = specialMessageFile.SpecialMessageNames[i];
-                    // This overwrites the caller's text with its escaped form, so a second encode
-                    // doubles the quotes again.
-                    deviceString.Text = deviceString.Text.Replace("\"", "\"\"");
-                    int decorationsAndOtherLength = deviceString.Text.Length;
+                    // The escaped form is kept in a local copy; the caller's text is left as it is.
+                    string deviceText = deviceString.Text.Replace("\"", "\"\"");
+                    int decorationsAndOtherLength = deviceText.Length;
 
                     // The limit is 100 characters, counted after escaping.
                     if (decorationsAndOtherLength > maximumLegthOfDecorationsAndOther)
@@ -82,7 +81,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                     int j;
                     for (j = 0; j < decorationsAndOtherLength; j++)
                     {
-                        line += deviceString.Text[j];
+                        line += deviceText[j];
                         maximumLegthOfDecorationsAndOther--;
                     }
 
