@@ -67,6 +67,10 @@ namespace ProductionPlaceEncoding
 				if (length > remaining)
 				{
 					length = remaining;
+					if (length > 0 && text.Substring(0, length).Split('"').Length % 2 == 0)
+					{
+						length--;
+					}
 				}
 				
 				for (int charIndex = 0; charIndex < length; charIndex++, remaining--)

@@ -55,6 +55,8 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 int textlength = tempText.Length;
                 if (textlength > editlength)
                     textlength = editlength;
+                if (textlength > 0 && tempText.Substring(0, textlength).Split('"').Length % 2 == 0)
+                    textlength--;
 
                 for (int m = 0; m < textlength; m++)
                 {

@@ -40,6 +40,8 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             int textlength = tempText.Length;
             if (textlength > editlength)
                 textlength = editlength;
+            if (tempText.Substring(0, textlength).Split('"').Length % 2 == 0)
+                textlength--;
             for (int i = 0; i < textlength; i++)
             {
                 lineStr += tempText[i].ToString(); ;

@@ -49,6 +49,8 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             // does not change the cut.
             if (textLength > maxLength)
                 textLength = maxLength;
+            if (text.Substring(0, textLength).Split('"').Length % 2 == 0)
+                textLength--;
             line += "\"";
             for (int i = 0; i < textLength; i++)
             {
