@@ -124,6 +124,12 @@ namespace Synenia.Tests.Dps
             Run(device, d => { d.DeleteAllRecords(YapDeviceSupportedFileTypes.Text); d.SendRecord(TextFile(9, type)); return 0; });
 
             Assert.Equal(type, FirstText(Run(device, d => d.GetRecord(9, YapDeviceSupportedFileTypes.Text))));
+
+            // an empty first slot is skipped and the text after it still read
+            var withEmptySlot = TextFile(10, "");
+            withEmptySlot.TextNames.Add(Text(type));
+            Run(device, d => { d.SendRecord(withEmptySlot); return 0; });
+            Assert.Equal(type, FirstText(Run(device, d => d.GetRecord(10, YapDeviceSupportedFileTypes.Text))));
         }
 
         [Fact]
