@@ -51,6 +51,13 @@ namespace KindFileWriting
                 if (lenght > localMaxLenght)
                     lenght = localMaxLenght;
 
+                //Nie rozdzielaj podwojonego cudzysłowu
+                int quoteRun = 0;
+                while (quoteRun < lenght && cleanText[lenght - 1 - quoteRun] == '\"')
+                    quoteRun++;
+                if (quoteRun % 2 == 1)
+                    lenght--;
+
                 //Zacytuj wartość tekstu
                 strResponse += '\"';
 
