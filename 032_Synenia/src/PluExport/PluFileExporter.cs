@@ -87,7 +87,7 @@ namespace PluExport
             obj += file.MainGroupCode.ToString() + ",";
 
             if (file.Cost > 0.0)
-                obj += (file.Cost * 100.0).ToString() + ",";
+                obj += Math.Round(file.Cost * 100.0).ToString(CultureInfo.InvariantCulture) + ",";
             else
                 obj += "0,";
 
@@ -163,9 +163,9 @@ namespace PluExport
                 obj += file.Discount.EndDate.ToString("yyMMdd") + ",";
                 obj += file.Discount.EndDate.ToString("HHmm") + ",";
                 obj += file.Discount.FirstLimit + ",";
-                obj += (file.Discount.DiscountForFirstLimit * 100.0).ToString() + ",";
+                obj += Math.Round(file.Discount.DiscountForFirstLimit * 100.0).ToString(CultureInfo.InvariantCulture) + ",";
                 obj += file.Discount.SecondLimit + ",";
-                obj += (file.Discount.DiscountForSecondLimit * 100.0).ToString() + ",";
+                obj += Math.Round(file.Discount.DiscountForSecondLimit * 100.0).ToString(CultureInfo.InvariantCulture) + ",";
             }
             else
             {
