@@ -80,12 +80,16 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
 			data += ((int)GetBarcodeFormatType(supportedPluFile.BarcodeFormat)) + ",";
 
-			// EAN data shorter than 2 or 12 characters omits those columns entirely, which shifts
-			// all later columns.
+			// EAN data shorter than 2 or 12 characters writes an empty column in place of the
+			// missing part.
 			if (supportedPluFile.EANData.Length > 1)
 				data += supportedPluFile.EANData.Substring(0, 2) + ",";
+			else
+				data += ",";
 			if (supportedPluFile.EANData.Length > 11)
 				data += supportedPluFile.EANData.Substring(2, 10) + ",";
+			else
+				data += ",";
 			data += ","; //Internal Code
 			data += "0,"; //secNo
 			data += ((int)supportedPluFile.BarcodeRightSide) + ",";
@@ -296,10 +300,10 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
 					YapDigiDeviceString deviceString = supportedPluFile.CommodityTexts[i];
 					// Quotes are doubled for CSV escaping before the 100-character cap is applied,
-					// so the cap counts escaped characters.
-					deviceString.Text = deviceString.Text.Replace("\"", "\"\"");
+					// so the cap counts escaped characters; the stored text is left unchanged.
+					string text = deviceString.Text.Replace("\"", "\"\"");
 
-					int textLength = deviceString.Text.Length;
+					int textLength = text.Length;
 
 					if (textLength > length)
 						textLength = length;
@@ -309,7 +313,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 					data += "\"";
 					for (int j = 0; j < textLength; j++)
 					{
-						data += deviceString.Text[j];
+						data += text[j];
 						length--;
 					}
 					data += "\",";
