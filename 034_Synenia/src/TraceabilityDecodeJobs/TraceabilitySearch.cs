@@ -83,7 +83,7 @@ namespace TraceabilityDecodeJobs
                             string sTemp = BCDToString(bTemp);
                             try
                             {
-                                file.ReferenceDate = DateTime.ParseExact(sTemp, "ddMMyy", System.Globalization.CultureInfo.InvariantCulture);
+                                file.ReferenceDate = DateTime.ParseExact(sTemp.Substring(sTemp.Length - 6), "ddMMyy", System.Globalization.CultureInfo.InvariantCulture);
                             }
                             catch
                             {
@@ -135,10 +135,8 @@ namespace TraceabilityDecodeJobs
                         bTemp = new byte[2];
                         bTemp[0] = data[i++];
                         bTemp[1] = data[i++];
-                        // The breed is read little-endian while every other 2-byte field here is
-                        // big-endian, and the encoder writes it big-endian, so a breed value does
-                        // not round-trip unchanged unless both bytes are equal.
-                        file.Breeds.Add(HexLittleEndianToInt(bTemp));
+                        // The breed is read big-endian, as the encoder writes it.
+                        file.Breeds.Add(HexBigEndianToInt(bTemp));
                         {
                             string sTemp = String.Empty;
                             bTemp = new byte[30];
@@ -168,7 +166,7 @@ namespace TraceabilityDecodeJobs
                             string sTemp = BCDToString(bTemp);
                             try
                             {
-                                file.EatDate = DateTime.ParseExact(sTemp, "ddMMyy", System.Globalization.CultureInfo.InvariantCulture);
+                                file.EatDate = DateTime.ParseExact(sTemp.Substring(sTemp.Length - 6), "ddMMyy", System.Globalization.CultureInfo.InvariantCulture);
                             }
                             catch
                             {

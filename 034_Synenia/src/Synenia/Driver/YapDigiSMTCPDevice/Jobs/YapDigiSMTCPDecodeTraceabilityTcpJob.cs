@@ -85,7 +85,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				{
 					// An unparsable date becomes DateTime.MinValue, so one bad date does not mark
 					// the whole record corrupted.
-					file.ReferenceDate = DateTime.ParseExact(dateTimeString, "ddMMyy", System.Globalization.CultureInfo.InvariantCulture);
+					file.ReferenceDate = DateTime.ParseExact(dateTimeString.Substring(dateTimeString.Length - 6), "ddMMyy", System.Globalization.CultureInfo.InvariantCulture);
 				}
 				catch
 				{
@@ -148,7 +148,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				s = new byte[2];
 				s[0] = bytes[currentPosition++];
 				s[1] = bytes[currentPosition++];
-				file.Breeds.Add(EncodeHelper.HexLittleEndianToInt(s));
+				file.Breeds.Add(EncodeHelper.HexBigEndianToInt(s));
 
 				str = string.Empty;
 				s = new byte[30];
@@ -183,7 +183,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
 				try
 				{
-					file.EatDate = DateTime.ParseExact(dateTimeString, "ddMMyy", System.Globalization.CultureInfo.InvariantCulture);
+					file.EatDate = DateTime.ParseExact(dateTimeString.Substring(dateTimeString.Length - 6), "ddMMyy", System.Globalization.CultureInfo.InvariantCulture);
 				}
 				catch
 				{
