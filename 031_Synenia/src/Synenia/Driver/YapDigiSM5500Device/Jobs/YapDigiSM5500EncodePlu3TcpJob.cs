@@ -38,12 +38,19 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
             // Two bytes are reserved here for the record length, which is only known once every
             // name block is written.
             int dataLengthPointer = i; i++; i++;
-            buffer[i++] = (byte)item.Status;
+            // A name flag whose list holds no text is cleared, so the reader does not look for
+            // a block that is not written.
+            var status = item.Status;
+            if (!item.Names1.Exists(n => n.Text != string.Empty)) status &= ~YapPluDataStatusTypes.Name1;
+            if (!item.Names2.Exists(n => n.Text != string.Empty)) status &= ~YapPluDataStatusTypes.Name2;
+            if (!item.Names3.Exists(n => n.Text != string.Empty)) status &= ~YapPluDataStatusTypes.Name3;
+            if (!item.Names4.Exists(n => n.Text != string.Empty)) status &= ~YapPluDataStatusTypes.Name4;
+            buffer[i++] = (byte)status;
             buffer[i++] = 0;
 
             // Each name block is written only when its flag is set in Status, so Status and the
             // name lists must agree.
-            if ((item.Status & YapPluDataStatusTypes.Name1) == YapPluDataStatusTypes.Name1)
+            if ((status & YapPluDataStatusTypes.Name1) == YapPluDataStatusTypes.Name1)
             {
                 // Byte budget for one name block; every byte written below, separators included,
                 // is taken from it.
@@ -57,8 +64,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                     {
                         var name = names[namesCounter];
 
-                        // Empty lines write nothing, not even a separator, yet still count as a
-                        // position for the separator check.
+                        // Empty lines write nothing, not even a separator.
                         if (name.Text != string.Empty)
                         {
                             bytes = EncodeHelper.StringToBytes(name.Text, name.Encoding);
@@ -66,7 +72,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 
                             // Byte 13 separates a line from the previous one; the first line
                             // written gets none.
-                            if (namesCounter > 0)
+                            if (totalLength < 412)
                             {
                                 buffer[i++] = 13;
                                 totalLength--;
@@ -107,12 +113,12 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                         }
                     }
 
-                    // Byte 12 ends the name block and is written even when no line had text.
+                    // Byte 12 ends the name block.
                     buffer[i++] = 12;
                 }
             }
 
-            if ((item.Status & YapPluDataStatusTypes.Name2) == YapPluDataStatusTypes.Name2)
+            if ((status & YapPluDataStatusTypes.Name2) == YapPluDataStatusTypes.Name2)
             {
                 var totalLength = 412;
                 var names = item.Names2;
@@ -130,7 +136,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 
                             var length = bytes.Length;
 
-                            if (namesCounter > 0)
+                            if (totalLength < 412)
                             {
                                 buffer[i++] = 13;
                                 totalLength--;
@@ -170,7 +176,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                 }
             }
 
-            if ((item.Status & YapPluDataStatusTypes.Name3) == YapPluDataStatusTypes.Name3)
+            if ((status & YapPluDataStatusTypes.Name3) == YapPluDataStatusTypes.Name3)
             {
                 var totalLength = 412;
                 var names = item.Names3;
@@ -188,7 +194,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 
                             var length = bytes.Length;
 
-                            if (namesCounter > 0)
+                            if (totalLength < 412)
                             {
                                 buffer[i++] = 13;
                                 totalLength--;
@@ -227,7 +233,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                 }
             }
 
-            if ((item.Status & YapPluDataStatusTypes.Name4) == YapPluDataStatusTypes.Name4)
+            if ((status & YapPluDataStatusTypes.Name4) == YapPluDataStatusTypes.Name4)
             {
                 var totalLength = 412;
                 var names = item.Names4;
@@ -245,7 +251,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
 
                             var length = bytes.Length;
 
-                            if (namesCounter > 0)
+                            if (totalLength < 412)
                             {
                                 buffer[i++] = 13;
                                 totalLength--;
