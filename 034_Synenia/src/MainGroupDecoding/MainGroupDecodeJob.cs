@@ -88,9 +88,9 @@ namespace MainGroupDecoding
                 quantityBytes[3] = stream[index++];
                 int extendedLinkedDepartmentCode = base.BCDToInt(quantityBytes);
 
-                // The extended code replaces the one-byte code only above 255, matching how the
+                // The extended code replaces the one-byte code only above 99, matching how the
                 // encoder chooses where to write it.
-                if (extendedLinkedDepartmentCode > 255)
+                if (extendedLinkedDepartmentCode > 99)
                 {
                     file.LinkedDepartmentCode = extendedLinkedDepartmentCode;
                 }

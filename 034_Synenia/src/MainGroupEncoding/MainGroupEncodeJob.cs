@@ -40,9 +40,9 @@ namespace MainGroupEncoding
             #endregion
 
             #region write linked department
-            // Codes below 256 go in the one-byte field; larger ones go only in the extended field
+            // Codes below 100 go in the one-byte field; larger ones go only in the extended field
             // at the end.
-            if (custom.LinkedDepartmentCode < 256)
+            if (custom.LinkedDepartmentCode < 100)
             {
                 numberBCD = base.IntToBCD(custom.LinkedDepartmentCode, 1);
                 stream[index++] = numberBCD[0];
@@ -89,9 +89,9 @@ namespace MainGroupEncoding
             #endregion
 
             #region save extended linked department
-            // The extended field is four BCD bytes and is written only for codes above 255,
+            // The extended field is four BCD bytes and is written only for codes above 99,
             // otherwise skipped.
-            if (custom.LinkedDepartmentCode > 255)
+            if (custom.LinkedDepartmentCode > 99)
             {
                 numberBCD = base.IntToBCD(custom.LinkedDepartmentCode, 4);
                 stream[index++] = numberBCD[0];

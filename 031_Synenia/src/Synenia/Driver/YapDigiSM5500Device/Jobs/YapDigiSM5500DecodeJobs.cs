@@ -880,9 +880,9 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                 temp[2] = bytes[i++];
                 temp[3] = bytes[i];
                 var temporaryOption = EncodeHelper.BCDToInt(temp);
-                // Only a value above 255 replaces the one-byte department code. Otherwise the four
+                // Only a value above 99 replaces the one-byte department code. Otherwise the four
                 // bytes are treated as described by the comment below.
-                if (temporaryOption > 255)
+                if (temporaryOption > 99)
                 {
                     resultFile.LinkedDepartmentCode = temporaryOption;
                 } // else is len and command
