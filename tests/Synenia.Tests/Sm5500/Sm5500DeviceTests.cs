@@ -47,6 +47,17 @@ namespace Synenia.Tests.Sm5500
             Assert.Equal("PEARS", Assert.Single(read.Names1).Text);
             Assert.Equal("ORCHARD", Assert.Single(read.Names4).Text);
             Assert.Empty(read.Names2);
+
+            // A name line flagged but without text: the lines after it still read back in place.
+            var flagged = new YapDigiPlu3File { PLUNumber = 503, Status = YapPlu3StatusTypes.Names | YapPlu3StatusTypes.Price | YapPlu3StatusTypes.Brand };
+            flagged.Names1.Add(new YapDigiDeviceMultiLanguageString { Text = "PEARS", Encoding = Encoding.ASCII });
+            flagged.Names4.Add(new YapDigiDeviceMultiLanguageString { Text = "ORCHARD", Encoding = Encoding.ASCII });
+            SmScale.Run(device, d => d.SendRecord(flagged));
+
+            read = (YapDigiPlu3File)SmScale.Run(device, d => d.GetRecord(503, YapDeviceSupportedFileTypes.PLU3File));
+
+            Assert.Empty(read.Names2);
+            Assert.Equal("ORCHARD", Assert.Single(read.Names4).Text);
         }
 
         [Fact]
