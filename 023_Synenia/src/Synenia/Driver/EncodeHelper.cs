@@ -417,10 +417,13 @@ namespace Synenia.Driver
                         System.Drawing.Imaging.ImageLockMode.WriteOnly,
                         actual.PixelFormat);
 
-                    // Copies width / 8 bytes per row; this fits the 1bpp row layout only when
-                    // width is a multiple of 32, since each row is padded to four bytes.
-                    Marshal.Copy(bytes, 0, data.Scan0,
-                            (width / 8) * height);
+                    // Copies width / 8 bytes per row into each row of the 1bpp layout, whose
+                    // rows are padded to four bytes.
+                    for (int row = 0; row < height; row++)
+                    {
+                        Marshal.Copy(bytes, row * (width / 8),
+                            IntPtr.Add(data.Scan0, row * data.Stride), width / 8);
+                    }
                     retry = false;
                 }
                 catch (Exception x)
