@@ -31,7 +31,8 @@ namespace Synenia.Driver.YapDigiDevice.Tools
 					{
 						// A doubled quote is parked as '\a' so its quote marks are not taken as
 						// field boundaries; line 73 turns it back into a single quote.
-						aktywnycsvpole = aktywnycsvpole.Replace("\"\"", '\a'.ToString());
+						int start = (!csvpole && aktywnycsvpole.TrimStart().StartsWith("\"")) ? aktywnycsvpole.IndexOf('"') + 1 : 0;
+						aktywnycsvpole = aktywnycsvpole.Substring(0, start) + aktywnycsvpole.Substring(start).Replace("\"\"", '\a'.ToString());
 					}
 					if (aktywnycsvpole.Trim().StartsWith("\"") && !csvpole)
 					{
