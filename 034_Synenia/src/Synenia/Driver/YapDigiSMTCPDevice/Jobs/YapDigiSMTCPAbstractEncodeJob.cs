@@ -50,6 +50,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             this.ProcessJob(supportedFile, ref rawBytes, ref countAppendBytes);
             MemoryStream stream = new MemoryStream();
             stream.Write(rawBytes, 0, countAppendBytes);
+            stream.Position = 0;
             // Decodes with the device's configured code page, so text bytes come back as the same
             // characters the scale uses.
             StreamReader streamReader = new StreamReader(stream, Encoding.GetEncoding((int)Device.EncodingCharacters));
