@@ -85,30 +85,41 @@ namespace Synenia.Tests.DeviceCore
 
             // The scale answers a read with the record in two parts and sends the second part
             // only after the client's 0x06 acknowledgement.
-            var scale = Task.Run(() =>
+            Func<byte[], Task<(byte[] request, int ack)>> serveOne = reply => Task.Run(() =>
             {
                 using (var client = listener.AcceptTcpClient())
                 {
+                    client.ReceiveTimeout = 5000;
                     var stream = client.GetStream();
                     var request = new byte[6];
                     int read = 0;
                     while (read < 6) read += stream.Read(request, read, 6 - read);
-                    stream.Write(record, 0, 6);
+                    stream.Write(reply, 0, 6);
                     int ack = stream.ReadByte();
-                    stream.Write(record, 6, record.Length - 6);
-                    return new { request, ack };
+                    stream.Write(reply, 6, reply.Length - 6);
+                    return (request, ack);
                 }
             });
+            var scale = serveOne(record);
 
             var device = new YapDigiLoopbackDevice("127.0.0.1", port, YapDeviceConnectionTypes.Tcp);
             device.Connect();
-            List<byte> answer = device.Exchange(new byte[] { 0xF0, 0x25, 0x00, 0x00, 0x00, 0x01 });
+            byte[] answer = device.Exchange(new byte[] { 0xF0, 0x25, 0x00, 0x00, 0x00, 0x01 }).ToArray();
+            device.Disconnect();
+
+            // Not connected: the exchange reconnects once and sends the request again, so the
+            // caller gets the scale's answer.
+            byte[] secondRecord = { 0x00, 0x00, 0x00, 0x02, 0x00, 0x0A, 0x45, 0x46, 0x47, 0x48 };
+            var second = serveOne(secondRecord);
+            List<byte> answerAfterReconnect = device.Exchange(new byte[] { 0xF0, 0x25, 0x00, 0x00, 0x00, 0x01 });
             device.Disconnect();
             listener.Stop();
 
-            Assert.Equal(record, answer.ToArray());
+            Assert.Equal(record, answer);
             Assert.Equal(new byte[] { 0xF0, 0x25, 0x00, 0x00, 0x00, 0x01 }, scale.Result.request);
             Assert.Equal(0x06, scale.Result.ack);
+            Assert.Equal(secondRecord, answerAfterReconnect.ToArray());
+            Assert.Equal(new byte[] { 0xF0, 0x25, 0x00, 0x00, 0x00, 0x01 }, second.Result.request);
         }
 
         [Fact]
