@@ -30,15 +30,18 @@ namespace Synenia.Tests.SmFtp
             FtpScale.Run(device, d =>
             {
                 d.DeleteAllRecords(YapDeviceSupportedFileTypes.Department);
-                d.SendAllRecords(new[] { Department(7, "DAIRY"), Department(8, "BAKERY") }.Cast<YapDigiAbstractFile>().ToList());
+                d.SendAllRecords(new[] { Department(7, "DAIRY"), Department(8, "BAKERY"), Department(9, "\"BIO\" MILK") }.Cast<YapDigiAbstractFile>().ToList());
             });
 
             var read = (YapDigiDepartmentFile)FtpScale.Run(device, d => d.GetRecord(7, YapDeviceSupportedFileTypes.Department));
             Assert.Equal("DAIRY", read.DepartmentName.Text);
+            // A name that begins with a quote comes back whole.
+            read = (YapDigiDepartmentFile)FtpScale.Run(device, d => d.GetRecord(9, YapDeviceSupportedFileTypes.Department));
+            Assert.Equal("\"BIO\" MILK", read.DepartmentName.Text);
 
             FtpScale.Run(device, d => d.DeleteRecord(7, YapDeviceSupportedFileTypes.Department));
             var left = FtpScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.Department));
-            Assert.Equal(new[] { 8 }, left.Select(f => f.RecordNumber));
+            Assert.Equal(new[] { 8, 9 }, left.Select(f => f.RecordNumber));
 
             FtpScale.Run(device, d => d.DeleteAllRecords(YapDeviceSupportedFileTypes.Department));
             Assert.Empty(FtpScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.Department)));
