@@ -36,10 +36,9 @@ namespace IngredientExport
 
                     int maxLength = 100;
                     YapDigiDeviceString name = ingredient.IngredientNames[index];
-                    // Escaping changes the caller's name object itself, so writing the same record
-                    // twice doubles its quotes again.
-                    name.Text = name.Text.Replace("\"", "\"\"");
-                    int length = name.Text.Length;
+                    // Escaping works on a copy, so the caller's name object keeps its quotes.
+                    string nameText = name.Text.Replace("\"", "\"\"");
+                    int length = nameText.Length;
                     if (length > maxLength)
                     {
                         length = maxLength;
@@ -48,7 +47,7 @@ namespace IngredientExport
                     text += "\"";
                     for (int i = 0; i < length; i++, maxLength--)
                     {
-                        text += name.Text[i].ToString();
+                        text += nameText[i].ToString();
                     }
                     // Each name line ends in a trailing comma after the closing quote.
                     text += "\",";

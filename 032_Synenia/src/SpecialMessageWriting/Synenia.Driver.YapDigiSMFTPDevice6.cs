@@ -35,10 +35,9 @@ namespace SpecialMessageWriting
           int maxLength = 100;
 
           Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiDeviceString name = file.SpecialMessageNames[nameIndex];
-          // Quotes are doubled in place on the stored string, so writing the same file twice
-          // doubles them again.
-          name.Text = name.Text.Replace("\"", "\"\"");
-          int length = name.Text.Length;
+          // Quotes are doubled in a copy, so the stored string keeps its quotes.
+          string text = name.Text.Replace("\"", "\"\"");
+          int length = text.Length;
           if (length > maxLength)
           {
             length = maxLength;
@@ -48,7 +47,7 @@ namespace SpecialMessageWriting
           content += "\"";
           for (int charIndex = 0; charIndex < length; charIndex++, maxLength--)
           {
-            content += name.Text[charIndex];
+            content += text[charIndex];
           }
           content += "\"" + ",";
           // The separator goes only between entries because WriteLine supplies the final line

@@ -56,11 +56,11 @@ namespace TextFileWriting
                     int localMaxLenght = maxLenght;
 
                     YapDigiDeviceString deviceString = inputObject.TextNames[i];
-                    // Quotes are doubled in place, so the caller's text object is changed by
-                    // writing.
-                    deviceString.Text = deviceString.Text.Replace("\"", "\"\"");
+                    // Quotes are doubled in a copy, so the caller's text object is left as it
+                    // is.
+                    string text = deviceString.Text.Replace("\"", "\"\"");
 
-                    int lenght = deviceString.Text.Length;
+                    int lenght = text.Length;
 
                     //Ustaw za krótką długość
                     if (lenght > localMaxLenght)
@@ -74,7 +74,7 @@ namespace TextFileWriting
 
                     //Przepisz i przycięj tekst
                     for (int j = 0; j < lenght; j++, localMaxLenght--)
-                        strResponse += deviceString.Text[j];
+                        strResponse += text[j];
 
                     //Zacytuj wartość tekstu i wpisz separator
                     strResponse += "\",";

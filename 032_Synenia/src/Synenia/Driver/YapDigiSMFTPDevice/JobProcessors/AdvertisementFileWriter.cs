@@ -49,15 +49,15 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.JobProcessors
                     YapDigiDeviceString str = ydFile.AdvertisementNames[i];
                     // Quotes are doubled before the length cut, so a doubled pair counts as two
                     // characters toward the limit of 100.
-                    str.Text = str.Text.Replace("\"", "\"\"");
-                    int finalLength = str.Text.Length;
+                    string text = str.Text.Replace("\"", "\"\"");
+                    int finalLength = text.Length;
                     if (finalLength > maxTextLength)
                         finalLength = maxTextLength;
                     line += ((int)ToSmftpFontSize(str.FontSize)).ToString() + ",";
                     line += "\"";
                     for (int j = 0; j < finalLength; j++, maxTextLength--)
                     {
-                        line += str.Text[j].ToString();
+                        line += text[j].ToString();
                     }                    
                     line += "\",";
 

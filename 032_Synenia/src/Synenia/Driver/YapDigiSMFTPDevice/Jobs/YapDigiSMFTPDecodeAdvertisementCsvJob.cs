@@ -91,8 +91,8 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 					var displayString = file.AdvertisementNames[i];
 					// Quotes are doubled before truncation, so the limit counts escaped characters
 					// and a cut can split a doubled quote.
-					displayString.Text = displayString.Text.Replace("\"", "\"\"");
-					var textLenght = displayString.Text.Length;
+					var text = displayString.Text.Replace("\"", "\"\"");
+					var textLenght = text.Length;
 					if (textLenght > maxChar)
 						textLenght = maxChar;
 					strBuf = strBuf + (int) GetFontSize(displayString.FontSize) + ",";
@@ -102,7 +102,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 					var charCounter = 0;
 					while (charCounter < textLenght)
 					{
-						strBuf += displayString.Text[charCounter];
+						strBuf += text[charCounter];
 						++charCounter;
 					}
 					;

@@ -45,17 +45,17 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
 					// Размер шрифта и данные.
 					int lenght = 100;
 					YapDigiDeviceString devStr = _f.IngredientNames[i];
-					// Quotes are doubled for CSV, and this changes the Text of the stored string
-					// itself.
-					devStr.Text = devStr.Text.Replace("\"", "\"\"");
-					int strLenght = devStr.Text.Length;
+					// Quotes are doubled for CSV in a copy, so the Text of the stored string is
+					// left as it is.
+					string text = devStr.Text.Replace("\"", "\"\"");
+					int strLenght = text.Length;
 					// At most 100 characters are written, counted after quote doubling, so a
 					// doubled quote can be cut in half.
 					if (strLenght > lenght) strLenght = lenght;
 					dataStr += ((int) this.GetFontSize(devStr.FontSize)).ToString() + ",";
 					dataStr += "\"";
 					for (int j = 0; j < strLenght; j++) {
-						dataStr += devStr.Text[j].ToString();
+						dataStr += text[j].ToString();
 						lenght--;
 					}
 					dataStr += "\",";

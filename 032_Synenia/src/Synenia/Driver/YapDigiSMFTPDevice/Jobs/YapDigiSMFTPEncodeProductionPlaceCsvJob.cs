@@ -55,10 +55,10 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     content += flagToWrite + ",";
                     int maximumCountChars = 100;
                     YapDigiDeviceString name = file.PlaceNames[i];
-                    // Quotes are doubled for CSV before truncation, which also changes the stored
-                    // name text on the file object.
-                    name.Text = name.Text.Replace("\"", "\"\"");
-                    int countChars = name.Text.Length;
+                    // Quotes are doubled for CSV before truncation, in a copy that leaves the
+                    // stored name text on the file object as it is.
+                    string text = name.Text.Replace("\"", "\"\"");
+                    int countChars = text.Length;
 
                     // Text is cut to 100 characters after escaping, so a doubled quote pair can be
                     // split at the limit.
@@ -70,7 +70,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     content += "\"";
 
                     for (int j = 0; j < countChars; j++) {
-                        content += name.Text[j];
+                        content += text[j];
                         maximumCountChars--;
                     }
 

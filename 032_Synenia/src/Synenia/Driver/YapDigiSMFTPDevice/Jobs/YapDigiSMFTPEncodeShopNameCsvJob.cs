@@ -54,10 +54,9 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     content += flagToWrite + ",";
                     int maximumCountChars = 100;
                     YapDigiDeviceString name = file.Names[i];
-                    // Escaping assigns back to the name, so encoding the same file twice doubles
-                    // the quotes again.
-                    name.Text = name.Text.Replace("\"", "\"\"");
-                    int countChars = name.Text.Length;
+                    // Escaping works on a copy, so the name keeps its quotes as they are.
+                    string text = name.Text.Replace("\"", "\"\"");
+                    int countChars = text.Length;
 
                     // The 100-character cut applies to the escaped text, so a quote pair can be
                     // split.
@@ -69,7 +68,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     content += "\"";
 
                     for (int j = 0; j < countChars; j++) {
-                        content += name.Text[j];
+                        content += text[j];
                         maximumCountChars--;
                     }
 

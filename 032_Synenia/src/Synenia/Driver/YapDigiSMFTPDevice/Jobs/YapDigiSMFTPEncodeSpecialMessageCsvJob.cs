@@ -55,10 +55,9 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     content += flagToWrite + ",";
                     int maximumCountChars = 100;
                     YapDigiDeviceString specialMessageName = file.SpecialMessageNames[i];
-                    // Escaping changes the stored message text, so repeated encoding doubles
-                    // quotes again.
-                    specialMessageName.Text = specialMessageName.Text.Replace("\"", "\"\"");
-                    int countChars = specialMessageName.Text.Length;
+                    // Escaping works on a copy, so the stored message text keeps its quotes.
+                    string text = specialMessageName.Text.Replace("\"", "\"\"");
+                    int countChars = text.Length;
 
                     // Text is cut to 100 characters after escaping.
                     if (countChars > maximumCountChars) {
@@ -69,7 +68,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     content += "\"";
 
                     for (int j = 0; j < countChars; j++) {
-                        content += specialMessageName.Text[j];
+                        content += text[j];
                         maximumCountChars--;
                     }
 

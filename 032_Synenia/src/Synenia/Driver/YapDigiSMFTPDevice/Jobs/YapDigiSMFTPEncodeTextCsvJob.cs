@@ -39,11 +39,11 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                     var maxLength = 100;
                     var textData = textFile.TextNames[i];
 
-                    // Doubles embedded quotes so the quoted field stays valid CSV. This changes
-                    // the caller's object in place.
-                    textData.Text = textData.Text.Replace(@"""", @""""""); //parse quotes by CSV rules
+                    // Doubles embedded quotes so the quoted field stays valid CSV, in a copy that
+                    // leaves the caller's object as it is.
+                    var text = textData.Text.Replace(@"""", @""""""); //parse quotes by CSV rules
 
-                    var textLength = textData.Text.Length;
+                    var textLength = text.Length;
                     // Caps copied characters at 100; counting happens after quote doubling.
                     if (textLength > maxLength)
                     {
@@ -53,7 +53,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                     dataString += "\"";
                     for (var trimIndex = 0; trimIndex < textLength; trimIndex++)
                     {
-                        dataString += textData.Text[trimIndex];
+                        dataString += text[trimIndex];
                         maxLength--;
                     }
                     dataString += "\",";
