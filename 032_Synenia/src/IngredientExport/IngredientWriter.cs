@@ -42,6 +42,7 @@ namespace IngredientExport
                     if (length > maxLength)
                     {
                         length = maxLength;
+                        if (nameText.Substring(0, length).Split('"').Length % 2 == 0) length--;
                     }
                     text += ((int)ToSmftpFontSize(name.FontSize)) + ",";
                     text += "\"";

@@ -42,12 +42,13 @@ namespace IqaRNDTvXQS8D5ePBtq
                     int CharacterLimit = 100;
                     var textForApp = data.PlaceNames[i];
                     // Quotes are doubled before the cut, so the 100 character limit counts escaped
-                    // characters. A cut can split a doubled quote pair.
+                    // characters. A cut never splits a doubled quote pair.
                     string text = textForApp.Text.Replace("\"", "\"\"");
                     int Length = text.Length;
                     if (Length > CharacterLimit)
                     {
                         Length = CharacterLimit;
+                        if (text.Substring(0, Length).Split('"').Length % 2 == 0) Length--;
                     }
 
                     temp += (int)ToSmftpFontSize(textForApp.FontSize) + ",";

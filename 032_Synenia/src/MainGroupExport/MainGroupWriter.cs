@@ -31,6 +31,7 @@ namespace MainGroupExport
             if (length > maxLength)
             {
                 length = maxLength;
+                if (txt.Substring(0, length).Split('"').Length % 2 == 0) length--;
             }
 
             text += "\"";

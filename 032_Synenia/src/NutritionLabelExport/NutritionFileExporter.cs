@@ -46,6 +46,7 @@ namespace NutritionLabelExport
 			// so "" becomes an empty quoted field.
 			if (strLen > len)
 				strLen = len;
+			if (servingSize.Substring(0, strLen).Split('"').Length % 2 == 0) strLen--;
 
 			data += "\"";
 			for (int i = 0; i < strLen; i++, len--)
@@ -60,6 +61,7 @@ namespace NutritionLabelExport
 			strLen = servingContainer.Length;
 			if (strLen > len)
 				strLen = len;
+			if (servingContainer.Substring(0, strLen).Split('"').Length % 2 == 0) strLen--;
 
 			data += "\"";
 			for (int i = 0; i < strLen; i++, len--)

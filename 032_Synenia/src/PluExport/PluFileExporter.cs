@@ -242,9 +242,10 @@ namespace PluExport
                     // Doubles embedded quotes for CSV in a local copy of the text.
                     string text = v.Text.Replace("\"", "\"\"");
                     int len = text.Length;
-                    // Text is limited to 100 characters after quote doubling, so a doubled quote
-                    // can be split.
+                    // Text is limited to 100 characters after quote doubling, without splitting a
+                    // doubled quote.
                     if (len > remain) len = remain;
+                    if (text.Substring(0, len).Split('"').Length % 2 == 0) len--;
 
                     obj += ((int)ToSmftpFontSize(v.FontSize)).ToString() + ",";
                     obj += "\"";

@@ -45,6 +45,7 @@ namespace ShopNameWriting
           if (length > maxLength)
           {
             length = maxLength;
+            if (text.Substring(0, length).Split('"').Length % 2 == 0) length--;
           }
 
           content += (int)ToSmftpFontSize(name.FontSize) + ",";

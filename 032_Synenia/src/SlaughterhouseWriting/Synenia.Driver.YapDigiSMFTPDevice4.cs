@@ -31,6 +31,7 @@ namespace SlaughterhouseWriting
       if (length > maxLength)
       {
         length = maxLength;
+        if (name.Substring(0, length).Split('"').Length % 2 == 0) length--;
       }
       content += "\"";
       for (int charIndex = 0; charIndex < length; charIndex++, maxLength--)

@@ -41,6 +41,7 @@ namespace SpecialMessageWriting
           if (length > maxLength)
           {
             length = maxLength;
+            if (text.Substring(0, length).Split('"').Length % 2 == 0) length--;
           }
 
           content += (int)ToSmftpFontSize(name.FontSize) + ",";

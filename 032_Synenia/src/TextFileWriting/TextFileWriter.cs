@@ -50,8 +50,8 @@ namespace TextFileWriting
                         deleteFlag++;
                     strResponse += deleteFlag + ",";
 
-                    // Each line is cut to at most 100 characters after quotes are doubled, so a
-                    // doubled quote can be split at the cut.
+                    // Each line is cut to at most 100 characters after quotes are doubled; a
+                    // doubled quote is never split at the cut.
                     const int maxLenght = 100;
                     int localMaxLenght = maxLenght;
 
@@ -65,6 +65,7 @@ namespace TextFileWriting
                     //Ustaw za krótką długość
                     if (lenght > localMaxLenght)
                         lenght = localMaxLenght;
+                    if (text.Substring(0, lenght).Split('"').Length % 2 == 0) lenght--;
 
                     // The font size is mapped to the device's own numbering before it is written.
                     strResponse += (int)ToSmftpFontSize(deviceString.FontSize) + ",";

@@ -40,6 +40,7 @@ namespace TraceabilityExport {
 			// characters.
 			string temp = traceabilityFile.ReferenceCode; temp = temp.Replace("\"", "\"\"");  int iStrLen = temp.Length;
 			if (iStrLen > len) iStrLen = len;
+			if (temp.Substring(0, iStrLen).Split('"').Length % 2 == 0) iStrLen--;
 			record += "\"";
 			for (int i = 0; i < iStrLen; i++, len--) record += temp[i];
 			record += "\",";
@@ -48,6 +49,7 @@ namespace TraceabilityExport {
 			len = 30;
 			temp = traceabilityFile.LotNumber; temp = temp.Replace("\"", "\"\"");  iStrLen = temp.Length;
 			if (iStrLen > len) iStrLen = len;
+			if (temp.Substring(0, iStrLen).Split('"').Length % 2 == 0) iStrLen--;
 			record += "\"";
 			for (int i = 0; i < iStrLen; i++, len--) record += temp[i];
 			record += "\",";
@@ -72,6 +74,7 @@ namespace TraceabilityExport {
 			len = 14;
 			temp = traceabilityFile.LotNumber; temp = temp.Replace("\"", "\"\"");  iStrLen = temp.Length;
 			if (iStrLen > len) iStrLen = len;
+			if (temp.Substring(0, iStrLen).Split('"').Length % 2 == 0) iStrLen--;
 			record += "\"";
 			for (int i = 0; i < iStrLen; i++, len--) record += temp[i];
 			record += "\",";

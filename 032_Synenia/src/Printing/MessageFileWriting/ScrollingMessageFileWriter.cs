@@ -25,12 +25,13 @@ namespace Printing.MessageFileWriting
             int CharacterLimit = 100;
             string Text = data.ScrollMessageData;
             // Doubling quotes before the cut means the 100 character limit counts escaped
-            // characters, so a doubled pair can be split.
+            // characters; a doubled pair is never split.
             Text = Text.Replace("\"", "\"\"");
             int Length = Text.Length;
             if (Length > CharacterLimit)
             {
                 Length = CharacterLimit;
+                if (Text.Substring(0, Length).Split('"').Length % 2 == 0) Length--;
             }
             temp += "\"";
             for (int k = 0; k < Length; k++, CharacterLimit--)

@@ -53,6 +53,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.JobProcessors
                     int finalLength = text.Length;
                     if (finalLength > maxTextLength)
                         finalLength = maxTextLength;
+                    if (text.Substring(0, finalLength).Split('"').Length % 2 == 0) finalLength--;
                     line += ((int)ToSmftpFontSize(str.FontSize)).ToString() + ",";
                     line += "\"";
                     for (int j = 0; j < finalLength; j++, maxTextLength--)

@@ -29,12 +29,13 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.JobProcessors
             line += ydFile.AllergenNumber.ToString() + ",";
             line += Convert.ToByte(ydFile.FlagForDeleting) + ",";
             string original = ydFile.OriginalText;
-            // Quotes are doubled before the cut to 100 characters, so a doubled quote at position
-            // 99 can be split in half.
+            // Quotes are doubled before the cut to 100 characters; a doubled quote at position 99
+            // is dropped whole rather than split in half.
             original = original.Replace("\"", "\"\"");
             int finalLength = original.Length;
             if (finalLength > maxTextLength)
                 finalLength = maxTextLength;
+            if (original.Substring(0, finalLength).Split('"').Length % 2 == 0) finalLength--;
             line += "\"";
             for (int i = 0; i < finalLength; i++, maxTextLength--)
             {

@@ -29,12 +29,13 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.JobProcessors
             line += ydFile.ClerkNumber.ToString() + ",";
             line += Convert.ToByte(ydFile.FlagForDeleting) + ",";            
             string original = ydFile.ClerkName;
-            // Doubling quotes first means a name like 15 characters plus a quote can lose half of
-            // the doubled pair.
+            // Doubling quotes first means a name like 15 characters plus a quote loses the whole
+            // doubled pair rather than half of it.
             original = original.Replace("\"", "\"\"");
             int finalLength = original.Length;
             if (finalLength > maxTextLength)
                 finalLength = maxTextLength;
+            if (original.Substring(0, finalLength).Split('"').Length % 2 == 0) finalLength--;
             line += "\"";
             for (int i = 0; i < finalLength; i++, maxTextLength--)
             {

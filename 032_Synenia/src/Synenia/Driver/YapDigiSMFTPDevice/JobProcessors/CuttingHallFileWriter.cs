@@ -38,6 +38,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.JobProcessors
             int finalLength = original.Length;
             if (finalLength > maxTextLength)
                 finalLength = maxTextLength;
+            if (original.Substring(0, finalLength).Split('"').Length % 2 == 0) finalLength--;
             line += "\"";
             for (int i = 0; i < finalLength; i++, maxTextLength--)
             {

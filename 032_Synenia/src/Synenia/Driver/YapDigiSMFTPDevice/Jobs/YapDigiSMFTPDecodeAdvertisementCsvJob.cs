@@ -90,11 +90,12 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 					const int maxChar = 100;
 					var displayString = file.AdvertisementNames[i];
 					// Quotes are doubled before truncation, so the limit counts escaped characters
-					// and a cut can split a doubled quote.
+					// and a cut never splits a doubled quote.
 					var text = displayString.Text.Replace("\"", "\"\"");
 					var textLenght = text.Length;
 					if (textLenght > maxChar)
 						textLenght = maxChar;
+					if (text.Substring(0, textLenght).Split('"').Length % 2 == 0) textLenght--;
 					strBuf = strBuf + (int) GetFontSize(displayString.FontSize) + ",";
 
 					strBuf += '"';

@@ -56,6 +56,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 			var textLenght = originalText.Length;
 			if (textLenght > maxChar)
 				textLenght = maxChar;
+			if (originalText.Substring(0, textLenght).Split('"').Length % 2 == 0) textLenght--;
 
 			strBuf += '"';
 

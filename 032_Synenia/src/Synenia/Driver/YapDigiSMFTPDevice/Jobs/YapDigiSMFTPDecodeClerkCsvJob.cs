@@ -58,6 +58,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             var textLenght = clerkName.Length;
             if (textLenght > maxChar)
                 textLenght = maxChar;
+            if (clerkName.Substring(0, textLenght).Split('"').Length % 2 == 0) textLenght--;
 
             strBuf += '"';
 

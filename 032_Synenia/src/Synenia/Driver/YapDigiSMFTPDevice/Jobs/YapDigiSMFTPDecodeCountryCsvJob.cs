@@ -55,6 +55,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             var textLenght = countryName.Length;
             if (textLenght > maxChar)
                 textLenght = maxChar;
+            if (countryName.Substring(0, textLenght).Split('"').Length % 2 == 0) textLenght--;
 
             strBuf += '"';
 

@@ -58,6 +58,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             var textLenght = cuttingHallName.Length;
             if (textLenght > maxChar)
                 textLenght = maxChar;
+            if (cuttingHallName.Substring(0, textLenght).Split('"').Length % 2 == 0) textLenght--;
 
             strBuf += '"';
 

@@ -49,9 +49,10 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
 					// left as it is.
 					string text = devStr.Text.Replace("\"", "\"\"");
 					int strLenght = text.Length;
-					// At most 100 characters are written, counted after quote doubling, so a
-					// doubled quote can be cut in half.
+					// At most 100 characters are written, counted after quote doubling; a
+					// doubled quote is never cut in half.
 					if (strLenght > lenght) strLenght = lenght;
+					if (text.Substring(0, strLenght).Split('"').Length % 2 == 0) strLenght--;
 					dataStr += ((int) this.GetFontSize(devStr.FontSize)).ToString() + ",";
 					dataStr += "\"";
 					for (int j = 0; j < strLenght; j++) {

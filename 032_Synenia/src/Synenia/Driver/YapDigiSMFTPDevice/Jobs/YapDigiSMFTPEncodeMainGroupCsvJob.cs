@@ -41,9 +41,10 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
 			// Quotes are doubled for CSV before the length limit is applied.
 			mgname = mgname.Replace("\"", "\"\"");
 			int strLenght = mgname.Length;
-			// The name is cut to 16 characters after doubling, so a doubled quote at the limit can
-			// be split.
+			// The name is cut to 16 characters after doubling; a doubled quote at the limit is
+			// dropped whole.
 			if (strLenght > lenght) strLenght = lenght;
+			if (mgname.Substring(0, strLenght).Split('"').Length % 2 == 0) strLenght--;
 			dataStr += "\"";
 			for (int i = 0; i < strLenght; i++) {
 				dataStr += mgname[i].ToString();

@@ -49,7 +49,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                 // ServingSize must not be null, because Replace would throw on it.
                 string toCharacters = item.ServingSize;
                 // Quotes are doubled before the length is capped, so the 20-character limit counts
-                // the escaped text. A cut can also land between the two halves of a doubled quote.
+                // the escaped text. A cut never lands between the two halves of a doubled quote.
                 toCharacters = toCharacters.Replace("\"", "\"\""); // Only for the string that should be enclosed in " i.e. for string type data
                 Int32 charactersCount = toCharacters.Length;
                 // Longer text is silently cut to the cap, and shorter text is written as it stands
@@ -57,6 +57,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                 if (charactersCount > count)
                 {
                     charactersCount = count;
+                    if (toCharacters.Substring(0, charactersCount).Split('"').Length % 2 == 0) charactersCount--;
                 }
                 // The text is always wrapped in quotes, so an empty serving size is written as
                 // "",.
@@ -77,6 +78,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                 if (charactersCount > count)
                 {
                     charactersCount = count;
+                    if (toCharacters.Substring(0, charactersCount).Split('"').Length % 2 == 0) charactersCount--;
                 }
                 body += "\"";
                 for (int i = 0; i < charactersCount; i++)

@@ -307,6 +307,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
 					if (textLength > length)
 						textLength = length;
+					if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
 
 					data += ((int)GetFontSize(deviceString.FontSize)) + ",";
 

@@ -60,10 +60,11 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     string text = name.Text.Replace("\"", "\"\"");
                     int countChars = text.Length;
 
-                    // Text is cut to 100 characters after escaping, so a doubled quote pair can be
-                    // split at the limit.
+                    // Text is cut to 100 characters after escaping; a doubled quote pair at the
+                    // limit is dropped whole.
                     if (countChars > maximumCountChars) {
                         countChars = maximumCountChars;
+                        if (text.Substring(0, countChars).Split('"').Length % 2 == 0) countChars--;
                     }
 
                     content += ((byte)this.GetFontSize(name.FontSize)) + ",";

@@ -58,10 +58,11 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     string text = name.Text.Replace("\"", "\"\"");
                     int countChars = text.Length;
 
-                    // The 100-character cut applies to the escaped text, so a quote pair can be
-                    // split.
+                    // The 100-character cut applies to the escaped text and never splits a quote
+                    // pair.
                     if (countChars > maximumCountChars) {
                         countChars = maximumCountChars;
+                        if (text.Substring(0, countChars).Split('"').Length % 2 == 0) countChars--;
                     }
 
                     content += ((byte)this.GetFontSize(name.FontSize)) + ",";

@@ -51,6 +51,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
 
             if (countChars > maxCountChars) {
                 countChars = maxCountChars;
+                if (text.Substring(0, countChars).Split('"').Length % 2 == 0) countChars--;
             }
 
             content += "\"";

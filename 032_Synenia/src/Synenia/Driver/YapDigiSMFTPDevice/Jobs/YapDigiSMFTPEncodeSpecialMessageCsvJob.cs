@@ -62,6 +62,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
                     // Text is cut to 100 characters after escaping.
                     if (countChars > maximumCountChars) {
                         countChars = maximumCountChars;
+                        if (text.Substring(0, countChars).Split('"').Length % 2 == 0) countChars--;
                     }
 
                     content += ((byte)this.GetFontSize(specialMessageName.FontSize)) + ",";

@@ -48,6 +48,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                     if (textLength > maxLength)
                     {
                         textLength = maxLength;
+                        if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
                     }
                     dataString += (int)GetFontSize(textData.FontSize) + ",";
                     dataString += "\"";

@@ -37,6 +37,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             if (length > maxLength)
             {
                 length = maxLength;
+                if (TrimmedText.Substring(0, length).Split('"').Length % 2 == 0) length--;
             }
             dataString += "\"";
             for (int TrimIndex = 0; TrimIndex < length; TrimIndex++)
@@ -55,6 +56,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             if (length > maxLength)
             {
                 length = maxLength;
+                if (TrimmedText.Substring(0, length).Split('"').Length % 2 == 0) length--;
             }
             dataString += "\"";
             for (int TrimIndex = 0; TrimIndex < length; TrimIndex++)
@@ -89,6 +91,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             if (length > maxLength)
             {
                 length = maxLength;
+                if (TrimmedText.Substring(0, length).Split('"').Length % 2 == 0) length--;
             }
             dataString += "\"";
             for (int TrimIndex = 0; TrimIndex < length; TrimIndex++)

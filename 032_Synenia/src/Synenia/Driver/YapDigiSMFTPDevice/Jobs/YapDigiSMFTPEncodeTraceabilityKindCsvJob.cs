@@ -33,6 +33,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             if (length > maxLength)
             {
                 length = maxLength;
+                if (trimmedKindText.Substring(0, length).Split('"').Length % 2 == 0) length--;
             }
             dataString += "\"";
             for (var trimIndex = 0; trimIndex < length; trimIndex++)
