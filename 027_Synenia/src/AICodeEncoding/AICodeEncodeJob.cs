@@ -42,6 +42,7 @@ namespace AICodeEncoding
             
             int dbm = m.Length;
             if (dbm > tm) { dbm = tm; }
+            if (m.Substring(0, dbm).Split('"').Length % 2 == 0) { dbm--; }
 
             sl += "\"";
             for (int j = 0; j < dbm; j++, tm--)

@@ -41,6 +41,7 @@ namespace ClerkEncoding
 
             int dbm = m.Length;
             if (dbm > tm) { dbm = tm; }
+            if (m.Substring(0, dbm).Split('"').Length % 2 == 0) { dbm--; }
 
             sl += "\"";
             for (int j = 0; j < dbm; j++, tm--)
@@ -61,6 +62,7 @@ namespace ClerkEncoding
                     var dbt = dbj.Text.Replace("\"", "\"\"");
                     dbm = dbt.Length;
                     if (dbm > tm) { dbm = tm; }
+                    if (dbt.Substring(0, dbm).Split('"').Length % 2 == 0) { dbm--; }
 
                     sl += "3" + ","; //EMPLOYEE STATUS
                     sl += "\"";

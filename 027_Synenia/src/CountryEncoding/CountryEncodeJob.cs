@@ -37,11 +37,12 @@ namespace CountryEncoding
             text = text.Replace("\"", "\"\"");
 
             int counter = text.Length;
-            // The name is cut to 100 characters after quote doubling, so a doubled pair can be
-            // split at the limit.
+            // The name is cut to 100 characters after quote doubling; a doubled pair at the limit
+            // is dropped whole.
             if (counter > len)
             {
                 counter = len;
+                if (text.Substring(0, counter).Split('"').Length % 2 == 0) counter--;
             }
             returns += "\"";
             for (int l = 0; l < counter; l++, len--)

@@ -43,6 +43,7 @@ namespace DUTuV1GOtQhfurj1OB9
             if (counter > len)
             {
                 counter = len;
+                if (text.Substring(0, counter).Split('"').Length % 2 == 0) counter--;
             }
             returns += "\"";
             for (int l = 0; l < counter; l++, len--)

@@ -57,6 +57,7 @@ namespace DepartmentFileEncoding
             if (length > value)
             {
                 length = value;
+                if (name.Substring(0, length).Split('"').Length % 2 == 0) length--;
             }
 
             lineToWrite += "\"";

@@ -51,6 +51,7 @@ namespace IngredientEncoding
                     if (counter > len)
                     {
                         counter = len;
+                        if (text.Substring(0, counter).Split('"').Length % 2 == 0) counter--;
                     }
                     // Each slot is written as font,"text", and an unused slot as two empty fields,
                     // which the decoder skips because the text is empty.

@@ -55,6 +55,7 @@ namespace MainGroupFileEncoding
             if (length > value)
             {
                 length = value;
+                if (name.Substring(0, length).Split('"').Length % 2 == 0) length--;
             }
 
             lineToWrite += "\"";

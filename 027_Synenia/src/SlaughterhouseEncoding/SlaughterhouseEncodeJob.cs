@@ -41,6 +41,7 @@ namespace SlaughterhouseEncoding
             if (counter > len)
             {
                 counter = len;
+                if (text.Substring(0, counter).Split('"').Length % 2 == 0) counter--;
             }
             returns += "\"";
             for (int l = 0; l < counter; l++, len--)

@@ -56,6 +56,7 @@ namespace SpecialMessageEncoding
                     if (itemLength > totalCharactersToSend)
                     {
                         itemLength = totalCharactersToSend;
+                        if (itemText.Substring(0, itemLength).Split('"').Length % 2 == 0) itemLength--;
                     }
 
                     temp += ((int)this.GetFontSize(item.FontSize)) + ",";

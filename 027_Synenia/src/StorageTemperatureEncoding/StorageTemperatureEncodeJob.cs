@@ -57,6 +57,7 @@ namespace StorageTemperatureEncoding
 					if (length > remaining)
 					{
 						length = remaining;
+						if (text.Substring(0, length).Split('"').Length % 2 == 0) length--;
 					}
 					
 					line += (int)GetFontSize(name.FontSize) + ",";

@@ -51,6 +51,7 @@ namespace TextEncoding
                     if (itemLength > totalCharactersToSend)
                     {
                         itemLength = totalCharactersToSend;
+                        if (itemText.Substring(0, itemLength).Split('"').Length % 2 == 0) itemLength--;
                     }
 
                     temp += ((int)this.GetFontSize(item.FontSize)) + ",";

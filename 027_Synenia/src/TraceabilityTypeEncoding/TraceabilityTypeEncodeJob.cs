@@ -41,6 +41,7 @@ namespace TraceabilityTypeEncoding
             if (itemLength > totalCharactersToSend)
             {
                 itemLength = totalCharactersToSend;
+                if (itemText.Substring(0, itemLength).Split('"').Length % 2 == 0) itemLength--;
             }
             temp += "\"";
             for (int i = 0; i < itemLength; ++i, --totalCharactersToSend)

@@ -41,6 +41,7 @@ namespace App.Jobs.KindEncode
             var podanyText = stringSrc.Length;
 
             if (podanyText > max) podanyText = max;
+            if (stringSrc.Substring(0, podanyText).Split('"').Length % 2 == 0) podanyText--;
             csv += "\"";
             for (var i = 0; i < podanyText; i++, max--) csv += stringSrc[i]; //G
 
