@@ -64,6 +64,8 @@ namespace SlaughterhouseEncoding
                 Length;
             if (realCharactrsNumber > maximumCharacters)
                 realCharactrsNumber = maximumCharacters;
+            if (slaughterhouseName.Substring(0, realCharactrsNumber).Split('"').Length % 2 == 0)
+                realCharactrsNumber--;
             WriteBuffer += "\"";
             // Copies at most 80 characters. For example, a 100-character name keeps its first 80.
             for (int i = 0; i < realCharactrsNumber;
