@@ -65,15 +65,7 @@ namespace BarcodeFormatExport
             if (nameLenght > maxLenght)
             {
                 nameLenght = maxLenght;
-                int quoteRun = 0;
-                while (quoteRun < nameLenght && name[nameLenght - 1 - quoteRun] == '"')
-                {
-                    quoteRun++;
-                }
-                if (quoteRun % 2 == 1)
-                {
-                    nameLenght--;
-                }
+                if (name.Substring(0, nameLenght).Split('"').Length % 2 == 0) nameLenght--;
             }
 
             text += "\"";

@@ -57,15 +57,7 @@ namespace DepartmentEncoding
             if (nameLenght > maxLenght)
             {
                 nameLenght = maxLenght;
-                int quotes = 0;
-                while (quotes < nameLenght && name[nameLenght - 1 - quotes] == '"')
-                {
-                    quotes++;
-                }
-                if (quotes % 2 == 1)
-                {
-                    nameLenght--;
-                }
+                if (name.Substring(0, nameLenght).Split('"').Length % 2 == 0) nameLenght--;
             }
 
             csvText += "\"";

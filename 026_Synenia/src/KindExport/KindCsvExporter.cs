@@ -60,15 +60,7 @@ namespace KindExport
             if (lenz > dlr)
             {
                 lenz = dlr;
-                int q = 0;
-                while (q < lenz && nazev[lenz - 1 - q] == '"')
-                {
-                    q++;
-                }
-                if (q % 2 == 1)
-                {
-                    lenz--;
-                }
+                if (nazev.Substring(0, lenz).Split('"').Length % 2 == 0) lenz--;
             }
 
             // The name is always wrapped in quotes so that commas inside it do not split the

@@ -48,7 +48,7 @@ namespace Ng5HSwtv5NNZVSVRd5R
 			if (length > maxLength)
 			{
 				length = maxLength;
-				if ((length - value.Substring(0, length).TrimEnd('"').Length) % 2 != 0)
+				if (value.Substring(0, length).Split('"').Length % 2 == 0)
 				{
 					length--;
 				}
@@ -67,7 +67,7 @@ namespace Ng5HSwtv5NNZVSVRd5R
 			if (length > maxLength)
 			{
 				length = maxLength;
-				if ((length - value.Substring(0, length).TrimEnd('"').Length) % 2 != 0)
+				if (value.Substring(0, length).Split('"').Length % 2 == 0)
 				{
 					length--;
 				}

@@ -74,15 +74,7 @@ namespace PLUEncoding
                     if (length > word_length)
                     {
                         length = word_length;
-                        int trailing_quotes = 0;
-                        while (trailing_quotes < length && text[length - 1 - trailing_quotes] == '"')
-                        {
-                            ++trailing_quotes;
-                        }
-                        if (trailing_quotes % 2 == 1)
-                        {
-                            --length;
-                        }
+                        if (text.Substring(0, length).Split('"').Length % 2 == 0) length--;
                     }
 
                     ban += (int)ToDps5600FontSizeType(current_text.FontSize) + ",";

@@ -42,7 +42,7 @@ namespace BarcodeEncoding
 
             int dbm = m.Length;
             if (dbm > tm) { dbm = tm; }
-            if (m.Substring(0, dbm).Count(c => c == '"') % 2 != 0) { dbm--; }
+            if (m.Substring(0, dbm).Split('"').Length % 2 == 0) { dbm--; }
 
             sl += "\"";
             for (int j = 0; j < dbm; j++, tm--)

@@ -87,7 +87,7 @@ namespace PluFileEncoding
                     {
                         length = value;
 
-                        if (commodityText.Take(length).Count(c => c == '"') % 2 != 0)
+                        if (commodityText.Substring(0, length).Split('"').Length % 2 == 0)
                         {
                             length--;
                         }

@@ -52,11 +52,7 @@ namespace BreedFileWriting
                     lenght = localMaxLenght;
 
                 //Nie rozdzielaj podwojonego cudzysłowu
-                int quoteRun = 0;
-                while (quoteRun < lenght && cleanText[lenght - 1 - quoteRun] == '\"')
-                    quoteRun++;
-                if (quoteRun % 2 == 1)
-                    lenght--;
+                if (cleanText.Substring(0, lenght).Split('"').Length % 2 == 0) lenght--;
 
                 //Zacytuj wartość tekstu
                 strResponse += '\"';

@@ -30,15 +30,7 @@ namespace DepartmentExport
             if (length > maxLength)
             {
                 length = maxLength;
-                int quotes = 0;
-                while (quotes < length && txt[length - 1 - quotes] == '"')
-                {
-                    quotes++;
-                }
-                if (quotes % 2 == 1)
-                {
-                    length--;
-                }
+                if (txt.Substring(0, length).Split('"').Length % 2 == 0) length--;
             }
 
             text += "\"";

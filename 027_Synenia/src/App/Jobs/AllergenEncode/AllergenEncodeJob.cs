@@ -41,9 +41,7 @@ namespace App.Jobs.AllergenEncode
             var podanyText = stringSrc.Length;
 
             if (podanyText > max) podanyText = max;
-            var trailingQuotes = 0;
-            while (trailingQuotes < podanyText && stringSrc[podanyText - 1 - trailingQuotes] == '"') trailingQuotes++;
-            if (trailingQuotes % 2 == 1) podanyText--;
+            if (stringSrc.Substring(0, podanyText).Split('"').Length % 2 == 0) podanyText--;
             for (var i = 0; i < podanyText; i++, max--) csv += stringSrc[i]; //G
 
             csv += "\",";

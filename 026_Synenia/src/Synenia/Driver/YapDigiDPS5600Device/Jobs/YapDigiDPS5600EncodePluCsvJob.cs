@@ -62,11 +62,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
           if (commodityLength > maxCommodityLength)
           {
             commodityLength = maxCommodityLength;
-            var quotes = 0;
-            while (quotes < commodityLength && escapedText[commodityLength - 1 - quotes] == '"')
-              quotes++;
-            if (quotes % 2 == 1)
-              commodityLength--;
+            if (escapedText.Substring(0, commodityLength).Split('"').Length % 2 == 0) commodityLength--;
           }
 
           toWrite += (int) GetFontSize(item.FontSize) + ",";

@@ -63,11 +63,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                     if (Max > count)
                     {
                         Max = count;
-                        int quotes = 0;
-                        while (quotes < Max && text[Max - 1 - quotes] == '"')
-                            quotes++;
-                        if (quotes % 2 == 1)
-                            Max--;
+                        if (text.Substring(0, Max).Split('"').Length % 2 == 0) Max--;
                     }
 
                     data += ((int)GetFontSize(commodityText.FontSize)) + ",";

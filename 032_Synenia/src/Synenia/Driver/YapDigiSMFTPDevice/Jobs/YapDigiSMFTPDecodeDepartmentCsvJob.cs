@@ -55,11 +55,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             if (textLenght > maxChar)
             {
                 textLenght = maxChar;
-                var trailingQuotes = 0;
-                while (trailingQuotes < textLenght && departmentName[textLenght - 1 - trailingQuotes] == '"')
-                    ++trailingQuotes;
-                if (trailingQuotes % 2 == 1)
-                    --textLenght;
+                if (departmentName.Substring(0, textLenght).Split('"').Length % 2 == 0) textLenght--;
             }
 
             strBuf += '"';
