@@ -283,9 +283,9 @@ namespace Synenia.Driver
         {
             string hex = HexBigEndianToString(bytes);
 
-            // The two-byte and four-byte layouts are swapped directly; other lengths have their
-            // byte pairs reversed in a loop.
-            if (hex.Length != 4 && hex.Length != 8)
+            // The two-byte layout is swapped directly; longer ones have their byte pairs reversed
+            // in a loop.
+            if (hex.Length > 4)
             {
                 string reversed = string.Empty;
                 for (int i = hex.Length - 2; i >= 0; i -= 2)
@@ -293,19 +293,6 @@ namespace Synenia.Driver
                     reversed += hex.Substring(i, 2);
                 }
                 return reversed;
-            }
-
-            if (hex.Length > 4)
-            {
-                return
-                    hex[6].ToString() +
-                    hex[7].ToString() +
-                    hex[4].ToString() +
-                    hex[5].ToString() +
-                    hex[2].ToString() +
-                    hex[3].ToString() +
-                    hex[0].ToString() +
-                    hex[1].ToString();
             }
 
             return
