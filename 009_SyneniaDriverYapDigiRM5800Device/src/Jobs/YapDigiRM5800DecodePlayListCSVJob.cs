@@ -71,9 +71,8 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs
                 }
                 catch
                 {
-                    // An unparsable end date leaves no date text, so the end stays at
-                    // DateTime.MaxValue.
-                    tmpDateTime = DateTime.MaxValue;
+                    // An unparsable end date leaves no date text, so the combined parse below
+                    // fails and the end falls back to DateTime.MaxValue.
                     endDate = null;
                 }
 
@@ -101,7 +100,7 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs
                 string endTime = fields[iterator++];
                 try
                 {
-                    supportedFile.EndDateTime = endDate == null ? DateTime.MaxValue : DateTime.ParseExact(
+                    supportedFile.EndDateTime = DateTime.ParseExact(
                         endDate + endTime, "yyMMddHHmm",
                         CultureInfo.InvariantCulture);
 
