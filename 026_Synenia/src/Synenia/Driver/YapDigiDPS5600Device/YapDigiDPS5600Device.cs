@@ -826,33 +826,12 @@ namespace Synenia.Driver.YapDigiDPS5600Device
 
                 YapDigiAbstractFile supportedFile = result.First();
 
-                // A PLU is completed from its linked files. Each lookup that finds nothing is
-                // ignored, so a PLU with no ingredients, messages, temperature or nutrition is
-                // still returned. Other errors from these lookups propagate.
+                // A PLU is completed from its linked files. Its ingredients and messages were
+                // attached by GetAllRecords above. Each lookup below that finds nothing is
+                // ignored, so a PLU with no temperature or nutrition is still returned. Other
+                // errors from these lookups propagate.
                 if (supportedFileType == YapDeviceSupportedFileTypes.PLU)
                 {
-                    try
-                    {
-                        YapDigiAbstractFile ingredientFile = this.GetRecord(supportedFile.RecordNumber, YapDeviceSupportedFileTypes.Ingredient);
-
-                        if (ingredientFile != null)
-                        {
-                            (supportedFile as YapDigiPLUFile).Ingredients = (ingredientFile as YapDigiIngredientFile).IngredientNames.ToList();
-                        }
-                    }
-                    catch (YapDigiDPS5600NoDataException) { }
-
-                    try
-                    {
-                        YapDigiAbstractFile specialMessageFile = this.GetRecord(supportedFile.RecordNumber, YapDeviceSupportedFileTypes.SpecialMessage);
-
-                        if (specialMessageFile != null)
-                        {
-                            (supportedFile as YapDigiPLUFile).SpecialMessages = (specialMessageFile as YapDigiSpecialMessageFile).SpecialMessageNames.ToList();
-                        }
-                    }
-                    catch (YapDigiDPS5600NoDataException) { }
-
                     try
                     {
                         YapDigiStorageTemperatureFile storageTemperatureFile = (YapDigiStorageTemperatureFile)this.GetRecord(supportedFile.RecordNumber, YapDeviceSupportedFileTypes.StorageTemperature);

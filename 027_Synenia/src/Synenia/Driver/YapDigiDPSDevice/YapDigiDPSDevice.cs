@@ -649,38 +649,11 @@ namespace Synenia.Driver.YapDigiDPSDevice
             var returnFile = recordFiles.First();
 
             // A PLU is filled with its side records, which have the same record number as the PLU.
+            // Its ingredients and special messages were attached by GetAllRecords.
             if (supportedFileType == YapDeviceSupportedFileTypes.PLU)
             {
-                // Each side lookup is a recursive GetRecord that downloads that whole side file.
+                // The side lookup is a recursive GetRecord that downloads that whole side file.
                 // Missing data is ignored, but other errors propagate.
-                try
-                {
-                    var ingredient =
-                        this.GetRecord(returnFile.RecordNumber, YapDeviceSupportedFileTypes.Ingredient);
-
-                    if (ingredient != null)
-                    {
-                        (returnFile as YapDigiPLUFile).Ingredients = (ingredient as YapDigiIngredientFile).IngredientNames.ToList();
-                    }
-                }
-                catch (YapDigiDPSNoDataException)
-                {
-                }
-
-                try
-                {
-                    var specialMessage =
-                        this.GetRecord(returnFile.RecordNumber, YapDeviceSupportedFileTypes.SpecialMessage);
-
-                    if (specialMessage != null)
-                    {
-                        (returnFile as YapDigiPLUFile).SpecialMessages = (specialMessage as YapDigiSpecialMessageFile).SpecialMessageNames.ToList();
-                    }
-                }
-                catch (YapDigiDPSNoDataException)
-                {
-                }
-
                 try
                 {
                     var storageTemperature =
