@@ -5,6 +5,7 @@ using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 using System.IO;
 using System.Linq;
 using System;
+using System.Globalization;
 
 namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 {
@@ -131,7 +132,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                     // The value is sent as a whole number of scaled units, with the scale in the
                     // next column. For example, 12.5 with scale 1 is written as 125,1. Without any
                     // rounding, values of 5 characters or fewer keep their full scale.
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     // The rounding place is always sent as 0.
                     body += "0,"; // Rounding place
@@ -160,7 +161,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                 }
@@ -201,7 +202,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     // The percentage is truncated to an integer, as in the calories column.
@@ -229,7 +230,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -254,7 +255,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -279,7 +280,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -304,7 +305,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -329,7 +330,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -354,7 +355,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -379,7 +380,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -404,7 +405,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -429,7 +430,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -454,7 +455,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -479,7 +480,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -504,7 +505,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -529,7 +530,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -554,7 +555,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -579,7 +580,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -604,7 +605,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -629,7 +630,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -653,7 +654,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -678,7 +679,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -703,7 +704,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -728,7 +729,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -753,7 +754,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -778,7 +779,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -803,7 +804,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -828,7 +829,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -853,7 +854,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -878,7 +879,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -903,7 +904,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -928,7 +929,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -953,7 +954,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -978,7 +979,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
@@ -1004,7 +1005,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                         scale = scale > 0 ? scale : 0;
                         value = Math.Round(value, scale, MidpointRounding.ToEven);
                     }
-                    body += (value * Math.Pow(10, scale)).ToString() + ",";
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
                     body += scale.ToString() + ",";
                     body += "0,"; // Rounding place
                     body += ((int)fieldValue.PercentageValue).ToString() + ",";
