@@ -144,7 +144,10 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
 			for (int i = 0; i < 10; i++)
 			{
-				data += supportedPluFile.Images[i] + ",";
+				if (i < count)
+					data += supportedPluFile.Images[i] + ",";
+				else
+					data += "0,";
 			}
 
 			// A -1 link falls back to the PLU number itself.
