@@ -340,7 +340,10 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
                             plu.StorageTemperatureSecondLimit < 126) {
                             var pluStorageTemperature = new YapDigiStorageTemperatureFile() {
                                 TemperatureNumber = plu.PLUNumber,
-                                TemperatureNames = plu.StorageTemperatureTexts
+                                TemperatureNames = new List<YapDigiDeviceString> {
+                                    new YapDigiDeviceString(plu.StorageTemperatureFirstLimit.ToString(), YapFontSizeTypes.Large),
+                                    new YapDigiDeviceString(plu.StorageTemperatureSecondLimit.ToString(), YapFontSizeTypes.Large)
+                                }
                             };
                             storageTemperaturesList.Add(pluStorageTemperature);
                         }
@@ -370,20 +373,28 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
                 catch (Exception ex) { throw new YapDigiSMFTPWriteErrorException(base.DeviceName, supportedFile.GetType().Name, supportedFile.RecordNumber, ex); }
             });
 
-            // The steps below run in a fixed order: delete old print formats and texts, upload the
+            // The steps below run in a fixed order: delete old print formats, texts and images, upload the
             // main file, then the print format fields, then delete the PLU dependents, then send
             // the new dependents. Sending the dependents before their deletes would wipe them.
             try {
                 #region Do forwarding the list to the device
 
                 if (forDeletePrintFormatsList.Any()) {
-                    // The recursive calls below set FtpFileName again. These two calls run before
+                    // The recursive calls below set FtpFileName again. These calls run before
                     // the main SendData, and they encode the same file type as the list, so the
                     // name is still correct when the main file is sent.
                     this.SendAllRecords(forDeletePrintFormatsList);
                 }
                 if (forDeleteTexts.Any()) { // A törlést mindig a letárolt szöveg miatt a törlendő szövegre kell elvégezni.
                     this.SendAllRecords(forDeleteTexts);
+                }
+                if (imagesList.Any()) {
+                    imagesList.ForEach(image => {
+                        try {
+                            this.DeleteRecord(image.RecordNumber, YapDeviceSupportedFileTypes.Image);
+                        }
+                        catch { }
+                    });
                 }
                 // The whole list is uploaded here in one transfer.
                 base.FtpClient.SendData(memoryStream, base.FtpFileName);
@@ -406,6 +417,12 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
                     }
                     catch { }
                 }
+                if (forDeleteStorageTemperatures.Any()) {
+                    try {
+                        this.SendAllRecords(forDeleteStorageTemperatures);
+                    }
+                    catch { }
+                }
                 if (forDeleteNutritions.Any()) {
                     try {
                         this.SendAllRecords(forDeleteNutritions);
@@ -419,6 +436,9 @@ namespace Synenia.Driver.YapDigiSMFTPDevice {
                 }
                 if (specialMessagesList.Any()) {
                     this.SendAllRecords(specialMessagesList);
+                }
+                if (storageTemperaturesList.Any()) {
+                    this.SendAllRecords(storageTemperaturesList);
                 }
                 if (nutritionList.Any()) {
                     this.SendAllRecords(nutritionList);
