@@ -34,8 +34,8 @@ namespace TaxFileWriting
             strResponse += inputObject.TaxNumber + ",";
             strResponse += Convert.ToByte(inputObject.FlagForDeleting) + ",";
             // The rate is scaled by 100 before writing, so 0.23 becomes 23. A fraction left after
-            // scaling is written as a decimal in the current culture.
-            strResponse += (inputObject.TaxValue * 100) + ",";
+            // scaling is written as a decimal in the invariant culture.
+            strResponse += Convert.ToString(inputObject.TaxValue * 100, System.Globalization.CultureInfo.InvariantCulture) + ",";
             // The tax type is written as its numeric enum value.
             strResponse += (int)inputObject.TaxType + ",";
 
