@@ -69,7 +69,7 @@ namespace TraceabilityExport {
 			record += traceabilityFile.CountryOfOrigin + ",";
 			record += traceabilityFile.KindNumber + ",";
 			record += traceabilityFile.CategoryNumber + ",";
-			if (traceabilityFile.Breeds?.Count > 0) record += traceabilityFile.Breeds[0] + ",";
+			if (traceabilityFile.Breeds?.Count > 0) record += traceabilityFile.Breeds[0] + ","; else record += ",";
 			// The lot number is written a second time here, capped at 14 characters.
 			len = 14;
 			temp = traceabilityFile.LotNumber; temp = temp.Replace("\"", "\"\"");  iStrLen = temp.Length;
