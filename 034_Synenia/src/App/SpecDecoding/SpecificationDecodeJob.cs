@@ -744,10 +744,10 @@ namespace App.SpecDecoding
             InstructionSet.Rows.Add(365,1,338,1);
             InstructionSet.Rows.Add(365,2,338,2);
             InstructionSet.Rows.Add(365,3,338,3);
-            InstructionSet.Rows.Add(365,4,338,0);
-            InstructionSet.Rows.Add(365,5,338,1);
-            InstructionSet.Rows.Add(365,6,338,2);
-            InstructionSet.Rows.Add(365,7,338,3);
+            InstructionSet.Rows.Add(365,4,339,0);
+            InstructionSet.Rows.Add(365,5,339,1);
+            InstructionSet.Rows.Add(365,6,339,2);
+            InstructionSet.Rows.Add(365,7,339,3);
             InstructionSet.Rows.Add(366,0,337,2);
             InstructionSet.Rows.Add(367,0,325,3);
             InstructionSet.Rows.Add(367,1,346,1);
