@@ -54,6 +54,7 @@ namespace SmtcpIngredientEncoding
 
             #region write texts
             int stringNr = custom.IngredientNames.Count;
+            bool lineWritten = false;
 
             if (stringNr > 0)
             {
@@ -70,7 +71,7 @@ namespace SmtcpIngredientEncoding
 
                         // Lines after the first are preceded by 0x0D, which the decoder treats as
                         // another line.
-                        if (i > 0)
+                        if (lineWritten)
                         {
                             stream[index++] = (byte)0x0D; // new line
 
@@ -79,6 +80,7 @@ namespace SmtcpIngredientEncoding
 
                         #region font size index
                         stream[index++] = (byte)GetFontSize(yapDigiString.FontSize);
+                        lineWritten = true;
                         lenghtText = lenghtText - 1;
                         #endregion
 
