@@ -150,7 +150,7 @@ namespace PluEncoding
 
             // Leaves the remaining status-1 bytes for later. Together with the six bytes written
             // above, and the three skipped at the next step, this puts the five status bytes at
-            // positions 8 to 12, matching the fixed writes at the end of the method.
+            // positions 6 to 10 of the record, matching the writes at the end of the method.
             offset += 2;
 
             status2First = YapPLUStatus2_1stByte.SetPLUUnitPriceInLabel | YapPLUStatus2_1stByte.BarcodeFormatNbr | YapPLUStatus2_1stByte.BarcodeData | YapPLUStatus2_1stByte.MainGroupCode;
@@ -327,7 +327,7 @@ namespace PluEncoding
 
             // The production place byte is written here, but the SetProductionPlaceNumberInLabel
             // flag is only added to status2Third afterwards. It reaches the device only through
-            // the final write at position 12.
+            // the final write at record position 10.
             if ( pluFile.ProductionPlaceNumber > 0 )
             {
                 buffer[ offset++ ] = ( byte )pluFile.ProductionPlaceNumber;
@@ -1337,16 +1337,15 @@ namespace PluEncoding
             buffer[lengthOffset++] = bytes[0];
             buffer[lengthOffset] = bytes[1];
 
-            // The five status bytes are patched in at fixed absolute positions 8 to 12 after the
+            // The five status bytes are patched in at positions 6 to 10 of the record after the
             // body is built, because flags such as ArticleNameInCommunication and
             // SetProductionPlaceNumberInLabel are only known once the texts and the production
-            // place have been written. This assumes the record starts at offset 0. If startOffset
-            // is non-zero, these writes land in an earlier record and not in this one's header.
-            buffer[8] = (byte)status1st;
-            buffer[9] = (byte)status2nd;
-            buffer[10] = (byte)status2First;
-            buffer[11] = (byte)status2Second;
-            buffer[12] = (byte)status2Third;
+            // place have been written. The positions are taken relative to startOffset.
+            buffer[startOffset + 6] = (byte)status1st;
+            buffer[startOffset + 7] = (byte)status2nd;
+            buffer[startOffset + 8] = (byte)status2First;
+            buffer[startOffset + 9] = (byte)status2Second;
+            buffer[startOffset + 10] = (byte)status2Third;
         }
 
         #endregion
