@@ -48,7 +48,7 @@ namespace SmtcpPrintFormatDecoding
 				t = new byte[2];
 				t[0] = job[offset++];
 				t[1] = job[offset++];
-				LocalFile.PrintFormatHeight = this.HexBigEndianToInt(t) / Device.DotsHorizontal;
+				LocalFile.PrintFormatHeight = this.HexBigEndianToInt(t) / Device.DotsVertical;
 
 				YapPrintFormatStatus_1stByte status1 = (YapPrintFormatStatus_1stByte)job[offset++];
 				YapPrintFormatStatus_2ndByte status2 = (YapPrintFormatStatus_2ndByte)job[offset++];
