@@ -51,6 +51,7 @@ namespace SmtcpProductionPlaceEncoding
             // taken from it.
             var i = 411;
             var aCount = aFile.PlaceNames.Count;
+            var aNameWritten = false;
 
             if (aCount > 0)
             {
@@ -58,8 +59,8 @@ namespace SmtcpProductionPlaceEncoding
                 {
                     var aName = aFile.PlaceNames[j];
 
-                    // Empty names add nothing, yet j still counts them, so a CR separator is only
-                    // skipped for the first list entry.
+                    // Empty names add nothing, so a CR separator is only written between names
+                    // that are actually written.
                     if (aName.Text != string.Empty)
                     {
                         var aText = aName.Text;
@@ -67,11 +68,13 @@ namespace SmtcpProductionPlaceEncoding
 
                         var aNameLen = aBytes.Length;
 
-                        if (j > 0)
+                        if (aNameWritten)
                         {
                             iBytes[iBytePos++] = (byte) 13; //CR
                             i -= 1;
                         }
+
+                        aNameWritten = true;
 
                         iBytes[iBytePos++] = (byte) GetFontSize(aName.FontSize);
                         i -= 1;
