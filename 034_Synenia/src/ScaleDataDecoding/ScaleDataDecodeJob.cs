@@ -51,9 +51,8 @@ namespace ScaleDataDecoding
 
                 //Mainboard version number
                 aFile.ScaleVersionNumberMainboard += ((char) iBytes[aStartPos++]);
-                // The second byte plus 0x2E is added as an integer, so its decimal number, not a
-                // character, is appended to the string.
-                aFile.ScaleVersionNumberMainboard += (iBytes[aStartPos++] + 0x2E); //'.'
+                // The second byte plus 0x2E is converted to a character and appended to the string.
+                aFile.ScaleVersionNumberMainboard += ((char) (iBytes[aStartPos++] + 0x2E)); //'.'
                 aFile.ScaleVersionNumberMainboard += ((char) iBytes[aStartPos++]);
                 aFile.ScaleVersionNumberMainboard += ((char) iBytes[aStartPos++]);
 
@@ -167,10 +166,10 @@ namespace ScaleDataDecoding
 
                 //Mainboard Version number V2
                 aFile.ScaleVersionNumberMainboardV2 += ((char) iBytes[aStartPos++]);
-                aFile.ScaleVersionNumberMainboardV2 += (iBytes[aStartPos++] + 0x2E); //'.'
+                aFile.ScaleVersionNumberMainboardV2 += ((char) (iBytes[aStartPos++] + 0x2E)); //'.'
                 aFile.ScaleVersionNumberMainboardV2 += ((char) iBytes[aStartPos++]);
                 aFile.ScaleVersionNumberMainboardV2 += ((char) iBytes[aStartPos++]);
-                aFile.ScaleVersionNumberMainboardV2 += (iBytes[aStartPos++] + 0x2E); //'.'
+                aFile.ScaleVersionNumberMainboardV2 += ((char) (iBytes[aStartPos++] + 0x2E)); //'.'
                 aFile.ScaleVersionNumberMainboardV2 += ((char) iBytes[aStartPos++]);
                 aFile.ScaleVersionNumberMainboardV2 += ((char) iBytes[aStartPos++]);
                 aFile.ScaleVersionNumberMainboardV2 += ((char) iBytes[aStartPos++]);
