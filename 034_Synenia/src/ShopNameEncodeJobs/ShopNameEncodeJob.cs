@@ -45,15 +45,15 @@ namespace ShopNameEncodeJobs
 				for (int i = 0; i < shopNameCount; i++)
 				{
 					YapDigiDeviceString ss = f.Names[i];
-					// Empty texts are skipped. An entry after one still gets its separator while i
-					// > 0.
+					// Empty texts are skipped. A separator is only written after an entry that was
+					// written.
 					if (ss.Text != string.Empty)
 					{
 						string text = ss.Text;
 						temp = this.StringToBytes(text);
 						int textLength = temp.Length;
 
-						if (i > 0)
+						if (index > startIndex + 8)
 						{
 							bytes[index++] = 13;
 							charCount--;
