@@ -44,15 +44,15 @@ namespace SpecialMessageEncodeJobs
 				for (int i = 0; i < specialMessageCount; i++)
 				{
 					YapDigiDeviceString s = f.SpecialMessageNames[i];
-					// Empty texts write nothing. The next non-empty entry still gets a separator
-					// when i > 0.
+					// Empty texts write nothing. A separator is written only before a non-empty
+					// entry that follows an entry already written.
 					if (s.Text != string.Empty)
 					{
 						string text = s.Text;
 						temp = this.StringToBytes(text);
 						int textLength = temp.Length;
 
-						if (i > 0)
+						if (index > specialMessageLengthIndex + 4)
 						{
 							bytes[index++] = 13;
 							charCount--;
