@@ -119,7 +119,7 @@ namespace Synenia.AllergenEncoding
                 deviceStyle |= YapDigiSMTCPFontStyleTypes.Invert;
             }
 
-            buffer = this.IntToHexLittleEndian((int)allergen.FontStyle, 4);
+            buffer = this.IntToHexLittleEndian((int)deviceStyle, 4);
             data[index++] = buffer[0];
             data[index++] = buffer[1];
             data[index++] = buffer[2];
