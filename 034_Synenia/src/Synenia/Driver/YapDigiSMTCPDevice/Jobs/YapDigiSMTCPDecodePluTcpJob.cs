@@ -624,10 +624,10 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     // 00150324 gives "150324".
                     string endDatePartOne = EncodeHelper.BCDToString(temp).Substring(2);
 
-                    // If general parsing of the date digits fails, the date part falls back to
+                    // If the date digits do not parse as ddMMyy, the date part falls back to
                     // DateTime.MinValue as "010101". The exact parse below can still throw on bad
                     // time digits.
-                    try { DateTime tempDate = DateTime.Parse(endDatePartOne); }
+                    try { DateTime tempDate = DateTime.ParseExact(endDatePartOne, "ddMMyy", System.Globalization.CultureInfo.InvariantCulture); }
                     catch { DateTime tempDate = DateTime.MinValue; endDatePartOne = tempDate.ToString("ddMMyy"); }
 
                     temp = new byte[2];
@@ -648,7 +648,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                     endDatePartOne = EncodeHelper.BCDToString(temp).Substring(2);
                     
-                    try { DateTime tempDate = DateTime.Parse(endDatePartOne); }
+                    try { DateTime tempDate = DateTime.ParseExact(endDatePartOne, "ddMMyy", System.Globalization.CultureInfo.InvariantCulture); }
                     catch { DateTime tempDate = DateTime.MinValue; endDatePartOne = tempDate.ToString("ddMMyy"); }
 
                     temp = new byte[2];
