@@ -27,9 +27,9 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             ++i; // length high
             ++i; // length low
 
-            // A department below 256 goes in the 1-byte slot. Larger codes go in the 4-byte slot
+            // A department below 100 goes in the 1-byte slot. Larger codes go in the 4-byte slot
             // near the end, and whichever slot is unused is skipped without being written.
-            if (mgFile.LinkedDepartmentCode < 256)
+            if (mgFile.LinkedDepartmentCode < 100)
             {
                 temp = EncodeHelper.IntToBCD(mgFile.LinkedDepartmentCode, 1);
                 buffer[i++] = temp[0];
@@ -64,7 +64,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             buffer[i++] = temp[0];
             buffer[i++] = temp[1];
 
-            if (mgFile.LinkedDepartmentCode > 255)
+            if (mgFile.LinkedDepartmentCode > 99)
             {
                 temp = EncodeHelper.IntToBCD(mgFile.LinkedDepartmentCode, 4);
                 buffer[i++] = temp[0];
