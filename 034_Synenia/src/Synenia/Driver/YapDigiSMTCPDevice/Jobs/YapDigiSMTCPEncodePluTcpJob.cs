@@ -877,6 +877,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			{
 				for (int v=0;v<n;v++)
 				{
+					if (left<4) break;
 					YapDigiDeviceString t = m.Ingredients[v];
 					if (t.Text != String.Empty)
 					{
@@ -912,7 +913,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			{
 				for (int v=0;v<n;v++)
 				{
-					// Here the budget is checked before each message, unlike the two lists above.
+					// Here the budget is checked before each message, unlike the commodity list above.
 					if (left<4) break;
 					YapDigiDeviceString t = m.SpecialMessages[v];
 					if (t.Text != String.Empty)
