@@ -32,7 +32,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
             b = EncodeHelper.StringToBytes(msgFile.ScrollMessageData, this.CharacterEncoding);
 
-            len = b.Length;
+            len = b.Length > 101 ? 101 : b.Length;
             buffer[i++] = (byte)len;
 
             // The text area is always 101 bytes. Longer text is cut off, and unused bytes are
