@@ -36,11 +36,17 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			buffer[i++] = bytes[0];
 			buffer[i++] = bytes[1];
 
-			// FattenCountries must hold at least one entry, because it is indexed without a count
-			// check.
-			bytes = EncodeHelper.IntToHexBigEndian(file.FattenCountries[0], 2);
-			buffer[i++] = bytes[0];
-			buffer[i++] = bytes[1];
+			// An empty FattenCountries list still takes its 2 bytes so later offsets do not move.
+			if (file.FattenCountries.Any())
+			{
+				bytes = EncodeHelper.IntToHexBigEndian(file.FattenCountries[0], 2);
+				buffer[i++] = bytes[0];
+				buffer[i++] = bytes[1];
+			}
+			else
+			{
+				i+=2;
+			}
 
 			bytes = EncodeHelper.IntToHexBigEndian(file.Slaughterhouse, 2);
 			buffer[i++] = bytes[0];
