@@ -73,7 +73,7 @@ namespace TextFileEncoding
                         byte[] strBytes = StringToBytes(currentString);
                         int numOfLetters = strBytes.Length;
 
-                        if (i > 0)
+                        if (availableBytes < 4119)
                         {
                             buffer[bufferPosition++] = 13;
                             availableBytes--;
