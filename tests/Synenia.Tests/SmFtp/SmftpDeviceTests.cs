@@ -62,6 +62,14 @@ namespace Synenia.Tests.SmFtp
             Assert.Equal(4.99, read.UnitPrice, 2);
             Assert.Equal("APPLES", read.CommodityTexts[0].Text);
 
+            // A batch upload writes the storage temperature limits as well.
+            plu.StorageTemperatureFirstLimit = 2;
+            plu.StorageTemperatureSecondLimit = 8;
+            FtpScale.Run(device, d => d.SendAllRecords(new[] { plu }.Cast<YapDigiAbstractFile>().ToList()));
+            read = (YapDigiPLUFile)FtpScale.Run(device, d => d.GetRecord(123, YapDeviceSupportedFileTypes.PLU));
+            Assert.Equal(2, read.StorageTemperatureFirstLimit);
+            Assert.Equal(8, read.StorageTemperatureSecondLimit);
+
             FtpScale.Run(device, d => d.DeleteRecord(123, YapDeviceSupportedFileTypes.PLU));
             Assert.DoesNotContain(123, FtpScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.PLU)).Select(f => f.RecordNumber));
         }
