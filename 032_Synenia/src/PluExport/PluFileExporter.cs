@@ -119,11 +119,14 @@ namespace PluExport
             obj += ((int)ToSmftpQuantitySymbol(file.QuantitySymbolType)).ToString() + ",";
             obj += ",";
             obj += file.PercentageTare.ToString() + ",";
-            // Exactly ten image entries are written, so Images must index up to 9.
+            // Exactly ten image entries are written, padded with 0, which the importer ignores.
             int imgcount = file.Images.Count();
             for (int i = 0; i < 10; i++)
             {
-                obj += file.Images[i].ToString() + ",";
+                if (i < imgcount)
+                    obj += file.Images[i].ToString() + ",";
+                else
+                    obj += "0,";
             }
             // An unset link (-1) is written as the PLU's own number.
             if (file.LinkedSpecialMessageNumber > -1)
