@@ -39,7 +39,7 @@ namespace TaxFileReading
                 i++;
 
                 // Divides by 100 to undo the writer's scaling, so "23" becomes 0.23.
-                inputObject.TaxValue = double.Parse(splitString[i++]) / 100;
+                inputObject.TaxValue = double.Parse(splitString[i++], System.Globalization.CultureInfo.InvariantCulture) / 100;
                 inputObject.TaxType = (Synenia.Driver.YapDigiFiles.Enums.YapTaxTypes)int.Parse(splitString[i++]);
             }
             catch (Exception e)
