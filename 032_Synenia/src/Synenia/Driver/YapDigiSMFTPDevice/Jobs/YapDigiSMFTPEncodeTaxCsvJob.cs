@@ -23,7 +23,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
             dataString += taxFile.TaxNumber + ",";
             dataString += Convert.ToByte(taxFile.FlagForDeleting) + ",";
-            dataString += taxFile.TaxValue + ",";
+            dataString += Convert.ToString(taxFile.TaxValue, System.Globalization.CultureInfo.InvariantCulture) + ",";
             dataString += (int)taxFile.TaxType + ",";
 
             var streamWriter = new StreamWriter(dataStream, CharacterEncoding);
