@@ -197,9 +197,9 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 				data += supportedPluFile.Discount.EndDate.ToString("HHmm") + ",";
 				data += supportedPluFile.Discount.FirstLimit + ",";
 				// Discounts are written in hundredths, the inverse of the decoder's /100.
-				data += supportedPluFile.Discount.DiscountForFirstLimit * 100 + ",";
+				data += Convert.ToString(supportedPluFile.Discount.DiscountForFirstLimit * 100, System.Globalization.CultureInfo.InvariantCulture) + ",";
 				data += supportedPluFile.Discount.SecondLimit + ",";
-				data += supportedPluFile.Discount.DiscountForSecondLimit * 100 + ",";
+				data += Convert.ToString(supportedPluFile.Discount.DiscountForSecondLimit * 100, System.Globalization.CultureInfo.InvariantCulture) + ",";
 			}
 			else
 			{
