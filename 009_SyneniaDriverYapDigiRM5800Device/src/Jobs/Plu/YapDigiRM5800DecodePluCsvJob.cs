@@ -329,13 +329,13 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.Plu
                     pluFile.Discount.FirstLimit = Int32.Parse(fields[i++]);
 
                     //Field 49
-                    pluFile.Discount.DiscountForFirstLimit = Double.Parse(fields[i++]) / 100;
+                    pluFile.Discount.DiscountForFirstLimit = Double.Parse(fields[i++], CultureInfo.InvariantCulture) / 100;
 
                     //Field 50
                     pluFile.Discount.SecondLimit = Int32.Parse(fields[i++]);
 
                     //Field 51
-                    pluFile.Discount.DiscountForSecondLimit = Double.Parse(fields[i++]) / 100;
+                    pluFile.Discount.DiscountForSecondLimit = Double.Parse(fields[i++], CultureInfo.InvariantCulture) / 100;
                 }
                 else
                 {
