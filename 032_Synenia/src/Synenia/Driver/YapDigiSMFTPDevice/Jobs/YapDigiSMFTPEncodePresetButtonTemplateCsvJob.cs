@@ -17,8 +17,8 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             String line = String.Empty;
             line = line + file.PresetBtnTemplateCode + ",";
             line = line + Convert.ToByte(file.FlagForDeleting).ToString() + ",";
-            line = line + file.PresetButtonWidth.ToString() + ",";
-            line = line + file.PresetButtonHeight.ToString();
+            line = line + file.PresetButtonWidth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
+            line = line + file.PresetButtonHeight.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             StreamWriter streamWriter = new StreamWriter(dataStream, CharacterEncoding);
             streamWriter.WriteLine(line);
