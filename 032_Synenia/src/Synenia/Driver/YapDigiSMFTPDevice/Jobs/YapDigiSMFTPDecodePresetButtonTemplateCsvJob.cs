@@ -18,8 +18,8 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             {
                 file.PresetBtnTemplateCode = fields[i++];
                 i++;
-                file.PresetButtonWidth = Double.Parse(fields[i++]);
-                file.PresetButtonHeight = Double.Parse(fields[i++]);
+                file.PresetButtonWidth = Double.Parse(fields[i++], System.Globalization.CultureInfo.InvariantCulture);
+                file.PresetButtonHeight = Double.Parse(fields[i++], System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
