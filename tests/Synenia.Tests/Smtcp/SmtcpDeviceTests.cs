@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using Synenia.Driver.YapDevice.Enums;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
@@ -58,6 +59,35 @@ namespace Synenia.Tests.Smtcp
             Assert.Equal(123, read.PLUNumber);
             Assert.Equal(4.99, read.UnitPrice, 2);
             Assert.Equal("APPLES", read.CommodityTexts[0].Text);
+        }
+
+        [Fact]
+        public void Print_format_height_is_read_back_in_vertical_dots()
+        {
+            var device = SmScale.Device("SMTCP", Ip);
+            SmScale.Run(device, d => d.SendRecord(new YapDigiPrintFormatFile(3, 50, 60)));
+
+            var read = (YapDigiPrintFormatFile)SmScale.Run(device, d => d.GetRecord(3, YapDeviceSupportedFileTypes.PrintFormatFile));
+
+            // 60 mm go out as 444 vertical dots (7.408 a mm); read back by the horizontal 7.417 they would be 59.86
+            Assert.InRange(read.PrintFormatHeight, 59.9, 60.0);
+        }
+
+        [Fact]
+        public void Specification_setting_365_takes_both_nibbles_of_its_byte()
+        {
+            // Specification record 2: BCD number, length, then the settings packed in nibbles from byte 6;
+            // setting 365 sits in nibbles 338 (low) and 339 (high) of byte 6 + 169.
+            var record = new byte[256];
+            record[3] = 0x02;
+            record[4] = 0x01;
+            record[175] = 0x25;
+            SmScale.Store(Ip, 45, record);
+            var device = SmScale.Device("SMTCP", Ip);
+
+            var spec = (YapDigiSpecificationFile)SmScale.Run(device, d => d.GetRecord(2, YapDeviceSupportedFileTypes.SpecificationFile));
+
+            Assert.Equal(52UL, spec.SpecificationFields.Single(f => f.SpecificationNumber == 365).SpecificationValue);
         }
 
         [Fact]
