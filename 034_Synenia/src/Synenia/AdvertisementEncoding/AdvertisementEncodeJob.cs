@@ -46,6 +46,7 @@ namespace Synenia.AdvertisementEncoding
             data[index++] = buffer[1];
             remaining = 205;
             count = advertisement.AdvertisementNames.Count;
+            bool lineWritten = false;
             // With no lines, neither line bytes nor the 12 terminator are written, and the record
             // is 8 bytes.
             if (count > 0)
@@ -59,19 +60,20 @@ namespace Synenia.AdvertisementEncoding
                     line = advertisement.AdvertisementNames[i];
                     // Lines with empty text write nothing at all, not even a separator. Each
                     // written line costs a font byte, a length byte and its text, plus a 13
-                    // separator when it is not the first entry.
+                    // separator when it is not the first written line.
                     if (line.Text != string.Empty)
                     {
                         text = line.Text;
                         buffer = this.StringToBytes(text);
                         length = buffer.Length;
-                        if (i > 0)
+                        if (lineWritten)
                         {
                             data[index++] = 13;
                             remaining--;
                         }
 
                         data[index++] = (byte)this.GetFontSize(line.FontSize);
+                        lineWritten = true;
                         remaining--;
                         // The length must fit in one byte.
                         if (length > 255)
