@@ -1111,17 +1111,16 @@ namespace PluEncoding
 
                         int length = bytes.Length;
 
-                        hasCommodityTexts = true;
-
-                        // A 0x0D separator is written only before texts after the first index. If
-                        // the first entry has empty text, the first written text still gets a
-                        // leading 0x0D. Empty entries never write anything.
-                        if ( index > 0 )
+                        // A 0x0D separator is written only before texts after the first written
+                        // one. Empty entries never write anything.
+                        if ( hasCommodityTexts )
                         {
                             buffer[ offset++ ] = 0x0D;
 
                             remaining--;
                         }
+
+                        hasCommodityTexts = true;
 
                         buffer[ offset++ ] = ( byte )GetFontSize( text.FontSize );
 
@@ -1186,14 +1185,14 @@ namespace PluEncoding
 
                         int length = bytes.Length;
 
-                        hasIngredients = true;
-
-                        if ( index > 0 )
+                        if ( hasIngredients )
                         {
                             buffer[ offset++ ] = 0x0D;
 
                             remaining--;
                         }
+
+                        hasIngredients = true;
 
                         buffer[ offset++ ] = ( byte )GetFontSize( text.FontSize );
 
@@ -1258,14 +1257,14 @@ namespace PluEncoding
 
                         int length = bytes.Length;
 
-                        hasSpecialMessages = true;
-
-                        if ( index > 0 )
+                        if ( hasSpecialMessages )
                         {
                             buffer[ offset++ ] = 0x0D;
 
                             remaining--;
                         }
+
+                        hasSpecialMessages = true;
 
                         buffer[ offset++ ] = ( byte )GetFontSize( text.FontSize );
 
