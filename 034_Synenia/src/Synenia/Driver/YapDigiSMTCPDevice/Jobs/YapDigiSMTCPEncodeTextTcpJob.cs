@@ -77,6 +77,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
 			// text
 			Int32 textSectionCount = textFile.TextNames.Count;
+			Boolean written = false;
 
 			if (textSectionCount > 0)
 			{
@@ -88,8 +89,8 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 						bytesTextNumber = EncodeHelper.StringToBytes(text.Text, base.CharacterEncoding);
 						Int32 textLength = bytesTextNumber.Length;
 
-						// Segments after the first are preceded by 13 as a separator.
-						if (id > 0)
+						// Segments after the first written one are preceded by 13 as a separator.
+						if (written)
 						{
 							buffer[i++] = (Byte)13;
 							constSize--;
@@ -107,6 +108,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 							checkFontSize = (Int32)GetFontSize(text.FontSize);
 						}
 						buffer[i++] = (Byte) checkFontSize;
+						written = true;
 						constSize--;
 
 						// The length is sent in one byte, so each string is cut to 255 bytes and
