@@ -52,6 +52,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             // larger than the shop name budget of 308.
             Int32 maxTotalLength = 823; //hex 337
             Int32 noOfStrings = file.SpecialMessageNames.Count;
+            Boolean written = false;
             if (noOfStrings > 0)
             {
                 for (int l = 0; l < noOfStrings; l++)
@@ -63,7 +64,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         intOut = EncodeHelper.StringToBytes(devString.Text, this.CharacterEncoding);
                         Int32 length = intOut.Length;
 
-                        if (l > 0)
+                        if (written)
                         {
                             // 0x0D sits between entries. The decoder reads it as the trailing byte
                             // of the previous entry.
@@ -72,6 +73,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         }
 
                         buffer[i++] = (byte)GetFontSize(devString.FontSize);
+                        written = true;
                         maxTotalLength--;
 
                         // The text is cut to 255 bytes so its length fits in one byte. It is then
