@@ -51,6 +51,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             // Byte budget shared by all separators, font sizes, length bytes and text bytes.
             Int32 maxTotalLength = 308; //hex 134
             Int32 noOfStrings = file.Names.Count;
+            Boolean written = false;
             if (noOfStrings > 0)
             {
                 for (int l = 0; l < noOfStrings; l++)
@@ -62,7 +63,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         intOut = EncodeHelper.StringToBytes(devString.Text, this.CharacterEncoding);
                         Int32 length = intOut.Length;
 
-                        if (l > 0)
+                        if (written)
                         {
                             // 0x0D sits between entries. The decoder reads it as the trailing byte
                             // of the previous entry.
@@ -71,6 +72,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         }
 
                         buffer[i++] = (byte)GetFontSize(devString.FontSize);
+                        written = true;
                         maxTotalLength--;
 
                         // The text is cut to 255 bytes so its length fits in one byte. It is then
