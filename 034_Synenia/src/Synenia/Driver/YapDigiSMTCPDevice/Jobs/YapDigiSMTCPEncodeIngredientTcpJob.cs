@@ -34,6 +34,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			// Byte budget for the text section; each byte written from here on is taken off it.
 			int maxLength = 10196;
 			int maxNames = ingredientFile.IngredientNames.Count;
+			bool written = false;
 			if (maxNames > 0)
 			{
 				for ( int k = 0; k < maxNames; k++)
@@ -44,13 +45,14 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 					{
 						tmpBytes = EncodeHelper.StringToBytes(deviceString.Text, CharacterEncoding);
 						int length = tmpBytes.Length;
-						if ( k > 0)
+						if (written)
 						{
 							buffer[i++] = 13;
 							maxLength--;
 						}
 
 						buffer[i++] = (byte) GetFontSize(deviceString.FontSize);
+						written = true;
 						maxLength--;
 						if (length > 255)
 						{
