@@ -31,6 +31,14 @@ namespace Synenia.Tests.Smtcp
 
             Assert.Equal(11, read.TextNumber);
             Assert.Equal("FRESH BREAD", read.TextNames[0].Text);
+
+            // an empty first line writes nothing, not even the separator before the next line
+            var text = Text(12, "ROLLS");
+            text.TextNames.Insert(0, new YapDigiDeviceString());
+            text.TextNames.Add(new YapDigiDeviceString("BUNS", YapFontSizeTypes.S1));
+            SmScale.Run(device, d => d.SendRecord(text));
+            read = (YapDigiTextFile)SmScale.Run(device, d => d.GetRecord(12, YapDeviceSupportedFileTypes.TextFile));
+            Assert.Equal(new[] { "ROLLS", "BUNS" }, read.TextNames.ConvertAll(t => t.Text));
         }
 
         [Fact]
