@@ -59,6 +59,7 @@ namespace Synenia.Tests.Smtcp
         {
             var device = SmScale.Device("SMTCP", Ip);
             var plu = new YapDigiPLUFile { PLUNumber = 123, UnitPrice = 4.99 };
+            plu.CommodityTexts.Add(new YapDigiDeviceString());
             plu.CommodityTexts.Add(new YapDigiDeviceString("APPLES", YapFontSizeTypes.S1));
             SmScale.Run(device, d => d.SendRecord(plu));
 
