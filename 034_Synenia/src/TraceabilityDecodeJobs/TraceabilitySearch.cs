@@ -295,11 +295,17 @@ namespace TraceabilityEncodeJobs
             bTemp = IntToHexBigEndian(file.BornCountry, 2);
             data[offset++] = bTemp[0];
             data[offset++] = bTemp[1];
-            // FattenCountries is indexed without a count check, so an empty list throws here,
-            // unlike the cutting and breed lists below.
-            bTemp = IntToHexBigEndian(file.FattenCountries[0], 2);
-            data[offset++] = bTemp[0];
-            data[offset++] = bTemp[1];
+            // An empty FattenCountries list still takes its 2 bytes, like the cutting lists below.
+            if (file.FattenCountries.Count > 0)
+            {
+                bTemp = IntToHexBigEndian(file.FattenCountries[0], 2);
+                data[offset++] = bTemp[0];
+                data[offset++] = bTemp[1];
+            }
+            else
+            {
+                offset += 2;
+            }
             bTemp = IntToHexBigEndian(file.Slaughterhouse, 2);
             data[offset++] = bTemp[0];
             data[offset++] = bTemp[1];
