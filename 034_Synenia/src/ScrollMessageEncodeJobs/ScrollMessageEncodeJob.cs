@@ -36,7 +36,7 @@ namespace ScrollMessageEncodeJobs
 
 			//Scrolling message
 			temp = this.StringToBytes(f.ScrollMessageData);
-			int scrollingMessageLength = temp.Length;
+			int scrollingMessageLength = temp.Length > 101 ? 101 : temp.Length;
 			bytes[index++] = (byte)scrollingMessageLength;
 			// The text area is always 101 bytes. Longer text is cut off, and unused bytes are
 			// skipped, so they keep whatever the buffer already held.
