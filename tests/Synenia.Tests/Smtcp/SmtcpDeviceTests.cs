@@ -100,6 +100,18 @@ namespace Synenia.Tests.Smtcp
         }
 
         [Fact]
+        public void Traceability_without_fattening_country_is_sent_and_read_back()
+        {
+            var device = SmScale.Device("SMTCP", Ip);
+            SmScale.Run(device, d => d.SendRecord(new YapDigiTraceabilityFile { Number = 41, BornCountry = 7, Slaughterhouse = 9 }));
+
+            var read = (YapDigiTraceabilityFile)SmScale.Run(device, d => d.GetRecord(41, YapDeviceSupportedFileTypes.TraceabilityFile));
+
+            Assert.Equal(0, read.FattenCountries[0]);
+            Assert.Equal(9, read.Slaughterhouse);
+        }
+
+        [Fact]
         public void Large_image_is_sent_in_parts_and_stitched_on_read()
         {
             // 400 x 60 one-bit pixels are more than one 2016-byte frame, so the driver splits the record.
