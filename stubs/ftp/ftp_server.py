@@ -174,7 +174,7 @@ def main():
     build_server(host, port, root).serve_forever()
 
 
-# ==== SMFTP / RM5800 scale side (issue 7): CSV store behind <PFX>0DALL.CSV / <PFX>0UALL.CSV,
+# ==== SMFTP / RM5800 scale side: CSV store behind <PFX>0DALL.CSV / <PFX>0UALL.CSV,
 # RM5800's media folders; see smftp_store.py ====
 sys.path.insert(0, os.path.dirname(os.path.abspath(__file__)))
 import smftp_store  # noqa: E402
@@ -189,7 +189,7 @@ def build_server(host, port, root, handler_class=ScaleFtpHandler):
 # ==== end of SMFTP / RM5800 scale side ====
 
 
-# ==== DPS scale side (issue 6): ScaleStore for the DPS drivers' login (anonymous); uploads and
+# ==== DPS scale side: ScaleStore for the DPS drivers' login (anonymous); uploads and
 # deletes of the other logins go on to the SMFTP / RM5800 scale side above ====
 DPS_USERS = ("anonymous",)
 _build_server_without_dps = build_server
