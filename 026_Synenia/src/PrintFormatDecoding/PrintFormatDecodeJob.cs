@@ -33,17 +33,17 @@ namespace PrintFormatDecoding
                 i++;
                 // The device stores the label type offset by 30 from the enum, so a field of 2
                 // maps to enum value 32.
-                RetVal.LabelType = GetLabelType((YapDigiDPSLabelTypes)((int)int.Parse(TmpSplitted[i++]) + 30));
+                RetVal.LabelType = GetLabelType((YapDigiDPSLabelTypes)(int.Parse(TmpSplitted[i++]) + 30));
 
                 i++;
                 i++;//5
                 i++;//6
                 // double.Parse uses the invariant culture, so the device's decimal separator is read
                 // the same on every machine.
-                RetVal.PrintFormatWidth = (double)double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);//7                
-                RetVal.PrintFormatHeight = (double)double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);
-                RetVal.GAP = (double)double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);
-                RetVal.PrePrint = (double)double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);//10
+                RetVal.PrintFormatWidth = double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);//7                
+                RetVal.PrintFormatHeight = double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);
+                RetVal.GAP = double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);
+                RetVal.PrePrint = double.Parse(TmpSplitted[i++], System.Globalization.CultureInfo.InvariantCulture);//10
                 i++;
                 i++;
                 i++;

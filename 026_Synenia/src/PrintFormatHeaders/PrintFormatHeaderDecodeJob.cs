@@ -30,7 +30,7 @@ namespace PrintFormatHeaders
                 i++;
                 // The fourth field, at index 3, holds the number; a missing or non-numeric field
                 // throws and lands in the catch below.
-                RetVal.PrintFormatNumber=(int)int.Parse(TmpSplitted[i++]);
+                RetVal.PrintFormatNumber=int.Parse(TmpSplitted[i++]);
                 i++;//3-1-OK,2-0-DeleteOnly
                 i++;//4-1-OK
                 i++;

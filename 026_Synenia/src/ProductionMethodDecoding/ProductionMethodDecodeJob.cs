@@ -31,7 +31,7 @@ namespace ProductionMethodDecoding
                 i++;
                 i++;
                 // The number sits at index 3, after the date and two unused fields.
-                RetVal.ProductionMethodNumber=(int)int.Parse(TmpSplitted[i++]);
+                RetVal.ProductionMethodNumber=int.Parse(TmpSplitted[i++]);
                 i++;//3-1-OK,2-0-DeleteOnly
                 i++;//4-1-OK
                 YapDigiDeviceString Name = new YapDigiDeviceString();

@@ -29,7 +29,7 @@ namespace Dps5600ProductionPlaceDecoding
                 i++;//0-RefreshDateKJ
                 i++;
                 i++;
-                RetVal.PlaceNumber=(int)int.Parse(TmpSplitted[i++]);
+                RetVal.PlaceNumber=int.Parse(TmpSplitted[i++]);
 				i++;//3-1-OK,2-0-DeleteOnly
 				// Only one name is read, so PlaceNames always has exactly one entry after a
 				// successful decode.

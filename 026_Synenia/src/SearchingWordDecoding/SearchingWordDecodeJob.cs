@@ -31,7 +31,7 @@ namespace Dps5600SearchingWordDecoding
                 i++;
                 // The word number is at index 3; there is no delete flag field, so font size
                 // follows at index 5.
-                RetVal.WordNumber=(int)int.Parse(TmpSplitted[i++]);
+                RetVal.WordNumber=int.Parse(TmpSplitted[i++]);
                 i++;//3-1-OK
                 YapDigiDeviceString Name = new YapDigiDeviceString();
                 // A non-numeric font size throws and the record is returned flagged as corrupted.
