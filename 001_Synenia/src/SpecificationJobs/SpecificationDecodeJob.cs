@@ -30,10 +30,10 @@ namespace SpecificationJobs
                 byte[] data = new byte[4];
 
                 // Specification number 4
-                data[0] = (byte)buffer[i++];
-                data[1] = (byte)buffer[i++];
-                data[2] = (byte)buffer[i++];
-                data[3] = (byte)buffer[i++];
+                data[0] = buffer[i++];
+                data[1] = buffer[i++];
+                data[2] = buffer[i++];
+                data[3] = buffer[i++];
                 item.SpecificationNumber = BCDToInt(data);
 
                 // Pack size
@@ -57,7 +57,7 @@ namespace SpecificationJobs
                             spec.SpecificationValue = (ulong)buffer[i++];
                             break;
                         default:
-                            spec.SpecificationValue = (ulong)BCDToInt(new byte[] { (byte)buffer[i++] });
+                            spec.SpecificationValue = (ulong)BCDToInt(new byte[] { buffer[i++] });
                             break;
                     }
                     item.SpecificationFields.Add(spec);
