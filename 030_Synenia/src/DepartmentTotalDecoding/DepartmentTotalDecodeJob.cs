@@ -32,7 +32,7 @@ namespace DepartmentTotalDecoding
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.DepartmentCode = (int)base.BCDToInt(buffer);
+				yapDigiDepartmentTotalFile.DepartmentCode = base.BCDToInt(buffer);
 				// The two-byte record length is big-endian, for example 0x01 0x2C gives 256 + 44 =
 				// 300. It is read only to advance the offset, and nothing below checks against it.
 				int recordLength = (data[offset++] << 8) + data[offset++];
@@ -43,13 +43,13 @@ namespace DepartmentTotalDecoding
 				buffer[3] = data[offset++];
 				// The counters that follow are plain big-endian binary, not BCD, unlike the code
 				// above.
-				yapDigiDepartmentTotalFile.DailyTotalCustomer = (int)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.DailyTotalCustomer = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.DailyTotalPcs = (int)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.DailyTotalPcs = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
@@ -83,13 +83,13 @@ namespace DepartmentTotalDecoding
 				buffer[3] = data[offset++];
 				// The monthly block repeats the daily layout exactly, with six four-byte fields in
 				// the same order. The term and last-month blocks below also follow this pattern.
-				yapDigiDepartmentTotalFile.MonthlyTotalCustomer = (int)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.MonthlyTotalCustomer = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.MonthlyTotalPcs = (int)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.MonthlyTotalPcs = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
@@ -119,13 +119,13 @@ namespace DepartmentTotalDecoding
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.TermTotalCustomer = (int)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.TermTotalCustomer = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.TermTotalPcs = (int)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.TermTotalPcs = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
@@ -155,13 +155,13 @@ namespace DepartmentTotalDecoding
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.LastMonthTotalCustomer = (int)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.LastMonthTotalCustomer = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
 				buffer[2] = data[offset++];
 				buffer[3] = data[offset++];
-				yapDigiDepartmentTotalFile.LastMonthTotalPcs = (int)base.HexBigEndianToInt(buffer);
+				yapDigiDepartmentTotalFile.LastMonthTotalPcs = base.HexBigEndianToInt(buffer);
 				buffer = new byte[4];
 				buffer[0] = data[offset++];
 				buffer[1] = data[offset++];
