@@ -44,7 +44,7 @@ namespace Synenia.Driver.YapDigiSM5500Device.Jobs
                 // ********************
                 // * Fejléc méretének beolvasása
                 // ********************
-                headerSize = (int)((bytes[i++] << 8) + bytes[i++]);
+                headerSize = (bytes[i++] << 8) + bytes[i++];
 
                 // ********************
                 // * Fájlnév beolvasása
