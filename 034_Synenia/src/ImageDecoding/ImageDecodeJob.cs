@@ -40,7 +40,7 @@ namespace SmtcpImageDecoding
 
                 // The 8-digit BCD value holds image number and sub-number as four digits each, so
                 // 00120034 gives image 12, sub 34.
-                file.ImageNumber = number1 / (int)10000;
+                file.ImageNumber = number1 / 10000;
                 file.ImageSubNumber = number1 % 10000;
                 #endregion
 

@@ -33,7 +33,7 @@ j[i++], j[i++], j[i++], j[i++] });
 
 d.DepartmentName.Text = name.TrimEnd('\0');
 
-if (((YapDigiAbstractDevice)this.Device).DeviceType != "SM5500")
+if (this.Device.DeviceType != "SM5500")
 {
 d.CodeType = (Synenia.Driver.YapDigiFiles.Enums.YapCodeTypes)j[i++];
 }

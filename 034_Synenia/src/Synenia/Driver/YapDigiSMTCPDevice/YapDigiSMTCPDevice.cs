@@ -1006,11 +1006,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 						// it.
 						var resultData = new YapDigiImageFile () { ImageNumber = imageList [0].ImageNumber, ImageData = (Bitmap)resultBitmap.Clone () };
 						resultBitmap.Dispose ();
-						return resultData as YapDigiImageFile;
+						return resultData;
 					}
 					// An image stored as one part is returned exactly as decoded, without being
 					// redrawn.
-					return imageList [0] as YapDigiImageFile;
+					return imageList [0];
 				} else {
 					return this.GetRecordOfType (recordNumber, (byte)fileType, supportedFileType);
 				}

@@ -30,7 +30,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             YapDigiScrollSequenceFile file = supportedFile as YapDigiScrollSequenceFile;
 
             // Calculating length
-            int startIndex = (int)i;
+            int startIndex = i;
 
             // Writing indentifier
             Byte[] intOut = EncodeHelper.IntToBCD(file.ScrollSequenceNumber, 4);

@@ -29,7 +29,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             YapDigiShopNameFile file = supportedFile as YapDigiShopNameFile;
 
             // Calculating length
-            int startIndex = (int)i;
+            int startIndex = i;
 
             // Writing indentifier
             Byte[] intOut = EncodeHelper.IntToBCD(file.ShopNumber, 4);

@@ -27,7 +27,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             YapDigiSlaughterhouseFile file = supportedFile as YapDigiSlaughterhouseFile;
 
             // Calculating length
-            int startIndex = (int)i;
+            int startIndex = i;
 
             // Writing indentifier
             Byte[] intOut = EncodeHelper.IntToBCD(file.SlaughterhouseNumber, 4);
@@ -44,7 +44,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
             intOut = new Byte[2];
             // The country code is written big-endian, matching the decoder.
-            intOut = EncodeHelper.IntToHexBigEndian((Int32)file.LinkedSlaughterhouseCountry, 2);
+            intOut = EncodeHelper.IntToHexBigEndian(file.LinkedSlaughterhouseCountry, 2);
             buffer[i++] = intOut[0];
             buffer[i++] = intOut[1];
 

@@ -29,7 +29,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             YapDigiSpecialMessageFile file = supportedFile as YapDigiSpecialMessageFile;
 
             // Calculating length
-            int startIndex = (int)i;
+            int startIndex = i;
 
             // Writing indentifier
             Byte[] intOut = EncodeHelper.IntToBCD(file.SpecialMessageNumber, 4);
