@@ -52,7 +52,7 @@ namespace EvriZo.EmailApi
                         new Type[] { typeof(Stream) },
                         null);
                     //konstruktor instancji typu MailWriter
-                    object mailWriter = (object)mailWriterContructor.Invoke(new object[] { fsSAI });
+                    object mailWriter = mailWriterContructor.Invoke(new object[] { fsSAI });
                     //wyciąganie metody Send z MailMessage
                     MethodInfo messageSendMethod = typeof(MailMessage).GetMethod(
                         "Send", BindingFlags.Instance | BindingFlags.NonPublic);
