@@ -1462,7 +1462,7 @@ namespace YapNetControllers
                         // leave it unset.
                         if (item.Type == "Code128") { 
                             List<IYapNETAiCode> listCode128 = this.PrzygotujImportujNaPodstawieObiektu_AiCode(xmlTxtItem);
-                            if (listCode128.Count == 1){itemField.Code128Field = ((IYapNETAiCode)listCode128[0]);}
+                            if (listCode128.Count == 1){itemField.Code128Field = listCode128[0];}
                         }
                     }
                     listTxt.Add(item);
