@@ -134,7 +134,7 @@ namespace QuaraNor
             else
             {
                 string tid = string.Empty;
-                result = (uint)creek_if.ConnectionTest(0, ref tid);
+                result = creek_if.ConnectionTest(0, ref tid);
             }
 
             if( result != (UInt32)POS__RESULT_CODE.POS_RC__OK )

@@ -156,7 +156,7 @@ namespace QuaraNor.Gift
             // 1-based: index 0 is sent as answer 1.
             if (product_id > product_names.Length - 1 || product_id < 0)
                 throw new ArgumentOutOfRangeException("Nieprawidłowy identyfikator produktu");
-            SendAnswer((int)product_id + 1);
+            SendAnswer(product_id + 1);
         }
 
         /// <summary>
