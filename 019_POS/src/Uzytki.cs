@@ -265,7 +265,7 @@ namespace POS
             for (int i = 0; i < bytes.Length; i++)
             {
                 byte index = (byte)(((crc) & 0xff) ^ bytes[i]);
-                crc = (UInt32)((crc >> 8) ^ table[index]);
+                crc = (crc >> 8) ^ table[index];
             }
 
             return ~crc;
