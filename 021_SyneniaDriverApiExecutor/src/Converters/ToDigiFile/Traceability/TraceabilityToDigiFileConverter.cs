@@ -10,10 +10,10 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile.Traceability
         {
             var f = new YapDigiTraceabilityFile
             {
-                Number = (int) source.Number
+                Number = source.Number
             };
 
-            // A deleted item carries only its number, cast to int, and the delete flag.
+            // A deleted item carries only its number and the delete flag.
             if (source.IsDeleted)
             {
                 f.FlagForDeleting = true;
@@ -28,7 +28,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile.Traceability
             f.FattenCountries = LinkedElementHelper.MapToNumberList(source.BreedingCountries, 5);
             
             if (source.Category.HasValue)
-                f.CategoryNumber = (int)source.Category.Value;
+                f.CategoryNumber = source.Category.Value;
 
             if (source.CountryOfOrigin.HasValue)
                 f.CountryOfOrigin = source.CountryOfOrigin.Value;
@@ -46,9 +46,9 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile.Traceability
 
             // Only one breed is added, and only when Race is given.
             if (source.Race.HasValue)
-                f.Breeds.Add((int)source.Race.Value);
+                f.Breeds.Add(source.Race.Value);
             if (source.Kind.HasValue)
-                f.KindNumber = (int) source.Kind.Value;
+                f.KindNumber = source.Kind.Value;
 
             if (source.Type.HasValue)
                 f.ReferenceType = (byte) source.Type.Value;
