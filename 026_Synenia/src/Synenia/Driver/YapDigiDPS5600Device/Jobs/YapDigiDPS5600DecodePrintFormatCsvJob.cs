@@ -39,7 +39,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
 
             foreach (XmlNode formatCode in formatCodes)
             {
-                 IEnumerable<XmlNode> desendants = ((XmlNode)formatCode).ChildNodes.OfType<XmlNode>();
+                 IEnumerable<XmlNode> desendants = formatCode.ChildNodes.OfType<XmlNode>();
 
                  // The name is the text before the first " - ", which matches the "name - type -
                  // WxH" shape written by the encoder.
