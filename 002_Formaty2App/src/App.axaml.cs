@@ -119,8 +119,7 @@ namespace Formaty2.App
         {
             // Reports the file's product version string rather than the assembly version.
             var info = System.Diagnostics.FileVersionInfo.GetVersionInfo(assembly.Location);
-            var version = info.ProductVersion;
-            return version;
+            return info.ProductVersion;
         }
     }
 }
