@@ -114,8 +114,7 @@ namespace Synenia.Driver.Api.SendFile
 
         static private FileVersionInfo GetAssemblyVersion()
         {
-            var versionInfo = FileVersionInfo.GetVersionInfo(typeof(Program).Assembly.Location);
-            return versionInfo;
+            return FileVersionInfo.GetVersionInfo(typeof(Program).Assembly.Location);
         }
 
         /// <summary>
