@@ -21,8 +21,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Dictionaries
             {
                 // This reverse lookup scans the pairs in turn, so a size listed under two keys
                 // maps back to whichever pair is met first.
-                var defaultFontSizeType = mapperDictionary.FirstOrDefault(x => x.Value == digiSMFTPFontSizeType).Key;
-                return defaultFontSizeType;
+                return mapperDictionary.FirstOrDefault(x => x.Value == digiSMFTPFontSizeType).Key;
             }
             catch
             {

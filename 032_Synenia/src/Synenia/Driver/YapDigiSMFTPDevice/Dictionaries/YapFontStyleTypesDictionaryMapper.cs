@@ -19,8 +19,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Dictionaries
             // zero value. The Underline fallback below is reached only if the lookup throws.
             try
             {
-                var defaultFontStyleType = mapperDictionary.FirstOrDefault(x => x.Value == digiSMFTPFontStyleType).Key;
-                return defaultFontStyleType;
+                return mapperDictionary.FirstOrDefault(x => x.Value == digiSMFTPFontStyleType).Key;
             }
             catch
             {

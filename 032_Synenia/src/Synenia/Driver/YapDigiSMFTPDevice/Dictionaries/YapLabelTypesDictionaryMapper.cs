@@ -25,8 +25,7 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Dictionaries
                 // If nothing matches, FirstOrDefault returns a default KeyValuePair, so the result
                 // is the zero value of YapLabelTypes rather than F1. The catch fallback applies
                 // only when the search throws.
-                var defaultLabelType = mapperDictionary.FirstOrDefault(x => x.Value == digiSMFTPLabelType).Key;
-                return defaultLabelType;
+                return mapperDictionary.FirstOrDefault(x => x.Value == digiSMFTPLabelType).Key;
             }
             catch
             {
