@@ -44,7 +44,7 @@ namespace Synenia.Driver.Api.SendFile
         static int DisplayHelp<T>(ParserResult<T> parserResult, IEnumerable<Error> errors)
         {
             ProgramArguments.DisplayHelp(parserResult, errors);
-            return 2;
+            return ProgramExitCodes.InvalidArguments;
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Synenia.Driver.Api.SendFile
             catch (Exception e)
             {
                 Console.Error.Write("Unhandled exception " + e.Message);
-                return 1;
+                return ProgramExitCodes.UnhandledException;
             }
         }
 
@@ -147,7 +147,7 @@ namespace Synenia.Driver.Api.SendFile
                 catch (Exception e)
                 {
                     Console.Out.Write("Error while deserializing data: {0}", e.Message);
-                    return 3;
+                    return ProgramExitCodes.InvalidInputFile;
                 }
             }
             else
@@ -157,7 +157,7 @@ namespace Synenia.Driver.Api.SendFile
                 if (string.IsNullOrEmpty(options.File) || options.File.Trim() == "")
                 {
                     Console.Error.Write("Input file path missing");
-                    return 2;
+                    return ProgramExitCodes.InvalidArguments;
                 }
 
                 try
@@ -167,7 +167,7 @@ namespace Synenia.Driver.Api.SendFile
                 catch (Exception e)
                 {
                     Console.Out.Write("Error while deserializing data: {0}", e.Message);
-                    return 3;
+                    return ProgramExitCodes.InvalidInputFile;
                 }
             }
 
@@ -204,7 +204,7 @@ namespace Synenia.Driver.Api.SendFile
             }
             catch (Exception)
             {
-                return 1;
+                return ProgramExitCodes.UnhandledException;
             }
         }
 
