@@ -19,7 +19,7 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile.PluRelated
             }
             
             // Without a linked department the group is linked to department 97.
-            f.LinkedDepartmentCode = source.LinkedDepartmentNumber ?? 97;
+            f.LinkedDepartmentCode = source.LinkedDepartmentNumber ?? Consts.DefaultDepartmentNumber;
             // The name uses the big font size, and a null name becomes empty.
             f.MainGroupName = new YapDigiDeviceString(source.Name ?? string.Empty, YapFontSizeTypes.Big);
 
