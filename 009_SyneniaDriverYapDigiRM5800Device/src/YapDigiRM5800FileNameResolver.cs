@@ -52,19 +52,19 @@ namespace Synenia.Driver.YapDigiRM5800Device
                     return "PRD0";
                 case YapDeviceSupportedFileTypes.PrintFormatField:
                     return "PFD0";
-                case YapDeviceSupportedFileTypes.SubDepartmentRecord:
+                case YapDeviceSupportedFileTypes.ScaleData:
                     return "SCD0";
-                case YapDeviceSupportedFileTypes.TaxStatus:
+                case YapDeviceSupportedFileTypes.RMPresetKey:
                     return "PST0";
-                case YapDeviceSupportedFileTypes.LabelMgKey:
+                case YapDeviceSupportedFileTypes.RMPresetKeyElement:
                     return "PKE0";
-                case YapDeviceSupportedFileTypes.LabelCommonFile:
+                case YapDeviceSupportedFileTypes.PluContainerFile:
                     return "PLC0";
-                case YapDeviceSupportedFileTypes.LabelMessageFile:
+                case YapDeviceSupportedFileTypes.PluMainGroupContainerFile:
                     return "PMC0";
-                case YapDeviceSupportedFileTypes.LabelMgFile:
+                case YapDeviceSupportedFileTypes.MainGroupAdvancedContainerFile:
                     return "MGA0";
-                case YapDeviceSupportedFileTypes.LabelMessageMgFile:
+                case YapDeviceSupportedFileTypes.PluMultiMedia:
                     return "PMM0";
                 default:
                     return base.GetFileNamePrefix(supportedFileType);
