@@ -111,7 +111,7 @@ namespace Synenia.Tests.Sm5500
             SmScale.Run(device, d => d.DeleteAllRecords(YapDeviceSupportedFileTypes.RTReceiptBufferFile));
             SmScale.Store(Ip, 109, record);
 
-            var line = (YapDigiRTReceiptBufferFile)Assert.Single(SmScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.TempPluTransactions)));
+            var line = (YapDigiRTReceiptBufferFile)Assert.Single(SmScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.RTReceiptBuffer)));
 
             Assert.Equal(77, line.PluNumber);
             Assert.Equal(2, line.MainGroupNumber);

@@ -37,8 +37,8 @@ namespace Synenia.Driver.Api.Executor.Jobs.Reports
 
 			Context.StartStep("Getting RT Receipt Buffer report");
 
-			// The receipt buffer is read through the TempPluTransactions file type.
-			var files = GetAllFiles<YapDigiRTReceiptBufferFile>(device, YapDeviceSupportedFileTypes.TempPluTransactions)?.ToList();
+			// The receipt buffer is read through the RTReceiptBuffer file type.
+			var files = GetAllFiles<YapDigiRTReceiptBufferFile>(device, YapDeviceSupportedFileTypes.RTReceiptBuffer)?.ToList();
 			if (files != null)
 			{
 				Context.Info("Converting {0} results", files.Count);
@@ -54,7 +54,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Reports
 			if (_report.Clear && files != null)
 			{
 				Context.Info("Clearing report on scale");
-				DeleteAllFiles(device, YapDeviceSupportedFileTypes.TempPluTransactions);
+				DeleteAllFiles(device, YapDeviceSupportedFileTypes.RTReceiptBuffer);
 				Context.CurrentProgress++;
 			}
 		}

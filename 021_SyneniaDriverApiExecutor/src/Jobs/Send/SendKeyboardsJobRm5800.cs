@@ -164,7 +164,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Send
 			// sent together.
 			var files = fileList.OrderBy(m => m.MainGroupCode).ThenBy(m => m.RecordNumber).OfType<YapDigiAbstractFile>().ToList();
 
-			SendAllFiles(device, files, false, items, YapDeviceSupportedFileTypes.Keyboards);
+			SendAllFiles(device, files, false, items, YapDeviceSupportedFileTypes.PluMainGroupContainerFile);
 
 			Context.CurrentProgress += MaxProgress;
 		}

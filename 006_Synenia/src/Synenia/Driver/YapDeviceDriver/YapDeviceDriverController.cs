@@ -1285,10 +1285,10 @@ namespace Synenia.Driver.YapDeviceDriver
             switch (DataTypeIn)
             {
                 case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.RTReceipt:
-                    _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.ReadDevice;
+                    _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.RTReceiptBuffer;
                     break;
                 case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.RTPlayList:
-                    _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.ReadPLUNetReferences;
+                    _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.PlaylistLog;
                     break;
                 case Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PLU:
                     _CommunicationMethod = Synenia.Driver.YapDevice.Enums.YapDeviceSupportedFileTypes.Plu;
