@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 namespace EvriZo.GeisServiceReference
 {
-    // Data contracts of GService that Reference.cs and Reference.2.cs name but do not hold. Only the
+    // Data contracts of GService that Reference.cs and Reference.RequestsAndPayloads.cs name but do not hold. Only the
     // callers' members are known (Header/RequestObject, ErrorCode/ErrorMessage/Request/ResponseObject/
     // Status, LabelData[].Data, PickupListData); the other members are the plain ones a courier
     // order needs. Members are in alphabetical order, as the data contract serializer writes them.
