@@ -10,35 +10,35 @@ namespace CustomerEditing
 {
     sealed class CustomerEditJob : YapDigiDEL700AbstractEncodeJob
     {
-        public CustomerEditJob(YapDigiAbstractDevice i) : base(i) { }
+        public CustomerEditJob(YapDigiAbstractDevice device) : base(device) { }
 
         /// <summary>
         /// Edit sends a single ROW keyed by Index, with no metadata, unlike the full write packet.
         /// </summary>
-        public override void ProcessJob(YapDigiAbstractFile i, Stream o)
+        public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream)
         {
-            YapDigiCustomerFile val = i as YapDigiCustomerFile;
+            YapDigiCustomerFile customerFile = supportedFile as YapDigiCustomerFile;
 
-            XDocument val2 = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
+            XDocument document = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement("Edit",
                     new XAttribute("set", "Customer")));
 
-            XElement val3 = val2.Element("Edit");
+            XElement editElement = document.Element("Edit");
 
-            XElement val4 = new XElement("ROW");
+            XElement row = new XElement("ROW");
 
-            val4.Add(new XAttribute("Index", val.CustomerNumber));
+            row.Add(new XAttribute("Index", customerFile.CustomerNumber));
             // Same CR LF escaping as the write job; the replacement below restores the character
             // references.
-            val4.Add(new XAttribute("CustomerName", val.CustomerName.Text.Replace("\r\n", "&#013;&#010;")));
+            row.Add(new XAttribute("CustomerName", customerFile.CustomerName.Text.Replace("\r\n", "&#013;&#010;")));
 
-            val3.Add(val4);
+            editElement.Add(row);
 
-            StreamWriter val5 = new StreamWriter(o, Encoding.GetEncoding((int)Device.EncodingCharacters));
+            StreamWriter writer = new StreamWriter(dataStream, Encoding.GetEncoding((int)Device.EncodingCharacters));
             // Declaration is prefixed by hand; the writer is only flushed, leaving the caller's
             // stream open.
-            val5.WriteLine(val2.Declaration + val2.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
-            val5.Flush();
+            writer.WriteLine(document.Declaration + document.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
+            writer.Flush();
         }
     }
 }

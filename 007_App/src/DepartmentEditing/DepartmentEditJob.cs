@@ -10,34 +10,34 @@ namespace DepartmentEditing
 {
     sealed class DepartmentEditJob : YapDigiDEL700AbstractEncodeJob
     {
-        public DepartmentEditJob(YapDigiAbstractDevice i) : base(i) { }
+        public DepartmentEditJob(YapDigiAbstractDevice device) : base(device) { }
 
         /// <summary>
         /// Sends a single ROW edit keyed by department code as Index, with no metadata block.
         /// </summary>
-        public override void ProcessJob(YapDigiAbstractFile i, Stream o)
+        public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream)
         {
-            YapDigiDepartmentFile val = i as YapDigiDepartmentFile;
+            YapDigiDepartmentFile departmentFile = supportedFile as YapDigiDepartmentFile;
 
-            XDocument val2 = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
+            XDocument document = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement("Edit",
                     new XAttribute("set", "Department")));
 
-            XElement val3 = val2.Element("Edit");
+            XElement editElement = document.Element("Edit");
 
-            XElement val4 = new XElement("ROW");
+            XElement row = new XElement("ROW");
 
-            val4.Add(new XAttribute("Index", val.DepartmentCode));
+            row.Add(new XAttribute("Index", departmentFile.DepartmentCode));
             // CR LF is replaced by character references that are restored after serialisation below.
-            val4.Add(new XAttribute("Name", val.DepartmentName.Text.Replace("\r\n", "&#013;&#010;")));
+            row.Add(new XAttribute("Name", departmentFile.DepartmentName.Text.Replace("\r\n", "&#013;&#010;")));
 
-            val3.Add(val4);
+            editElement.Add(row);
 
-            StreamWriter val5 = new StreamWriter(o, Encoding.GetEncoding((int)Device.EncodingCharacters));
+            StreamWriter writer = new StreamWriter(dataStream, Encoding.GetEncoding((int)Device.EncodingCharacters));
             // The declaration is added by hand because ToString leaves it out; the stream is only
             // flushed.
-            val5.WriteLine(val2.Declaration + val2.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
-            val5.Flush();
+            writer.WriteLine(document.Declaration + document.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
+            writer.Flush();
         }
     }
 }

@@ -10,63 +10,63 @@ namespace DepartmentWriting
 {
 	internal sealed class DepartmentWriteJob : YapDigiDEL700AbstractEncodeJob
 	{
-        public DepartmentWriteJob(YapDigiAbstractDevice i) : base(i) { }
+        public DepartmentWriteJob(YapDigiAbstractDevice device) : base(device) { }
 
 		/// <summary>
 		/// Writes a full data packet with field metadata and one department row in the device
 		/// encoding.
 		/// </summary>
-		public override void ProcessJob(YapDigiAbstractFile i, Stream o)
+		public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream)
 		{
-            YapDigiDepartmentFile val = i as YapDigiDepartmentFile;
+            YapDigiDepartmentFile departmentFile = supportedFile as YapDigiDepartmentFile;
 
-            XDocument val2 = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
+            XDocument document = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement("Write", new XAttribute("set", "Department")));
 
-            XElement val3 = val2.Element("Write");
+            XElement writeElement = document.Element("Write");
 
-            val3.Add(new XElement("DATAPACKET", new XAttribute("Version", "2.0")));
-            XElement val4 = val3.Element("DATAPACKET");
+            writeElement.Add(new XElement("DATAPACKET", new XAttribute("Version", "2.0")));
+            XElement dataPacket = writeElement.Element("DATAPACKET");
 
-            val4.Add(new XElement("METADATA"));
-            XElement val5 = val4.Element("METADATA");
+            dataPacket.Add(new XElement("METADATA"));
+            XElement metadata = dataPacket.Element("METADATA");
 
-            val5.Add(new XElement("FIELDS"));
-            XElement val6 = val5.Element("FIELDS");
+            metadata.Add(new XElement("FIELDS"));
+            XElement fields = metadata.Element("FIELDS");
 
-            val6.Add(new XElement("FIELD",
+            fields.Add(new XElement("FIELD",
                 new XAttribute("attrname", "Number"), new XAttribute("fieldtype", "i4")));
 
-            XElement val7 = val6.Element("FIELD");
+            XElement numberField = fields.Element("FIELD");
 
-            val7.Add(new XElement("PARAM",
+            numberField.Add(new XElement("PARAM",
                 new XAttribute("Name", "PROVFLAGS"), new XAttribute("Value", "7"), new XAttribute("Type", "i4"), new XAttribute("Roundtrip", "True")));
 
-            val6.Add(new XElement("FIELD",
+            fields.Add(new XElement("FIELD",
                 new XAttribute("attrname", "Name"), new XAttribute("fieldtype", "string"), new XAttribute("WIDTH", "50")));
 
             // The department fields are listed in the same order as the ROW attributes written
             // below.
-            val5.Add(new XElement("PARAMS",
+            metadata.Add(new XElement("PARAMS",
                 new XAttribute("DEFAULT_ORDER", "1"), new XAttribute("PRIMARY_KEY", "1"), new XAttribute("LCID", "1033")));
 
-            val4.Add(new XElement("ROWDATA"));
-            XElement val8 = val4.Element("ROWDATA");
+            dataPacket.Add(new XElement("ROWDATA"));
+            XElement rowData = dataPacket.Element("ROWDATA");
 
-            XElement val9 = new XElement("ROW");
+            XElement row = new XElement("ROW");
 
-            val9.Add(new XAttribute("Number", val.DepartmentCode));
+            row.Add(new XAttribute("Number", departmentFile.DepartmentCode));
             // Escaped ampersands become &amp; on serialization; unescaping the CR LF sequence later leaves real
             // CR LF character references.
-            val9.Add(new XAttribute("Name", val.DepartmentName.Text.Replace("\r\n", "&#013;&#010;")));
+            row.Add(new XAttribute("Name", departmentFile.DepartmentName.Text.Replace("\r\n", "&#013;&#010;")));
 
-            val8.Add(val9);
+            rowData.Add(row);
 
             // The declaration's utf-8 label does not change the bytes, which use the device code
             // page; the stream is left undisposed for the caller.
-            StreamWriter val10 = new StreamWriter(o, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            val10.WriteLine(val2.Declaration + val2.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
-            val10.Flush();
+            StreamWriter writer = new StreamWriter(dataStream, Encoding.GetEncoding((int)Device.EncodingCharacters));
+            writer.WriteLine(document.Declaration + document.ToString().Replace("&amp;#013;&amp;#010;", "&#013;&#010;"));
+            writer.Flush();
 		}
 	}
 }

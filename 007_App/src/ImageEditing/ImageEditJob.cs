@@ -10,32 +10,32 @@ namespace ImageEditing
 {
 	internal sealed class ImageEditJob : YapDigiDEL700AbstractEncodeJob
 	{
-        public ImageEditJob(YapDigiAbstractDevice i) : base(i) { }
+        public ImageEditJob(YapDigiAbstractDevice device) : base(device) { }
 
-		public override void ProcessJob(YapDigiAbstractFile i, Stream o)
+		public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream)
 		{
-            YapDigiImageFile val = i as YapDigiImageFile;
+            YapDigiImageFile imageFile = supportedFile as YapDigiImageFile;
 
-            XDocument val2 = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
+            XDocument document = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
                 new XElement("Edit",
                     new XAttribute("set", "Image")));
 
-            XElement val3 = val2.Element("Edit");
+            XElement editElement = document.Element("Edit");
 
-            XElement val4 = new XElement("ROW");
+            XElement row = new XElement("ROW");
 
-            val4.Add(new XAttribute("Index", val.ImageNumber));
+            row.Add(new XAttribute("Index", imageFile.ImageNumber));
             // The file name comes from the number, e.g. image 12 becomes "12.bmp".
-            val4.Add(new XAttribute("ImageName", val.ImageNumber.ToString() + ".bmp"));
+            row.Add(new XAttribute("ImageName", imageFile.ImageNumber.ToString() + ".bmp"));
             // The "&" in the path is serialized as &amp;, and the "amp;" strip below turns it back
             // into a bare ampersand.
-            val4.Add(new XAttribute("ImagePath", @"C:\700_Console\Label\logos & pictures\" + val.ImageNumber.ToString() + ".bmp"));
+            row.Add(new XAttribute("ImagePath", @"C:\700_Console\Label\logos & pictures\" + imageFile.ImageNumber.ToString() + ".bmp"));
 
-            val3.Add(val4);
+            editElement.Add(row);
 
-            StreamWriter val5 = new StreamWriter(o, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            val5.WriteLine(val2.Declaration + val2.ToString().Replace("amp;", string.Empty));
-            val5.Flush();
+            StreamWriter writer = new StreamWriter(dataStream, Encoding.GetEncoding((int)Device.EncodingCharacters));
+            writer.WriteLine(document.Declaration + document.ToString().Replace("amp;", string.Empty));
+            writer.Flush();
 		}
 	}
 }
