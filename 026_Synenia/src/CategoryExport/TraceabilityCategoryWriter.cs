@@ -24,18 +24,18 @@ namespace CategoryExport
 
         public override void ProcessJob(YapDigiAbstractFile file, Stream stream)
         {
-            YapDigiTraceabilityCategoryFile rfile = file as YapDigiTraceabilityCategoryFile;
-            string ejsstr = string.Empty;
+            YapDigiTraceabilityCategoryFile categoryFile = file as YapDigiTraceabilityCategoryFile;
+            string line = string.Empty;
             // The date written is today's date, not a value taken from the record.
-            ejsstr += DateTime.Now.ToString("yyyyMMdd") + ",";
-            ejsstr += "" + ","; //Type of file
-            ejsstr += "0" + ","; //Line number
-            ejsstr += rfile.CategoryNumber + ","; //Category number
-            ejsstr += Convert.ToByte(rfile.FlagForDeleting) + ","; //Flag for deleting
-            ejsstr += (int)ToDps5600FontSizeType(rfile.CategoryName.FontSize) + ","; //Font size
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += "" + ","; //Type of file
+            line += "0" + ","; //Line number
+            line += categoryFile.CategoryNumber + ","; //Category number
+            line += Convert.ToByte(categoryFile.FlagForDeleting) + ","; //Flag for deleting
+            line += (int)ToDps5600FontSizeType(categoryFile.CategoryName.FontSize) + ","; //Font size
 
             int correctLength = 80; //The maximum length of text.
-            string text = rfile.CategoryName.Text;
+            string text = categoryFile.CategoryName.Text;
             // Quotes are doubled before truncation, so the 80-character limit counts the escaped
             // text; a 79-character name with one quote becomes 81 and is cut to at most 80, keeping
             // each doubled quote pair whole.
@@ -44,14 +44,14 @@ namespace CategoryExport
             if (textLength > correctLength) textLength = correctLength;
             if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
 
-            ejsstr += "\"";
-            for (int i = 0; i < textLength; i++, correctLength--) ejsstr += text[i];
-            ejsstr += "\",";
+            line += "\"";
+            for (int i = 0; i < textLength; i++, correctLength--) line += text[i];
+            line += "\",";
 
             // The text encoding comes from the device, so characters outside its code page are not
             // kept as they are.
             StreamWriter sw = new StreamWriter(stream, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            sw.WriteLine(ejsstr);
+            sw.WriteLine(line);
             sw.Flush();
         }
     }

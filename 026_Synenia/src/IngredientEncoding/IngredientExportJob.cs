@@ -37,14 +37,14 @@ namespace IngredientEncoding
             // The input must be an ingredient file; any other type makes ingr null and the first
             // member access throws.
             YapDigiFiles.YapDigiIngredientFile ingr = input as YapDigiFiles.YapDigiIngredientFile;
-            string ts = string.Empty;
-            ts += DateTime.Now.ToString("yyyyMMdd") + ",";
-            ts += ",";
-            ts += "0" + ",";
+            string line = string.Empty;
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += ",";
+            line += "0" + ",";
 
-            ts += ingr.IngredientNumber + ",";
+            line += ingr.IngredientNumber + ",";
 
-            ts += Convert.ToByte(ingr.FlagForDeleting).ToString() + ",";
+            line += Convert.ToByte(ingr.FlagForDeleting).ToString() + ",";
 
             // Exactly 40 name slots are always written; names after the fortieth are dropped.
             int count = ingr.IngredientNames.Count();
@@ -54,34 +54,34 @@ namespace IngredientEncoding
 
                 if (i < count)
                 {
-                    YapDigiFiles.CustomDataTypes.YapDigiDeviceString s = ingr.IngredientNames[i];
+                    YapDigiFiles.CustomDataTypes.YapDigiDeviceString ingredientName = ingr.IngredientNames[i];
 
                     // Each name is cut to 110 characters, counted after quote doubling.
                     int maximumLength = 110;
 
                     // The escaped text is a copy, so the input name object keeps its quotes.
-                    string text = s.Text.Replace("\"", "\"\"");
-                    int actuall = text.Length;
-                    if (actuall > maximumLength)
+                    string text = ingredientName.Text.Replace("\"", "\"\"");
+                    int textLength = text.Length;
+                    if (textLength > maximumLength)
                     {
-                        actuall = maximumLength;
-                        if (text.Substring(0, actuall).Split('"').Length % 2 == 0) actuall--;
+                        textLength = maximumLength;
+                        if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
                     }
 
-                    ts += ((int)ToDps5600FontSizeType(s.FontSize)).ToString() + ",";
+                    line += ((int)ToDps5600FontSizeType(ingredientName.FontSize)).ToString() + ",";
 
-                    ts += "\"";
-                    for (int k = 0; k < actuall; k++, maximumLength--)
+                    line += "\"";
+                    for (int k = 0; k < textLength; k++, maximumLength--)
                     {
-                        ts += text[k].ToString();
+                        line += text[k].ToString();
                     }
-                    ts += "\",";
+                    line += "\",";
                 }
                 else
                 {
                     // An unused slot writes an empty font size and an empty text, keeping every
                     // line at the same field count.
-                    ts += "," + ",";
+                    line += "," + ",";
                 }
 
                 #endregion
@@ -89,7 +89,7 @@ namespace IngredientEncoding
 
             // Flushed and not disposed, so the output stream stays open for the caller.
             StreamWriter sw = new StreamWriter(output, System.Text.Encoding.GetEncoding((int)base.Device.EncodingCharacters));
-            sw.WriteLine(ts);
+            sw.WriteLine(line);
             sw.Flush();
         }
 

@@ -26,43 +26,43 @@ namespace StorageTemperatureEncoding
 
         public override void ProcessJob(YapDigiAbstractFile file, Stream stream)
         {
-            YapDigiStorageTemperatureFile rfile = file as YapDigiStorageTemperatureFile;
-            string ejsstr = string.Empty;
+            YapDigiStorageTemperatureFile temperatureFile = file as YapDigiStorageTemperatureFile;
+            string line = string.Empty;
             // The date written is today's date, not a value taken from the record.
-            ejsstr += DateTime.Now.ToString("yyyyMMdd") + ",";
-            ejsstr += "" + ","; //Type of file
-            ejsstr += "0" + ","; //Line number
-            ejsstr += rfile.TemperatureNumber + ",";
-            ejsstr += Convert.ToByte(rfile.FlagForDeleting) + ",";
-            int filescount = rfile.TemperatureNames.Count();
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += "" + ","; //Type of file
+            line += "0" + ","; //Line number
+            line += temperatureFile.TemperatureNumber + ",";
+            line += Convert.ToByte(temperatureFile.FlagForDeleting) + ",";
+            int nameCount = temperatureFile.TemperatureNames.Count();
             // Always 18 slots, matching the reader; items past the eighteenth are dropped and
             // missing ones become empty pairs so the column count stays fixed.
             for (int i = 0; i < 18; i++)
             {
-                if (i < filescount)
+                if (i < nameCount)
                 {
                     int correctLength = 110; //The maximum length of text.
-                    YapDigiDeviceString rstr = rfile.TemperatureNames[i];
+                    YapDigiDeviceString temperatureName = temperatureFile.TemperatureNames[i];
                     // The escaped text is a copy, so the record itself keeps its quotes as they are.
-                    string text = rstr.Text.Replace("\"", "\"\"");
+                    string text = temperatureName.Text.Replace("\"", "\"\"");
                     int textLength = text.Length;
                     // The 110 limit applies to the escaped text; 109 characters plus one quote
                     // become 111 and are cut to 110.
                     if (textLength > correctLength) textLength = correctLength;
                     if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
-                    ejsstr += (int)ToDps5600FontSizeType(rstr.FontSize) + ",";
-                    ejsstr += "\"";
-                    for (int j = 0; j < textLength; j++, correctLength--) ejsstr += text[j];
-                    ejsstr += "\",";
+                    line += (int)ToDps5600FontSizeType(temperatureName.FontSize) + ",";
+                    line += "\"";
+                    for (int j = 0; j < textLength; j++, correctLength--) line += text[j];
+                    line += "\",";
                 }
                 else
-                    ejsstr += ",,"; //Line of text - font size and text
+                    line += ",,"; //Line of text - font size and text
             }
 
             // The text encoding comes from the device, so characters outside its code page are not
             // kept as they are.
             StreamWriter sw = new StreamWriter(stream, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            sw.WriteLine(ejsstr);
+            sw.WriteLine(line);
             sw.Flush();
         }
 

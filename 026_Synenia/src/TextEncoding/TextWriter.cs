@@ -24,39 +24,39 @@ namespace TextEncoding
 
         public override void ProcessJob(YapDigiAbstractFile file, Stream stream)
         {
-            YapDigiTextFile rfile = file as YapDigiTextFile;
-            string ejsstr = string.Empty;
-            ejsstr += DateTime.Now.ToString("yyyyMMdd") + ",";
-            ejsstr += "" + ","; //Type of file
-            ejsstr += "0" + ","; //Line number
-            ejsstr += rfile.TextNumber + ","; //Text number
-            ejsstr += Convert.ToByte(rfile.FlagForDeleting) + ","; //Flag for deleting
-            int filescount = rfile.TextNames.Count;
+            YapDigiTextFile textFile = file as YapDigiTextFile;
+            string line = string.Empty;
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += "" + ","; //Type of file
+            line += "0" + ","; //Line number
+            line += textFile.TextNumber + ","; //Text number
+            line += Convert.ToByte(textFile.FlagForDeleting) + ","; //Flag for deleting
+            int nameCount = textFile.TextNames.Count;
             // Always 40 slots; items past the fortieth are dropped and missing ones become empty
             // pairs so the column count stays fixed.
             for (int i = 0; i < 40; i++)
             {
-                if (i < filescount)
+                if (i < nameCount)
                 {
                     int correctLength = 110; //Maximum length of line text.
-                    YapDigiDeviceString rstr = rfile.TextNames[i];
+                    YapDigiDeviceString textName = textFile.TextNames[i];
                     // The escaped text is a copy, so the record itself keeps its quotes as they are.
-                    string text = rstr.Text.Replace("\"", "\"\"");
+                    string text = textName.Text.Replace("\"", "\"\"");
                     int textLength = text.Length;
                     // The 110 limit applies to the escaped text.
                     if (textLength > correctLength) textLength = correctLength;
                     if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
-                    ejsstr += (int)ToDps5600FontSizeType(rstr.FontSize) + ",";
-                    ejsstr += "\"";
-                    for (int j = 0; j < textLength; j++, correctLength--) ejsstr += text[j];
-                    ejsstr += "\",";
+                    line += (int)ToDps5600FontSizeType(textName.FontSize) + ",";
+                    line += "\"";
+                    for (int j = 0; j < textLength; j++, correctLength--) line += text[j];
+                    line += "\",";
                 }
                 else
-                    ejsstr += ",,"; //Line of text - font size and text
+                    line += ",,"; //Line of text - font size and text
             }
 
             StreamWriter sw = new StreamWriter(stream, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            sw.WriteLine(ejsstr);
+            sw.WriteLine(line);
             sw.Flush();
         }
 

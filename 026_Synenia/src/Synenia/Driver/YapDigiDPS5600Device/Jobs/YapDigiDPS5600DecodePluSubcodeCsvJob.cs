@@ -123,9 +123,9 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 result.ProductionPlaceNumber = int.Parse(fields[i++]);
                 // Image slots are spread across the line out of index order; this field fills
                 // Images[0]. A value of 0 means no image and leaves the slot unchanged.
-                int tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[0] = tmp;
+                int imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[0] = imageNumber;
                 //IngredientTextCount
                 i++;
                 //DiscountedPricingLabelCount
@@ -135,10 +135,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 // appended after these.
                 for (int k = 0; k < 5; k++)
                 {
-                    int val = int.Parse(fields[i++]);
+                    int linkedTextNumber = int.Parse(fields[i++]);
 
-                    if (val > 0)
-                        result.LinkedTexts.Add(val);
+                    if (linkedTextNumber > 0)
+                        result.LinkedTexts.Add(linkedTextNumber);
                 }
 
                 // Label numbers on the line are the enum value minus 49. For example, a field
@@ -214,19 +214,19 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 i++;
                 i++;
 
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[7] = tmp;
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[8] = tmp;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[7] = imageNumber;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[8] = imageNumber;
 
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[4] = tmp;
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[5] = tmp;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[4] = imageNumber;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[5] = imageNumber;
 
                 //FreeCode4
                 i++;
@@ -258,23 +258,23 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 {
                 }
 
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[9] = tmp;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[9] = imageNumber;
 
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[6] = tmp;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[6] = imageNumber;
 
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[1] = tmp;
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[2] = tmp;
-                tmp = int.Parse(fields[i++]);
-                if (tmp > 0)
-                    result.Images[3] = tmp;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[1] = imageNumber;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[2] = imageNumber;
+                imageNumber = int.Parse(fields[i++]);
+                if (imageNumber > 0)
+                    result.Images[3] = imageNumber;
 
                 //HeatingSpecification
                 i++;
@@ -453,10 +453,10 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
                 // Linked texts 6 to 16, eleven fields, appended after the first five.
                 for (int k = 5; k < 16; k++)
                 {
-                    int val = int.Parse(fields[i++]);
+                    int linkedTextNumber = int.Parse(fields[i++]);
 
-                    if (val > 0)
-                        result.LinkedTexts.Add(val);
+                    if (linkedTextNumber > 0)
+                        result.LinkedTexts.Add(linkedTextNumber);
                 }
 
                 i++;	//LabelTypeFlag

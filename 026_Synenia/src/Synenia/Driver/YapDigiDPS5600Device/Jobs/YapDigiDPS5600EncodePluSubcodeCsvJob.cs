@@ -45,25 +45,25 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
 
             // Each commodity text is cut to 110 characters after quote doubling, and a cut that
             // would split a doubled quote pair is moved one character back.
-            int count = 110;
+            int maxLength = 110;
             int amountOfNotEmptyCommodityTexts = file.CommodityTexts.Count;
 
             for (int commodityTextCounter = 0; commodityTextCounter < 5; commodityTextCounter++)
             {
                 if (commodityTextCounter < amountOfNotEmptyCommodityTexts)
                 {
-                    count = 110;
+                    maxLength = 110;
                     var commodityText = file.CommodityTexts[commodityTextCounter];
 
                     // Embedded quotes are doubled in a local copy, so the caller's record is left
                     // as it is.
                     string text = commodityText.Text.Replace("\"", "\"\"");
-                    int Max = text.Length;
+                    int textLength = text.Length;
 
-                    if (Max > count)
+                    if (textLength > maxLength)
                     {
-                        Max = count;
-                        if (text.Substring(0, Max).Split('"').Length % 2 == 0) Max--;
+                        textLength = maxLength;
+                        if (text.Substring(0, textLength).Split('"').Length % 2 == 0) textLength--;
                     }
 
                     data += ((int)GetFontSize(commodityText.FontSize)) + ",";
@@ -71,11 +71,11 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
 
                     int commodityTextCharacterCounter = 0;
 
-                    while (commodityTextCharacterCounter < Max)
+                    while (commodityTextCharacterCounter < textLength)
                     {
                         data += text[commodityTextCharacterCounter];
                         commodityTextCharacterCounter++;
-                        count--;
+                        maxLength--;
                     }
 
                     data += "\",";
