@@ -21,15 +21,15 @@ namespace CountryEncoding
         public override void ProcessJob(YapDigiAbstractFile file, Stream output)
         {
             YapDigiCountryFile countryFile = file as YapDigiCountryFile;
-            string returns = string.Empty;
+            string line = string.Empty;
 
             // Each import line starts with today's date as yyyyMMdd, then an empty field and a
             // literal 0, so the record number always lands in field 3.
-            returns += DateTime.Now.ToString("yyyyMMdd") + ",";
-            returns += "," + "0,";
-            returns += countryFile.CountryNumber + ",";
-            returns += Convert.ToByte(countryFile.FlagForDeleting) + ",";
-            returns += (int)this.GetFontSize(countryFile.CountryName.FontSize) + ",";
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += "," + "0,";
+            line += countryFile.CountryNumber + ",";
+            line += Convert.ToByte(countryFile.FlagForDeleting) + ",";
+            line += (int)this.GetFontSize(countryFile.CountryName.FontSize) + ",";
             int len = 100;
             string text = countryFile.CountryName.Text;
             // Embedded quotes are doubled, as in standard CSV quoting, so the name can be wrapped
@@ -44,16 +44,16 @@ namespace CountryEncoding
                 counter = len;
                 if (text.Substring(0, counter).Split('"').Length % 2 == 0) counter--;
             }
-            returns += "\"";
+            line += "\"";
             for (int l = 0; l < counter; l++, len--)
             {
-                returns += text[l];
+                line += text[l];
             }
-            returns += "\",";
+            line += "\",";
 
             // The writer is flushed but not disposed, so the caller's output stream stays open.
             StreamWriter writer = new StreamWriter(output, Encoding.GetEncoding((int)this.Device.EncodingCharacters));
-            writer.WriteLine(returns);
+            writer.WriteLine(line);
             writer.Flush();
         }
     }

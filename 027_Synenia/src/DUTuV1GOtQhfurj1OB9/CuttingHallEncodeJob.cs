@@ -20,21 +20,21 @@ namespace DUTuV1GOtQhfurj1OB9
 
         public override void ProcessJob(YapDigiAbstractFile file, Stream output)
         {
-            YapDigiCuttingHallFile countryFile = file as YapDigiCuttingHallFile;
-            string returns = string.Empty;
+            YapDigiCuttingHallFile cuttingHallFile = file as YapDigiCuttingHallFile;
+            string line = string.Empty;
 
             // The header matches the country line: date, an empty field, 0, then the number, so
             // the decoder finds the number in field 3.
-            returns += DateTime.Now.ToString("yyyyMMdd") + ",";
-            returns += "," + "0,";
-            returns += countryFile.CuttingHallNumber + ",";
-            returns += Convert.ToByte(countryFile.FlagForDeleting) + ",";
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += "," + "0,";
+            line += cuttingHallFile.CuttingHallNumber + ",";
+            line += Convert.ToByte(cuttingHallFile.FlagForDeleting) + ",";
             // The linked country goes between the delete flag and the font size, giving the field
             // 5 the cutting hall decoder reads.
-            returns += countryFile.LinkedCuttingHallCountry + ",";
-            returns += (int)this.GetFontSize(countryFile.CuttingHallName.FontSize) + ",";
+            line += cuttingHallFile.LinkedCuttingHallCountry + ",";
+            line += (int)this.GetFontSize(cuttingHallFile.CuttingHallName.FontSize) + ",";
             int len = 100;
-            string text = countryFile.CuttingHallName.Text;
+            string text = cuttingHallFile.CuttingHallName.Text;
             // Quotes are doubled before truncation, so the 100-character limit counts each doubled
             // quote as two.
             text = text.Replace("\"", "\"\"");
@@ -45,17 +45,17 @@ namespace DUTuV1GOtQhfurj1OB9
                 counter = len;
                 if (text.Substring(0, counter).Split('"').Length % 2 == 0) counter--;
             }
-            returns += "\"";
+            line += "\"";
             for (int l = 0; l < counter; l++, len--)
             {
-                returns += text[l];
+                line += text[l];
             }
-            returns += "\",";
+            line += "\",";
 
             // The stream is flushed and left open; disposing the writer here would close the
             // caller's stream.
             StreamWriter writer = new StreamWriter(output, Encoding.GetEncoding((int)this.Device.EncodingCharacters));
-            writer.WriteLine(returns);
+            writer.WriteLine(line);
             writer.Flush();
         }
     }

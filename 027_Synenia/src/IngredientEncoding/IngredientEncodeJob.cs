@@ -22,23 +22,23 @@ namespace IngredientEncoding
         public override void ProcessJob(YapDigiAbstractFile file, Stream output)
         {
             YapDigiIngredientFile ingredientFile = file as YapDigiIngredientFile;
-            string returns = string.Empty;
+            string line = string.Empty;
 
-            returns += DateTime.Now.ToString("yyyyMMdd") + ",";
-            returns += "," + "0,";
-            returns += ingredientFile.IngredientNumber + ",";
-            returns += Convert.ToByte(ingredientFile.FlagForDeleting) + ",";
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += "," + "0,";
+            line += ingredientFile.IngredientNumber + ",";
+            line += Convert.ToByte(ingredientFile.FlagForDeleting) + ",";
             // Always writes 18 pairs to match the decoder's fixed loop; names beyond the
             // eighteenth are dropped.
             int maxIngredientTexts = 18;
-            int anzahl = ingredientFile.IngredientNames.Count();
-            for (int i2 = 0; i2 < maxIngredientTexts; i2++)
+            int nameCount = ingredientFile.IngredientNames.Count();
+            for (int slot = 0; slot < maxIngredientTexts; slot++)
             {
-                if (i2 < anzahl)
+                if (slot < nameCount)
                 {
                     int len = 100;
-                    YapDigiDeviceString temp = ingredientFile.IngredientNames[i2];
-                    string text = temp.Text.Replace("\"", "\"\"");
+                    YapDigiDeviceString name = ingredientFile.IngredientNames[slot];
+                    string text = name.Text.Replace("\"", "\"\"");
                     int counter = text.Length;
                     // On the DPS3600 the degree sign is replaced by an apostrophe. The replacement
                     // happens after counter is taken, but it maps one character to one, so the
@@ -55,24 +55,24 @@ namespace IngredientEncoding
                     }
                     // Each slot is written as font,"text", and an unused slot as two empty fields,
                     // which the decoder skips because the text is empty.
-                    returns += (int)this.GetFontSize(temp.FontSize) + ",";
-                    returns += "\"";
+                    line += (int)this.GetFontSize(name.FontSize) + ",";
+                    line += "\"";
                     for (int l = 0; l < counter; l++, len--)
                     {
-                        returns += text[l];
+                        line += text[l];
                     }
-                    returns += "\",";
+                    line += "\",";
                 }
                 else
                 {
-                    returns += ",,";
+                    line += ",,";
                 }
             }
             // Shop group and shop code are always written empty, so the decoder leaves both unset.
-            returns += ","; // shopgroup  
-            returns += ","; // shopcode  
+            line += ","; // shopgroup  
+            line += ","; // shopcode  
             StreamWriter writer = new StreamWriter(output, Encoding.GetEncoding((int)this.Device.EncodingCharacters));
-            writer.WriteLine(returns);
+            writer.WriteLine(line);
             writer.Flush();
         }
     }

@@ -20,19 +20,19 @@ namespace SlaughterhouseEncoding
 
         public override void ProcessJob(YapDigiAbstractFile file, Stream output)
         {
-            YapDigiSlaughterhouseFile countryFile = file as YapDigiSlaughterhouseFile;
-            string returns = string.Empty;
+            YapDigiSlaughterhouseFile slaughterhouseFile = file as YapDigiSlaughterhouseFile;
+            string line = string.Empty;
 
-            returns += DateTime.Now.ToString("yyyyMMdd") + ",";
-            returns += "," + "0,";
-            returns += countryFile.SlaughterhouseNumber + ",";
-            returns += Convert.ToByte(countryFile.FlagForDeleting) + ",";
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += "," + "0,";
+            line += slaughterhouseFile.SlaughterhouseNumber + ",";
+            line += Convert.ToByte(slaughterhouseFile.FlagForDeleting) + ",";
             // The linked country is written between the delete flag and the font size, matching
             // field 5 in the decoder.
-            returns += countryFile.LinkedSlaughterhouseCountry + ",";
-            returns += (int)this.GetFontSize(countryFile.SlaughterhouseName.FontSize) + ",";
+            line += slaughterhouseFile.LinkedSlaughterhouseCountry + ",";
+            line += (int)this.GetFontSize(slaughterhouseFile.SlaughterhouseName.FontSize) + ",";
             int len = 100;
-            string text = countryFile.SlaughterhouseName.Text;
+            string text = slaughterhouseFile.SlaughterhouseName.Text;
             // Quotes are doubled before the 100-character cut, so the limit applies to the escaped
             // text.
             text = text.Replace("\"", "\"\"");
@@ -43,16 +43,16 @@ namespace SlaughterhouseEncoding
                 counter = len;
                 if (text.Substring(0, counter).Split('"').Length % 2 == 0) counter--;
             }
-            returns += "\"";
+            line += "\"";
             for (int l = 0; l < counter; l++, len--)
             {
-                returns += text[l];
+                line += text[l];
             }
-            returns += "\",";
+            line += "\",";
 
             // The writer is flushed, not disposed, so the output stream stays open for the caller.
             StreamWriter writer = new StreamWriter(output, Encoding.GetEncoding((int)this.Device.EncodingCharacters));
-            writer.WriteLine(returns);
+            writer.WriteLine(line);
             writer.Flush();
         }
     }

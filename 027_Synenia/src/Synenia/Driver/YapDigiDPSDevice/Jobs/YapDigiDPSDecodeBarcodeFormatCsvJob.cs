@@ -33,16 +33,16 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 tempStr.FontSize = GetFontSize((Enums.YapDigiDPSFontSizeTypes)int.Parse(fields[i++]));
                 tempStr.Text = fields[i++];
                 decodedFile.BarcodeName = tempStr;
-                // num is the number of slots actually used, and only the first num slots are read
+                // fieldCount is the number of slots actually used, and only the first fieldCount slots are read
                 // in each block. A count above 12 is cut to 12 for the links, but the status loop
                 // would then index entries that are missing.
-                int num = int.Parse(fields[i++]);
+                int fieldCount = int.Parse(fields[i++]);
                 YapDigiBarcodeField tmpBarcodeItem = new YapDigiBarcodeField();
                 // All 12 slots are always stepped over, so the second block starts at a fixed
                 // position.
                 for (int j = 0; j < 12; j++)
                 {
-                    if (j < num)
+                    if (j < fieldCount)
                     {
                         tmpBarcodeItem = new YapDigiBarcodeField();
                         tmpBarcodeItem.AICodeLinkedNumber = int.Parse(fields[i++]);
@@ -56,7 +56,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 i += 3;
                 for (int j = 0; j < 12; j++)
                 {
-                    if (j < num)
+                    if (j < fieldCount)
                         decodedFile.BarcodeFields[j].StatusField = (YapDigiFiles.CustomDataTypes.Enums.YapBarcodeFieldStatusTypes)int.Parse(fields[i++]);
                     else
                         i++;

@@ -20,21 +20,21 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
         }
         public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream)
         {
-            var supportedFile_ = supportedFile as YapDigiBarcodeFormatFile;
+            var barcodeFormatFile = supportedFile as YapDigiBarcodeFormatFile;
 
             string lineStr = string.Empty;
 
             lineStr += DateTime.Now.ToString("yyyyMMdd") + ",";
             lineStr += ",";
             lineStr += "0,";
-            lineStr += supportedFile_.BarcodeNumber.ToString() + ",";
-            lineStr += Convert.ToByte(supportedFile_.FlagForDeleting).ToString() + ",";
+            lineStr += barcodeFormatFile.BarcodeNumber.ToString() + ",";
+            lineStr += Convert.ToByte(barcodeFormatFile.FlagForDeleting).ToString() + ",";
 
-            lineStr += ((int)supportedFile_.BarcodeType).ToString() + ",";
-            lineStr += ((int)GetFontSize(supportedFile_.BarcodeName.FontSize)).ToString() + ",";
+            lineStr += ((int)barcodeFormatFile.BarcodeType).ToString() + ",";
+            lineStr += ((int)GetFontSize(barcodeFormatFile.BarcodeName.FontSize)).ToString() + ",";
             // The name is cut to 20 characters after quotes have been doubled.
             int editlength = 20;
-            string tempText = supportedFile_.BarcodeName.Text;
+            string tempText = barcodeFormatFile.BarcodeName.Text;
             tempText = tempText.Replace("\"", "\"\"");
             int textlength = tempText.Length;
             if (textlength > editlength)
@@ -49,14 +49,14 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             }
             lineStr += "\",";
 
-            int num = supportedFile_.BarcodeFields.Count;
+            int fieldCount = barcodeFormatFile.BarcodeFields.Count;
             // If there are more than 12 fields, the full count is still written while only 12
             // slots are filled.
-            lineStr += num.ToString() + ",";
+            lineStr += fieldCount.ToString() + ",";
             for (int i = 0; i < 12; i++)
             {
-                if (i < num)
-                    lineStr += supportedFile_.BarcodeFields[i].AICodeLinkedNumber.ToString() + ",";
+                if (i < fieldCount)
+                    lineStr += barcodeFormatFile.BarcodeFields[i].AICodeLinkedNumber.ToString() + ",";
                 else
                     lineStr += ",";
             }
@@ -64,15 +64,15 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             lineStr += ",,,";
             for (int i = 0; i < 12; i++)
             {
-                if (i < num)
-                    lineStr += ((int)supportedFile_.BarcodeFields[i].StatusField).ToString() + ",";
+                if (i < fieldCount)
+                    lineStr += ((int)barcodeFormatFile.BarcodeFields[i].StatusField).ToString() + ",";
                 else
                     lineStr += ",";
             }
 
-            StreamWriter sr = new StreamWriter(dataStream, this.CharacterEncoding);
-            sr.WriteLine(lineStr);
-            sr.Flush();
+            StreamWriter writer = new StreamWriter(dataStream, this.CharacterEncoding);
+            writer.WriteLine(lineStr);
+            writer.Flush();
         }
     }
 }
