@@ -67,19 +67,19 @@ namespace Synenia.Driver.YapDigiSM51002Device.Jobs
             i++; // printedLineCount ; where the current text is printed
             i++; // constant 0
 
-            var text = EncodeHelper.StringToBytes(allergen.OriginalText, this.CharacterEncoding);
-            var maxAllergenSize = text.Length;
+            var textBytes = EncodeHelper.StringToBytes(allergen.OriginalText, this.CharacterEncoding);
+            var maxAllergenSize = textBytes.Length;
             // allergenSize ; size in bytes, at most 100
             for (int j = 0; j < 100 && j < maxAllergenSize; j++)
             {
-                buffer[i++] = text[j];
+                buffer[i++] = textBytes[j];
             }
 
             // Length covers the whole record, header included: 11 header bytes plus 21 text bytes
             // gives 32, written high byte first.
-            var size = EncodeHelper.IntToHexBigEndian(i - dataDivIdx, 2);
-            buffer[messageLengthIdx++] = size[0];
-            buffer[messageLengthIdx] = size[1];
+            var lengthBytes = EncodeHelper.IntToHexBigEndian(i - dataDivIdx, 2);
+            buffer[messageLengthIdx++] = lengthBytes[0];
+            buffer[messageLengthIdx] = lengthBytes[1];
         }
     }
 }
