@@ -27,18 +27,18 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.PrintFormat
 
             //    length 203 padhod 1,5625 mm
             //    length 300 padhod 1,041666667 mm
-            int dpi = 0;
+            int dotsPerMm = 0;
             // Also overwrites the file's PrintDots, so the value written matches the DPI used for
             // the conversion.
             if (this.Device.DPI == 300)
             {
                 // 300 dpi is about 12 dots/mm and 203 dpi about 8, e.g. 60 mm * 8 = 480 dots.
-                dpi = 12;
+                dotsPerMm = 12;
                 file.PrintDots = YapRmPrintDotsTypes.Dpi300;
             }
             else
             {
-                dpi = 8;
+                dotsPerMm = 8;
                 file.PrintDots = YapRmPrintDotsTypes.Dpi203;
             }
 
@@ -49,14 +49,14 @@ namespace Synenia.Driver.YapDigiRM5800Device.Jobs.PrintFormat
             //Номер формата печати
             csvRecord = csvRecord + file.PrintFormatNumber.ToString() + ",";
             // удаление удалить или нет
-            byte flag = Convert.ToByte(file.FlagForDeleting);
-            csvRecord = csvRecord + flag.ToString() + ",";
+            byte deleteFlag = Convert.ToByte(file.FlagForDeleting);
+            csvRecord = csvRecord + deleteFlag.ToString() + ",";
 
             //перевод кординат для S-line(Label Size на весы в точки)
-            double len = file.PrintFormatWidth * dpi;
+            double len = file.PrintFormatWidth * dotsPerMm;
             // Rounds to whole dots. Math.Round uses banker's rounding, so 2.5 becomes 2.
             csvRecord = csvRecord + Math.Round(len, 0).ToString() + ",";
-            double width = file.PrintFormatHeight * dpi;
+            double width = file.PrintFormatHeight * dotsPerMm;
             csvRecord = csvRecord + Math.Round(width, 0).ToString() + ",";
 
             csvRecord = csvRecord + ((int)this.GetAngleType(file.PrintFormatAngle)).ToString() + ",";
