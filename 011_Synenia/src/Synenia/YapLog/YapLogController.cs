@@ -65,7 +65,7 @@ namespace Synenia.YapLog
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LogAplikacjaDodaj(EventLogEntryType Typ, DateTime DataIGodzina, string PlikNazwa, string UrzadzenieID, string UrzadzenieOpis, string Info) {
-            StreamWriter o = null;
+            StreamWriter writer = null;
             bool mutexHeld = false;
             bool lockHeld = false;
             // Every failure, including the database write, is caught below, so logging never
@@ -99,27 +99,27 @@ namespace Synenia.YapLog
                 {
                     _currentFilePath = _logDirectory + _fileName;
                 }
-                StringBuilder s = new StringBuilder();
-                if (s.Length > 0) s.Remove(0, s.Length);
-                s.Append(Typ.ToString() + " \t ");
+                StringBuilder line = new StringBuilder();
+                if (line.Length > 0) line.Remove(0, line.Length);
+                line.Append(Typ.ToString() + " \t ");
                 // The date and time are separated by a tab, and the time reads like 14:05:09:123.
-                s.Append(DataIGodzina.ToString("yyyy-MM-dd \t HH:mm:ss:fff") + " \t ");
+                line.Append(DataIGodzina.ToString("yyyy-MM-dd \t HH:mm:ss:fff") + " \t ");
 
                 // Empty fields are replaced by as many tabs as they would use, which keeps the
                 // columns aligned.
                 if (PlikNazwa != "") 
-                    s.Append("Plik: \t" + PlikNazwa + "\t");
+                    line.Append("Plik: \t" + PlikNazwa + "\t");
                 else
-                    s.Append("\t\t");
+                    line.Append("\t\t");
                 if (UrzadzenieID != "") 
-                    s.Append("Urządzenie ID: \t" + UrzadzenieID + "\t");
+                    line.Append("Urządzenie ID: \t" + UrzadzenieID + "\t");
                 else
-                    s.Append("\t\t");
+                    line.Append("\t\t");
                 if (UrzadzenieOpis != "")
-                    s.Append(UrzadzenieOpis + "\t");
+                    line.Append(UrzadzenieOpis + "\t");
                 else
-                    s.Append("\t");
-                s.Append(Info);
+                    line.Append("\t");
+                line.Append(Info);
 
                 // The mutex guards against other processes and the static semaphore against other
                 // threads here. Each flag is set only after its wait returns, so finally releases
@@ -129,44 +129,44 @@ namespace Synenia.YapLog
                 _fileLock.WaitOne();
                 lockHeld = true;
 
-                o = null;
+                writer = null;
                 if (!File.Exists(_currentFilePath))
                 {
                     // Creating and appending both use windows-1250, so the whole file has one
                     // encoding.
-                    o = new StreamWriter(File.Open(_currentFilePath, FileMode.CreateNew), System.Text.Encoding.GetEncoding("windows-1250"));
+                    writer = new StreamWriter(File.Open(_currentFilePath, FileMode.CreateNew), System.Text.Encoding.GetEncoding("windows-1250"));
                 }
                 else
                 {
                     // Appending is retried up to 100 times, 50 ms apart, about 5 s in all. After
                     // that the loop ends without a writer and the line is not written.
                     int i = 0;
-                    int ii = 100;
-                    bool b = false;
-                    while (!b)
+                    int maxRetries = 100;
+                    bool done = false;
+                    while (!done)
                     {
                         try
                         {
-                            o = new StreamWriter(File.Open(_currentFilePath, FileMode.Append), System.Text.Encoding.GetEncoding("windows-1250"));
-                            b = true;
+                            writer = new StreamWriter(File.Open(_currentFilePath, FileMode.Append), System.Text.Encoding.GetEncoding("windows-1250"));
+                            done = true;
                         }
                         catch (Exception e)
                         {
-                            if (i < ii)
+                            if (i < maxRetries)
                             {
                                 i++;
                                 System.Threading.Thread.Sleep(50);
                             }
                             else
                             {
-                                b = true;
+                                done = true;
                             }
                         }
 
                     }
                 }
 
-                o.WriteLine(s.ToString());
+                writer.WriteLine(line.ToString());
             }
             catch (Exception e)
             {
@@ -174,7 +174,7 @@ namespace Synenia.YapLog
             finally
             {
                 // The file is closed before access is set and before the locks are released.
-                if (o != null) o.Close();
+                if (writer != null) writer.Close();
                 Synenia.YapTools.YapPlikKontroler.PlikUstawDostepFull(_currentFilePath);
                 if (mutexHeld) _globalMutex.ReleaseMutex();
                 if (lockHeld) _fileLock.Release();
@@ -183,23 +183,23 @@ namespace Synenia.YapLog
         #region Methods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void EnsureDirectory(String o)
+        private void EnsureDirectory(String directory)
         {
-            String s = o;
-            if (!Directory.Exists(s))
+            String path = directory;
+            if (!Directory.Exists(path))
             {
-                Directory.CreateDirectory(s);
-                Synenia.YapTools.YapPlikKontroler.KatalogUstawDostepFull(o);
+                Directory.CreateDirectory(path);
+                Synenia.YapTools.YapPlikKontroler.KatalogUstawDostepFull(directory);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Initialize(String o, String s)
+        private void Initialize(String logDirectory, String fileName)
         {
             try
             {
                 _dbController = new Synenia.YapLogDB.YapLogDBController();
 
-                _logDirectory = o;
+                _logDirectory = logDirectory;
                 // With no directory given, each level under the common application data folder is
                 // created in turn.
                 if (_logDirectory == "")
@@ -213,7 +213,7 @@ namespace Synenia.YapLog
                     EnsureDirectory(_logDirectory);
 
                 }
-                _fileName = s;
+                _fileName = fileName;
                 if (_fileName == "")
                 {
                     _dailyFile = true;
