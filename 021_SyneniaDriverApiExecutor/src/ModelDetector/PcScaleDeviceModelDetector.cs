@@ -36,9 +36,9 @@ namespace Synenia.Driver.Api.Executor.ModelDetector
                 // nothing.
                 File.Delete(localTempFilePath);
                 ftpClient.GetData(localTempFilePath, remoteFilePath);
-                var text = File.ReadAllLines(localTempFilePath);
+                var lines = File.ReadAllLines(localTempFilePath);
 
-                model = _detectDeviceHelper.Mapper(text);
+                model = _detectDeviceHelper.Mapper(lines);
             }
             catch
             {
