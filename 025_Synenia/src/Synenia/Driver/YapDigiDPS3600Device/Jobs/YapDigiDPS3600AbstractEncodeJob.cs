@@ -399,7 +399,7 @@ namespace Synenia.Driver.YapDigiDPS3600Device.Jobs
         /// </summary>
         protected void SetXAndYPrintFormatField(YapDigiPrintFormatField printFormatField, ref byte[] buffer, ref int i)
         {
-            byte[] b;
+            byte[] positionBytes;
             YapDigiDPSAngleTypes angleType = GetAngleType(printFormatField.Angle);
             switch (angleType)
             {
@@ -407,14 +407,14 @@ namespace Synenia.Driver.YapDigiDPS3600Device.Jobs
                     // At 90 degrees X is moved right by the height and Y is moved up by the
                     // height. For example, X=10, Height=5 and DotsHorizontal=8 give (10+5)*8 =
                     // 120.
-                    b = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.X + printFormatField.Height) * Device.DotsHorizontal), 2);
-                    buffer[i++] = b[0];
-                    buffer[i++] = b[1];
+                    positionBytes = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.X + printFormatField.Height) * Device.DotsHorizontal), 2);
+                    buffer[i++] = positionBytes[0];
+                    buffer[i++] = positionBytes[1];
                     // The +200 is added after scaling, so it is a fixed number of dots and does
                     // not depend on resolution.
-                    b = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y - printFormatField.Height) * Device.DotsVertical) + 200, 2);
-                    buffer[i++] = b[0];
-                    buffer[i++] = b[1];
+                    positionBytes = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y - printFormatField.Height) * Device.DotsVertical) + 200, 2);
+                    buffer[i++] = positionBytes[0];
+                    buffer[i++] = positionBytes[1];
                     break;
                 case YapDigiDPSAngleTypes.ANGLE270DEGREE_VERTICAL_STARTPOINT:
                     // At 270 degrees these barcode, total price and file data fields are anchored
@@ -427,22 +427,22 @@ namespace Synenia.Driver.YapDigiDPS3600Device.Jobs
                         case YapFieldNames.N6_NW_7:
                         case YapFieldNames.O_TOTAL_NET_PRICE:
                         case YapFieldNames.V2_FILE_DATA:
-                            b = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.X - printFormatField.Width) * Device.DotsHorizontal), 2);
-                            buffer[i++] = b[0];
-                            buffer[i++] = b[1];
+                            positionBytes = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.X - printFormatField.Width) * Device.DotsHorizontal), 2);
+                            buffer[i++] = positionBytes[0];
+                            buffer[i++] = positionBytes[1];
                             // If Height is greater than Y, the result is negative before it is
                             // encoded.
-                            b = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y - printFormatField.Height) * Device.DotsVertical), 2);
-                            buffer[i++] = b[0];
-                            buffer[i++] = b[1];
+                            positionBytes = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y - printFormatField.Height) * Device.DotsVertical), 2);
+                            buffer[i++] = positionBytes[0];
+                            buffer[i++] = positionBytes[1];
                             break;
                         default:
-                            b = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.X + printFormatField.Width) * Device.DotsHorizontal), 2);
-                            buffer[i++] = b[0];
-                            buffer[i++] = b[1];
-                            b = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y + printFormatField.Height) * Device.DotsVertical) + 200, 2);
-                            buffer[i++] = b[0];
-                            buffer[i++] = b[1];
+                            positionBytes = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.X + printFormatField.Width) * Device.DotsHorizontal), 2);
+                            buffer[i++] = positionBytes[0];
+                            buffer[i++] = positionBytes[1];
+                            positionBytes = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y + printFormatField.Height) * Device.DotsVertical) + 200, 2);
+                            buffer[i++] = positionBytes[0];
+                            buffer[i++] = positionBytes[1];
                             break;
                     }
                     break;
@@ -457,35 +457,35 @@ namespace Synenia.Driver.YapDigiDPS3600Device.Jobs
                         case YapFieldNames.V2_FILE_DATA:
                             // The listed fields again get the smaller Y (Y minus width) and the
                             // other fields get Y plus width. Both keep the +200.
-                            b = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.X * Device.DotsHorizontal), 2);
-                            buffer[i++] = b[0];
-                            buffer[i++] = b[1];
-                            b = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y - printFormatField.Width) * Device.DotsVertical) + 200, 2);
-                            buffer[i++] = b[0];
-                            buffer[i++] = b[1];
+                            positionBytes = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.X * Device.DotsHorizontal), 2);
+                            buffer[i++] = positionBytes[0];
+                            buffer[i++] = positionBytes[1];
+                            positionBytes = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y - printFormatField.Width) * Device.DotsVertical) + 200, 2);
+                            buffer[i++] = positionBytes[0];
+                            buffer[i++] = positionBytes[1];
                             break;
                         default:
-                            b = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.X * Device.DotsHorizontal), 2);
-                            buffer[i++] = b[0];
-                            buffer[i++] = b[1];
-                            b = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y + printFormatField.Width) * Device.DotsVertical) + 200, 2);
-                            buffer[i++] = b[0];
-                            buffer[i++] = b[1];
+                            positionBytes = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.X * Device.DotsHorizontal), 2);
+                            buffer[i++] = positionBytes[0];
+                            buffer[i++] = positionBytes[1];
+                            positionBytes = EncodeHelper.IntToHexLittleEndian((int)((printFormatField.Y + printFormatField.Width) * Device.DotsVertical) + 200, 2);
+                            buffer[i++] = positionBytes[0];
+                            buffer[i++] = positionBytes[1];
                             break;
                     }
                     break;
                 default:
                     // Every other angle writes the unrotated position. For example, Y=3 with
                     // DotsVertical=8 gives 3*8+200 = 224.
-                    b = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.X * Device.DotsHorizontal), 2);
-                    buffer[i++] = b[0];
-                    buffer[i++] = b[1];
+                    positionBytes = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.X * Device.DotsHorizontal), 2);
+                    buffer[i++] = positionBytes[0];
+                    buffer[i++] = positionBytes[1];
                     // In this branch the +200 is inside the cast, while the other branches add it
                     // after the cast. Both give the same result when it is added to a whole number
                     // of dots.
-                    b = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.Y * Device.DotsVertical + 200), 2);
-                    buffer[i++] = b[0];
-                    buffer[i++] = b[1];
+                    positionBytes = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.Y * Device.DotsVertical + 200), 2);
+                    buffer[i++] = positionBytes[0];
+                    buffer[i++] = positionBytes[1];
                     break;
             }
         }
@@ -520,9 +520,9 @@ namespace Synenia.Driver.YapDigiDPS3600Device.Jobs
             buffer[i++] = 0;
             // The width here is scaled with DotsVertical, not DotsHorizontal, so the result
             // changes if the two resolutions differ.
-            var b = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.Width * Device.DotsVertical), 2);
-            buffer[i++] = b[0];
-            buffer[i++] = b[1];
+            var widthBytes = EncodeHelper.IntToHexLittleEndian((int)(printFormatField.Width * Device.DotsVertical), 2);
+            buffer[i++] = widthBytes[0];
+            buffer[i++] = widthBytes[1];
         }
 
         /// <summary>
