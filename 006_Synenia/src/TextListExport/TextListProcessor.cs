@@ -68,12 +68,12 @@ namespace TextListExport
 		{
 			Hashtable retList = new Hashtable();
 
-			List<YapDigiAbstractFile> List = new List<YapDigiAbstractFile>();
+			List<YapDigiAbstractFile> textFiles = new List<YapDigiAbstractFile>();
 			// A missing text entry leaves the list empty, so the result is an empty table rather
 			// than an error.
 			if (hash.ContainsKey(YapDataTypes.Text))
 			{
-				List = (List<YapDigiAbstractFile>)hash[YapDataTypes.Text];
+				textFiles = (List<YapDigiAbstractFile>)hash[YapDataTypes.Text];
 			}
 			YapDigiTextFile textFile = null;
 			IYapDataTextAndFontLabel label = null;
@@ -82,7 +82,7 @@ namespace TextListExport
 			this.EnsureDataInterfaceController();
 			// Every entry is cast to YapDigiTextFile; any other file type in the list throws
 			// InvalidCastException.
-			foreach (YapDigiTextFile abstractFile in List)
+			foreach (YapDigiTextFile abstractFile in textFiles)
 			{
 				label = (IYapDataTextAndFontLabel)this.dataInterfaceController.GenerujObiekt(YapDataInterfaceObjectTypes.TextAndFontLable);
 				textFile = abstractFile;
@@ -172,96 +172,96 @@ namespace TextListExport
 				foreach (IYapNETLabelItem labelItem in labelItems)
 				{
 					textFile = new YapDigiTextFile();
-					int num = -1;
-					bool flag = false;
+					int textNumber = -1;
+					bool isTextField = false;
 					// Enum.Parse throws on a field name outside YapFieldNames, which aborts the
 					// whole loop, so later items are also skipped.
 					switch ((YapFieldNames)Enum.Parse(typeof(YapFieldNames), labelItem.FieldName))
 					{
 					case YapFieldNames.Text1:
-						num = 1;
-						flag = true;
+						textNumber = 1;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text2:
-						num = 2;
-						flag = true;
+						textNumber = 2;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text3:
-						num = 3;
-						flag = true;
+						textNumber = 3;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text4:
-						num = 4;
-						flag = true;
+						textNumber = 4;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text5:
-						num = 5;
-						flag = true;
+						textNumber = 5;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text6:
-						num = 6;
-						flag = true;
+						textNumber = 6;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text7:
-						num = 7;
-						flag = true;
+						textNumber = 7;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text8:
-						num = 8;
-						flag = true;
+						textNumber = 8;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text9:
-						num = 9;
-						flag = true;
+						textNumber = 9;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text10:
-						num = 10;
-						flag = true;
+						textNumber = 10;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text11:
-						num = 11;
-						flag = true;
+						textNumber = 11;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text12:
-						num = 12;
-						flag = true;
+						textNumber = 12;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text13:
-						num = 13;
-						flag = true;
+						textNumber = 13;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text14:
-						num = 14;
-						flag = true;
+						textNumber = 14;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text15:
-						num = 15;
-						flag = true;
+						textNumber = 15;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text16:
-						num = 16;
-						flag = true;
+						textNumber = 16;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text17:
-						num = 17;
-						flag = true;
+						textNumber = 17;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text18:
-						num = 18;
-						flag = true;
+						textNumber = 18;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text19:
-						num = 19;
-						flag = true;
+						textNumber = 19;
+						isTextField = true;
 						break;
 					case YapFieldNames.Text20:
-						num = 20;
-						flag = true;
+						textNumber = 20;
+						isTextField = true;
 						break;
 					}
-					if (flag)
+					if (isTextField)
 					{
-						textFile.TextNumber = num;
+						textFile.TextNumber = textNumber;
 						// Fields with no texts produce no file, so the number stays unused rather
 						// than becoming an empty table.
 						if (labelItem.TextList.Count > 0)
