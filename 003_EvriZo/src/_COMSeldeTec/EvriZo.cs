@@ -290,15 +290,15 @@ namespace _COMSeldeTec
             str_out = string.Empty;
             err = string.Empty;
             int res;
-            int num;
+            int returnCode;
             try
             {
-                num = Payback_WebService.PaybackWebService.PaybackWykonajMetode(str_in, out str_out, out err);
-                res = num;
+                returnCode = Payback_WebService.PaybackWebService.PaybackWykonajMetode(str_in, out str_out, out err);
+                res = returnCode;
             }
             catch (Exception ex)
             {
-                num = -1;
+                returnCode = -1;
                 if (err != string.Empty)
                 {
                     err = err + "\r\n" + ex.Message;
@@ -311,7 +311,7 @@ namespace _COMSeldeTec
                 {
                     err = err + "\r\n" + ex.InnerException.Message;
                 }
-                res = num;
+                res = returnCode;
             }
             return res;
         }
