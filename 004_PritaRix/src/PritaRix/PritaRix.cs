@@ -269,12 +269,12 @@ namespace PritaRix
 				StatusLog = 0;
 
 				
-				ServiceResponse czas = new ServiceResponse();
+				ServiceResponse serviceResponse = new ServiceResponse();
 
 				try
 				{
 					ws = GetWS();
-					czas = ws.loginByLogin(
+					serviceResponse = ws.loginByLogin(
 						this.Ws_Firma_Uzytkownik, 
 						this.WS_Firma_Haslo,
 						this.Ws_Firma_Id_Firmy,
@@ -283,9 +283,9 @@ namespace PritaRix
 						this.cashierPassword
 					);
 
-					if (czas.status != null)
+					if (serviceResponse.status != null)
 					{
-						SetError(czas.status);
+						SetError(serviceResponse.status);
 					}
 
 				}
@@ -309,18 +309,18 @@ namespace PritaRix
 					StatusLog = -1;
 				}
 
-				return (Session)czas.response;
+				return (Session)serviceResponse.response;
 			}
 
 			/// <summary>
 			/// Wylogowanie z WebService, usunięcie obiektu Session. 
 			/// </summary>
-			public void Logout(Session s)
+			public void Logout(Session session)
 			{
 				try
 				{
 					EnterWebService ws = GetWS();
-					ws.logout(s);
+					ws.logout(session);
 				}
 				catch
 				{
@@ -338,11 +338,11 @@ namespace PritaRix
 				try
 				{
 					int typBledu = 0;
-					string b = String.Empty;
-					ServiceResponse czas = new ServiceResponse();
+					string loginError = String.Empty;
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -351,19 +351,19 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.getEmployeeBookings(s);
+					response = _ws_sportdata.getEmployeeBookings(session);
 
 					SetError(response.status);
 
 					//konwertuj XML
 					Bookings = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -384,12 +384,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -398,19 +398,19 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.findBookingByCustomer(s, searchString, pesel, true, document, true, card, true);
+					response = _ws_sportdata.findBookingByCustomer(session, searchString, pesel, true, document, true, card, true);
 
 					SetError(response.status);
 
 					//konwertuj XML
 					Booking = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -429,12 +429,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -443,19 +443,19 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.findBookingByGroup(s, groupNumber, exact, true);
+					response = _ws_sportdata.findBookingByGroup(session, groupNumber, exact, true);
 
 					SetError(response.status);
 
 					//konwertuj XML
 					Booking = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -473,12 +473,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -487,19 +487,19 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.confirmBooking(s, bookingId, true);
+					response = _ws_sportdata.confirmBooking(session, bookingId, true);
 
 					SetError(response.status);
 
 					//konwertuj XML
 					Booking = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -523,9 +523,9 @@ namespace PritaRix
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
+					string loginError = string.Empty;
 
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -534,12 +534,12 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.getPDFTicket(s, orderItemId, true);
+					response = _ws_sportdata.getPDFTicket(session, orderItemId, true);
 
 					SetError(response.status);
 
@@ -553,7 +553,7 @@ namespace PritaRix
 					bw.Write(odp);
 					bw.Close();
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception wyj)
 				{
@@ -578,9 +578,9 @@ namespace PritaRix
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
+					string loginError = string.Empty;
 
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -589,12 +589,12 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.getPDFTicketWithLayout(s, orderItemId, true, layoutId, true);
+					response = _ws_sportdata.getPDFTicketWithLayout(session, orderItemId, true, layoutId, true);
 
 					SetError(response.status);
 
@@ -608,7 +608,7 @@ namespace PritaRix
 					bw.Write(odp);
 					bw.Close();
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception wyj)
 				{
@@ -632,8 +632,8 @@ namespace PritaRix
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -642,18 +642,18 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.getRootEvents(s);
+					response = _ws_sportdata.getRootEvents(session);
 
 					SetError(response.status);
 
 					Events = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception wyj)
 				{
@@ -677,8 +677,8 @@ namespace PritaRix
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -687,18 +687,18 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.getSubEvents(s, rootEventId, true);
+					response = _ws_sportdata.getSubEvents(session, rootEventId, true);
 
 					SetError(response.status);
 
 					SubEvents = SimpleServiceArrayXML(ObiektDoXml(typeof(ServiceArrayResponse), response));
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception wyj)
 				{
@@ -722,8 +722,8 @@ namespace PritaRix
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -732,18 +732,18 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.getSubEvent(s, subEventId, true);
+					response = _ws_sportdata.getSubEvent(session, subEventId, true);
 
 					SetError(response.status);
 
 					SubEvent = ObiektDoXml(typeof(ServiceResponse), response);
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception wyj)
 				{
@@ -760,12 +760,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -774,16 +774,16 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					czas = _ws_sportdata.stornOrderTicket(s, orderTicket, reason);
+					serviceResponse = _ws_sportdata.stornOrderTicket(session, orderTicket, reason);
 
-					SetError(czas.status);
+					SetError(serviceResponse.status);
 
-					if (czas.response != null) Logout(s);
+					if (serviceResponse.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -799,12 +799,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -813,16 +813,16 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					czas = _ws_sportdata.stornOrder(s, orderNumber, reason);
+					serviceResponse = _ws_sportdata.stornOrder(session, orderNumber, reason);
 
-					SetError(czas.status);
+					SetError(serviceResponse.status);
 
-					if (czas.response != null) Logout(s);
+					if (serviceResponse.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -841,12 +841,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -855,18 +855,18 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.getCustomerOrders(s, customerId, true);
+					response = _ws_sportdata.getCustomerOrders(session, customerId, true);
 
 					SetError(response.status);
 
 					customerOrders = ObiektDoXml(typeof(ServiceArrayResponse), response);
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -885,12 +885,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -899,18 +899,18 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					czas = _ws_sportdata.getOrder(s, orderId, true);
+					serviceResponse = _ws_sportdata.getOrder(session, orderId, true);
 
-					SetError(czas.status);
+					SetError(serviceResponse.status);
 
-					Order = ObiektDoXml(typeof(ServiceResponse), czas);
+					Order = ObiektDoXml(typeof(ServiceResponse), serviceResponse);
 
-					if (czas.response != null) Logout(s);
+					if (serviceResponse.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -930,12 +930,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -944,12 +944,12 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					response = _ws_sportdata.getCustomerOrders(s, customerId, true);
+					response = _ws_sportdata.getCustomerOrders(session, customerId, true);
 
 					SetError(response.status);
 
@@ -974,7 +974,7 @@ namespace PritaRix
 						}
 					}
 
-					if (response.response != null) Logout(s);
+					if (response.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
@@ -994,12 +994,12 @@ namespace PritaRix
 
 				try
 				{
-					ServiceResponse czas = new ServiceResponse();
+					ServiceResponse serviceResponse = new ServiceResponse();
 					EnterWebService _ws_sportdata = null;
 
 					int typBledu = 0;
-					string b = string.Empty;
-					Session s = Login(ref typBledu, ref b, ref _ws_sportdata);
+					string loginError = string.Empty;
+					Session session = Login(ref typBledu, ref loginError, ref _ws_sportdata);
 
 					if (this.errorCode != 0)
 					{
@@ -1008,14 +1008,14 @@ namespace PritaRix
 					}
 					if (typBledu != 0)
 					{
-						Blad = b;
+						Blad = loginError;
 						return typBledu;
 					}
 
 					//odpowiedź usługi
-					czas = _ws_sportdata.getOrder(s, orderId, true);
+					serviceResponse = _ws_sportdata.getOrder(session, orderId, true);
 
-					SetError(czas.status);
+					SetError(serviceResponse.status);
 
 					if (this.errorCode != 0)
 					{
@@ -1025,13 +1025,13 @@ namespace PritaRix
 
 					//sprawdzenie czy precezywne
 					Order ord;
-					ord = czas.response as Order;
+					ord = serviceResponse.response as Order;
 					if (ord != null && ord.idOrder == orderId)
 					{
 						orderNumber = ord.orderNumber;
 					}
 
-					if (czas.response != null) Logout(s);
+					if (serviceResponse.response != null) Logout(session);
 				}
 				catch (Exception e)
 				{
