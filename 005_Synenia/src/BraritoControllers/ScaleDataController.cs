@@ -91,9 +91,9 @@ namespace BraritoControllers
         /// <summary>
         /// Konstruktor
         /// </summary>
-        /// <param name="o">Obiekt klasy YapArgs zawierający paramatry uruchomienia aplikacji</param>
+        /// <param name="yapArgs">Obiekt klasy YapArgs zawierający paramatry uruchomienia aplikacji</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ScaleDataController(YapArgs o)
+        public ScaleDataController(YapArgs yapArgs)
         {
             dataFile = null;
             inputFile = string.Empty;
@@ -108,7 +108,7 @@ namespace BraritoControllers
             dataType = YapDataTypes.Unknown;
             traceabilityPluList = new List<string>();
             startTime = DateTime.Now;
-            args = o;
+            args = yapArgs;
 
             eventJournal = new YapDziennikZdarzenKontroler(YapDziennikZdarzenTyp.LimitZdarzen, args.DziennikZdarzenWindows);
             log = new YapLogController();
@@ -198,14 +198,14 @@ namespace BraritoControllers
             {
                 throw new Exception("Brak pliku z danymi wejściowymi.");
             }
-            int z = 0;
+            int lineCount = 0;
             #region Wczytanie pliku z danymi PLU POCZATEK
             string Wiersz;
             StreamReader reader = new StreamReader(inputFile, System.Text.Encoding.GetEncoding("Windows-1250"));
             while ((Wiersz = reader.ReadLine()) != null)
             {
                 stringList.Add(Wiersz);
-                z++;
+                lineCount++;
             }
             reader.Close();
 
@@ -392,14 +392,14 @@ namespace BraritoControllers
             {
                 throw new Exception("Brak pliku z danymi wejściowymi.");
             }
-            int z = 0;
+            int lineCount = 0;
             #region Wczytanie pliku z danymi PLU POCZATEK
             string Wiersz;
             StreamReader reader = new StreamReader(inputFile, System.Text.Encoding.GetEncoding("Windows-1250"));
             while ((Wiersz = reader.ReadLine()) != null)
             {
                 stringList.Add(Wiersz);
-                z++;
+                lineCount++;
             }
             reader.Close();
 
@@ -588,7 +588,7 @@ namespace BraritoControllers
                 throw new Exception("Brak pliku INSKLAD z danymi wejściowymi.");
             }
 
-            int z = 0;
+            int lineCount = 0;
 
             #region Wczytanie pliku z danymi SKLADNIKI POCZATEK
 
@@ -600,7 +600,7 @@ namespace BraritoControllers
                 if (Wiersz.Length > 20)
                 {
                     stringList.Add(Wiersz);
-                    z++;
+                    lineCount++;
                 }
             }
             ingredientsReader.Close();
@@ -720,7 +720,7 @@ namespace BraritoControllers
                 if (Wiersz.Length > 20)
                 {
                     stringList.Add(Wiersz);
-                    z++;
+                    lineCount++;
                 }
             }
 
@@ -896,7 +896,7 @@ namespace BraritoControllers
             {
                 throw new Exception("Brak pliku INSCALES z danymi wejściowymi.");
             }
-            int z = 0;
+            int lineCount = 0;
             #region Wczytanie pliku z danymi PLU POCZATEK
             stringList.Clear();
             string readLine;
@@ -906,7 +906,7 @@ namespace BraritoControllers
                 if (readLine.Length > 20)
                 {
                     stringList.Add(readLine);
-                    z++;
+                    lineCount++;
                 }
             }
             reader.Close();
@@ -1163,11 +1163,11 @@ namespace BraritoControllers
                             grupa = grupa + ";";
                         }
                         string[] grupyString = grupa.Split(new char[] { ';' });
-                        for (int i2 = 0; i2 < grupyString.Length; i2 = i2 + 1)
+                        for (int groupIndex = 0; groupIndex < grupyString.Length; groupIndex = groupIndex + 1)
                         {
-                            if (grupyString[i2] != "")
+                            if (grupyString[groupIndex] != "")
                             {
-                                urzadzenie.GrupaLista.Add(grupyString[i2]);
+                                urzadzenie.GrupaLista.Add(grupyString[groupIndex]);
                             }
                         }
                         urzadzenia.Add(urzadzenie);
@@ -3469,15 +3469,15 @@ namespace BraritoControllers
         /// <summary>
         /// Fabrykuje podstawowe obiekty danych
         /// </summary>
-        /// <param name="o">identyfikator obiektu do wygenerowania</param>
+        /// <param name="objectType">identyfikator obiektu do wygenerowania</param>
         /// <returns>Utworzony obiekt</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public object GenerujObiekt(object o)
+        public object GenerujObiekt(object objectType)
         {
             object obiekt = null;
-            if (o is YapLanvovoObjectTypes)
+            if (objectType is YapLanvovoObjectTypes)
             {
-                switch ((YapLanvovoObjectTypes)o)
+                switch ((YapLanvovoObjectTypes)objectType)
                 {
                     case YapLanvovoObjectTypes.Device:
                         obiekt = new BraritoModels.DeviceConfig();
@@ -3495,7 +3495,7 @@ namespace BraritoControllers
                         obiekt = new ScaleExport.Warehouse.WarehouseItem();
                         break;
                     default:
-                        throw new Exception("Nieznany typ obiektu: " + o.ToString());
+                        throw new Exception("Nieznany typ obiektu: " + objectType.ToString());
                 }
             }
             return obiekt;
