@@ -23,25 +23,25 @@ namespace SystemDateExport
 
         public override void ProcessJob(YapDigiAbstractFile file, Stream stream)
         {
-            YapDigiSystemFile rfile = file as YapDigiSystemFile;
-            string ejsstr = string.Empty;
-            ejsstr += DateTime.Now.ToString("yyyyMMdd") + ",";
-            ejsstr += "" + ","; //Type of file
-            ejsstr += "0" + ","; //Line number
+            YapDigiSystemFile systemFile = file as YapDigiSystemFile;
+            string line = string.Empty;
+            line += DateTime.Now.ToString("yyyyMMdd") + ",";
+            line += "" + ","; //Type of file
+            line += "0" + ","; //Line number
             // The record number is always 1 here.
-            ejsstr += "1" + ",";
-            ejsstr += Convert.ToByte(rfile.FlagForDeleting) + ",";
-            ejsstr += rfile.SystemDateTime.Year.ToString() + ",";
+            line += "1" + ",";
+            line += Convert.ToByte(systemFile.FlagForDeleting) + ",";
+            line += systemFile.SystemDateTime.Year.ToString() + ",";
             // Month, day and the time fields are written without leading zeros, so 5 minutes past
             // 9 gives "9,5".
-            ejsstr += rfile.SystemDateTime.Month + ",";
-            ejsstr += rfile.SystemDateTime.Day + ",";
-            ejsstr += rfile.SystemDateTime.Hour + ",";
-            ejsstr += rfile.SystemDateTime.Minute + ",";
-            ejsstr += rfile.SystemDateTime.Second + ",";
+            line += systemFile.SystemDateTime.Month + ",";
+            line += systemFile.SystemDateTime.Day + ",";
+            line += systemFile.SystemDateTime.Hour + ",";
+            line += systemFile.SystemDateTime.Minute + ",";
+            line += systemFile.SystemDateTime.Second + ",";
 
             StreamWriter sw = new StreamWriter(stream, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            sw.WriteLine(ejsstr);
+            sw.WriteLine(line);
             sw.Flush();
         }
 
