@@ -1,4 +1,4 @@
-namespace xypNT4GgeEhhyTFyIV
+namespace SystemEncoding
 {
     using Synenia.Driver.YapDigiDevice;
     using Synenia.Driver.YapDigiFiles;
