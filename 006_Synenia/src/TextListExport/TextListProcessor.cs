@@ -23,7 +23,7 @@ using Synenia.YapTools;
 
 namespace TextListExport
 {
-	internal partial class TextListProcessor : UeDWhg447TxHKWUnLkk.TextListProcessorBase
+	internal partial class TextListProcessor : TextListProcessing.TextListProcessorBase
 	{
 		// Methods
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

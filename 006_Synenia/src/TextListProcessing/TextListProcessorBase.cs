@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Synenia.Driver.YapDataInterface.DataObjects;
 
-namespace UeDWhg447TxHKWUnLkk
+namespace TextListProcessing
 {
     /// <summary>
     /// Base of the text list processor: the per-format text reads, which the device read

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDigiFiles;
 
-namespace UeDWhg447TxHKWUnLkk {
+namespace TextListProcessing {
 	/// <summary>
 	/// ReadAll maps a whole Hashtable at once, while Read fills a single data object.
 	/// </summary>
