@@ -4,7 +4,7 @@ using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
 using Synenia.YapTools.NET;
 
-namespace ciRFByWaJJxUavDW10
+namespace NetTools
 {
     /// <summary>
     /// Ping i odczyt adresu MAC z tablicy ARP systemu.

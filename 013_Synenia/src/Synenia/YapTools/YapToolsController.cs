@@ -6,7 +6,7 @@ using Synenia.YapTools.Email;
 using System.Runtime.CompilerServices;
 using hVQtnv2jNtPRMPDNn9;
 using EmailSending;
-using ciRFByWaJJxUavDW10;
+using NetTools;
 using SQLiteProviders;
 
 namespace Synenia.YapTools
