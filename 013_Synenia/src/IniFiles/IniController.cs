@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using Synenia.YapTools.Ini;
 
-namespace hVQtnv2jNtPRMPDNn9
+namespace IniFiles
 {
     /// <summary>
     /// Odczyt pliku INI (jak GetPrivateProfileString: sekcje i klucze bez względu na wielkość liter,

@@ -4,7 +4,7 @@ using Synenia.YapTools.DziennikZdarzen;
 using Synenia.YapTools.NET;
 using Synenia.YapTools.Email;
 using System.Runtime.CompilerServices;
-using hVQtnv2jNtPRMPDNn9;
+using IniFiles;
 using EmailSending;
 using NetTools;
 using SQLiteProviders;
