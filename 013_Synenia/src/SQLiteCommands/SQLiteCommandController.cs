@@ -8,7 +8,7 @@ using SQLiteConnection = Mono.Data.Sqlite.SqliteConnection;
 using SQLiteDataAdapter = Mono.Data.Sqlite.SqliteDataAdapter;
 using SQLiteParameter = Mono.Data.Sqlite.SqliteParameter;
 
-namespace mrp5CALj4rFZVsiu0W
+namespace SQLiteCommands
 {
     internal sealed class SQLiteCommandController : IYapSQLitePolecenieKontroler
     {

@@ -6,7 +6,7 @@ using Synenia.YapTools.SQLite;
 using Synenia.YapTools.YapException;
 using System.Runtime.CompilerServices;
 using SQLiteConnections;
-using mrp5CALj4rFZVsiu0W;
+using SQLiteCommands;
 
 namespace SQLiteProviders
 {
