@@ -51,7 +51,7 @@ using IngredientEncoding;
 using IngredientDecoding;
 using MainGroupEncoding;
 using MainGroupDecoding;
-using Ng5HSwtv5NNZVSVRd5R;
+using NutritionEncoding;
 using NutritionDecoding;
 using NutritionFieldEncoding;
 using NutritionStructureEncoding;

@@ -12,7 +12,7 @@ using Synenia.Driver.YapDigiFiles.CustomDataTypes;
 using Synenia.Driver.YapDigiDevice.Tools;
 using Dps5600Labels;
 using System.IO;
-namespace Ng5HSwtv5NNZVSVRd5R
+namespace NutritionEncoding
 {
 	/// <summary>
 	/// Writes one nutrition record as a single comma-separated line, encoded with the device's
