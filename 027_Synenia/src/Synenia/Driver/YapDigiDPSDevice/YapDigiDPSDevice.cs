@@ -33,7 +33,7 @@ using ClerkDecoding;
 using ClerkEncoding;
 using CountryEncoding;
 using CuttingHallDecoding;
-using DUTuV1GOtQhfurj1OB9;
+using CuttingHallEncoding;
 using DepartmentFileDecoding;
 using DepartmentFileEncoding;
 using EecDecoding;

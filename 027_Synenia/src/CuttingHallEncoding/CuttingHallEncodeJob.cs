@@ -1,4 +1,4 @@
-namespace DUTuV1GOtQhfurj1OB9
+namespace CuttingHallEncoding
 {
     using Synenia.Driver.YapDigiDevice;
     using Synenia.Driver.YapDigiDevice.Tools;
