@@ -51,7 +51,7 @@ using PluFileEncoding;
 using PresetKeyFileDecoding;
 using PresetKeyJobs;
 using YapDigiPrintFormatDecoding;
-using RY1y9NcFK8nUU5Ebs6;
+using YapDigiPrintFormatEncoding;
 using ProductionPlaceDecoding;
 using ProductionPlaceEncoding;
 using SearchingWordDecoding;

@@ -5,7 +5,7 @@ using Synenia.Driver.YapDigiDPSDevice.Jobs;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField;
 
-namespace RY1y9NcFK8nUU5Ebs6
+namespace YapDigiPrintFormatEncoding
 {
 	/// <summary>
 	/// Encode job that turns a print format file into a fixed 36,320-byte image. A 128-byte header
