@@ -54,7 +54,7 @@ using PluExport;
 using PresetKeyExport;
 using Printing.FormatFileWriting;
 using Printing.FieldWritingA;
-using IqaRNDTvXQS8D5ePBtq;
+using ProductionPlaceFileWriting;
 using Printing.MessageFileWriting;
 using Printing.SequenceFileWriting;
 using ShopNameWriting;

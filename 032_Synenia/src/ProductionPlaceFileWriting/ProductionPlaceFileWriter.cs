@@ -6,7 +6,7 @@ using Synenia.Driver.YapDigiDevice.Tools;
 using Synenia.Driver.YapDigiFiles;
 using SmftpEncoding;
 
-namespace IqaRNDTvXQS8D5ePBtq
+namespace ProductionPlaceFileWriting
 {
     /// <summary>
     /// Encodes a production place as one CSV line per place name, each line carrying the place
