@@ -811,7 +811,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.CuttingHallFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.CuttingHallFile;
-				this.DecodeJob = new Vcl6OeaGZiXF7AMmMm.CuttingHallDecodeJob (this);
+				this.DecodeJob = new SmtcpCuttingHallDecoding.CuttingHallDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.DepartmentFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.DepartmentFile;
@@ -1075,7 +1075,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice
 				break;				
 			case YapDeviceSupportedFileTypes.CuttingHallFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.CuttingHallFile;
-				this.DecodeJob = new Vcl6OeaGZiXF7AMmMm.CuttingHallDecodeJob (this);
+				this.DecodeJob = new SmtcpCuttingHallDecoding.CuttingHallDecodeJob (this);
 				break;				
 			case YapDeviceSupportedFileTypes.DepartmentFile:
 				fileType = YapDigiSMTCPSupportedFileTypes.DepartmentFile;

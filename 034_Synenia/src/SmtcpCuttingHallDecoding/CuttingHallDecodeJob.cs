@@ -2,7 +2,7 @@ using System;
 using Synenia.Driver.YapDigiDevice;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiSMTCPDevice.Jobs;
-namespace Vcl6OeaGZiXF7AMmMm
+namespace SmtcpCuttingHallDecoding
 {
 	/// <summary>
 	/// Reads a cutting hall record; offsets must match CuttingHallEncodeJob.
