@@ -18,11 +18,11 @@ namespace Jobs.ImageWrite
             int start = i;
 
             // 4b, image number
-            var b = IntToBCD(form.ImageNumber, 4);
-            resp[i++] = b[0];
-            resp[i++] = b[1];
-            resp[i++] = b[2];
-            resp[i++] = b[3];
+            var fieldBytes = IntToBCD(form.ImageNumber, 4);
+            resp[i++] = fieldBytes[0];
+            resp[i++] = fieldBytes[1];
+            resp[i++] = fieldBytes[2];
+            resp[i++] = fieldBytes[3];
 
             // 2b, dataSize
             int idx = i;
@@ -32,14 +32,14 @@ namespace Jobs.ImageWrite
 
             // 2016b,  image
             var path = @"/opt/pcscale/files/img/common/" + form.ImageNumber + ".bmp";
-            b = StringToBytes(path);
-            var max = b.Length;
+            fieldBytes = StringToBytes(path);
+            var max = fieldBytes.Length;
             // The path is padded with untouched bytes to 2016 and cut if longer.
             for (int j = 0; j < 2016; j++)
             {
                 if (j < max)
                 {
-                    resp[i++] = b[j];
+                    resp[i++] = fieldBytes[j];
                 }
                 else
                 {
@@ -48,9 +48,9 @@ namespace Jobs.ImageWrite
             }
 
             // The size counts from the record start, so it includes the number and size fields.
-            b = IntToHexBigEndian(i - start, 2);
-            resp[idx++] = b[0];
-            resp[idx] = b[1];
+            fieldBytes = IntToHexBigEndian(i - start, 2);
+            resp[idx++] = fieldBytes[0];
+            resp[idx] = fieldBytes[1];
         }
     }
 }

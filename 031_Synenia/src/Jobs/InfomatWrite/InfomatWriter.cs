@@ -19,11 +19,11 @@ namespace Jobs.InfomatWrite
             int start = i;
 
             // 4b, info number
-            var b = IntToBCD(form.Number, 4);
-            resp[i++] = b[0];
-            resp[i++] = b[1];
-            resp[i++] = b[2];
-            resp[i++] = b[3];
+            var fieldBytes = IntToBCD(form.Number, 4);
+            resp[i++] = fieldBytes[0];
+            resp[i++] = fieldBytes[1];
+            resp[i++] = fieldBytes[2];
+            resp[i++] = fieldBytes[3];
 
             // 2b, dataSize
             int idx = i;
@@ -32,13 +32,13 @@ namespace Jobs.InfomatWrite
 
             // 32b, name
             var str = form.Name.Text;
-            b = StringToBytes(str);
-            var max = b.Length;
+            fieldBytes = StringToBytes(str);
+            var max = fieldBytes.Length;
             for (int j = 0; j < 32; j++)
             {
                 if (j < max)
                 {
-                    resp[i++] = b[j];
+                    resp[i++] = fieldBytes[j];
                 }
                 else
                 {
@@ -48,13 +48,13 @@ namespace Jobs.InfomatWrite
 
             // 32b, ipAddress
             str = form.IpAddress;
-            b = StringToBytes(str);
-            max = b.Length;
+            fieldBytes = StringToBytes(str);
+            max = fieldBytes.Length;
             for (int j = 0; j < 32; j++)
             {
                 if (j < max)
                 {
-                    resp[i++] = b[j];
+                    resp[i++] = fieldBytes[j];
                 }
                 else
                 {
@@ -63,47 +63,47 @@ namespace Jobs.InfomatWrite
             }
 
             // 4b, port
-            b = IntToBCD(form.Port, 4);
-            resp[i++] = b[0];
-            resp[i++] = b[1];
-            resp[i++] = b[2];
-            resp[i++] = b[3];
+            fieldBytes = IntToBCD(form.Port, 4);
+            resp[i++] = fieldBytes[0];
+            resp[i++] = fieldBytes[1];
+            resp[i++] = fieldBytes[2];
+            resp[i++] = fieldBytes[3];
 
             // 4b, manual playlist number
-            b = IntToBCD(form.PlaylistManual, 4);
-            resp[i++] = b[0];
-            resp[i++] = b[1];
-            resp[i++] = b[2];
-            resp[i++] = b[3];
+            fieldBytes = IntToBCD(form.PlaylistManual, 4);
+            resp[i++] = fieldBytes[0];
+            resp[i++] = fieldBytes[1];
+            resp[i++] = fieldBytes[2];
+            resp[i++] = fieldBytes[3];
 
             // 4b, data
             var data = (int)form.DisplayType | (int)form.Status |
                 (int)form.PlaylistStatus | (int)form.FileStatus;
-            b = IntToBCD(data, 4);
-            resp[i++] = b[0];
-            resp[i++] = b[1];
-            resp[i++] = b[2];
-            resp[i++] = b[3];
+            fieldBytes = IntToBCD(data, 4);
+            resp[i++] = fieldBytes[0];
+            resp[i++] = fieldBytes[1];
+            resp[i++] = fieldBytes[2];
+            resp[i++] = fieldBytes[3];
 
             // 4b, auto playlist number
-            b = IntToBCD(form.PlaylistAuto, 4);
-            resp[i++] = b[0];
-            resp[i++] = b[1];
-            resp[i++] = b[2];
-            resp[i++] = b[3];
+            fieldBytes = IntToBCD(form.PlaylistAuto, 4);
+            resp[i++] = fieldBytes[0];
+            resp[i++] = fieldBytes[1];
+            resp[i++] = fieldBytes[2];
+            resp[i++] = fieldBytes[3];
 
             // 4b, second playlist number
-            b = IntToBCD(form.SecondPlaylist, 4);
-            resp[i++] = b[0];
-            resp[i++] = b[1];
-            resp[i++] = b[2];
-            resp[i++] = b[3];
+            fieldBytes = IntToBCD(form.SecondPlaylist, 4);
+            resp[i++] = fieldBytes[0];
+            resp[i++] = fieldBytes[1];
+            resp[i++] = fieldBytes[2];
+            resp[i++] = fieldBytes[3];
 
             // The size covers the full record from its start; with full fields it is 4 + 2 + 32 +
             // 32 + 5 * 4 = 90.
-            b = IntToHexBigEndian(i - start, 2);
-            resp[idx++] = b[0];
-            resp[idx] = b[1];
+            fieldBytes = IntToHexBigEndian(i - start, 2);
+            resp[idx++] = fieldBytes[0];
+            resp[idx] = fieldBytes[1];
         }
     }
 }

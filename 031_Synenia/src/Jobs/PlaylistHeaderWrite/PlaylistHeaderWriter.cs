@@ -14,17 +14,17 @@ namespace Jobs.PlaylistHeaderWrite
         /// Unlike the other writers, the name is not padded, so the record length depends on the
         /// name length, up to 100 bytes.
         /// </summary>
-        public override void ProcessJob(YapDigiAbstractFile time, ref byte[] resp, ref int i)
+        public override void ProcessJob(YapDigiAbstractFile supportedFile, ref byte[] resp, ref int i)
         {
-            YapDigiPlaylistHeaderFile data = time as YapDigiPlaylistHeaderFile;
+            YapDigiPlaylistHeaderFile data = supportedFile as YapDigiPlaylistHeaderFile;
             int start = i;
 
             // 4b, playlist number
-            var b = IntToBCD(data.PlaylistNumber, 4);
-            resp[i++] = b[0];
-            resp[i++] = b[1];
-            resp[i++] = b[2];
-            resp[i++] = b[3];
+            var fieldBytes = IntToBCD(data.PlaylistNumber, 4);
+            resp[i++] = fieldBytes[0];
+            resp[i++] = fieldBytes[1];
+            resp[i++] = fieldBytes[2];
+            resp[i++] = fieldBytes[3];
 
             // 2b, dataSize
             int idx = i;
@@ -33,20 +33,20 @@ namespace Jobs.PlaylistHeaderWrite
 
             // 100b, name
             var str = Path.GetFileName(data.PlaylistName);
-            b = StringToBytes(str);
-            var max = b.Length;
+            fieldBytes = StringToBytes(str);
+            var max = fieldBytes.Length;
             for (int j = 0; j < 100; j++)
             {
                 if (j < max)
                 {
-                    resp[i++] = b[j];
+                    resp[i++] = fieldBytes[j];
                 }
             }
             // The size includes the 6 header bytes, so the reader gets back exactly the name
             // bytes.
-            b = IntToHexBigEndian(i - start, 2);
-            resp[idx++] = b[0];
-            resp[idx] = b[1];
+            fieldBytes = IntToHexBigEndian(i - start, 2);
+            resp[idx++] = fieldBytes[0];
+            resp[idx] = fieldBytes[1];
         }
     }
 }

@@ -34,22 +34,22 @@ namespace Jobs.PlaylistLogRead
                 form.FileName = str.TrimEnd('\0');
                 // The date is stored as a decimal number such as 20240131, padded to eight digits
                 // for parsing.
-                var record = HexLittleEndianToInt(new byte[] { req[i++], req[i++], req[i++], req[i++] }).ToString("00000000");
+                var dateDigits = HexLittleEndianToInt(new byte[] { req[i++], req[i++], req[i++], req[i++] }).ToString("00000000");
                 try
                 {
-                    DateTime.ParseExact(record, "yyyyMMdd", CultureInfo.InvariantCulture);
+                    DateTime.ParseExact(dateDigits, "yyyyMMdd", CultureInfo.InvariantCulture);
                 }
                 catch
                 {
                     // An invalid date falls back to the minimum date's digits so the time can
                     // still be combined.
-                    record = DateTime.MinValue.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+                    dateDigits = DateTime.MinValue.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
                 }
                 // Time is a decimal number HHmmss, e.g. 93005 is padded to 093005.
                 var time = HexLittleEndianToInt(new byte[] { req[i++], req[i++], req[i++], req[i++] }).ToString("000000");
                 try
                 {
-                    form.LogDateTime = DateTime.ParseExact(record + time, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
+                    form.LogDateTime = DateTime.ParseExact(dateDigits + time, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -58,10 +58,10 @@ namespace Jobs.PlaylistLogRead
                     form.LogDateTime = DateTime.MinValue;
                 }
                 form.Duration = HexLittleEndianToInt(new byte[] { req[i++], req[i++], req[i++], req[i++] });
-                var temp = HexLittleEndianToInt(new byte[] { req[i++], req[i++], req[i++], req[i++] });
+                var statusFlags = HexLittleEndianToInt(new byte[] { req[i++], req[i++], req[i++], req[i++] });
                 // Result is the flags value shifted right by 4, and Screen is its low nibble.
-                form.Result = (YapPlaylistLogStatusResultTypes)(temp >> 4);
-                form.Screen = (YapPlaylistLogStatusScreenTypes)(byte)((byte)(temp << 4) >> 4);
+                form.Result = (YapPlaylistLogStatusResultTypes)(statusFlags >> 4);
+                form.Screen = (YapPlaylistLogStatusScreenTypes)(byte)((byte)(statusFlags << 4) >> 4);
                 form.Count = HexLittleEndianToInt(new byte[] { req[i++], req[i++], req[i++], req[i++] });
             }
             catch (Exception ex)
