@@ -27,12 +27,12 @@ namespace IngredientExport
                     text += lineNumber++ + ",";
                     // Inside this branch the flag is always false, so this yields 0; the increment
                     // only applies on the delete path.
-                    byte flag = Convert.ToByte(ingredient.FlagForDeleting);
-                    if (flag > 0)
+                    byte deleteFlag = Convert.ToByte(ingredient.FlagForDeleting);
+                    if (deleteFlag > 0)
                     {
-                        flag++;
+                        deleteFlag++;
                     }
-                    text += flag + ",";
+                    text += deleteFlag + ",";
 
                     int maxLength = 100;
                     YapDigiDeviceString name = ingredient.IngredientNames[index];
@@ -63,14 +63,14 @@ namespace IngredientExport
             {
                 text += ingredient.IngredientNumber + ",";
                 text += lineNumber++ + ",";
-                byte flag = Convert.ToByte(ingredient.FlagForDeleting);
-                if (flag > 0)
+                byte deleteFlag = Convert.ToByte(ingredient.FlagForDeleting);
+                if (deleteFlag > 0)
                 {
                     // Deletion is sent as 2, not 1.
-                    flag++;
+                    deleteFlag++;
                 }
                 // Delete lines carry only number, line 1 and the flag.
-                text += flag;
+                text += deleteFlag;
             }
 
             StreamWriter writer = new StreamWriter(stream, Encoding.GetEncoding((int)Device.EncodingCharacters));

@@ -21,21 +21,21 @@ namespace PasswordExport
         {
             YapDigiPasswordFile file = (data as YapDigiPasswordFile);
 
-            string obj = string.Empty;
-            obj += file.PasswordCode + ",";
+            string line = string.Empty;
+            line += file.PasswordCode + ",";
             // Writes the delete flag as 1 or 0; the importer skips this field.
-            obj += Convert.ToByte(file.FlagForDeleting) + ",";
-            obj += file.XModePassword + ",";
-            obj += file.SModePassword + ",";
-            obj += file.ZModePassword + ",";
-            obj += file.PModePassword + ",";
-            obj += file.UModePassword + ",";
-            obj += file.RModePassword + ",";
+            line += Convert.ToByte(file.FlagForDeleting) + ",";
+            line += file.XModePassword + ",";
+            line += file.SModePassword + ",";
+            line += file.ZModePassword + ",";
+            line += file.PModePassword + ",";
+            line += file.UModePassword + ",";
+            line += file.RModePassword + ",";
 
             // The writer is flushed but not disposed, so the caller's stream stays open.
             StreamWriter writer = new StreamWriter(stream,
                 Encoding.GetEncoding((int)base.Device.EncodingCharacters));
-            writer.WriteLine(obj);
+            writer.WriteLine(line);
             writer.Flush();
         }
     }

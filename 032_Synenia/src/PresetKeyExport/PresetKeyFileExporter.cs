@@ -20,19 +20,19 @@ namespace PresetKeyExport
         {
             YapDigiPresetKeyFile file = (data as YapDigiPresetKeyFile);
 
-            string obj = string.Empty;
-            obj += file.PageNumber.ToString() + ",";
-            obj += file.PresetNumber.ToString() + ",";
+            string line = string.Empty;
+            line += file.PageNumber.ToString() + ",";
+            line += file.PresetNumber.ToString() + ",";
             // Delete flag as 1 or 0 in third position, which the importer skips.
-            obj += Convert.ToByte(file.FlagForDeleting).ToString() + ",";
-            obj += file.PresetKeySwitch.ToString() + ",";
-            obj += ((int)ToSmftpPresetStatus(file.PresetStatus)).ToString() + ",";
+            line += Convert.ToByte(file.FlagForDeleting).ToString() + ",";
+            line += file.PresetKeySwitch.ToString() + ",";
+            line += ((int)ToSmftpPresetStatus(file.PresetStatus)).ToString() + ",";
             // A trailing empty field keeps the field count the importer expects.
-            obj += ",";
+            line += ",";
 
             StreamWriter writer = new StreamWriter(stream, 
                 Encoding.GetEncoding((int)base.Device.EncodingCharacters));
-            writer.WriteLine(obj);
+            writer.WriteLine(line);
             writer.Flush();
         }
     }

@@ -21,66 +21,66 @@ namespace ProductionPlaceFileWriting
         public override void ProcessJob(YapDigiAbstractFile file, Stream stream)
         {
             YapDigiProductionPlaceFile data = file as YapDigiProductionPlaceFile;
-            string temp = string.Empty;
-            int ListParameter = 1;
+            string content = string.Empty;
+            int lineNumber = 1;
             // A deleted place writes a single line with no names: number, position 1 and the
             // delete flag.
             if (data.FlagForDeleting == false)
             {
                 for (int i = 0; i < data.PlaceNames.Count; i++)
                 {
-                    temp += data.PlaceNumber + ",";
-                    temp += ListParameter++ + ",";
+                    content += data.PlaceNumber + ",";
+                    content += lineNumber++ + ",";
                     // Inside this branch FlagForDeleting is false, so this column is always 0
                     // here.
-                    byte dskip = System.Convert.ToByte(data.FlagForDeleting);
-                    if (dskip != 0)
+                    byte deleteFlag = System.Convert.ToByte(data.FlagForDeleting);
+                    if (deleteFlag != 0)
                     {
-                        dskip++;
+                        deleteFlag++;
                     }
-                    temp += dskip + ",";
-                    int CharacterLimit = 100;
-                    var textForApp = data.PlaceNames[i];
+                    content += deleteFlag + ",";
+                    int maxLength = 100;
+                    var placeName = data.PlaceNames[i];
                     // Quotes are doubled before the cut, so the 100 character limit counts escaped
                     // characters. A cut never splits a doubled quote pair.
-                    string text = textForApp.Text.Replace("\"", "\"\"");
-                    int Length = text.Length;
-                    if (Length > CharacterLimit)
+                    string text = placeName.Text.Replace("\"", "\"\"");
+                    int length = text.Length;
+                    if (length > maxLength)
                     {
-                        Length = CharacterLimit;
-                        if (text.Substring(0, Length).Split('"').Length % 2 == 0) Length--;
+                        length = maxLength;
+                        if (text.Substring(0, length).Split('"').Length % 2 == 0) length--;
                     }
 
-                    temp += (int)ToSmftpFontSize(textForApp.FontSize) + ",";
+                    content += (int)ToSmftpFontSize(placeName.FontSize) + ",";
 
-                    temp += "\"";
-                    for (int k = 0; k < Length; k++, CharacterLimit--)
+                    content += "\"";
+                    for (int k = 0; k < length; k++, maxLength--)
                     {
-                        temp = temp + text[k];
+                        content = content + text[k];
                     }
-                    temp += "\"" + ",";
+                    content += "\"" + ",";
                     // Lines are joined with CRLF, and WriteLine ends the last one, so no empty
                     // trailing line is written.
                     if (i + 1 < data.PlaceNames.Count)
                     {
-                        temp += "\r\n";
+                        content += "\r\n";
                     }
                 }
             }
             else
             {
-                temp += data.PlaceNumber + ",";
-                temp += ListParameter++ + ",";
-                byte dskip = System.Convert.ToByte(data.FlagForDeleting);
-                if (dskip != 0)
+                content += data.PlaceNumber + ",";
+                content += lineNumber++ + ",";
+                byte deleteFlag = System.Convert.ToByte(data.FlagForDeleting);
+                if (deleteFlag != 0)
                 {
-                    dskip++;
+                    deleteFlag++;
                 }
-                temp += dskip;
+                content += deleteFlag;
             }
-            StreamWriter tw = new StreamWriter(stream, System.Text.Encoding.GetEncoding((int)Device.EncodingCharacters));
-            tw.WriteLine(temp);
-            tw.Flush();
+            StreamWriter writer = new StreamWriter(stream, System.Text.Encoding.GetEncoding((int)Device.EncodingCharacters));
+            writer.WriteLine(content);
+            writer.Flush();
         }
     }
 }

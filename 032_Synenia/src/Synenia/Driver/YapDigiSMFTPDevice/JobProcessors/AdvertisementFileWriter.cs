@@ -46,15 +46,15 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.JobProcessors
                         ydDeleteStatus += 1;
                     line += ydDeleteStatus.ToString() + ",";
                     int maxTextLength = 100;
-                    YapDigiDeviceString str = ydFile.AdvertisementNames[i];
+                    YapDigiDeviceString name = ydFile.AdvertisementNames[i];
                     // Quotes are doubled before the length cut, so a doubled pair counts as two
                     // characters toward the limit of 100.
-                    string text = str.Text.Replace("\"", "\"\"");
+                    string text = name.Text.Replace("\"", "\"\"");
                     int finalLength = text.Length;
                     if (finalLength > maxTextLength)
                         finalLength = maxTextLength;
                     if (text.Substring(0, finalLength).Split('"').Length % 2 == 0) finalLength--;
-                    line += ((int)ToSmftpFontSize(str.FontSize)).ToString() + ",";
+                    line += ((int)ToSmftpFontSize(name.FontSize)).ToString() + ",";
                     line += "\"";
                     for (int j = 0; j < finalLength; j++, maxTextLength--)
                     {

@@ -82,10 +82,10 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 					strBuf = strBuf + file.AdvertisementNumber + ",";
 					strBuf = strBuf + numberOfAdvertisementCounter++ + ",";
 					// A set delete flag is written as 2, not 1.
-					var flag = Convert.ToByte(file.FlagForDeleting);
-					if (flag > 0)
-						flag++;
-					strBuf = strBuf + flag + ",";
+					var deleteFlag = Convert.ToByte(file.FlagForDeleting);
+					if (deleteFlag > 0)
+						deleteFlag++;
+					strBuf = strBuf + deleteFlag + ",";
 
 					const int maxChar = 100;
 					var displayString = file.AdvertisementNames[i];
@@ -121,10 +121,10 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 			{
 				strBuf = strBuf + file.AdvertisementNumber + ",";
 				strBuf = strBuf + numberOfAdvertisementCounter++ + ",";
-				var flag = Convert.ToByte(file.FlagForDeleting);
-				if (flag > 0)
-					flag++;
-				strBuf += flag;
+				var deleteFlag = Convert.ToByte(file.FlagForDeleting);
+				if (deleteFlag > 0)
+					deleteFlag++;
+				strBuf += deleteFlag;
 			}
 
 			var streamWriter = new StreamWriter(dataStream, CharacterEncoding);

@@ -25,26 +25,26 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
 		/// <param name="dataStream"></param>
 		public override void ProcessJob(YapDigiAbstractFile supportedFile, Stream dataStream) {
 			// Файл для обработки.
-			YapDigiIngredientFile _f = (supportedFile as YapDigiIngredientFile);
+			YapDigiIngredientFile ingredientFile = (supportedFile as YapDigiIngredientFile);
 			// Файл данных.
 			String dataStr = String.Empty;
 			// Количество строк на ингредиент.
 			int lineNumber = 1;
 			// Хранение и расчет длины строки.
-			if (_f.FlagForDeleting == false) {
+			if (ingredientFile.FlagForDeleting == false) {
 				// 1 штук строки на ингредиент.
-				for (int i = 0; i < _f.IngredientNames.Count; i++) {
+				for (int i = 0; i < ingredientFile.IngredientNames.Count; i++) {
 					// Запись строки.
-					dataStr += _f.IngredientNumber.ToString() + ",";
+					dataStr += ingredientFile.IngredientNumber.ToString() + ",";
 					// Line numbers start at 1 and follow the order of IngredientNames.
 					dataStr += (lineNumber++).ToString() + ",";
-					byte flagForDeleting = Convert.ToByte(_f.FlagForDeleting);
+					byte flagForDeleting = Convert.ToByte(ingredientFile.FlagForDeleting);
 					// A delete flag of true is written as 2, not 1.
 					if (flagForDeleting > 0) flagForDeleting++;
 					dataStr += flagForDeleting.ToString() + ",";
 					// Размер шрифта и данные.
 					int lenght = 100;
-					YapDigiDeviceString devStr = _f.IngredientNames[i];
+					YapDigiDeviceString devStr = ingredientFile.IngredientNames[i];
 					// Quotes are doubled for CSV in a copy, so the Text of the stored string is
 					// left as it is.
 					string text = devStr.Text.Replace("\"", "\"\"");
@@ -61,15 +61,15 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs {
 					}
 					dataStr += "\",";
 					// No line break goes after the last line; WriteLine ends the record.
-					if (i + 1 < _f.IngredientNames.Count) dataStr += "\r\n";
+					if (i + 1 < ingredientFile.IngredientNames.Count) dataStr += "\r\n";
 				}
 			}
 			else {
 				// Запись строки.
-				dataStr += _f.IngredientNumber.ToString() + ",";
+				dataStr += ingredientFile.IngredientNumber.ToString() + ",";
 				// A record marked for deletion is written as a single line without a font or text.
 				dataStr += (lineNumber++).ToString() + ",";
-				byte flagForDeleting = Convert.ToByte(_f.FlagForDeleting);
+				byte flagForDeleting = Convert.ToByte(ingredientFile.FlagForDeleting);
 				if (flagForDeleting > 0) flagForDeleting++;
 				dataStr += flagForDeleting.ToString();
 			}

@@ -23,19 +23,19 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
             
             String line = String.Empty;
             line = line + file.PrintFormatNumber.ToString() + ",";
-            Boolean _bool;
-            YapDigiSMFTPFieldNames fieldname = this.GetFieldName(file.Fieldname, out _bool);
-            Int32 num4 = (Int32)fieldname;
-            if (num4 > 0)
+            Boolean isTotalLabel;
+            YapDigiSMFTPFieldNames fieldname = this.GetFieldName(file.Fieldname, out isTotalLabel);
+            Int32 fieldCode = (Int32)fieldname;
+            if (fieldCode > 0)
             {
-                line = line + num4.ToString() + ",";
+                line = line + fieldCode.ToString() + ",";
             }
             else
             {
                 return;
             }
             line = line + Math.Round(file.Y, 0).ToString() + ",";
-            line = line + Convert.ToByte(_bool).ToString() + ",";
+            line = line + Convert.ToByte(isTotalLabel).ToString() + ",";
             line = line + Convert.ToByte(file.FlagForDeleting).ToString() + ",";
             line = line + Math.Round(file.X, 0).ToString() + ",";
             
