@@ -22,12 +22,12 @@ namespace SmtcpIngredientEncoding
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessJob(YapDigiAbstractFile file, ref byte[] stream, ref int index)
         {
-            YapDigiIngredientFile custom = file as YapDigiIngredientFile;
+            YapDigiIngredientFile ingredientFile = file as YapDigiIngredientFile;
 
-            int startCRC = index;
+            int recordStart = index;
 
             #region write ingredient number in BCD format
-            byte[] numberBCD = base.IntToBCD(custom.IngredientNumber, 4);
+            byte[] numberBCD = base.IntToBCD(ingredientFile.IngredientNumber, 4);
             stream[index++] = numberBCD[0];
             stream[index++] = numberBCD[1];
             stream[index++] = numberBCD[2];
@@ -43,7 +43,7 @@ namespace SmtcpIngredientEncoding
 
             #region write label
             // Label type is written little-endian, the same order the decoder reads.
-            byte[] bytesLabelType = base.IntToHexLittleEndian((int)GetLabelType(custom.IngredientLabelNumber), 2);
+            byte[] bytesLabelType = base.IntToHexLittleEndian((int)GetLabelType(ingredientFile.IngredientLabelNumber), 2);
             stream[index++] = bytesLabelType[0];
             stream[index++] = bytesLabelType[1];
             #endregion
@@ -53,14 +53,14 @@ namespace SmtcpIngredientEncoding
             int lenghtText = 10196;
 
             #region write texts
-            int stringNr = custom.IngredientNames.Count;
+            int stringNr = ingredientFile.IngredientNames.Count;
             bool lineWritten = false;
 
             if (stringNr > 0)
             {
                 for (int i = 0; i < stringNr; i++)
                 {
-                    YapDigiDeviceString yapDigiString = custom.IngredientNames[i];
+                    YapDigiDeviceString yapDigiString = ingredientFile.IngredientNames[i];
 
                     // Empty lines are skipped and write no separator.
                     if (yapDigiString.Text != string.Empty)
@@ -125,9 +125,9 @@ namespace SmtcpIngredientEncoding
             #endregion
 
             #region number to Hex placeholder: lenght
-            byte[] bytesCrc = base.IntToHexBigEndian(index - startCRC, 2);
-            stream[lenghtIndex++] = bytesCrc[0];
-            stream[lenghtIndex] = bytesCrc[1];
+            byte[] lengthBytes = base.IntToHexBigEndian(index - recordStart, 2);
+            stream[lenghtIndex++] = lengthBytes[0];
+            stream[lenghtIndex] = lengthBytes[1];
             #endregion
         }
         #endregion

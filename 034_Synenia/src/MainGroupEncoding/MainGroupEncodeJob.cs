@@ -20,12 +20,12 @@ namespace MainGroupEncoding
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ProcessJob(YapDigiAbstractFile file, ref byte[] stream, ref int index)
         {
-            YapDigiMainGroupFile custom = file as YapDigiMainGroupFile;
+            YapDigiMainGroupFile mainGroupFile = file as YapDigiMainGroupFile;
 
-            int startCRC = index;
+            int recordStart = index;
 
             #region write main group number in BCD format
-            byte[] numberBCD = base.IntToBCD(custom.MainGroupCode, 4);
+            byte[] numberBCD = base.IntToBCD(mainGroupFile.MainGroupCode, 4);
             stream[index++] = numberBCD[0];
             stream[index++] = numberBCD[1];
             stream[index++] = numberBCD[2];
@@ -42,9 +42,9 @@ namespace MainGroupEncoding
             #region write linked department
             // Codes below 100 go in the one-byte field; larger ones go only in the extended field
             // at the end.
-            if (custom.LinkedDepartmentCode < 100)
+            if (mainGroupFile.LinkedDepartmentCode < 100)
             {
-                numberBCD = base.IntToBCD(custom.LinkedDepartmentCode, 1);
+                numberBCD = base.IntToBCD(mainGroupFile.LinkedDepartmentCode, 1);
                 stream[index++] = numberBCD[0];
             }
             else
@@ -56,7 +56,7 @@ namespace MainGroupEncoding
             #endregion
 
             #region main group text
-            string text = custom.MainGroupName.Text;
+            string text = mainGroupFile.MainGroupName.Text;
             byte[] bytes = base.StringToBytes(text);
             int textLen = bytes.Length;
 
@@ -76,14 +76,14 @@ namespace MainGroupEncoding
             #endregion
 
             #region code type
-            stream[index++] = (byte)custom.CodeType;
+            stream[index++] = (byte)mainGroupFile.CodeType;
             #endregion
 
             #region tax rate ref, traceability
-            numberBCD = base.IntToBCD(custom.TaxRateRef, 1);
+            numberBCD = base.IntToBCD(mainGroupFile.TaxRateRef, 1);
             stream[index++] = numberBCD[0];
 
-            numberBCD = base.IntToBCD(custom.TraceabilityLink, 2);
+            numberBCD = base.IntToBCD(mainGroupFile.TraceabilityLink, 2);
             stream[index++] = numberBCD[0];
             stream[index++] = numberBCD[1];
             #endregion
@@ -91,9 +91,9 @@ namespace MainGroupEncoding
             #region save extended linked department
             // The extended field is four BCD bytes and is written only for codes above 99,
             // otherwise skipped.
-            if (custom.LinkedDepartmentCode > 99)
+            if (mainGroupFile.LinkedDepartmentCode > 99)
             {
-                numberBCD = base.IntToBCD(custom.LinkedDepartmentCode, 4);
+                numberBCD = base.IntToBCD(mainGroupFile.LinkedDepartmentCode, 4);
                 stream[index++] = numberBCD[0];
                 stream[index++] = numberBCD[1];
                 stream[index++] = numberBCD[2];
@@ -110,9 +110,9 @@ namespace MainGroupEncoding
 
             #region number to Hex placeholder: lenght
             // Length covers everything from the record start, big-endian.
-            byte[] bytesCrc = base.IntToHexBigEndian(index - startCRC, 2);
-            stream[lenghtIndex++] = bytesCrc[0];
-            stream[lenghtIndex] = bytesCrc[1];
+            byte[] lengthBytes = base.IntToHexBigEndian(index - recordStart, 2);
+            stream[lenghtIndex++] = lengthBytes[0];
+            stream[lenghtIndex] = lengthBytes[1];
             #endregion
         }
         #endregion

@@ -15,9 +15,9 @@ namespace PresetKeyDecoding
 	{
 		public PresetKeyDecodeJob(YapDigiAbstractDevice device) : base(device) { }
 
-		public override YapDigiAbstractFile ProcessJob(byte[] job)
+		public override YapDigiAbstractFile ProcessJob(byte[] data)
 		{
-			YapDigiPresetKeyFile LocalFile = new YapDigiPresetKeyFile();
+			YapDigiPresetKeyFile presetKeyFile = new YapDigiPresetKeyFile();
 
 			// Declared outside the try so the catch can report how far parsing got when the buffer
 			// is too short.
@@ -25,56 +25,56 @@ namespace PresetKeyDecoding
 			try
 			{
 				int length;
-				byte[] t = new byte[4];
+				byte[] fieldBytes = new byte[4];
 
-				t[0] = job[offset++];
-				t[1] = job[offset++];
-				t[2] = job[offset++];
-				t[3] = job[offset++];
-				LocalFile.PresetNumber = BCDToInt(t);
+				fieldBytes[0] = data[offset++];
+				fieldBytes[1] = data[offset++];
+				fieldBytes[2] = data[offset++];
+				fieldBytes[3] = data[offset++];
+				presetKeyFile.PresetNumber = BCDToInt(fieldBytes);
 
 				// Big-endian length. It is read only so the offset advances past it.
-				length = ((int)job[offset++] << 8) + job[offset++];
+				length = ((int)data[offset++] << 8) + data[offset++];
 
 				// The key switch bytes come before the status byte, but their encoding depends on
 				// that status. They are buffered here and converted only after the status is
 				// known.
-				t = new byte[4];
-				t[0] = job[offset++];
-				t[1] = job[offset++];
-				t[2] = job[offset++];
-				t[3] = job[offset++];
-				LocalFile.PresetStatus = this.GetPresetStatusType((YapDigiSMTCPPresetStatusTypes)job[offset++]);
-				if (LocalFile.PresetStatus == YapPresetStatusTypes.HexDigital)
+				fieldBytes = new byte[4];
+				fieldBytes[0] = data[offset++];
+				fieldBytes[1] = data[offset++];
+				fieldBytes[2] = data[offset++];
+				fieldBytes[3] = data[offset++];
+				presetKeyFile.PresetStatus = this.GetPresetStatusType((YapDigiSMTCPPresetStatusTypes)data[offset++]);
+				if (presetKeyFile.PresetStatus == YapPresetStatusTypes.HexDigital)
 				{
-					LocalFile.PresetKeySwitch = HexBigEndianToInt(t);
+					presetKeyFile.PresetKeySwitch = HexBigEndianToInt(fieldBytes);
 				}
 				else
 				{
-					LocalFile.PresetKeySwitch = BCDToInt(t);
+					presetKeyFile.PresetKeySwitch = BCDToInt(fieldBytes);
 				}
 				
 
-				LocalFile.PresetCSize = job[offset++];
+				presetKeyFile.PresetCSize = data[offset++];
 
 				string str = String.Empty;
-				t = new byte[32];
-				for (int i = 0; i < 32; ++i) { t[i] = job[offset++]; }
-				str = this.BytesToString(t);
+				fieldBytes = new byte[32];
+				for (int i = 0; i < 32; ++i) { fieldBytes[i] = data[offset++]; }
+				str = this.BytesToString(fieldBytes);
 				// Unused name bytes are NUL padding, so trailing NULs are removed.
-				LocalFile.PresetName = str.TrimEnd('\0');
+				presetKeyFile.PresetName = str.TrimEnd('\0');
 
-				LocalFile.PresetRefererToFile = job[offset++];
+				presetKeyFile.PresetRefererToFile = data[offset++];
 			}
 			catch (Exception ex)
 			{
 				// Any failure, including running past the end of the buffer, yields a flagged file
 				// rather than an exception.
-				LocalFile.IsCorrupted = true;
-				LocalFile.CorruptedInfo = "i: " + offset.ToString() + " - " + ex.ToString();
+				presetKeyFile.IsCorrupted = true;
+				presetKeyFile.CorruptedInfo = "i: " + offset.ToString() + " - " + ex.ToString();
 			}
 
-			return LocalFile;
+			return presetKeyFile;
 		}
 	}
 }

@@ -20,51 +20,51 @@ namespace ShopNameDecodeJobs
 
 		public override YapDigiAbstractFile ProcessJob(byte[] bytes)
 		{
-			YapDigiShopNameFile f = new YapDigiShopNameFile();
+			YapDigiShopNameFile shopNameFile = new YapDigiShopNameFile();
 
 			int index = 0;
 
 			try
 			{
-				byte[] temp;
+				byte[] fieldBytes;
 
-				temp = new byte[4];
-				temp[0] = bytes[index++];
-				temp[1] = bytes[index++];
-				temp[2] = bytes[index++];
-				temp[3] = bytes[index++];
-				f.ShopNumber = this.BCDToInt(temp);
+				fieldBytes = new byte[4];
+				fieldBytes[0] = bytes[index++];
+				fieldBytes[1] = bytes[index++];
+				fieldBytes[2] = bytes[index++];
+				fieldBytes[3] = bytes[index++];
+				shopNameFile.ShopNumber = this.BCDToInt(fieldBytes);
 
 				int messageLength = (bytes[index++] << 8) + bytes[index++];
 
-				temp = new byte[2];
-				temp[0] = bytes[index++];
-				temp[1] = bytes[index++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[index++];
+				fieldBytes[1] = bytes[index++];
 				// The label type is little-endian, unlike the big-endian record length before it.
-				f.ShopLabelNumber = this.GetLabelType((YapDigiSMTCPLabelTypes)this.HexLittleEndianToInt(temp));
+				shopNameFile.ShopLabelNumber = this.GetLabelType((YapDigiSMTCPLabelTypes)this.HexLittleEndianToInt(fieldBytes));
 
 				// Stops one byte before the end, because the last byte of the record is the
 				// terminator.
 				while (index < messageLength - 1)
 				{
-					YapDigiDeviceString d = new YapDigiDeviceString();
+					YapDigiDeviceString name = new YapDigiDeviceString();
 					string text = string.Empty;
 
-					d.FontSize = this.GetFontSize((YapDigiSMTCPFontSizeTypes)bytes[index++]);
+					name.FontSize = this.GetFontSize((YapDigiSMTCPFontSizeTypes)bytes[index++]);
 
 					// Each entry is one font byte, one length byte, the text bytes, then a
 					// separator byte.
 					int stringLength = bytes[index++];
-					temp = new byte[stringLength];
+					fieldBytes = new byte[stringLength];
 					for (int i = 0; i < stringLength; i++)
 					{
-						temp[i] = bytes[index++];
+						fieldBytes[i] = bytes[index++];
 					}
-					text = this.BytesToString(temp);
+					text = this.BytesToString(fieldBytes);
 
-					d.Text = text;
+					name.Text = text;
 
-					f.Names.Add(d);
+					shopNameFile.Names.Add(name);
 
 					// A separator of 12 ends the list, and any other value means another entry
 					// follows.
@@ -76,11 +76,11 @@ namespace ShopNameDecodeJobs
 			}
 			catch (Exception ex)
 			{
-				f.IsCorrupted = true;
-				f.CorruptedInfo = "i: " + index.ToString() + " - " + ex.ToString();
+				shopNameFile.IsCorrupted = true;
+				shopNameFile.CorruptedInfo = "i: " + index.ToString() + " - " + ex.ToString();
 			}
 
-			return f;
+			return shopNameFile;
 		}
 	}
 }

@@ -17,41 +17,41 @@ namespace ShopNameEncodeJobs
 
 		public override void ProcessJob(YapDigiAbstractFile file, ref byte[] bytes, ref int index)
 		{
-			YapDigiShopNameFile f = file as YapDigiShopNameFile;
+			YapDigiShopNameFile shopNameFile = file as YapDigiShopNameFile;
 			int startIndex = index;
-			byte[] temp;
+			byte[] fieldBytes;
 
-			temp = this.IntToBCD(f.ShopNumber, 4);
-			bytes[index++] = temp[0];
-			bytes[index++] = temp[1];
-			bytes[index++] = temp[2];
-			bytes[index++] = temp[3];
+			fieldBytes = this.IntToBCD(shopNameFile.ShopNumber, 4);
+			bytes[index++] = fieldBytes[0];
+			bytes[index++] = fieldBytes[1];
+			bytes[index++] = fieldBytes[2];
+			bytes[index++] = fieldBytes[3];
 
-			int scrollingMessageLengthIndex = index;
+			int shopNameLengthIndex = index;
 			index++;
 			index++;
 
-			temp = this.IntToHexLittleEndian((int)this.GetLabelType(f.ShopLabelNumber), 2);
-			bytes[index++] = temp[0];
-			bytes[index++] = temp[1];
+			fieldBytes = this.IntToHexLittleEndian((int)this.GetLabelType(shopNameFile.ShopLabelNumber), 2);
+			bytes[index++] = fieldBytes[0];
+			bytes[index++] = fieldBytes[1];
 
 			// Separators, font bytes and length bytes all count against the 308-byte budget, not
 			// just the text.
 			int charCount = 308;
 
-			int shopNameCount = f.Names.Count;
+			int shopNameCount = shopNameFile.Names.Count;
 			if (shopNameCount > 0)
 			{
 				for (int i = 0; i < shopNameCount; i++)
 				{
-					YapDigiDeviceString ss = f.Names[i];
+					YapDigiDeviceString name = shopNameFile.Names[i];
 					// Empty texts are skipped. A separator is only written after an entry that was
 					// written.
-					if (ss.Text != string.Empty)
+					if (name.Text != string.Empty)
 					{
-						string text = ss.Text;
-						temp = this.StringToBytes(text);
-						int textLength = temp.Length;
+						string text = name.Text;
+						fieldBytes = this.StringToBytes(text);
+						int textLength = fieldBytes.Length;
 
 						if (index > startIndex + 8)
 						{
@@ -59,7 +59,7 @@ namespace ShopNameEncodeJobs
 							charCount--;
 						}
 
-						bytes[index++] = (byte)this.GetFontSize(ss.FontSize);
+						bytes[index++] = (byte)this.GetFontSize(name.FontSize);
 						charCount--;
 
 						if (textLength > 255)
@@ -79,7 +79,7 @@ namespace ShopNameEncodeJobs
 
 						for (int j = 0; j < textLength; j++, charCount--)
 						{
-							bytes[index++] = temp[j];
+							bytes[index++] = fieldBytes[j];
 						}
 					}
 
@@ -96,9 +96,9 @@ namespace ShopNameEncodeJobs
 				bytes[index++] = 12;
 			}
 
-			temp = this.IntToHexBigEndian(index - startIndex, 2);
-			bytes[scrollingMessageLengthIndex++] = temp[0];
-			bytes[scrollingMessageLengthIndex] = temp[1];
+			fieldBytes = this.IntToHexBigEndian(index - startIndex, 2);
+			bytes[shopNameLengthIndex++] = fieldBytes[0];
+			bytes[shopNameLengthIndex] = fieldBytes[1];
 		}
 	}
 }

@@ -18,40 +18,40 @@ namespace SlaughterhouseDecodeJobs
 
 		public override YapDigiAbstractFile ProcessJob(byte[] bytes)
 		{
-			YapDigiSlaughterhouseFile f = new YapDigiSlaughterhouseFile();
+			YapDigiSlaughterhouseFile slaughterhouseFile = new YapDigiSlaughterhouseFile();
 
 			int index = 0;
 
 			try
 			{
-				byte[] temp;
+				byte[] fieldBytes;
 
-				temp = new byte[4];
-				temp[0] = bytes[index++];
-				temp[1] = bytes[index++];
-				temp[2] = bytes[index++];
-				temp[3] = bytes[index++];
-				f.SlaughterhouseNumber = this.BCDToInt(temp);
+				fieldBytes = new byte[4];
+				fieldBytes[0] = bytes[index++];
+				fieldBytes[1] = bytes[index++];
+				fieldBytes[2] = bytes[index++];
+				fieldBytes[3] = bytes[index++];
+				slaughterhouseFile.SlaughterhouseNumber = this.BCDToInt(fieldBytes);
 
 				int messageLength = (bytes[index++] << 8) + bytes[index++];
 								
 				//Linked slaughterhouse
-				temp = new byte[2];
-				temp[0] = bytes[index++];
-				temp[1] = bytes[index++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[index++];
+				fieldBytes[1] = bytes[index++];
 				// The country is big-endian, unlike the little-endian label fields of other
 				// records.
-				f.LinkedSlaughterhouseCountry = this.HexBigEndianToInt(temp);
+				slaughterhouseFile.LinkedSlaughterhouseCountry = this.HexBigEndianToInt(fieldBytes);
 
 				string text = string.Empty;
 				// The name is a fixed 33-byte field. Trailing null padding is removed below.
-				temp = new byte[33];
+				fieldBytes = new byte[33];
 				for (int i = 0; i < 33; i++)
 				{
-					temp[i] = bytes[index++];
+					fieldBytes[i] = bytes[index++];
 				}
-				text = this.BytesToString(temp);
-				f.SlaughterhouseName.Text = text.TrimEnd('\0');
+				text = this.BytesToString(fieldBytes);
+				slaughterhouseFile.SlaughterhouseName.Text = text.TrimEnd('\0');
 
 				//Unknown
 				index++;
@@ -62,11 +62,11 @@ namespace SlaughterhouseDecodeJobs
 			catch (Exception ex)
 			{
 				// An overrun marks the record as corrupted. Fields already read keep their values.
-				f.IsCorrupted = true;
-				f.CorruptedInfo = "i: " + index.ToString() + " - " + ex.ToString();
+				slaughterhouseFile.IsCorrupted = true;
+				slaughterhouseFile.CorruptedInfo = "i: " + index.ToString() + " - " + ex.ToString();
 			}
 
-			return f;
+			return slaughterhouseFile;
 		}
 	}
 }

@@ -17,37 +17,37 @@ namespace SlaughterhouseEncodeJobs
 
 		public override void ProcessJob(YapDigiAbstractFile file, ref byte[] bytes, ref int index)
 		{
-			YapDigiSlaughterhouseFile f = file as YapDigiSlaughterhouseFile;
+			YapDigiSlaughterhouseFile slaughterhouseFile = file as YapDigiSlaughterhouseFile;
 			int startIndex = index;
-			byte[] temp;
+			byte[] fieldBytes;
 
-			temp = this.IntToBCD(f.SlaughterhouseNumber, 4);
-			bytes[index++] = temp[0];
-			bytes[index++] = temp[1];
-			bytes[index++] = temp[2];
-			bytes[index++] = temp[3];
+			fieldBytes = this.IntToBCD(slaughterhouseFile.SlaughterhouseNumber, 4);
+			bytes[index++] = fieldBytes[0];
+			bytes[index++] = fieldBytes[1];
+			bytes[index++] = fieldBytes[2];
+			bytes[index++] = fieldBytes[3];
 
 			int messageLengthIndex = index;
 			index++;
 			index++;
 
 			//Slaughterhouse country number
-			temp = new byte[2];
-			temp = this.IntToHexBigEndian(f.LinkedSlaughterhouseCountry, 2);
-			bytes[index++] = temp[0];
-			bytes[index++] = temp[1];
+			fieldBytes = new byte[2];
+			fieldBytes = this.IntToHexBigEndian(slaughterhouseFile.LinkedSlaughterhouseCountry, 2);
+			bytes[index++] = fieldBytes[0];
+			bytes[index++] = fieldBytes[1];
 
 			//Slaughterhouse name
-			string text = f.SlaughterhouseName.Text;
-			temp = this.StringToBytes(text);
-			int textLength = temp.Length;
+			string text = slaughterhouseFile.SlaughterhouseName.Text;
+			fieldBytes = this.StringToBytes(text);
+			int textLength = fieldBytes.Length;
 			// The name fills exactly 33 bytes. Longer names are cut off, and any shortfall is
 			// skipped, not written.
 			for (int i = 0; i < 33; i++)
 			{
 				if (i < textLength)
 				{
-					bytes[index++] = temp[i];
+					bytes[index++] = fieldBytes[i];
 				}
 				else
 				{
@@ -62,9 +62,9 @@ namespace SlaughterhouseEncodeJobs
 			index += 4;
 
 			// The length covers the whole record, always 46 here.
-			temp = this.IntToHexBigEndian(index - startIndex, 2);
-			bytes[messageLengthIndex++] = temp[0];
-			bytes[messageLengthIndex] = temp[1];
+			fieldBytes = this.IntToHexBigEndian(index - startIndex, 2);
+			bytes[messageLengthIndex++] = fieldBytes[0];
+			bytes[messageLengthIndex] = fieldBytes[1];
 		}
 	}
 }

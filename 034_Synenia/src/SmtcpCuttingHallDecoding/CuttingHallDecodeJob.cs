@@ -16,42 +16,42 @@ namespace SmtcpCuttingHallDecoding
 		public override YapDigiAbstractFile ProcessJob(byte[] receivedMessage)
 		{
 			YapDigiCuttingHallFile yapDigiCuttingHallFile = new YapDigiCuttingHallFile();
-			int num = 0;
+			int offset = 0;
 			try
 			{
 				yapDigiCuttingHallFile.CuttingHallNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				// Length prefix, skipped rather than validated.
-				int num2 = (int)receivedMessage[num++] << 8 | (int)receivedMessage[num++];
+				int recordLength = (int)receivedMessage[offset++] << 8 | (int)receivedMessage[offset++];
 				// Two-byte big-endian binary value, not BCD like the hall number.
 				yapDigiCuttingHallFile.LinkedCuttingHallCountry = base.HexBigEndianToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				string text = string.Empty;
-				byte[] array = new byte[33];
+				byte[] fieldBytes = new byte[33];
 				for (int i = 0; i < 33; i++)
 				{
-					array[i] = receivedMessage[num++];
+					fieldBytes[i] = receivedMessage[offset++];
 				}
-				text = base.BytesToString(array);
+				text = base.BytesToString(fieldBytes);
 				yapDigiCuttingHallFile.CuttingHallName.Text = text.TrimEnd(new char[1]);
-				// Skips one gap byte and four trailing bytes so num ends at the record length the
+				// Skips one gap byte and four trailing bytes so offset ends at the record length the
 				// encoder writes.
-				num++;
-				num += 4;
+				offset++;
+				offset += 4;
 			}
 			catch (Exception ex)
 			{
 				// Short input is caught and the record is flagged with the failing offset.
 				yapDigiCuttingHallFile.IsCorrupted = true;
-				yapDigiCuttingHallFile.CorruptedInfo = "i: " + num.ToString() + " - " + ex.ToString();
+				yapDigiCuttingHallFile.CorruptedInfo = "i: " + offset.ToString() + " - " + ex.ToString();
 			}
 			return yapDigiCuttingHallFile;
 		}

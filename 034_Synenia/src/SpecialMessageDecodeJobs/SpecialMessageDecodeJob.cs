@@ -19,49 +19,49 @@ namespace SpecialMessageDecodeJobs
 
 		public override YapDigiAbstractFile ProcessJob(byte[] bytes)
 		{
-			YapDigiSpecialMessageFile f = new YapDigiSpecialMessageFile();
+			YapDigiSpecialMessageFile specialMessageFile = new YapDigiSpecialMessageFile();
 
 			int index = 0;
 
 			try
 			{
-				byte[] temp;
+				byte[] fieldBytes;
 
-				temp = new byte[4];
-				temp[0] = bytes[index++];
-				temp[1] = bytes[index++];
-				temp[2] = bytes[index++];
-				temp[3] = bytes[index++];
-				f.SpecialMessageNumber = this.BCDToInt(temp);
+				fieldBytes = new byte[4];
+				fieldBytes[0] = bytes[index++];
+				fieldBytes[1] = bytes[index++];
+				fieldBytes[2] = bytes[index++];
+				fieldBytes[3] = bytes[index++];
+				specialMessageFile.SpecialMessageNumber = this.BCDToInt(fieldBytes);
 
 				int messageLength = (bytes[index++] << 8) + bytes[index++];
 
-				temp = new byte[2];
-				temp[0] = bytes[index++];
-				temp[1] = bytes[index++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[index++];
+				fieldBytes[1] = bytes[index++];
 				// The label type is little-endian, while the record length is big-endian.
-				f.SpecialMessageLabelNumber = this.GetLabelType((YapDigiSMTCPLabelTypes)this.HexLittleEndianToInt(temp));
+				specialMessageFile.SpecialMessageLabelNumber = this.GetLabelType((YapDigiSMTCPLabelTypes)this.HexLittleEndianToInt(fieldBytes));
 
 				// The final byte is the terminator, so the loop stops one byte before
 				// messageLength.
 				while (index < messageLength - 1)
 				{
-					YapDigiDeviceString d = new YapDigiDeviceString();
+					YapDigiDeviceString message = new YapDigiDeviceString();
 					string text = string.Empty;
 
-					d.FontSize = this.GetFontSize((YapDigiSMTCPFontSizeTypes)bytes[index++]);
+					message.FontSize = this.GetFontSize((YapDigiSMTCPFontSizeTypes)bytes[index++]);
 
 					int stringLength = bytes[index++];
-					temp = new byte[stringLength];
+					fieldBytes = new byte[stringLength];
 					for (int i = 0; i < stringLength; i++)
 					{
-						temp[i] = bytes[index++];
+						fieldBytes[i] = bytes[index++];
 					}
-					text = this.BytesToString(temp);
+					text = this.BytesToString(fieldBytes);
 
-					d.Text = text;
+					message.Text = text;
 
-					f.SpecialMessageNames.Add(d);
+					specialMessageFile.SpecialMessageNames.Add(message);
 
 					// A byte of 12 ends the entry list, and any other value means another entry
 					// follows.
@@ -75,11 +75,11 @@ namespace SpecialMessageDecodeJobs
 			{
 				// A truncated or damaged record is returned marked as corrupted instead of
 				// throwing.
-				f.IsCorrupted = true;
-				f.CorruptedInfo = "i: " + index.ToString() + " - " + ex.ToString();
+				specialMessageFile.IsCorrupted = true;
+				specialMessageFile.CorruptedInfo = "i: " + index.ToString() + " - " + ex.ToString();
 			}
 
-			return f;
+			return specialMessageFile;
 		}
 	}
 }

@@ -17,40 +17,40 @@ namespace SpecialMessageEncodeJobs
 
 		public override void ProcessJob(YapDigiAbstractFile file, ref byte[] bytes, ref int index)
 		{
-			YapDigiSpecialMessageFile f = file as YapDigiSpecialMessageFile;
+			YapDigiSpecialMessageFile specialMessageFile = file as YapDigiSpecialMessageFile;
 			int startIndex = index;
-			byte[] temp;
+			byte[] fieldBytes;
 
-			temp = this.IntToBCD(f.SpecialMessageNumber, 4);
-			bytes[index++] = temp[0];
-			bytes[index++] = temp[1];
-			bytes[index++] = temp[2];
-			bytes[index++] = temp[3];
+			fieldBytes = this.IntToBCD(specialMessageFile.SpecialMessageNumber, 4);
+			bytes[index++] = fieldBytes[0];
+			bytes[index++] = fieldBytes[1];
+			bytes[index++] = fieldBytes[2];
+			bytes[index++] = fieldBytes[3];
 
 			int specialMessageLengthIndex = index;
 			index++;
 			index++;
 
-			temp = this.IntToHexLittleEndian((int)this.GetLabelType(f.SpecialMessageLabelNumber), 2);
-			bytes[index++] = temp[0];
-			bytes[index++] = temp[1];
+			fieldBytes = this.IntToHexLittleEndian((int)this.GetLabelType(specialMessageFile.SpecialMessageLabelNumber), 2);
+			bytes[index++] = fieldBytes[0];
+			bytes[index++] = fieldBytes[1];
 
 			// The budget covers separators, font bytes and length bytes as well as the text.
 			int charCount = 823;
 
-			int specialMessageCount = f.SpecialMessageNames.Count;
+			int specialMessageCount = specialMessageFile.SpecialMessageNames.Count;
 			if (specialMessageCount > 0)
 			{
 				for (int i = 0; i < specialMessageCount; i++)
 				{
-					YapDigiDeviceString s = f.SpecialMessageNames[i];
+					YapDigiDeviceString message = specialMessageFile.SpecialMessageNames[i];
 					// Empty texts write nothing. A separator is written only before a non-empty
 					// entry that follows an entry already written.
-					if (s.Text != string.Empty)
+					if (message.Text != string.Empty)
 					{
-						string text = s.Text;
-						temp = this.StringToBytes(text);
-						int textLength = temp.Length;
+						string text = message.Text;
+						fieldBytes = this.StringToBytes(text);
+						int textLength = fieldBytes.Length;
 
 						if (index > specialMessageLengthIndex + 4)
 						{
@@ -58,7 +58,7 @@ namespace SpecialMessageEncodeJobs
 							charCount--;
 						}
 
-						bytes[index++] = (byte)this.GetFontSize(s.FontSize);
+						bytes[index++] = (byte)this.GetFontSize(message.FontSize);
 						charCount--;
 
 						if (textLength > 255)
@@ -78,7 +78,7 @@ namespace SpecialMessageEncodeJobs
 
 						for (int j = 0; j < textLength; j++, charCount--)
 						{
-							bytes[index++] = temp[j];
+							bytes[index++] = fieldBytes[j];
 						}
 					}
 
@@ -94,9 +94,9 @@ namespace SpecialMessageEncodeJobs
 				bytes[index++] = 12;
 			}
 
-			temp = this.IntToHexBigEndian(index - startIndex, 2);
-			bytes[specialMessageLengthIndex++] = temp[0];
-			bytes[specialMessageLengthIndex] = temp[1];
+			fieldBytes = this.IntToHexBigEndian(index - startIndex, 2);
+			bytes[specialMessageLengthIndex++] = fieldBytes[0];
+			bytes[specialMessageLengthIndex] = fieldBytes[1];
 		}
 	}
 }

@@ -18,83 +18,83 @@ namespace App.Jobs.ClerkDecode
 		public override YapDigiAbstractFile ProcessJob(byte[] receivedMessage)
 		{
 			YapDigiClerkFile yapDigiClerkFile = new YapDigiClerkFile();
-			int num = 0;
+			int offset = 0;
 			try
 			{
 				yapDigiClerkFile.ClerkNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				// Big-endian record length written by the encoder; read only to advance past it,
 				// the layout is not checked against it.
-				int num2 = (int)receivedMessage[num++] << 8 | (int)receivedMessage[num++];
+				int recordLength = (int)receivedMessage[offset++] << 8 | (int)receivedMessage[offset++];
 				string text = string.Empty;
-				byte[] array = new byte[16];
+				byte[] fieldBytes = new byte[16];
 				for (int i = 0; i < 16; i++)
 				{
-					array[i] = receivedMessage[num++];
+					fieldBytes[i] = receivedMessage[offset++];
 				}
-				text = base.BytesToString(array);
+				text = base.BytesToString(fieldBytes);
 				// Trims trailing NUL padding, since the encoder leaves unused name bytes untouched
 				// in a zeroed buffer.
 				yapDigiClerkFile.ClerkName = text.TrimEnd(new char[1]);
-				yapDigiClerkFile.CodeType = (Synenia.Driver.YapDigiFiles.Enums.YapCodeTypes)((ushort)receivedMessage[num++]);
-				yapDigiClerkFile.ClerkFileNumber = (int)receivedMessage[num++];
+				yapDigiClerkFile.CodeType = (Synenia.Driver.YapDigiFiles.Enums.YapCodeTypes)((ushort)receivedMessage[offset++]);
+				yapDigiClerkFile.ClerkFileNumber = (int)receivedMessage[offset++];
 				yapDigiClerkFile.ClerkScaleNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				yapDigiClerkFile.ClerkPassword = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
-				yapDigiClerkFile.ClerkStatus = (Synenia.Driver.YapDigiFiles.Enums.YapClerkStatusTypes)((ushort)receivedMessage[num++]);
-				yapDigiClerkFile.ClerkAccessLevel = (Synenia.Driver.YapDigiFiles.Enums.YapClerkAccessLevelTypes)((ushort)receivedMessage[num++]);
+				yapDigiClerkFile.ClerkStatus = (Synenia.Driver.YapDigiFiles.Enums.YapClerkStatusTypes)((ushort)receivedMessage[offset++]);
+				yapDigiClerkFile.ClerkAccessLevel = (Synenia.Driver.YapDigiFiles.Enums.YapClerkAccessLevelTypes)((ushort)receivedMessage[offset++]);
 				yapDigiClerkFile.ClerkLowerPLURange = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				yapDigiClerkFile.ClerkUpperPLURange = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				// Two BCD bytes, so at most four decimal digits.
 				yapDigiClerkFile.ClerkLastLoginTime = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				// Little-endian, unlike the big-endian length field; the encoder skips these four
 				// bytes instead of writing them.
 				yapDigiClerkFile.ClerkProfile = base.HexLittleEndianToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				text = string.Empty;
-				array = new byte[64];
+				fieldBytes = new byte[64];
 				for (int i = 0; i < 64; i++)
 				{
-					array[i] = receivedMessage[num++];
+					fieldBytes[i] = receivedMessage[offset++];
 				}
-				text = base.BytesToString(array);
+				text = base.BytesToString(fieldBytes);
 				yapDigiClerkFile.ClerkAlphanumericPassword = text.TrimEnd(new char[1]);
 			}
 			catch (Exception ex)
@@ -102,7 +102,7 @@ namespace App.Jobs.ClerkDecode
 				// Any short message surfaces here as an index error; the partly filled record is
 				// returned flagged, with the offset reached, rather than thrown.
 				yapDigiClerkFile.IsCorrupted = true;
-				yapDigiClerkFile.CorruptedInfo = "i: " + num.ToString() + " - " + ex.ToString();
+				yapDigiClerkFile.CorruptedInfo = "i: " + offset.ToString() + " - " + ex.ToString();
 			}
 			return yapDigiClerkFile;
 		}

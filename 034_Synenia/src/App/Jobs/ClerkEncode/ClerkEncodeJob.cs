@@ -18,26 +18,26 @@ namespace App.Jobs.ClerkEncode
 		{
 			YapDigiClerkFile yapDigiClerkFile = yapDigiFile as YapDigiClerkFile;
 			// Record start, kept so the length can be computed once all fields are written.
-			int num = ioIndex;
-			byte[] array = base.IntToBCD(yapDigiClerkFile.ClerkNumber, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
+			int recordStart = ioIndex;
+			byte[] fieldBytes = base.IntToBCD(yapDigiClerkFile.ClerkNumber, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
 			// Reserves two bytes for the length, patched at the end once the size is known.
-			int num2 = ioIndex;
+			int lengthIndex = ioIndex;
 			ioIndex++;
 			ioIndex++;
 			string clerkName = yapDigiClerkFile.ClerkName;
-			byte[] array2 = base.StringToBytes(clerkName);
-			int num3 = array2.Length;
+			byte[] textBytes = base.StringToBytes(clerkName);
+			int textLength = textBytes.Length;
 			// Name is exactly 16 bytes; longer names are cut, shorter ones leave the rest of the
 			// buffer as it was.
 			for (int i = 0; i < 16; i++)
 			{
-				if (i < num3)
+				if (i < textLength)
 				{
-					message[ioIndex++] = array2[i];
+					message[ioIndex++] = textBytes[i];
 				}
 				else
 				{
@@ -46,42 +46,42 @@ namespace App.Jobs.ClerkEncode
 			}
 			message[ioIndex++] = (byte)yapDigiClerkFile.CodeType;
 			message[ioIndex++] = (byte)yapDigiClerkFile.ClerkFileNumber;
-			array = base.IntToBCD(yapDigiClerkFile.ClerkScaleNumber, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
-			array = base.IntToBCD(yapDigiClerkFile.ClerkPassword, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
+			fieldBytes = base.IntToBCD(yapDigiClerkFile.ClerkScaleNumber, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
+			fieldBytes = base.IntToBCD(yapDigiClerkFile.ClerkPassword, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
 			message[ioIndex++] = (byte)yapDigiClerkFile.ClerkStatus;
 			message[ioIndex++] = (byte)yapDigiClerkFile.ClerkAccessLevel;
-			array = base.IntToBCD(yapDigiClerkFile.ClerkLowerPLURange, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
-			array = base.IntToBCD(yapDigiClerkFile.ClerkUpperPLURange, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
-			array = new byte[2];
-			array = base.IntToBCD(yapDigiClerkFile.ClerkLastLoginTime, 2);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
+			fieldBytes = base.IntToBCD(yapDigiClerkFile.ClerkLowerPLURange, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
+			fieldBytes = base.IntToBCD(yapDigiClerkFile.ClerkUpperPLURange, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
+			fieldBytes = new byte[2];
+			fieldBytes = base.IntToBCD(yapDigiClerkFile.ClerkLastLoginTime, 2);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
 			// Profile slot is skipped, so these four bytes keep whatever the buffer held.
 			ioIndex += 4;
 			clerkName = yapDigiClerkFile.ClerkAlphanumericPassword;
-			array2 = base.StringToBytes(clerkName);
-			num3 = array2.Length;
+			textBytes = base.StringToBytes(clerkName);
+			textLength = textBytes.Length;
 			for (int i = 0; i < 64; i++)
 			{
-				if (i < num3)
+				if (i < textLength)
 				{
-					message[ioIndex++] = array2[i];
+					message[ioIndex++] = textBytes[i];
 				}
 				else
 				{
@@ -90,9 +90,9 @@ namespace App.Jobs.ClerkEncode
 			}
 			// Length counts the whole record including number and length field, e.g.
 			// 4+2+16+1+1+4+4+1+1+4+4+2+4+64 = 112.
-			array = base.IntToHexBigEndian(ioIndex - num, 2);
-			message[num2++] = array[0];
-			message[num2] = array[1];
+			fieldBytes = base.IntToHexBigEndian(ioIndex - recordStart, 2);
+			message[lengthIndex++] = fieldBytes[0];
+			message[lengthIndex] = fieldBytes[1];
 		}
 	}
 }

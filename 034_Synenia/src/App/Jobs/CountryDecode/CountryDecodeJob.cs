@@ -16,43 +16,43 @@ namespace App.Jobs.SmtcpCountryDecode
 		public override YapDigiAbstractFile ProcessJob(byte[] receivedMessage)
 		{
 			YapDigiCountryFile yapDigiCountryFile = new YapDigiCountryFile();
-			int num = 0;
+			int offset = 0;
 			try
 			{
 				yapDigiCountryFile.CountryNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				// Length prefix, read only to move past it.
-				int num2 = (int)receivedMessage[num++] << 8 | (int)receivedMessage[num++];
+				int recordLength = (int)receivedMessage[offset++] << 8 | (int)receivedMessage[offset++];
 				string text = string.Empty;
-				byte[] array = new byte[17];
+				byte[] fieldBytes = new byte[17];
 				for (int i = 0; i < 17; i++)
 				{
-					array[i] = receivedMessage[num++];
+					fieldBytes[i] = receivedMessage[offset++];
 				}
-				text = base.BytesToString(array);
+				text = base.BytesToString(fieldBytes);
 				// 17-byte name with trailing NULs trimmed.
 				yapDigiCountryFile.CountryName.Text = text.TrimEnd(new char[1]);
 				// One byte after the name is skipped, matching the gap the encoder leaves.
-				num++;
+				offset++;
 				yapDigiCountryFile.CountryCoolClassNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				text = string.Empty;
-				array = new byte[4];
+				fieldBytes = new byte[4];
 				for (int i = 0; i < 4; i++)
 				{
-					array[i] = receivedMessage[num++];
+					fieldBytes[i] = receivedMessage[offset++];
 				}
-				text = base.BytesToString(array);
+				text = base.BytesToString(fieldBytes);
 				// Four-byte code, NUL padding trimmed.
 				yapDigiCountryFile.CountryCode = text.TrimEnd(new char[1]);
 			}
@@ -60,7 +60,7 @@ namespace App.Jobs.SmtcpCountryDecode
 			{
 				yapDigiCountryFile.IsCorrupted = true;
 				// Flags the record with the offset reached instead of failing the whole batch.
-				yapDigiCountryFile.CorruptedInfo = "i: " + num.ToString() + " - " + ex.ToString();
+				yapDigiCountryFile.CorruptedInfo = "i: " + offset.ToString() + " - " + ex.ToString();
 			}
 			return yapDigiCountryFile;
 		}

@@ -15,25 +15,25 @@ namespace App.Jobs.CountryEncode
 		public override void ProcessJob(YapDigiAbstractFile yapDigiFile, ref byte[] message, ref int ioIndex)
 		{
 			YapDigiCountryFile yapDigiCountryFile = yapDigiFile as YapDigiCountryFile;
-			int num = ioIndex;
-			byte[] array = base.IntToBCD(yapDigiCountryFile.CountryNumber, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
+			int recordStart = ioIndex;
+			byte[] fieldBytes = base.IntToBCD(yapDigiCountryFile.CountryNumber, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
 			// Length placeholder, filled in after the record is complete.
-			int num2 = ioIndex;
+			int lengthIndex = ioIndex;
 			ioIndex++;
 			ioIndex++;
 			string text = yapDigiCountryFile.CountryName.Text;
-			byte[] array2 = base.StringToBytes(text);
-			int num3 = array2.Length;
+			byte[] textBytes = base.StringToBytes(text);
+			int textLength = textBytes.Length;
 			// Name fixed at 17 bytes; excess is truncated, unused bytes left untouched.
 			for (int i = 0; i < 17; i++)
 			{
-				if (i < num3)
+				if (i < textLength)
 				{
-					message[ioIndex++] = array2[i];
+					message[ioIndex++] = textBytes[i];
 				}
 				else
 				{
@@ -42,19 +42,19 @@ namespace App.Jobs.CountryEncode
 			}
 			// Gap byte kept so the cool class number lands where the decoder expects it.
 			ioIndex++;
-			array = base.IntToBCD(yapDigiCountryFile.CountryCoolClassNumber, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
+			fieldBytes = base.IntToBCD(yapDigiCountryFile.CountryCoolClassNumber, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
 			text = yapDigiCountryFile.CountryCode;
-			array2 = base.StringToBytes(text);
-			num3 = array2.Length;
+			textBytes = base.StringToBytes(text);
+			textLength = textBytes.Length;
 			for (int i = 0; i < 4; i++)
 			{
-				if (i < num3)
+				if (i < textLength)
 				{
-					message[ioIndex++] = array2[i];
+					message[ioIndex++] = textBytes[i];
 				}
 				else
 				{
@@ -62,9 +62,9 @@ namespace App.Jobs.CountryEncode
 				}
 			}
 			// Total is 4+2+17+1+4+4 = 32 bytes, written big-endian into the reserved slot.
-			array = base.IntToHexBigEndian(ioIndex - num, 2);
-			message[num2++] = array[0];
-			message[num2] = array[1];
+			fieldBytes = base.IntToHexBigEndian(ioIndex - recordStart, 2);
+			message[lengthIndex++] = fieldBytes[0];
+			message[lengthIndex] = fieldBytes[1];
 		}
 	}
 }

@@ -15,29 +15,29 @@ namespace App.Jobs.CuttingHallEncode
 		public override void ProcessJob(YapDigiAbstractFile yapDigiFile, ref byte[] message, ref int ioIndex)
 		{
 			YapDigiCuttingHallFile yapDigiCuttingHallFile = yapDigiFile as YapDigiCuttingHallFile;
-			int num = ioIndex;
-			byte[] array = base.IntToBCD(yapDigiCuttingHallFile.CuttingHallNumber, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
+			int recordStart = ioIndex;
+			byte[] fieldBytes = base.IntToBCD(yapDigiCuttingHallFile.CuttingHallNumber, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
 			// Two bytes reserved for the length, written last.
-			int num2 = ioIndex;
+			int lengthIndex = ioIndex;
 			ioIndex++;
 			ioIndex++;
-			array = new byte[2];
-			array = base.IntToHexBigEndian(yapDigiCuttingHallFile.LinkedCuttingHallCountry, 2);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
+			fieldBytes = new byte[2];
+			fieldBytes = base.IntToHexBigEndian(yapDigiCuttingHallFile.LinkedCuttingHallCountry, 2);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
 			string text = yapDigiCuttingHallFile.CuttingHallName.Text;
-			byte[] array2 = base.StringToBytes(text);
-			int num3 = array2.Length;
+			byte[] textBytes = base.StringToBytes(text);
+			int textLength = textBytes.Length;
 			// Name fixed at 33 bytes; longer text truncated, padding bytes not written.
 			for (int i = 0; i < 33; i++)
 			{
-				if (i < num3)
+				if (i < textLength)
 				{
-					message[ioIndex++] = array2[i];
+					message[ioIndex++] = textBytes[i];
 				}
 				else
 				{
@@ -49,9 +49,9 @@ namespace App.Jobs.CuttingHallEncode
 			ioIndex++;
 			ioIndex += 4;
 			// Record size is 4+2+2+33+1+4 = 46 bytes.
-			array = base.IntToHexBigEndian(ioIndex - num, 2);
-			message[num2++] = array[0];
-			message[num2] = array[1];
+			fieldBytes = base.IntToHexBigEndian(ioIndex - recordStart, 2);
+			message[lengthIndex++] = fieldBytes[0];
+			message[lengthIndex] = fieldBytes[1];
 		}
 	}
 }

@@ -18,50 +18,50 @@ namespace App.Jobs.FlexiBarcodeDecode
 
 		public override YapDigiAbstractFile ProcessJob(byte[] receivedMessage)
 		{
-			int num = 0;
+			int offset = 0;
 			YapDigiFlexiBarcodeFile yapDigiFlexiBarcodeFile = new YapDigiFlexiBarcodeFile();
 			try
 			{
 				yapDigiFlexiBarcodeFile.BarcodeNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++],
-					receivedMessage[num++]
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++],
+					receivedMessage[offset++]
 				});
 				// Length prefix, skipped.
-				int num2 = (int)receivedMessage[num++] << 8 | (int)receivedMessage[num++];
-				yapDigiFlexiBarcodeFile.FlagType = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeFlagTypes)((ushort)receivedMessage[num++]);
+				int recordLength = (int)receivedMessage[offset++] << 8 | (int)receivedMessage[offset++];
+				yapDigiFlexiBarcodeFile.FlagType = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeFlagTypes)((ushort)receivedMessage[offset++]);
 				// Each digit count is one BCD byte, so the range is 0 to 99.
 				yapDigiFlexiBarcodeFile.ItemCodeDigitNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++]
+					receivedMessage[offset++]
 				});
 				yapDigiFlexiBarcodeFile.ProgramData1DigitNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++]
+					receivedMessage[offset++]
 				});
 				yapDigiFlexiBarcodeFile.ProgramData2DigitNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++]
+					receivedMessage[offset++]
 				});
 				yapDigiFlexiBarcodeFile.FlexiBarcodeDigitNumber = base.BCDToInt(new byte[]
 				{
-					receivedMessage[num++]
+					receivedMessage[offset++]
 				});
 				// Read as the raw byte, so the high bit the encoder sets stays in the value and
 				// may not match a plain enum member.
-				yapDigiFlexiBarcodeFile.CheckDigit = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeCheckDigitTypes)((ushort)receivedMessage[num++]);
-	yapDigiFlexiBarcodeFile.ProgramData1 = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeProgramDataTypes)((ushort)receivedMessage[num++]);
-				yapDigiFlexiBarcodeFile.ProgramData2 = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeProgramDataTypes)((ushort)receivedMessage[num++]);
-				yapDigiFlexiBarcodeFile.ProgramData1Shift = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeProgramDataShiftTypes)((ushort)receivedMessage[num++]);
-				yapDigiFlexiBarcodeFile.ProgramData2Shift = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeProgramDataShiftTypes)((ushort)receivedMessage[num++]);
+				yapDigiFlexiBarcodeFile.CheckDigit = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeCheckDigitTypes)((ushort)receivedMessage[offset++]);
+	yapDigiFlexiBarcodeFile.ProgramData1 = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeProgramDataTypes)((ushort)receivedMessage[offset++]);
+				yapDigiFlexiBarcodeFile.ProgramData2 = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeProgramDataTypes)((ushort)receivedMessage[offset++]);
+				yapDigiFlexiBarcodeFile.ProgramData1Shift = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeProgramDataShiftTypes)((ushort)receivedMessage[offset++]);
+				yapDigiFlexiBarcodeFile.ProgramData2Shift = (Synenia.Driver.YapDigiFiles.Enums.YapFlexiBarcodeProgramDataShiftTypes)((ushort)receivedMessage[offset++]);
 			}
 			catch (Exception ex)
 			{
 				// Short input flags the record with the offset reached instead of throwing.
 				yapDigiFlexiBarcodeFile.IsCorrupted = true;
-				yapDigiFlexiBarcodeFile.CorruptedInfo = "i: " + num.ToString() + " - " + ex.ToString();
+				yapDigiFlexiBarcodeFile.CorruptedInfo = "i: " + offset.ToString() + " - " + ex.ToString();
 			}
 			return yapDigiFlexiBarcodeFile;
 		}

@@ -16,14 +16,14 @@ namespace App.Jobs.FlexiBarcodeEncode
 		public override void ProcessJob(YapDigiAbstractFile yapDigiFile, ref byte[] message, ref int ioIndex)
 		{
 			YapDigiFlexiBarcodeFile yapDigiFlexiBarcodeFile = yapDigiFile as YapDigiFlexiBarcodeFile;
-			int num = ioIndex;
-			byte[] array = base.IntToBCD(yapDigiFlexiBarcodeFile.BarcodeNumber, 4);
-			message[ioIndex++] = array[0];
-			message[ioIndex++] = array[1];
-			message[ioIndex++] = array[2];
-			message[ioIndex++] = array[3];
+			int recordStart = ioIndex;
+			byte[] fieldBytes = base.IntToBCD(yapDigiFlexiBarcodeFile.BarcodeNumber, 4);
+			message[ioIndex++] = fieldBytes[0];
+			message[ioIndex++] = fieldBytes[1];
+			message[ioIndex++] = fieldBytes[2];
+			message[ioIndex++] = fieldBytes[3];
 			// Length slot, patched after the fields are written.
-			int num2 = ioIndex;
+			int lengthIndex = ioIndex;
 			ioIndex++;
 			ioIndex++;
 			message[ioIndex++] = (byte)yapDigiFlexiBarcodeFile.FlagType;
@@ -39,9 +39,9 @@ namespace App.Jobs.FlexiBarcodeEncode
 			message[ioIndex++] = (byte)yapDigiFlexiBarcodeFile.ProgramData1Shift;
 			message[ioIndex++] = (byte)yapDigiFlexiBarcodeFile.ProgramData2Shift;
 			// Record size is 4+2+1+4+1+4 = 16 bytes, written big-endian.
-			array = base.IntToHexBigEndian(ioIndex - num, 2);
-			message[num2++] = array[0];
-			message[num2] = array[1];
+			fieldBytes = base.IntToHexBigEndian(ioIndex - recordStart, 2);
+			message[lengthIndex++] = fieldBytes[0];
+			message[lengthIndex] = fieldBytes[1];
 		}
 	}
 }

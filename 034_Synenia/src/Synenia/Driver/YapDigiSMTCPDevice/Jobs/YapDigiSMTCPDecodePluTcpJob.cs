@@ -32,7 +32,7 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
         {
             // The hex or text form of the record is kept in a local only; decoding below works on
             // the raw bytes.
-            string tmp = ConversionUtils.ByteArrayToString(bytes);
+            string recordText = ConversionUtils.ByteArrayToString(bytes);
 
             YapDigiPluFile pluFile = new YapDigiPluFile();
 
@@ -56,13 +56,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             {
                 // The first four bytes hold the product number in BCD, for example 00 00 12 34
                 // gives 1234.
-                byte[] temp = new byte[4];
-                temp[0] = bytes[index++];
-                temp[1] = bytes[index++];
-                temp[2] = bytes[index++];
-                temp[3] = bytes[index++];
+                byte[] fieldBytes = new byte[4];
+                fieldBytes[0] = bytes[index++];
+                fieldBytes[1] = bytes[index++];
+                fieldBytes[2] = bytes[index++];
+                fieldBytes[3] = bytes[index++];
 
-                int pluNum = EncodeHelper.BCDToInt(temp);
+                int pluNum = EncodeHelper.BCDToInt(fieldBytes);
 
                 // Numbers above 999996 are not decoded as products and yield null instead of a
                 // file.
@@ -108,14 +108,14 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                 if (((pluStatus_0 & 64) == 64) || (((int)plu_status_2_3 & 16) == 16)) { pluFile.PackedTimeEnabled = true; }
                 else { pluFile.PackedTimeEnabled = false; }
 
-                temp = new byte[4];
-                temp[0] = bytes[index++];
-                temp[1] = bytes[index++];
-                temp[2] = bytes[index++];
-                temp[3] = bytes[index++];
+                fieldBytes = new byte[4];
+                fieldBytes[0] = bytes[index++];
+                fieldBytes[1] = bytes[index++];
+                fieldBytes[2] = bytes[index++];
+                fieldBytes[3] = bytes[index++];
 
                 //unitPrice contains the price in record
-                pluFile.UnitPrice = EncodeHelper.BCDToInt(temp);
+                pluFile.UnitPrice = EncodeHelper.BCDToInt(fieldBytes);
 
                 // Bits of this byte gate the optional fields that follow. Bit 0 is label 1, bit 1
                 // is label 2, bit 2 is barcode format, bit 4 is main group, bit 5 is cost, bit 6
@@ -147,16 +147,16 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                 // Seven BCD bytes give 14 digits. The first 13 are the EAN data and the last digit
                 // is the barcode right-side type.
-                temp = new byte[7];
-                temp[0] = bytes[index++];
-                temp[1] = bytes[index++];
-                temp[2] = bytes[index++];
-                temp[3] = bytes[index++];
-                temp[4] = bytes[index++];
-                temp[5] = bytes[index++];
-                temp[6] = bytes[index++];
+                fieldBytes = new byte[7];
+                fieldBytes[0] = bytes[index++];
+                fieldBytes[1] = bytes[index++];
+                fieldBytes[2] = bytes[index++];
+                fieldBytes[3] = bytes[index++];
+                fieldBytes[4] = bytes[index++];
+                fieldBytes[5] = bytes[index++];
+                fieldBytes[6] = bytes[index++];
 
-                string eanTemp = EncodeHelper.BCDToString(temp);
+                string eanTemp = EncodeHelper.BCDToString(fieldBytes);
 
                 // Int32.Parse throws on a non-digit nibble, which lands in the corrupted-record
                 // handler.
@@ -165,11 +165,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                 if (((int)(plu_status_2) & 16) == 16)
                 {
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    pluFile.MainGroupCode = EncodeHelper.BCDToInt(temp);
+                    pluFile.MainGroupCode = EncodeHelper.BCDToInt(fieldBytes);
                 }
                 else
                 {
@@ -179,23 +179,23 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                 if (((int)(plu_status_2_3) & 1) == 1)
                 {
-                    temp = new byte[2];
+                    fieldBytes = new byte[2];
 
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    pluFile.SellByDate = EncodeHelper.BCDToInt(temp);
+                    pluFile.SellByDate = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2_3 & 2) == 2)
                 {
-                    temp = new byte[2];
+                    fieldBytes = new byte[2];
 
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    string strSellByTime = EncodeHelper.BCDToString(temp);
-                    int sellByTime = EncodeHelper.BCDToInt(temp);
+                    string strSellByTime = EncodeHelper.BCDToString(fieldBytes);
+                    int sellByTime = EncodeHelper.BCDToInt(fieldBytes);
 
                     // Values above 59 are treated as minutes since midnight, for example 750 gives
                     // 12:30. Values of 59 or less are read as HHMM digits, for example 0045 gives
@@ -217,33 +217,33 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                 if (((int)plu_status_2_3 & 4) == 4)
                 {
-                    temp = new byte[2];
+                    fieldBytes = new byte[2];
 
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    pluFile.UsedByDate = EncodeHelper.BCDToInt(temp);
+                    pluFile.UsedByDate = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2_3 & 8) == 8)
                 {
-                    temp = new byte[2];
+                    fieldBytes = new byte[2];
 
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    pluFile.PackedDate = EncodeHelper.BCDToInt(temp);
+                    pluFile.PackedDate = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2_3 & 16) == 16)
                 {
-                    temp = new byte[2];
+                    fieldBytes = new byte[2];
 
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    string strPackedTime = EncodeHelper.BCDToString(temp);
-                    int packedTime = EncodeHelper.BCDToInt(temp);
+                    string strPackedTime = EncodeHelper.BCDToString(fieldBytes);
+                    int packedTime = EncodeHelper.BCDToInt(fieldBytes);
 
                     // Same dual encoding as the sell-by time: above 59 means minutes since
                     // midnight, otherwise HHMM digits.
@@ -262,58 +262,58 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                 if (((int)plu_status_2 & 32) == 32)
                 {
-                    temp = new byte[4];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    temp[2] = bytes[index++];
-                    temp[3] = bytes[index++];
+                    fieldBytes = new byte[4];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    fieldBytes[2] = bytes[index++];
+                    fieldBytes[3] = bytes[index++];
 
-                    pluFile.Cost = EncodeHelper.BCDToDouble(temp);
+                    pluFile.Cost = EncodeHelper.BCDToDouble(fieldBytes);
 
                 }
 
                 if (((int)plu_status_2 & 64) == 64)
                 {
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    pluFile.PLUTare = EncodeHelper.BCDToInt(temp);
+                    pluFile.PLUTare = EncodeHelper.BCDToInt(fieldBytes);
 
                 }
 
                 if (((int)plu_status_2 & 128) == 128)
                 {
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    pluFile.Quantity = EncodeHelper.BCDToInt(temp);
+                    pluFile.Quantity = EncodeHelper.BCDToInt(fieldBytes);
 
                 }
 
                 if (((int)plu_status_2_2 & 1) == 1)
                 {
-                    temp = new byte[1];
-                    temp[0] = bytes[index++];
+                    fieldBytes = new byte[1];
+                    fieldBytes[0] = bytes[index++];
 
-                    pluFile.QuantitySymbolType = (YapQuantitySymbolTypes)EncodeHelper.BCDToInt(temp);
+                    pluFile.QuantitySymbolType = (YapQuantitySymbolTypes)EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2_2 & 2) == 2)
                 {
-                    temp = new byte[1];
-                    temp[0] = bytes[index++];
+                    fieldBytes = new byte[1];
+                    fieldBytes[0] = bytes[index++];
 
-                    pluFile.LinkedSpecialMessageNumber = EncodeHelper.BCDToInt(temp);
+                    pluFile.LinkedSpecialMessageNumber = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2_2 & 4) == 4)
                 {
-                    temp = new byte[1];
-                    temp[0] = bytes[index++];
+                    fieldBytes = new byte[1];
+                    fieldBytes[0] = bytes[index++];
 
-                    pluFile.LinkedIngredientNumber = EncodeHelper.BCDToInt(temp);
+                    pluFile.LinkedIngredientNumber = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2_3 & 32) == 32)
@@ -335,10 +335,10 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         {
                             for (int i = 0; i < 10; i++)
                             {
-                                temp = new byte[1];
-                                temp[0] = bytes[index++];
+                                fieldBytes = new byte[1];
+                                fieldBytes[0] = bytes[index++];
 
-                                imageNumber = EncodeHelper.BCDToInt(temp);
+                                imageNumber = EncodeHelper.BCDToInt(fieldBytes);
 
                                 // Zero means an empty slot, and the existing value in Images is
                                 // left untouched.
@@ -349,11 +349,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         {
                             for (int i = 0; i < 5; i++)
                             {
-                                temp = new byte[2];
-                                temp[0] = bytes[index++];
-                                temp[1] = bytes[index++];
+                                fieldBytes = new byte[2];
+                                fieldBytes[0] = bytes[index++];
+                                fieldBytes[1] = bytes[index++];
 
-                                imageNumber = EncodeHelper.BCDToInt(temp);
+                                imageNumber = EncodeHelper.BCDToInt(fieldBytes);
 
                                 if (imageNumber > 0) { pluFile.Images[i] = imageNumber; }
                             }
@@ -363,10 +363,10 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     {
                         for (int i = 0; i < 10; i++)
                         {
-                            temp = new byte[1];
-                            temp[0] = bytes[index++];
+                            fieldBytes = new byte[1];
+                            fieldBytes[0] = bytes[index++];
 
-                            imageNumber = EncodeHelper.BCDToInt(temp);
+                            imageNumber = EncodeHelper.BCDToInt(fieldBytes);
 
                             // On these models both 0 and 1515 leave the slot unset.
                             if ((imageNumber > 0)&&(imageNumber != 1515)) { pluFile.Images[i] = imageNumber; }
@@ -398,13 +398,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                 plu_status_2B_7 = (Synenia.Driver.YapDigiDevice.Enums.YapPLUStatus2B_7thByte)bytes[index++];
                 plu_status_2B_8 = (Synenia.Driver.YapDigiDevice.Enums.YapPLUStatus2B_8thByte)bytes[index++];
 
-                temp = new byte[4];
-                temp[0] = bytes[index++];
-                temp[1] = bytes[index++];
-                temp[2] = bytes[index++];
-                temp[3] = bytes[index++];
+                fieldBytes = new byte[4];
+                fieldBytes[0] = bytes[index++];
+                fieldBytes[1] = bytes[index++];
+                fieldBytes[2] = bytes[index++];
+                fieldBytes[3] = bytes[index++];
 
-                pluFile.SecondPrice = EncodeHelper.BCDToInt(temp);
+                pluFile.SecondPrice = EncodeHelper.BCDToInt(fieldBytes);
 
                 // Skipped blocks of 2 and 33 bytes exist only to keep later offsets aligned.
                 if ((plu_status_2B_1 & 2) == 2)
@@ -441,19 +441,19 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                 if ((plu_status_2B_1 & 128) == 128)
                 {
-                    temp = new byte[1];
-                    temp[0] = bytes[index++];
+                    fieldBytes = new byte[1];
+                    fieldBytes[0] = bytes[index++];
 
-                    pluFile.TaxNumber = EncodeHelper.BCDToInt(temp);
+                    pluFile.TaxNumber = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2B_2 & 16) == 16)
                 {
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    pluFile.PercentageTare = EncodeHelper.BCDToInt(temp);
+                    pluFile.PercentageTare = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2B_2 & 1) == 1)
@@ -468,11 +468,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                 if (((int)plu_status_2B_2 & 4) == 4)
                 {
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    pluFile.TraceabilityNumber = EncodeHelper.BCDToInt(temp);
+                    pluFile.TraceabilityNumber = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 if (((int)plu_status_2B_2 & 8) == 8)
@@ -487,20 +487,20 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     bool isNegTemp = false;
                     byte signOfTemp = 192;
 
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
                     // Both bits must be set, so a byte with only 0x80 or 0x40 is decoded as
                     // positive BCD.
-                    if((temp[0] & signOfTemp) == signOfTemp)
+                    if((fieldBytes[0] & signOfTemp) == signOfTemp)
                     {
-                        temp[0] -= signOfTemp;
+                        fieldBytes[0] -= signOfTemp;
                         isNegTemp = true;
                     }
 
-                    if (isNegTemp) { pluFile.StorageTemperatureFirstLimit = -EncodeHelper.BCDToInt(temp); }
-                    else { pluFile.StorageTemperatureFirstLimit = EncodeHelper.BCDToInt(temp); }
+                    if (isNegTemp) { pluFile.StorageTemperatureFirstLimit = -EncodeHelper.BCDToInt(fieldBytes); }
+                    else { pluFile.StorageTemperatureFirstLimit = EncodeHelper.BCDToInt(fieldBytes); }
                 }
 
                 if (((int)plu_status_2B_3 & 64) == 64)
@@ -508,18 +508,18 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     bool isNegTemp = false;
                     byte signOfTemp = 192;
 
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    if ((temp[0] & signOfTemp) == signOfTemp)
+                    if ((fieldBytes[0] & signOfTemp) == signOfTemp)
                     {
-                        temp[0] -= signOfTemp;
+                        fieldBytes[0] -= signOfTemp;
                         isNegTemp = true;
                     }
 
-                    if (isNegTemp) { pluFile.StorageTemperatureSecondLimit = -EncodeHelper.BCDToInt(temp); }
-                    else { pluFile.StorageTemperatureSecondLimit = EncodeHelper.BCDToInt(temp); }
+                    if (isNegTemp) { pluFile.StorageTemperatureSecondLimit = -EncodeHelper.BCDToInt(fieldBytes); }
+                    else { pluFile.StorageTemperatureSecondLimit = EncodeHelper.BCDToInt(fieldBytes); }
                 }
 
                 if (((int)plu_status_2B_3 & 2) == 2)
@@ -529,12 +529,12 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     YapMultiBarcodeTypes barcodeType = (YapMultiBarcodeTypes)bytes[index++];
                     string multibarcode = string.Empty;
 
-                    temp = new byte[49];
+                    fieldBytes = new byte[49];
                     for(int i = 0; i < 49; i++)
                     {
-                        temp[i] = bytes[index++];
+                        fieldBytes[i] = bytes[index++];
                     }
-                    multibarcode = EncodeHelper.BytesToString(temp, this.CharacterEncoding);
+                    multibarcode = EncodeHelper.BytesToString(fieldBytes, this.CharacterEncoding);
 
                     YapMultiBarcodeCodes barcodeCode = (YapMultiBarcodeCodes)bytes[index++];
 
@@ -551,12 +551,12 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     YapMultiBarcodeTypes barcodeType = (YapMultiBarcodeTypes)bytes[index++];
                     string multibarcode = string.Empty;
 
-                    temp = new byte[49];
+                    fieldBytes = new byte[49];
                     for (int i = 0; i < 49; i++)
                     {
-                        temp[i] = bytes[index++];
+                        fieldBytes[i] = bytes[index++];
                     }
-                    multibarcode = EncodeHelper.BytesToString(temp, this.CharacterEncoding);
+                    multibarcode = EncodeHelper.BytesToString(fieldBytes, this.CharacterEncoding);
 
                     YapMultiBarcodeCodes barcodeCode = (YapMultiBarcodeCodes)bytes[index++];
 
@@ -587,16 +587,16 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                 if ((((int)plu_status_2B_6 & 8) == 8) && 
                     (((BaseDevice)base.Device).DeviceType != "SM51001") && (((BaseDevice)base.Device).DeviceType != "SM51002"))
                 {
-                    temp = new byte[4];
+                    fieldBytes = new byte[4];
 
                     for (int i = 0; i < 16; i++)
                     {
-                        temp[0] = bytes[index++];
-                        temp[1] = bytes[index++];
-                        temp[2] = bytes[index++];
-                        temp[3] = bytes[index++];
+                        fieldBytes[0] = bytes[index++];
+                        fieldBytes[1] = bytes[index++];
+                        fieldBytes[2] = bytes[index++];
+                        fieldBytes[3] = bytes[index++];
 
-                        pluFile.LinkedTexts.Add(EncodeHelper.BCDToInt(temp));
+                        pluFile.LinkedTexts.Add(EncodeHelper.BCDToInt(fieldBytes));
                     }
                 }
 
@@ -614,15 +614,15 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                 // their discounts (4 each), then a type byte and a markdown byte.
                 if (((int)plu_status_2_2 & 8) == 8)
                 {
-                    temp = new byte[4];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    temp[2] = bytes[index++];
-                    temp[3] = bytes[index++];
+                    fieldBytes = new byte[4];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    fieldBytes[2] = bytes[index++];
+                    fieldBytes[3] = bytes[index++];
 
                     // Eight BCD digits with the first two dropped leave ddMMyy, for example
                     // 00150324 gives "150324".
-                    string endDatePartOne = EncodeHelper.BCDToString(temp).Substring(2);
+                    string endDatePartOne = EncodeHelper.BCDToString(fieldBytes).Substring(2);
 
                     // If the date digits do not parse as ddMMyy, the date part falls back to
                     // DateTime.MinValue as "010101". The exact parse below can still throw on bad
@@ -630,66 +630,66 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     try { DateTime tempDate = DateTime.ParseExact(endDatePartOne, "ddMMyy", System.Globalization.CultureInfo.InvariantCulture); }
                     catch { DateTime tempDate = DateTime.MinValue; endDatePartOne = tempDate.ToString("ddMMyy"); }
 
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    string endDatePartTwo = EncodeHelper.BCDToString(temp);
+                    string endDatePartTwo = EncodeHelper.BCDToString(fieldBytes);
 
                     // For example "150324" plus "1430" gives 15 March 2024 14:30 in invariant
                     // culture.
                     pluFile.Discount.StartDate = DateTime.ParseExact(endDatePartOne + endDatePartTwo, "ddMMyyHHmm", System.Globalization.CultureInfo.InvariantCulture);
 
-                    temp = new byte[4];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    temp[2] = bytes[index++];
-                    temp[3] = bytes[index++];
+                    fieldBytes = new byte[4];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    fieldBytes[2] = bytes[index++];
+                    fieldBytes[3] = bytes[index++];
 
-                    endDatePartOne = EncodeHelper.BCDToString(temp).Substring(2);
+                    endDatePartOne = EncodeHelper.BCDToString(fieldBytes).Substring(2);
                     
                     try { DateTime tempDate = DateTime.ParseExact(endDatePartOne, "ddMMyy", System.Globalization.CultureInfo.InvariantCulture); }
                     catch { DateTime tempDate = DateTime.MinValue; endDatePartOne = tempDate.ToString("ddMMyy"); }
 
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
 
-                    endDatePartTwo = EncodeHelper.BCDToString(temp);
+                    endDatePartTwo = EncodeHelper.BCDToString(fieldBytes);
 
                     pluFile.Discount.EndDate = DateTime.ParseExact(endDatePartOne + endDatePartTwo, "ddMMyyHHmm", System.Globalization.CultureInfo.InvariantCulture);
 
-                    temp = new byte[4];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    temp[2] = bytes[index++];
-                    temp[3] = bytes[index++];
+                    fieldBytes = new byte[4];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    fieldBytes[2] = bytes[index++];
+                    fieldBytes[3] = bytes[index++];
 
-                    pluFile.Discount.FirstLimit = EncodeHelper.BCDToInt(temp);
+                    pluFile.Discount.FirstLimit = EncodeHelper.BCDToInt(fieldBytes);
 
-                    temp = new byte[4];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    temp[2] = bytes[index++];
-                    temp[3] = bytes[index++];
+                    fieldBytes = new byte[4];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    fieldBytes[2] = bytes[index++];
+                    fieldBytes[3] = bytes[index++];
 
-                    pluFile.Discount.DiscountForFirstLimit = EncodeHelper.BCDToDouble(temp);
+                    pluFile.Discount.DiscountForFirstLimit = EncodeHelper.BCDToDouble(fieldBytes);
 
-                    temp = new byte[4];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    temp[2] = bytes[index++];
-                    temp[3] = bytes[index++];
+                    fieldBytes = new byte[4];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    fieldBytes[2] = bytes[index++];
+                    fieldBytes[3] = bytes[index++];
 
-                    pluFile.Discount.SecondLimit = EncodeHelper.BCDToInt(temp);
+                    pluFile.Discount.SecondLimit = EncodeHelper.BCDToInt(fieldBytes);
 
-                    temp = new byte[4];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    temp[2] = bytes[index++];
-                    temp[3] = bytes[index++];
+                    fieldBytes = new byte[4];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    fieldBytes[2] = bytes[index++];
+                    fieldBytes[3] = bytes[index++];
 
-                    pluFile.Discount.DiscountForSecondLimit = EncodeHelper.BCDToDouble(temp);
+                    pluFile.Discount.DiscountForSecondLimit = EncodeHelper.BCDToDouble(fieldBytes);
 
                     pluFile.Discount.DiscountType = (YapDiscountTypes)EncodeHelper.BCDToInt(new byte[] { bytes[index++] });
                     pluFile.Discount.MarkdownType = (YapMarkdownTypes)EncodeHelper.BCDToInt(new byte[] { bytes[index++] });
@@ -700,13 +700,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                 if ((((int)plu_status_2_2 & 16) == 16) && (((BaseDevice)this.Device).DeviceType == "SM5500"))
                 {
                     string tmpString = string.Empty;
-                    temp = new byte[20];
+                    fieldBytes = new byte[20];
 
                     for (int i = 0; i < 20; i++)
                     {
-                        temp[i] = bytes[index++];
+                        fieldBytes[i] = bytes[index++];
                     }
-                    tmpString = EncodeHelper.BytesToString(temp, this.CharacterEncoding);
+                    tmpString = EncodeHelper.BytesToString(fieldBytes, this.CharacterEncoding);
                     pluFile.Nutritions.ServingSize = tmpString.TrimEnd('\0');
 
                     // This byte is the decimal-place count for cholesterol, and the second one is
@@ -714,13 +714,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     byte numericAttribute_1 = bytes[index++];
 
                     tmpString = string.Empty;
-                    temp = new byte[10];
+                    fieldBytes = new byte[10];
 
                     for (int i = 0; i < 10; i++)
                     {
-                        temp[i] = bytes[index++];
+                        fieldBytes[i] = bytes[index++];
                     }
-                    tmpString = EncodeHelper.BytesToString(temp, this.CharacterEncoding);
+                    tmpString = EncodeHelper.BytesToString(fieldBytes, this.CharacterEncoding);
                     pluFile.Nutritions.ServingContainer = tmpString.TrimEnd('\0');
 
                     byte numericAttribute_2 = bytes[index++];
@@ -729,26 +729,26 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     byte decimalPlaces;
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.ServingSize };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.NumericValueUnitSymbol = YapNutritionUnitSymbolTypes.g;
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.ServingSize };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.NumericValueUnitSymbol = YapNutritionUnitSymbolTypes.ml;
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.Calories };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.PercentageValue = EncodeHelper.BCDToInt(new byte[] { bytes[index++] });
                     decimalPlaces = bytes[index++];
                     // A value/percent/decimals triple: for example BCD 1250 with 2 decimals gives
@@ -757,10 +757,10 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.CaloriesFromFat };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.PercentageValue = EncodeHelper.BCDToInt(new byte[] { bytes[index++] });
                     decimalPlaces = bytes[index++];
                     tempField.NumericValue = tempField.NumericValue / Math.Pow(10, decimalPlaces);
@@ -770,98 +770,98 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                     index += 4;
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.TotalFat };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.PercentageValue = EncodeHelper.BCDToInt(new byte[] { bytes[index++] });
                     decimalPlaces = bytes[index++];
                     tempField.NumericValue = tempField.NumericValue / Math.Pow(10, decimalPlaces);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.SaturatedFat };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.PercentageValue = EncodeHelper.BCDToInt(new byte[] { bytes[index++] });
                     decimalPlaces = bytes[index++];
                     tempField.NumericValue = tempField.NumericValue / Math.Pow(10, decimalPlaces);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.TransFat };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.PercentageValue = EncodeHelper.BCDToInt(new byte[] { bytes[index++] });
                     decimalPlaces = bytes[index++];
                     tempField.NumericValue = tempField.NumericValue / Math.Pow(10, decimalPlaces);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.Cholesterol };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.NumericValue = tempField.NumericValue / Math.Pow(10, numericAttribute_1);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.Sodium };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     tempField.NumericValue = tempField.NumericValue / Math.Pow(10, numericAttribute_2);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.TotalCarbohydrate };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.DietaryFiber };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.Sugars };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.Protein };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.VitaminA };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.VitaminC };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     tempField = new YapDigiNutritionField() { FieldName = YapNutritionFieldNames.Thiamin };
-                    temp = new byte[2];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    tempField.NumericValue = EncodeHelper.BCDToInt(temp);
+                    fieldBytes = new byte[2];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    tempField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                     pluFile.Nutritions.Fields.Add(tempField);
 
                     index++;
@@ -882,13 +882,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                             i++)
                         {
                             nutritionField = new YapDigiNutritionField() { FieldName = (YapNutritionFieldNames)i };
-                            temp = new byte[2];
-                            temp[0] = bytes[index++];
-                            temp[1] = bytes[index++];
-                            nutritionField.NumericValue = EncodeHelper.BCDToInt(temp);
+                            fieldBytes = new byte[2];
+                            fieldBytes[0] = bytes[index++];
+                            fieldBytes[1] = bytes[index++];
+                            nutritionField.NumericValue = EncodeHelper.BCDToInt(fieldBytes);
                             nutritionField.PercentageValue = EncodeHelper.BCDToInt(new byte[] { bytes[index++] });
-                            var num = bytes[index++];
-                            nutritionField.NumericValue = nutritionField.NumericValue / Math.Pow(10, num);
+                            var decimalPlaces = bytes[index++];
+                            nutritionField.NumericValue = nutritionField.NumericValue / Math.Pow(10, decimalPlaces);
                             pluFile.Nutritions.Fields.Add(nutritionField);
                         }
 
@@ -918,13 +918,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         tmp_cTxt.FontSize = this.GetFontSize((YapDigiSMTCPFontSizeTypes)bytes[index++]);
 
                         byte tempLength = bytes[index++];
-                        temp = new byte[tempLength];
+                        fieldBytes = new byte[tempLength];
 
                         for (int i = 0; i < tempLength; i++)
                         {
-                            temp[i] = bytes[index++];
+                            fieldBytes[i] = bytes[index++];
                         }
-                        strTemp = EncodeHelper.BytesToString(temp, this.CharacterEncoding);
+                        strTemp = EncodeHelper.BytesToString(fieldBytes, this.CharacterEncoding);
 
                         tmp_cTxt.Text = strTemp;
                         pluFile.CommodityTexts.Add(tmp_cTxt);
@@ -950,13 +950,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         tmp_ingredient.FontSize = this.GetFontSize((YapDigiSMTCPFontSizeTypes)bytes[index++]);
 
                         byte tempLength = bytes[index++];
-                        temp = new byte[tempLength];
+                        fieldBytes = new byte[tempLength];
 
                         for (int i = 0; i < tempLength; i++)
                         {
-                            temp[i] = bytes[index++];
+                            fieldBytes[i] = bytes[index++];
                         }
-                        strTemp = EncodeHelper.BytesToString(temp, this.CharacterEncoding);
+                        strTemp = EncodeHelper.BytesToString(fieldBytes, this.CharacterEncoding);
 
                         tmp_ingredient.Text = strTemp;
                         pluFile.Ingredients.Add(tmp_ingredient);
@@ -982,13 +982,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
                         tmp_sMsg.FontSize = this.GetFontSize((YapDigiSMTCPFontSizeTypes)bytes[index++]);
 
                         byte tempLength = bytes[index++];
-                        temp = new byte[tempLength];
+                        fieldBytes = new byte[tempLength];
 
                         for (int i = 0; i < tempLength; i++)
                         {
-                            temp[i] = bytes[index++];
+                            fieldBytes[i] = bytes[index++];
                         }
-                        strTemp = EncodeHelper.BytesToString(temp, this.CharacterEncoding);
+                        strTemp = EncodeHelper.BytesToString(fieldBytes, this.CharacterEncoding);
 
                         tmp_sMsg.Text = strTemp;
                         pluFile.SpecialMessages.Add(tmp_sMsg);
@@ -1000,13 +1000,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                 if (((int)plu_status_2B_7 & 32) == 32)
                 {
-                    temp = new byte[4];
-                    temp[0] = bytes[index++];
-                    temp[1] = bytes[index++];
-                    temp[2] = bytes[index++];
-                    temp[3] = bytes[index++];
+                    fieldBytes = new byte[4];
+                    fieldBytes[0] = bytes[index++];
+                    fieldBytes[1] = bytes[index++];
+                    fieldBytes[2] = bytes[index++];
+                    fieldBytes[3] = bytes[index++];
                     
-                    pluFile.ContainerTableNumber = EncodeHelper.BCDToInt(temp);
+                    pluFile.ContainerTableNumber = EncodeHelper.BCDToInt(fieldBytes);
                 }
 
                 // SM51002 records carry one extra byte here before the linked nutrition number.
@@ -1016,13 +1016,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
                     if (((int)plu_status_2B_8 & 8) == 8)
                     {
-                        temp = new byte[4];
-                        temp[0] = bytes[index++];
-                        temp[1] = bytes[index++];
-                        temp[2] = bytes[index++];
-                        temp[3] = bytes[index++];
+                        fieldBytes = new byte[4];
+                        fieldBytes[0] = bytes[index++];
+                        fieldBytes[1] = bytes[index++];
+                        fieldBytes[2] = bytes[index++];
+                        fieldBytes[3] = bytes[index++];
 
-                        pluFile.LinkedNutritionNumber = EncodeHelper.BCDToInt(temp);
+                        pluFile.LinkedNutritionNumber = EncodeHelper.BCDToInt(fieldBytes);
                     }
                 }
                                 

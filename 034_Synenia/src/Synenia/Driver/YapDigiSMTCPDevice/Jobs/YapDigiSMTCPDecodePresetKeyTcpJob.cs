@@ -21,57 +21,57 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
         public override YapDigiAbstractFile ProcessJob(byte[] bytes)
         {
-            var g = new YapDigiPresetKeyFile();
+            var presetKeyFile = new YapDigiPresetKeyFile();
             var i = 0;
             try
             {
                 // Bytes 0-3 hold the preset number as 4-byte BCD.
-                var temp = new byte[4];
-                temp[0] = bytes[i++];
-                temp[1] = bytes[i++];
-                temp[2] = bytes[i++];
-                temp[3] = bytes[i++];
-                g.PresetNumber = EncodeHelper.BCDToInt(temp);
+                var fieldBytes = new byte[4];
+                fieldBytes[0] = bytes[i++];
+                fieldBytes[1] = bytes[i++];
+                fieldBytes[2] = bytes[i++];
+                fieldBytes[3] = bytes[i++];
+                presetKeyFile.PresetNumber = EncodeHelper.BCDToInt(fieldBytes);
                 i += 2; // Length
                 // The key switch is read before the status byte but can only be interpreted once
                 // the status is known, so it is buffered here.
-                temp = new byte[4];
-                temp[0] = bytes[i++];
-                temp[1] = bytes[i++];
-                temp[2] = bytes[i++];
-                temp[3] = bytes[i++];
-                g.PresetStatus = GetPresetStatusType((YapDigiSMTCPPresetStatusTypes) bytes[i++]);
+                fieldBytes = new byte[4];
+                fieldBytes[0] = bytes[i++];
+                fieldBytes[1] = bytes[i++];
+                fieldBytes[2] = bytes[i++];
+                fieldBytes[3] = bytes[i++];
+                presetKeyFile.PresetStatus = GetPresetStatusType((YapDigiSMTCPPresetStatusTypes) bytes[i++]);
                 // Barcode presets store the key switch as big-endian binary; every other status
                 // uses BCD.
-                if (g.PresetStatus == YapPresetStatusTypes.Barcode)
+                if (presetKeyFile.PresetStatus == YapPresetStatusTypes.Barcode)
                 {
-                    g.PresetKeySwitch = EncodeHelper.HexBigEndianToInt(temp);
+                    presetKeyFile.PresetKeySwitch = EncodeHelper.HexBigEndianToInt(fieldBytes);
                 }
                 else
                 {
-                    g.PresetKeySwitch = EncodeHelper.BCDToInt(temp);
+                    presetKeyFile.PresetKeySwitch = EncodeHelper.BCDToInt(fieldBytes);
                 }
-                g.PresetCSize = bytes[i++];
+                presetKeyFile.PresetCSize = bytes[i++];
                 var str = string.Empty;
                 // The name is a fixed 32-byte field; shorter names are padded with zero bytes,
                 // which TrimEnd removes.
-                temp = new byte[32];
+                fieldBytes = new byte[32];
                 for (var k = 0; k < 32; k++)
                 {
-                    temp[k] = bytes[i++];
+                    fieldBytes[k] = bytes[i++];
                 }
-                str = EncodeHelper.BytesToString(temp, CharacterEncoding);
-                g.PresetName = str.TrimEnd('\0');
+                str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
+                presetKeyFile.PresetName = str.TrimEnd('\0');
                 // Last byte of the record; i is not advanced because nothing follows.
-                g.PresetRefererToFile = bytes[i];
+                presetKeyFile.PresetRefererToFile = bytes[i];
 
             }
             catch (Exception ex)
             {
-                g.IsCorrupted = true;
-                g.CorruptedInfo = "i: " + i + " - " + ex;
+                presetKeyFile.IsCorrupted = true;
+                presetKeyFile.CorruptedInfo = "i: " + i + " - " + ex;
             }
-            return g;
+            return presetKeyFile;
         }
 
     }

@@ -24,14 +24,14 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			// of throwing.
 			try
 			{
-				var s = new byte[4];
+				var fieldBytes = new byte[4];
 
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				s[2] = bytes[currentPosition++];
-				s[3] = bytes[currentPosition++];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				fieldBytes[2] = bytes[currentPosition++];
+				fieldBytes[3] = bytes[currentPosition++];
 
-				file.BreedNumber = EncodeHelper.BCDToInt(s);
+				file.BreedNumber = EncodeHelper.BCDToInt(fieldBytes);
 
 				// These two bytes carry the record length written by the encoder; the decoder
 				// relies on the fixed layout instead.
@@ -39,13 +39,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				currentPosition++;//OTD
 
 				var str = string.Empty;
-				s = new byte[17];
+				fieldBytes = new byte[17];
 				for (var i = 0; i < 17; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				// Unused name bytes are NUL padding, so trailing NULs are removed.
 				file.BreedName.Text = str.TrimEnd('\0');

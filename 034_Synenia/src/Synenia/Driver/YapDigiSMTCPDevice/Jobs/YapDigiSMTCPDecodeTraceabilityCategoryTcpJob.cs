@@ -22,27 +22,27 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			// A truncated buffer is reported through IsCorrupted rather than as an exception.
 			try
 			{
-				var s = new byte[4];
+				var fieldBytes = new byte[4];
 
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				s[2] = bytes[currentPosition++];
-				s[3] = bytes[currentPosition++];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				fieldBytes[2] = bytes[currentPosition++];
+				fieldBytes[3] = bytes[currentPosition++];
 
-				file.CategoryNumber = EncodeHelper.BCDToInt(s);
+				file.CategoryNumber = EncodeHelper.BCDToInt(fieldBytes);
 
 				// The record length from the header is skipped; field offsets are fixed.
 				currentPosition++;//OTD
 				currentPosition++;//OTD
 
 				var str = string.Empty;
-				s = new byte[17];
+				fieldBytes = new byte[17];
 				for (var i = 0; i < 17; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				// Trailing NULs are field padding.
 				file.CategoryName.Text = str.TrimEnd('\0');

@@ -22,27 +22,27 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			// Running off the end of the buffer marks the file corrupted.
 			try
 			{
-				var s = new byte[4];
+				var fieldBytes = new byte[4];
 
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				s[2] = bytes[currentPosition++];
-				s[3] = bytes[currentPosition++];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				fieldBytes[2] = bytes[currentPosition++];
+				fieldBytes[3] = bytes[currentPosition++];
 
-				file.KindNumber = EncodeHelper.BCDToInt(s);
+				file.KindNumber = EncodeHelper.BCDToInt(fieldBytes);
 
 				// Record length bytes, not needed for fixed offsets.
 				currentPosition++;//OTD
 				currentPosition++;//OTD
 
 				var str = string.Empty;
-				s = new byte[17];
+				fieldBytes = new byte[17];
 				for (var i = 0; i < 17; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				// NUL padding is stripped from the name.
 				file.KindName.Text = str.TrimEnd('\0');

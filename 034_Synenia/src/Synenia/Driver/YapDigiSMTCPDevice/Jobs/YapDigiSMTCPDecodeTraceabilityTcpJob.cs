@@ -24,62 +24,62 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			// failing offset.
 			try
 			{
-				var s = new byte[4];
+				var fieldBytes = new byte[4];
 
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				s[2] = bytes[currentPosition++];
-				s[3] = bytes[currentPosition++];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				fieldBytes[2] = bytes[currentPosition++];
+				fieldBytes[3] = bytes[currentPosition++];
 
-				file.Number = EncodeHelper.BCDToInt(s);
+				file.Number = EncodeHelper.BCDToInt(fieldBytes);
 
 				// Two record length bytes written by the encoder.
 				currentPosition++;//OTD
 				currentPosition++;//OTD
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
 
-				file.BornCountry = EncodeHelper.HexBigEndianToInt(s);
+				file.BornCountry = EncodeHelper.HexBigEndianToInt(fieldBytes);
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
 				// Only one fattening country, cutting hall and cutting country fits in the record,
 				// so each list gets a single entry.
-				file.FattenCountries.Add(EncodeHelper.HexBigEndianToInt(s));
+				file.FattenCountries.Add(EncodeHelper.HexBigEndianToInt(fieldBytes));
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
 
-				file.Slaughterhouse = EncodeHelper.HexBigEndianToInt(s);
+				file.Slaughterhouse = EncodeHelper.HexBigEndianToInt(fieldBytes);
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
 
-				file.SlaughterCountry = EncodeHelper.HexBigEndianToInt(s);
+				file.SlaughterCountry = EncodeHelper.HexBigEndianToInt(fieldBytes);
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				file.CuttingHalls.Add(EncodeHelper.HexBigEndianToInt(s));
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				file.CuttingHalls.Add(EncodeHelper.HexBigEndianToInt(fieldBytes));
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				file.CuttingCountries.Add(EncodeHelper.HexBigEndianToInt(s));
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				file.CuttingCountries.Add(EncodeHelper.HexBigEndianToInt(fieldBytes));
 
-				s = new byte[4];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				s[2] = bytes[currentPosition++];
-				s[3] = bytes[currentPosition++];
+				fieldBytes = new byte[4];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				fieldBytes[2] = bytes[currentPosition++];
+				fieldBytes[3] = bytes[currentPosition++];
 
 				// Dates are 4 BCD bytes carrying a ddMMyy string.
-				var dateTimeString = EncodeHelper.BCDToString(s);
+				var dateTimeString = EncodeHelper.BCDToString(fieldBytes);
 
 				try
 				{
@@ -93,20 +93,20 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				}
 
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
 
-				file.CountryOfOrigin = EncodeHelper.HexBigEndianToInt(s);
+				file.CountryOfOrigin = EncodeHelper.HexBigEndianToInt(fieldBytes);
 
 				var str = string.Empty;
-				s = new byte[20];
+				fieldBytes = new byte[20];
 				for (var i = 0; i < 20; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				file.ReferenceCode = str.TrimEnd('\0');
 
@@ -117,69 +117,69 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				// the encoder.
 				currentPosition++; //message includes one spare byte (OTD)
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
 
-				file.TraceLink = EncodeHelper.HexBigEndianToInt(s);
+				file.TraceLink = EncodeHelper.HexBigEndianToInt(fieldBytes);
 
 				str = string.Empty;
-				s = new byte[14];
+				fieldBytes = new byte[14];
 				for (var i = 0; i < 14; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				file.GTINNumber = str.TrimEnd('\0');
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				file.KindNumber = EncodeHelper.HexBigEndianToInt(s);
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				file.KindNumber = EncodeHelper.HexBigEndianToInt(fieldBytes);
 
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				file.CategoryNumber = EncodeHelper.HexBigEndianToInt(s);
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				file.CategoryNumber = EncodeHelper.HexBigEndianToInt(fieldBytes);
 
-				s = new byte[2];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				file.Breeds.Add(EncodeHelper.HexBigEndianToInt(s));
+				fieldBytes = new byte[2];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				file.Breeds.Add(EncodeHelper.HexBigEndianToInt(fieldBytes));
 
 				str = string.Empty;
-				s = new byte[30];
+				fieldBytes = new byte[30];
 				for (var i = 0; i < 30; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				file.LotNumber = str.TrimEnd('\0');
 
 				str = string.Empty;
-				s = new byte[10];
+				fieldBytes = new byte[10];
 				for (var i = 0; i < 10; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				file.ContactReference = str.TrimEnd('\0');
 
 
-				s = new byte[4];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				s[2] = bytes[currentPosition++];
-				s[3] = bytes[currentPosition++];
+				fieldBytes = new byte[4];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				fieldBytes[2] = bytes[currentPosition++];
+				fieldBytes[3] = bytes[currentPosition++];
 
-				dateTimeString = EncodeHelper.BCDToString(s);
+				dateTimeString = EncodeHelper.BCDToString(fieldBytes);
 
 				try
 				{
@@ -190,58 +190,58 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 					file.EatDate = DateTime.MinValue;
 				}
 
-				s = new byte[4];
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				s[2] = bytes[currentPosition++];
-				s[3] = bytes[currentPosition++];
+				fieldBytes = new byte[4];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				fieldBytes[2] = bytes[currentPosition++];
+				fieldBytes[3] = bytes[currentPosition++];
 
-				file.Weight = EncodeHelper.BCDToInt(s);
+				file.Weight = EncodeHelper.BCDToInt(fieldBytes);
 
 				// Four spare bytes between weight and supplier code.
 				currentPosition += 4; //message includes 4 spare byte (OTD)
 
 				str = string.Empty;
-				s = new byte[30];
+				fieldBytes = new byte[30];
 				for (var i = 0; i < 30; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				file.SupplierCode = str.TrimEnd('\0');
 
 				str = string.Empty;
-				s = new byte[30];
+				fieldBytes = new byte[30];
 				for (var i = 0; i < 30; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				file.SupplierName = str.TrimEnd('\0');
 
 				str = string.Empty;
-				s = new byte[30];
+				fieldBytes = new byte[30];
 				for (var i = 0; i < 30; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				file.SupplierAddress1 = str.TrimEnd('\0');
 
 				str = string.Empty;
-				s = new byte[30];
+				fieldBytes = new byte[30];
 				for (var i = 0; i < 30; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s, CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes, CharacterEncoding);
 
 				file.SupplierAddress2 = str.TrimEnd('\0');
 

@@ -24,33 +24,33 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			// Short input is caught and reported as a corrupted file.
 			try
 			{
-				var s = new byte[4];
+				var fieldBytes = new byte[4];
 
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
-				s[2] = bytes[currentPosition++];
-				s[3] = bytes[currentPosition++]; ;
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
+				fieldBytes[2] = bytes[currentPosition++];
+				fieldBytes[3] = bytes[currentPosition++]; ;
 
-				file.TrayNumber = EncodeHelper.BCDToInt(s);
+				file.TrayNumber = EncodeHelper.BCDToInt(fieldBytes);
 				currentPosition++;//OTD
 				currentPosition++;//OTD
 
-				s = new byte[2];
+				fieldBytes = new byte[2];
 
-				s[0] = bytes[currentPosition++];
-				s[1] = bytes[currentPosition++];
+				fieldBytes[0] = bytes[currentPosition++];
+				fieldBytes[1] = bytes[currentPosition++];
 
 				// Tare is BCD over 2 bytes, so at most 4 decimal digits.
-				file.TrayTare = EncodeHelper.BCDToInt(s);
+				file.TrayTare = EncodeHelper.BCDToInt(fieldBytes);
 
 				currentPosition += 4;//OTD
 				currentPosition += 2;//OTD
 
-				s = new byte[1];
+				fieldBytes = new byte[1];
 
-				s[0] = bytes[currentPosition++]; ;
+				fieldBytes[0] = bytes[currentPosition++]; ;
 
-				var trayTypeInInt = EncodeHelper.BCDToByte(s);
+				var trayTypeInInt = EncodeHelper.BCDToByte(fieldBytes);
 
 				// Only 0 means Trayload; any other value is taken as Trayless.
 				if (trayTypeInInt == 0)
@@ -65,13 +65,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				currentPosition += 3;//OTD
 
 				var str = string.Empty;
-				s = new byte[17];
+				fieldBytes = new byte[17];
 				for (var i = 0; i < 17; i++)
 				{
-					s[i] = bytes[currentPosition++];
+					fieldBytes[i] = bytes[currentPosition++];
 				}
 
-				str = EncodeHelper.BytesToString(s , CharacterEncoding);
+				str = EncodeHelper.BytesToString(fieldBytes , CharacterEncoding);
 
 				file.TrayName = str.TrimEnd('\0');
 

@@ -18,8 +18,8 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 
 		public override void ProcessJob(YapDigiAbstractFile supportedFile, ref byte[] buffer, ref int i)
 		{
-			YapDigiPluFile m = supportedFile as YapDigiPluFile;
-			int s = i;
+			YapDigiPluFile pluFile = supportedFile as YapDigiPluFile;
+			int recordStart = i;
 			
 			// All status bytes start at zero and are built up from the product's settings. They
 			// are written at the end.
@@ -39,21 +39,21 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			var PLUStatus2B_7thByte = (YapPLUStatus2B_7thByte)0;
 			var PLUStatus2B_8thByte = (YapPLUStatus2B_8thByte)0;
 			
-			Byte[] b = EncodeHelper.IntToBCD(m.PLUNumber, 4);
+			Byte[] fieldBytes = EncodeHelper.IntToBCD(pluFile.PLUNumber, 4);
 			
-			buffer[i++] = b[0];
-			buffer[i++] = b[1];
-			buffer[i++] = b[2];
-			buffer[i++] = b[3];
+			buffer[i++] = fieldBytes[0];
+			buffer[i++] = fieldBytes[1];
+			buffer[i++] = fieldBytes[2];
+			buffer[i++] = fieldBytes[3];
 			
 			// Two bytes are reserved here for the record length, which is filled in only after the
 			// whole record has been written and its size is known.
-			int n3 = i; i++; i++;
+			int lengthIndex = i; i++; i++;
 			
 			// Non-weighted items get auto tare. This is the first assignment, not an OR.
-			if (m.IsWeighted == false) PLUStatus_1stByte = YapPLUStatus_1stByte.BytAutoTare;
+			if (pluFile.IsWeighted == false) PLUStatus_1stByte = YapPLUStatus_1stByte.BytAutoTare;
 			
-			if (m.SellByDate > -1)
+			if (pluFile.SellByDate > -1)
 			{
 				PLUStatus_1stByte |= YapPLUStatus_1stByte.BytSelByDte;
 				PLUStatus2_3rdByte |= YapPLUStatus2_3rdByte.BytSelByDte;
@@ -65,11 +65,11 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				PLUStatus_1stByte |= YapPLUStatus_1stByte.BytSelByDte;
 			}
 			
-			if (m.SellByTimeEnabled == true)
+			if (pluFile.SellByTimeEnabled == true)
 			{
 				PLUStatus_1stByte |= YapPLUStatus_1stByte.BytSelByTme;
 				
-				if (m.SellByTime != null)
+				if (pluFile.SellByTime != null)
 				{
 					PLUStatus_2ndByte |= YapPLUStatus_2ndByte.BytSelByTme;
 				}
@@ -77,23 +77,23 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				PLUStatus2_3rdByte |= YapPLUStatus2_3rdByte.BytSelByMte;
 			}
 			
-			if (m.UsedByDate > -1)
+			if (pluFile.UsedByDate > -1)
 			{
 				PLUStatus_1stByte |= YapPLUStatus_1stByte.BytUseByDte;
 				PLUStatus2_3rdByte |= YapPLUStatus2_3rdByte.BytUseByDte;
 			}
 			
-			if (m.PackedDate > -1)
+			if (pluFile.PackedDate > -1)
 			{
 				PLUStatus_1stByte |= YapPLUStatus_1stByte.BytPckDte;
 				PLUStatus2_3rdByte |= YapPLUStatus2_3rdByte.BytPckDte;
 			}
 			
-			if (m.PackedTimeEnabled == true)
+			if (pluFile.PackedTimeEnabled == true)
 			{
 				PLUStatus_1stByte |= YapPLUStatus_1stByte.BytPckTme;
 				
-				if (m.PackedTime != null)
+				if (pluFile.PackedTime != null)
 				{
 					PLUStatus_1stByte |= YapPLUStatus_1stByte.BytPckByTme;
 				}
@@ -101,18 +101,18 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				PLUStatus2_3rdByte |= YapPLUStatus2_3rdByte.BytPckMte;
 			}
 			
-			if (m.Images.Count > 0)
+			if (pluFile.Images.Count > 0)
 			{
 				PLUStatus2_3rdByte |= YapPLUStatus2_3rdByte.BytImages;
 			}
 			
 			PLUStatus2_3rdByte |= YapPLUStatus2_3rdByte.BytProduceNumberCheck;
 			
-			if (m.SellByDateSource == YapSellByDateSource.Item)
+			if (pluFile.SellByDateSource == YapSellByDateSource.Item)
 			{
 				PLUStatus_2ndByte |= YapPLUStatus_2ndByte.BytSelByDteFrmBrc;
 			}
-			if ((m.Nutritions.Fields.Count > 0) && (this.Device.DeviceType == "SM5500"))
+			if ((pluFile.Nutritions.Fields.Count > 0) && (this.Device.DeviceType == "SM5500"))
 			{
 				PLUStatus_2ndByte |= YapPLUStatus_2ndByte.BytNttnShortFlg;
 			}
@@ -123,36 +123,36 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			
 			PLUStatus2_1stByte = YapPLUStatus2_1stByte.BytMgcRdWrFlg | YapPLUStatus2_1stByte.BytTexts | YapPLUStatus2_1stByte.BytIngrds | YapPLUStatus2_1stByte.BytSMsgs;
 			
-			if (m.Label2Format != YapLabelTypes.Unused)
+			if (pluFile.Label2Format != YapLabelTypes.Unused)
 			{
 				PLUStatus2_1stByte |= YapPLUStatus2_1stByte.BytLbl2Fmt;
 			}
-			if (m.Cost > 0)
+			if (pluFile.Cost > 0)
 			{
 				PLUStatus2_1stByte |= YapPLUStatus2_1stByte.BytCost;
 			}
-			if (m.PLUTare > 0)
+			if (pluFile.PLUTare > 0)
 			{
 				PLUStatus2_1stByte |= YapPLUStatus2_1stByte.BytTareWeight;
 			}
-			if (m.Quantity > 0)
+			if (pluFile.Quantity > 0)
 			{
 				PLUStatus2_1stByte |= YapPLUStatus2_1stByte.BytQty;
 			}
 			
-			if (m.QuantitySymbolType != YapQuantitySymbolTypes.Default)
+			if (pluFile.QuantitySymbolType != YapQuantitySymbolTypes.Default)
 			{
 				PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytUnitDescFlg;
 			}
-			if (m.Discount.DiscountType != YapDiscountTypes.NoDiscount)
+			if (pluFile.Discount.DiscountType != YapDiscountTypes.NoDiscount)
 			{
 				PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytMkdwnFlg;
 			}
-			if (m.LinkedIngredientNumber > 0)
+			if (pluFile.LinkedIngredientNumber > 0)
 			{
 				PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytIgrdFlg;
 			}
-			if ((m.Nutritions.Fields.Count > 0) && (this.Device.DeviceType == "SM5500"))
+			if ((pluFile.Nutritions.Fields.Count > 0) && (this.Device.DeviceType == "SM5500"))
 			{
 				PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytNttnLongFlg;
 			}
@@ -161,14 +161,14 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			// at the end.
 			i += 3;
 			
-			b = EncodeHelper.IntToBCD(m.UnitPrice, 4);
+			fieldBytes = EncodeHelper.IntToBCD(pluFile.UnitPrice, 4);
 			
-			buffer[i++] = b[0];
-			buffer[i++] = b[1];
-			buffer[i++] = b[2];
-			buffer[i++] = b[3];
+			buffer[i++] = fieldBytes[0];
+			buffer[i++] = fieldBytes[1];
+			buffer[i++] = fieldBytes[2];
+			buffer[i++] = fieldBytes[3];
 			
-			buffer[i++] = (Byte)GetLabelType(m.Label1Format);
+			buffer[i++] = (Byte)GetLabelType(pluFile.Label1Format);
 			
 			// Field presence below is driven by the flags set above. Each optional field must be
 			// written in this exact order, because the scale parses the record by position.
@@ -176,110 +176,110 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			{
 				if (this.Device.DeviceType == "SM5500" || this.Device.DeviceType == "SM780")
 				{
-					buffer[i++] = (Byte)GetLabelType(m.Label2Format);
+					buffer[i++] = (Byte)GetLabelType(pluFile.Label2Format);
 				}
 				else
-					buffer[i++] = (Byte)(((Byte)GetLabelType(m.Label2Format))-16);
+					buffer[i++] = (Byte)(((Byte)GetLabelType(pluFile.Label2Format))-16);
 			}
 			
-			buffer[i++] = (Byte)GetBarcodeFormatType(m.BarcodeFormat);
+			buffer[i++] = (Byte)GetBarcodeFormatType(pluFile.BarcodeFormat);
 			
 			// The right-side digit of the barcode is appended to the EAN data before packing into
 			// 7 BCD bytes.
-			b = EncodeHelper.StringToBCD((m.EANData+((int)m.BarcodeRightSide).ToString()), 7);
-			buffer[i++] = b[0];
-			buffer[i++] = b[1];
-			buffer[i++] = b[2];
-			buffer[i++] = b[3];
-			buffer[i++] = b[4];
-			buffer[i++] = b[5];
-			buffer[i++] = b[6];
+			fieldBytes = EncodeHelper.StringToBCD((pluFile.EANData+((int)pluFile.BarcodeRightSide).ToString()), 7);
+			buffer[i++] = fieldBytes[0];
+			buffer[i++] = fieldBytes[1];
+			buffer[i++] = fieldBytes[2];
+			buffer[i++] = fieldBytes[3];
+			buffer[i++] = fieldBytes[4];
+			buffer[i++] = fieldBytes[5];
+			buffer[i++] = fieldBytes[6];
 			
-			b = EncodeHelper.IntToBCD(m.MainGroupCode, 2);
-			buffer[i++] = b[0];
-			buffer[i++] = b[1];
+			fieldBytes = EncodeHelper.IntToBCD(pluFile.MainGroupCode, 2);
+			buffer[i++] = fieldBytes[0];
+			buffer[i++] = fieldBytes[1];
 			
 			if (PLUStatus2_3rdByte.HasFlag(YapPLUStatus2_3rdByte.BytSelByDte))
 			{
-				b = EncodeHelper.IntToBCD(m.SellByDate, 2);
-				buffer[i++] = b[0];
-				buffer[i++] = b[1];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.SellByDate, 2);
+				buffer[i++] = fieldBytes[0];
+				buffer[i++] = fieldBytes[1];
 			}
 			
 			if (PLUStatus2_3rdByte.HasFlag(YapPLUStatus2_3rdByte.BytSelByMte))
 			{
-				System.TimeSpan t = m.SellByTime.GetValueOrDefault();
+				System.TimeSpan time = pluFile.SellByTime.GetValueOrDefault();
 				// The time is packed as HHMM BCD. Example: 07:45 gives "0745", which becomes 0x07
 				// 0x45. A null time encodes as 00:00.
-				b = EncodeHelper.StringToBCD(string.Format("{0:D2}", t.Hours) + string.Format("{0:D2}", t.Minutes), 2);
-				buffer[i++] = b[0];
-				buffer[i++] = b[1];
+				fieldBytes = EncodeHelper.StringToBCD(string.Format("{0:D2}", time.Hours) + string.Format("{0:D2}", time.Minutes), 2);
+				buffer[i++] = fieldBytes[0];
+				buffer[i++] = fieldBytes[1];
 			}
 			
 			if (PLUStatus2_3rdByte.HasFlag(YapPLUStatus2_3rdByte.BytUseByDte))
 			{
-				b = EncodeHelper.IntToBCD(m.UsedByDate, 2);
-				buffer[i++] = b[0];
-				buffer[i++] = b[1];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.UsedByDate, 2);
+				buffer[i++] = fieldBytes[0];
+				buffer[i++] = fieldBytes[1];
 			}
 			
 			if (PLUStatus2_3rdByte.HasFlag(YapPLUStatus2_3rdByte.BytPckDte))
 			{
-				b = EncodeHelper.IntToBCD(m.PackedDate, 2);
-				buffer[i++] = b[0];
-				buffer[i++] = b[1];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.PackedDate, 2);
+				buffer[i++] = fieldBytes[0];
+				buffer[i++] = fieldBytes[1];
 			}
 			
 			if (PLUStatus2_3rdByte.HasFlag(YapPLUStatus2_3rdByte.BytPckMte))
 			{
-				System.TimeSpan t = m.PackedTime.GetValueOrDefault();
-				b = EncodeHelper.StringToBCD(string.Format("{0:D2}", t.Hours) + string.Format("{0:D2}", t.Minutes), 2);
-				buffer[i++] = b[0];
-				buffer[i++] = b[1];
+				System.TimeSpan time = pluFile.PackedTime.GetValueOrDefault();
+				fieldBytes = EncodeHelper.StringToBCD(string.Format("{0:D2}", time.Hours) + string.Format("{0:D2}", time.Minutes), 2);
+				buffer[i++] = fieldBytes[0];
+				buffer[i++] = fieldBytes[1];
 			}
 			
 			if (PLUStatus2_1stByte.HasFlag(YapPLUStatus2_1stByte.BytCost))
 			{
-				b = EncodeHelper.DoubleToBCD(m.Cost, 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
+				fieldBytes = EncodeHelper.DoubleToBCD(pluFile.Cost, 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
 			}
 			
 			if (PLUStatus2_1stByte.HasFlag(YapPLUStatus2_1stByte.BytTareWeight))
 			{
-				b = EncodeHelper.IntToBCD(m.PLUTare, 2);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.PLUTare, 2);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
 			}
 			
 			if (PLUStatus2_1stByte.HasFlag(YapPLUStatus2_1stByte.BytQty))
 			{
-				b = EncodeHelper.IntToBCD(m.Quantity, 2);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.Quantity, 2);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
 			}
 			
 			if (PLUStatus2_2ndByte.HasFlag(YapPLUStatus2_2ndByte.BytUnitDescFlg))
 			{
 				// This slot is written as one BCD byte. Only values 0 to 99 can be represented.
-				buffer[i++] =  EncodeHelper.IntToBCD((Int32)m.QuantitySymbolType, 1)[0];
+				buffer[i++] =  EncodeHelper.IntToBCD((Int32)pluFile.QuantitySymbolType, 1)[0];
 			}
 			
 			if (PLUStatus2_2ndByte.HasFlag(YapPLUStatus2_2ndByte.BytSMsgFlg))
 			{
-				buffer[i++] =  EncodeHelper.IntToBCD(m.LinkedSpecialMessageNumber, 1)[0];
+				buffer[i++] =  EncodeHelper.IntToBCD(pluFile.LinkedSpecialMessageNumber, 1)[0];
 			}
 			
 			if (PLUStatus2_2ndByte.HasFlag(YapPLUStatus2_2ndByte.BytIgrdFlg))
 			{
-				buffer[i++] =  EncodeHelper.IntToBCD(m.LinkedIngredientNumber, 1)[0];
+				buffer[i++] =  EncodeHelper.IntToBCD(pluFile.LinkedIngredientNumber, 1)[0];
 			}
 			
-			if (m.ProductionPlaceNumber > 0)
+			if (pluFile.ProductionPlaceNumber > 0)
 			{
-				buffer[i++] =  (Byte)m.ProductionPlaceNumber;
+				buffer[i++] =  (Byte)pluFile.ProductionPlaceNumber;
 				// The flag is raised after the production place byte has been written, which is
 				// fine because PLUStatus2_3rdByte is only emitted at the end. The byte cast keeps
 				// only the low 8 bits of the number.
@@ -297,25 +297,25 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 					{
 						for (int j=0;j<10;j++)
 						{
-							buffer[i++] =  EncodeHelper.IntToBCD(m.Images[j], 1)[0];
+							buffer[i++] =  EncodeHelper.IntToBCD(pluFile.Images[j], 1)[0];
 						}
 					}
 					else
 					{
 						for (int j=0;j<5;j++)
 						{
-							b = EncodeHelper.IntToBCD(m.Images[j], 2);
-							buffer[i++] =  b[0];
-							buffer[i++] =  b[1];
+							fieldBytes = EncodeHelper.IntToBCD(pluFile.Images[j], 2);
+							buffer[i++] =  fieldBytes[0];
+							buffer[i++] =  fieldBytes[1];
 						}
-						if (m.Images.Skip(5).Any(x=>x != 0)) Console.Error.WriteLine("Uwaga: Obrazki 5-10 nie zostaly przypisane do PLU");
+						if (pluFile.Images.Skip(5).Any(x=>x != 0)) Console.Error.WriteLine("Uwaga: Obrazki 5-10 nie zostaly przypisane do PLU");
 					}
 				}
 				else
 				{
 					for (int j=0;j<10;j++)
 					{
-						buffer[i++] =  EncodeHelper.IntToBCD(m.Images[j], 1)[0];
+						buffer[i++] =  EncodeHelper.IntToBCD(pluFile.Images[j], 1)[0];
 					}
 				}
 			}
@@ -328,29 +328,29 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				buffer[i++] =  (byte)PLUStatusB_2ndByte;
 				buffer[i++] =  0; // Weight per pieces
 				buffer[i++] =  0; // Weight per pieces
-				if (m.SecondPrice > 0) PLUStatus2B_1stByte |= YapPLUStatus2B_1stByte.BytOpc;
-				if (m.Discount.DiscountDays != YapDiscountDays.DayOfTheWeekForPeriodicDiscount) PLUStatus2B_1stByte |= YapPLUStatus2B_1stByte.BytDiscountDateAndTime;
-				if (m.TaxNumber > 0) PLUStatus2B_1stByte |= YapPLUStatus2B_1stByte.BytTaxNumber;
+				if (pluFile.SecondPrice > 0) PLUStatus2B_1stByte |= YapPLUStatus2B_1stByte.BytOpc;
+				if (pluFile.Discount.DiscountDays != YapDiscountDays.DayOfTheWeekForPeriodicDiscount) PLUStatus2B_1stByte |= YapPLUStatus2B_1stByte.BytDiscountDateAndTime;
+				if (pluFile.TaxNumber > 0) PLUStatus2B_1stByte |= YapPLUStatus2B_1stByte.BytTaxNumber;
 				PLUStatus2B_2ndByte |= YapPLUStatus2B_2ndByte.BytBoneIn | YapPLUStatus2B_2ndByte.BytRearLabel;
-				if (m.PercentageTare > 0) PLUStatus2B_2ndByte |= YapPLUStatus2B_2ndByte.BytPercentageTareWeight;
+				if (pluFile.PercentageTare > 0) PLUStatus2B_2ndByte |= YapPLUStatus2B_2ndByte.BytPercentageTareWeight;
 				// The value -126 means no minimum limit and 126 means no maximum limit. A limit is
 				// sent only when it lies inside that range.
-				if (m.StorageTemperatureFirstLimit > -126) PLUStatus2B_3rdByte |= YapPLUStatus2B_3rdByte.BytStorageTempLimitMin;
-				if (m.StorageTemperatureSecondLimit < 126) PLUStatus2B_3rdByte |= YapPLUStatus2B_3rdByte.BytStorageTempLimitMax;
-				if (m.MultiBarcode1 != null) PLUStatus2B_3rdByte |= YapPLUStatus2B_3rdByte.BytGsBc1;
-				if (m.MultiBarcode2 != null) PLUStatus2B_3rdByte |= YapPLUStatus2B_3rdByte.BytGsBc2;
-				if (m.LinkedTexts.Count > 0 && this.Device.Specifications.HasValue("320", 1))
+				if (pluFile.StorageTemperatureFirstLimit > -126) PLUStatus2B_3rdByte |= YapPLUStatus2B_3rdByte.BytStorageTempLimitMin;
+				if (pluFile.StorageTemperatureSecondLimit < 126) PLUStatus2B_3rdByte |= YapPLUStatus2B_3rdByte.BytStorageTempLimitMax;
+				if (pluFile.MultiBarcode1 != null) PLUStatus2B_3rdByte |= YapPLUStatus2B_3rdByte.BytGsBc1;
+				if (pluFile.MultiBarcode2 != null) PLUStatus2B_3rdByte |= YapPLUStatus2B_3rdByte.BytGsBc2;
+				if (pluFile.LinkedTexts.Count > 0 && this.Device.Specifications.HasValue("320", 1))
 				{
-					if (m.LinkedTexts.Count > 5)
+					if (pluFile.LinkedTexts.Count > 5)
 						PLUStatus2B_6thByte |= YapPLUStatus2B_6thByte.BytLongCommodityStringNumsFlag;
 					else
 						PLUStatus2B_4thByte |= YapPLUStatus2B_4thByte.BytShortCommodityStringNumsFlag;
 				}
-				if (m.LinkedNutritionNumber > 0 && this.Device.DeviceType == "SM51002")
+				if (pluFile.LinkedNutritionNumber > 0 && this.Device.DeviceType == "SM51002")
 					PLUStatus2B_8thByte |= YapPLUStatus2B_8thByte.BytLinkedNutritionLabelNumberFlag;
-				if (m.Nutritions.Fields.Count > 0 && this.Device.DeviceType == "SM5500")
+				if (pluFile.Nutritions.Fields.Count > 0 && this.Device.DeviceType == "SM5500")
 					PLUStatus2B_6thByte |= YapPLUStatus2B_6thByte.BytNutritionLongNutritonEnabledFlag;
-				if (m.ContainerTableNumber > 0) PLUStatus2B_7thByte |= YapPLUStatus2B_7thByte.BytContainerTableFlag;
+				if (pluFile.ContainerTableNumber > 0) PLUStatus2B_7thByte |= YapPLUStatus2B_7thByte.BytContainerTableFlag;
 				
 				buffer[i++] =  (byte)PLUStatus2B_1stByte;
 				buffer[i++] =  (byte)PLUStatus2B_2ndByte;
@@ -367,34 +367,34 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			
 			if (PLUStatus2B_1stByte.HasFlag(YapPLUStatus2B_1stByte.BytOpc))
 			{
-				b = EncodeHelper.IntToBCD(m.SecondPrice.GetValueOrDefault(), 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.SecondPrice.GetValueOrDefault(), 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
 			}
 			
 			if (PLUStatus2B_1stByte.HasFlag(YapPLUStatus2B_1stByte.BytDiscountDateAndTime))
 			{
 				if ((this.Device as YapDigiSMTCPDevice).DiscountDaysEncodePartialJob != null)
 				{
-					(this.Device as YapDigiSMTCPDevice).DiscountDaysEncodePartialJob.Process(m, ref buffer, ref i);
+					(this.Device as YapDigiSMTCPDevice).DiscountDaysEncodePartialJob.Process(pluFile, ref buffer, ref i);
 				}
 				else
 				{
-					byte b2 = (byte)m.Discount.DiscountDays;
+					byte discountDaysByte = (byte)pluFile.Discount.DiscountDays;
 					// The day mask is sent inverted. Example: 0x05 becomes 0xFA.
-					b2 = (byte)~b2;
-					buffer[i++] =  b2;
+					discountDaysByte = (byte)~discountDaysByte;
+					buffer[i++] =  discountDaysByte;
 				}
 			}
 			
 			if (PLUStatus2B_1stByte.HasFlag(YapPLUStatus2B_1stByte.BytTaxNumber))
 			{
-				if (m.TaxNumber > 0)
+				if (pluFile.TaxNumber > 0)
 				{
-					b = EncodeHelper.IntToBCD(m.TaxNumber.Value, 1);
-					buffer[i++] =  b[0];
+					fieldBytes = EncodeHelper.IntToBCD(pluFile.TaxNumber.Value, 1);
+					buffer[i++] =  fieldBytes[0];
 				}
 				else
 					i++;
@@ -402,71 +402,71 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			
 			if (PLUStatus2B_2ndByte.HasFlag(YapPLUStatus2B_2ndByte.BytPercentageTareWeight))
 			{
-				b = EncodeHelper.IntToBCD(m.PercentageTare, 2);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.PercentageTare, 2);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
 			}
 			
 			if (PLUStatus2B_2ndByte.HasFlag(YapPLUStatus2B_2ndByte.BytRearLabel))
 			{
-				buffer[i++] =  Convert.ToByte(m.BeefLabeling);
+				buffer[i++] =  Convert.ToByte(pluFile.BeefLabeling);
 			}
 			
 			if (PLUStatus2B_2ndByte.HasFlag(YapPLUStatus2B_2ndByte.BytBoneIn))
 			{
-				b = EncodeHelper.IntToBCD(m.TraceabilityNumber, 2);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.TraceabilityNumber, 2);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
 			}
 			
 			if (PLUStatus2B_3rdByte.HasFlag(YapPLUStatus2B_3rdByte.BytStorageTempLimitMin))
 			{
-				int temp;
+				int temperature;
 				Boolean isMinus = false;
-				if (m.StorageTemperatureFirstLimit<0)
+				if (pluFile.StorageTemperatureFirstLimit<0)
 				{
-					temp = Math.Abs(m.StorageTemperatureFirstLimit);
+					temperature = Math.Abs(pluFile.StorageTemperatureFirstLimit);
 					isMinus = true;
 				}
 				else
 				{
-					temp = m.StorageTemperatureFirstLimit;
+					temperature = pluFile.StorageTemperatureFirstLimit;
 					isMinus = false;
 				}
-				b = EncodeHelper.IntToBCD(temp, 2);
+				fieldBytes = EncodeHelper.IntToBCD(temperature, 2);
 				// 0x40 marks the value as present, and 0x80 is added on top for a negative value.
 				// Example: -18 becomes BCD 0x00 0x18, then 0xC0 0x18.
-				b[0] += 0x40;
-				if (isMinus) b[0] += 0x80;
-				buffer[i++] = b[0];
-				buffer[i++] = b[1];
+				fieldBytes[0] += 0x40;
+				if (isMinus) fieldBytes[0] += 0x80;
+				buffer[i++] = fieldBytes[0];
+				buffer[i++] = fieldBytes[1];
 			}
 			
 			if (PLUStatus2B_3rdByte.HasFlag(YapPLUStatus2B_3rdByte.BytStorageTempLimitMax))
 			{
-				int temp;
+				int temperature;
 				Boolean isMinus = false;
-				if (m.StorageTemperatureSecondLimit<0)
+				if (pluFile.StorageTemperatureSecondLimit<0)
 				{
-					temp = Math.Abs(m.StorageTemperatureSecondLimit);
+					temperature = Math.Abs(pluFile.StorageTemperatureSecondLimit);
 					isMinus = true;
 				}
 				else
 				{
-					temp = m.StorageTemperatureSecondLimit;
+					temperature = pluFile.StorageTemperatureSecondLimit;
 					isMinus = false;
 				}
-				b = EncodeHelper.IntToBCD(temp, 2);
-				b[0] += 0x40;
-				if (isMinus) b[0] += 0x80;
-				buffer[i++] = b[0];
-				buffer[i++] = b[1];
+				fieldBytes = EncodeHelper.IntToBCD(temperature, 2);
+				fieldBytes[0] += 0x40;
+				if (isMinus) fieldBytes[0] += 0x80;
+				buffer[i++] = fieldBytes[0];
+				buffer[i++] = fieldBytes[1];
 			}
 			
 			if (PLUStatus2B_3rdByte.HasFlag(YapPLUStatus2B_3rdByte.BytGsBc1))
 			{
-				buffer[i++] = (byte)m.MultiBarcode1.Type;
-				byte[] bData = EncodeHelper.StringToBytes(m.MultiBarcode1.Data, this.CharacterEncoding);
+				buffer[i++] = (byte)pluFile.MultiBarcode1.Type;
+				byte[] bData = EncodeHelper.StringToBytes(pluFile.MultiBarcode1.Data, this.CharacterEncoding);
 				int bCount = bData.Length;
 				// This is a fixed 49-byte data field. Shorter data is padded by skipping, which
 				// leaves whatever the buffer already holds, and longer data is cut off.
@@ -477,13 +477,13 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 					else
 						i++;
 				}
-				buffer[i++] = (byte)m.MultiBarcode1.Code;
+				buffer[i++] = (byte)pluFile.MultiBarcode1.Code;
 			}
 			
 			if (PLUStatus2B_3rdByte.HasFlag(YapPLUStatus2B_3rdByte.BytGsBc2))
 			{
-				buffer[i++] = (byte)m.MultiBarcode2.Type;
-				byte[] bData = EncodeHelper.StringToBytes(m.MultiBarcode2.Data, this.CharacterEncoding);
+				buffer[i++] = (byte)pluFile.MultiBarcode2.Type;
+				byte[] bData = EncodeHelper.StringToBytes(pluFile.MultiBarcode2.Data, this.CharacterEncoding);
 				int bCount = bData.Length;
 				for (int t=0;t<49;t++)
 				{
@@ -492,18 +492,18 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 					else
 						i++;
 				}
-				buffer[i++] = (byte)m.MultiBarcode2.Code;
+				buffer[i++] = (byte)pluFile.MultiBarcode2.Code;
 			}
 			
 			if (PLUStatus2B_4thByte.HasFlag(YapPLUStatus2B_4thByte.BytShortCommodityStringNumsFlag))
 			{
-				int c = m.LinkedTexts.Count;
+				int linkedTextCount = pluFile.LinkedTexts.Count;
 				// Exactly five slots are written, each a one-byte BCD text number. Missing entries
 				// are skipped.
 				for (int g=0;g<5;g++)
 				{
-					if (g < c)
-						buffer[i++] =  EncodeHelper.IntToBCD(m.LinkedTexts[g], 1)[0];
+					if (g < linkedTextCount)
+						buffer[i++] =  EncodeHelper.IntToBCD(pluFile.LinkedTexts[g], 1)[0];
 					else
 						i++;
 				}
@@ -511,20 +511,20 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			
 			if (PLUStatus2B_6thByte.HasFlag(YapPLUStatus2B_6thByte.BytLongCommodityStringNumsFlag))
 			{
-				int c = m.LinkedTexts.Count;
+				int linkedTextCount = pluFile.LinkedTexts.Count;
 				// SM51001 and SM51002 get the long-list flag but no 64-byte block. The 4-byte slot
 				// count is 16, so at most 16 text numbers are sent.
 				if (this.Device.DeviceType != "SM51001" && this.Device.DeviceType != "SM51002")
 				{
 					for (int g=0;g<16;g++)
 					{
-						if (g < c)
+						if (g < linkedTextCount)
 						{
-							b = EncodeHelper.IntToBCD(m.LinkedTexts[g], 4);
-							buffer[i++] =  b[0];
-							buffer[i++] =  b[1];
-							buffer[i++] =  b[2];
-							buffer[i++] =  b[3];
+							fieldBytes = EncodeHelper.IntToBCD(pluFile.LinkedTexts[g], 4);
+							buffer[i++] =  fieldBytes[0];
+							buffer[i++] =  fieldBytes[1];
+							buffer[i++] =  fieldBytes[2];
+							buffer[i++] =  fieldBytes[3];
 						}
 						else
 							i += 4;
@@ -536,256 +536,256 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			{
 				// Start and end are packed as ddMMyy in 4 BCD bytes and HHmm in 2 BCD bytes. A
 				// 6-digit string in 4 bytes leaves one byte for StringToBCD padding.
-				b = EncodeHelper.StringToBCD(m.Discount.StartDate.ToString("ddMMyy"), 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
-				b = EncodeHelper.StringToBCD(m.Discount.StartDate.ToString("HHmm"), 2);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				b = EncodeHelper.StringToBCD(m.Discount.EndDate.ToString("ddMMyy"), 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
-				b = EncodeHelper.StringToBCD(m.Discount.EndDate.ToString("HHmm"), 2);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				b = EncodeHelper.IntToBCD(m.Discount.FirstLimit, 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
-				b = EncodeHelper.DoubleToBCD(m.Discount.DiscountForFirstLimit, 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
-				b = EncodeHelper.IntToBCD(m.Discount.SecondLimit, 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
-				b = EncodeHelper.DoubleToBCD(m.Discount.DiscountForSecondLimit, 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
-				buffer[i++] =  EncodeHelper.IntToBCD((Int32)m.Discount.DiscountType, 1)[0];
-				buffer[i++] =  EncodeHelper.IntToBCD((Int32)m.Discount.MarkdownType, 1)[0];
+				fieldBytes = EncodeHelper.StringToBCD(pluFile.Discount.StartDate.ToString("ddMMyy"), 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
+				fieldBytes = EncodeHelper.StringToBCD(pluFile.Discount.StartDate.ToString("HHmm"), 2);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				fieldBytes = EncodeHelper.StringToBCD(pluFile.Discount.EndDate.ToString("ddMMyy"), 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
+				fieldBytes = EncodeHelper.StringToBCD(pluFile.Discount.EndDate.ToString("HHmm"), 2);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.Discount.FirstLimit, 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
+				fieldBytes = EncodeHelper.DoubleToBCD(pluFile.Discount.DiscountForFirstLimit, 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.Discount.SecondLimit, 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
+				fieldBytes = EncodeHelper.DoubleToBCD(pluFile.Discount.DiscountForSecondLimit, 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
+				buffer[i++] =  EncodeHelper.IntToBCD((Int32)pluFile.Discount.DiscountType, 1)[0];
+				buffer[i++] =  EncodeHelper.IntToBCD((Int32)pluFile.Discount.MarkdownType, 1)[0];
 			}
 			
 			if (PLUStatus2_2ndByte.HasFlag(YapPLUStatus2_2ndByte.BytNttnLongFlg) && this.Device.DeviceType == "SM5500")
 			{
-				b = EncodeHelper.StringToBytes(m.Nutritions.ServingSize, this.CharacterEncoding);
-				int kk = b.Length;
+				fieldBytes = EncodeHelper.StringToBytes(pluFile.Nutritions.ServingSize, this.CharacterEncoding);
+				int byteCount = fieldBytes.Length;
 				for (int j=0;j<20;j++)
 				{
-					if (j < kk)
-						buffer[i++] = b[j];
+					if (j < byteCount)
+						buffer[i++] = fieldBytes[j];
 					else
 						i++;
 				}
 				Int32 dp1 = 0;
-				YapDigiNutritionField f7 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.XServingSizeDecimalPart);
-				if (f7 != null)
+				YapDigiNutritionField xServingSizeDecimalField = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.XServingSizeDecimalPart);
+				if (xServingSizeDecimalField != null)
 				{
 					// This counts the decimal places left after rounding to 3, from the string
 					// length of the fraction. Example: 2.25 gives "0.25", which is 2 places. This
 					// depends on the culture producing a "0." prefix, and integers give "0", which
 					// is 0 places.
-					dp1 = Math.Round(f7.NumericValue % 1, 3).ToString().Length-2;
+					dp1 = Math.Round(xServingSizeDecimalField.NumericValue % 1, 3).ToString().Length-2;
 					dp1 = (dp1 > 0 ? dp1 : 0);
 					buffer[i++] = (byte)dp1;
 				}
 				else
 					i++;
-				b = EncodeHelper.StringToBytes(m.Nutritions.ServingContainer, this.CharacterEncoding);
-				kk = b.Length;
+				fieldBytes = EncodeHelper.StringToBytes(pluFile.Nutritions.ServingContainer, this.CharacterEncoding);
+				byteCount = fieldBytes.Length;
 				for (int j=0;j<10;j++)
 				{
-					if (j < kk)
-						buffer[i++] = b[j];
+					if (j < byteCount)
+						buffer[i++] = fieldBytes[j];
 					else
 						i++;
 				}
 				int dp2 = 0;
-				YapDigiNutritionField f8 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.ServingSizeDecimalPart);
-				if (f8 != null)
+				YapDigiNutritionField servingSizeDecimalField = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.ServingSizeDecimalPart);
+				if (servingSizeDecimalField != null)
 				{
-					dp2 = Math.Round(f8.NumericValue % 1, 3).ToString().Length-2;
+					dp2 = Math.Round(servingSizeDecimalField.NumericValue % 1, 3).ToString().Length-2;
 					dp2 = (dp2 > 0 ? dp2 : 0);
 					buffer[i++] = (byte)dp2;
 				}
 				else
 					i++;
-				YapDigiNutritionField f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.ServingSize && x.NumericValueUnitSymbol == YapNutritionUnitSymbolTypes.grams);
-				if (f9 != null)
+				YapDigiNutritionField field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.ServingSize && x.NumericValueUnitSymbol == YapNutritionUnitSymbolTypes.grams);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.ServingSize && x.NumericValueUnitSymbol == YapNutritionUnitSymbolTypes.oz);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.ServingSize && x.NumericValueUnitSymbol == YapNutritionUnitSymbolTypes.oz);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
 				int  dp3 = 0;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.TotalFat);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.TotalFat);
+				if (field != null)
 				{
-					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
+					dp3 = Math.Round(field.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
 					// The value is scaled to an integer by its own decimal count, and that count
 					// follows as a separate byte. Example: 3.5 g gives 35 and 1.
-					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
-					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
+					fieldBytes = EncodeHelper.IntToBCD((int)Math.Round(field.NumericValue * Math.Pow(10, dp3)), 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
+					buffer[i++] = EncodeHelper.IntToBCD((int)field.PercentageValue, 1)[0];
 					buffer[i++] = (byte)dp3;
 				}
 				else
 					i += 4;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.SatFat);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.SatFat);
+				if (field != null)
 				{
-					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
+					dp3 = Math.Round(field.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
-					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
-					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
+					fieldBytes = EncodeHelper.IntToBCD((int)Math.Round(field.NumericValue * Math.Pow(10, dp3)), 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
+					buffer[i++] = EncodeHelper.IntToBCD((int)field.PercentageValue, 1)[0];
 					buffer[i++] = (byte)dp3;
 				}
 				else
 					i += 4;
 				// The Polyunsat slot is always left empty.
 				i += 4; // Empty YapNutritionFieldNames.Polyunsat
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.MonoUnsat);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.MonoUnsat);
+				if (field != null)
 				{
-					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
+					dp3 = Math.Round(field.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
-					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
-					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
+					fieldBytes = EncodeHelper.IntToBCD((int)Math.Round(field.NumericValue * Math.Pow(10, dp3)), 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
+					buffer[i++] = EncodeHelper.IntToBCD((int)field.PercentageValue, 1)[0];
 					buffer[i++] = (byte)dp3;
 				}
 				else
 					i += 4;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.TransFat);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.TransFat);
+				if (field != null)
 				{
-					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
+					dp3 = Math.Round(field.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
-					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
-					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
+					fieldBytes = EncodeHelper.IntToBCD((int)Math.Round(field.NumericValue * Math.Pow(10, dp3)), 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
+					buffer[i++] = EncodeHelper.IntToBCD((int)field.PercentageValue, 1)[0];
 					buffer[i++] = (byte)dp3;
 				}
 				else
 					i += 4;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.CarbDietary);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.CarbDietary);
+				if (field != null)
 				{
-					dp3 = Math.Round(f9.NumericValue % 1, 3).ToString().Length-2;
+					dp3 = Math.Round(field.NumericValue % 1, 3).ToString().Length-2;
 					dp3 = (dp3 > 0 ? dp3 : 0);
-					b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp3)), 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
-					buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
+					fieldBytes = EncodeHelper.IntToBCD((int)Math.Round(field.NumericValue * Math.Pow(10, dp3)), 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
+					buffer[i++] = EncodeHelper.IntToBCD((int)field.PercentageValue, 1)[0];
 					buffer[i++] = (byte)dp3;
 				}
 				else
 					i += 4;
-				if (f7 != null)
+				if (xServingSizeDecimalField != null)
 				{
 					// The serving size decimal values reuse the decimal counts already written for
 					// them earlier, in the same order as f7 and then f8.
-					b = EncodeHelper.IntToBCD((int)Math.Round(f7.NumericValue * Math.Pow(10, dp1)), 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)Math.Round(xServingSizeDecimalField.NumericValue * Math.Pow(10, dp1)), 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				if (f8 != null)
+				if (servingSizeDecimalField != null)
 				{
-					b = EncodeHelper.IntToBCD((int)Math.Round(f8.NumericValue * Math.Pow(10, dp2)), 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)Math.Round(servingSizeDecimalField.NumericValue * Math.Pow(10, dp2)), 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Cholesterol);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Cholesterol);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.ProteinDietary);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.ProteinDietary);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Sodium);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Sodium);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.VitaminC);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.VitaminC);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.VitaminD);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.VitaminD);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Calcium);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Calcium);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
-				f9 = m.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Iron);
-				if (f9 != null)
+				field = pluFile.Nutritions.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Iron);
+				if (field != null)
 				{
-					b = EncodeHelper.IntToBCD((int)f9.NumericValue, 2);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
+					fieldBytes = EncodeHelper.IntToBCD((int)field.NumericValue, 2);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
 				}
 				else
 					i += 2;
@@ -802,15 +802,15 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				for (int j=jj;j<jj+19;j++)
 				{
 					int dp1;
-					YapDigiNutritionField f9 = m.Nutritions.Fields.FirstOrDefault(x => (int)x.FieldName == j);
-					if (f9 != null)
+					YapDigiNutritionField field = pluFile.Nutritions.Fields.FirstOrDefault(x => (int)x.FieldName == j);
+					if (field != null)
 					{
-						dp1 = Math.Round(f9.NumericValue % 1, 3).ToString().Length - 2;
+						dp1 = Math.Round(field.NumericValue % 1, 3).ToString().Length - 2;
 						dp1 = (dp1 > 0 ? dp1 : 0);
-						b = EncodeHelper.IntToBCD((int)Math.Round(f9.NumericValue * Math.Pow(10, dp1)), 2);
-						buffer[i++] = b[0];
-						buffer[i++] = b[1];
-						buffer[i++] = EncodeHelper.IntToBCD((int)f9.PercentageValue, 1)[0];
+						fieldBytes = EncodeHelper.IntToBCD((int)Math.Round(field.NumericValue * Math.Pow(10, dp1)), 2);
+						buffer[i++] = fieldBytes[0];
+						buffer[i++] = fieldBytes[1];
+						buffer[i++] = EncodeHelper.IntToBCD((int)field.PercentageValue, 1)[0];
 						buffer[i++] = (byte)dp1;
 					}
 					else
@@ -824,36 +824,36 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			// blocks together. Every byte written in them reduces it, so long commodity text
 			// leaves less room for the two blocks after it.
 			int left = 2855;
-			Boolean b2ts;
-			b2ts = false;
-			int n = m.CommodityTexts.Count;
-			if (n > 0)
+			Boolean textWritten;
+			textWritten = false;
+			int textCount = pluFile.CommodityTexts.Count;
+			if (textCount > 0)
 			{
-				for (int v=0;v<n;v++)
+				for (int v=0;v<textCount;v++)
 				{
-					YapDigiDeviceString t = m.CommodityTexts[v];
-					if (t.Text != String.Empty)
+					YapDigiDeviceString deviceString = pluFile.CommodityTexts[v];
+					if (deviceString.Text != String.Empty)
 					{
-						b = EncodeHelper.StringToBytes(t.Text, this.CharacterEncoding);
-						int u = b.Length;
-						b2ts = true;
+						fieldBytes = EncodeHelper.StringToBytes(deviceString.Text, this.CharacterEncoding);
+						int textLength = fieldBytes.Length;
+						textWritten = true;
 						if (v>0)
 						{
 							buffer[i++] = (byte)0x0d;
 							left--;
 						}
-						buffer[i++] = (byte)GetFontSize(t.FontSize);
+						buffer[i++] = (byte)GetFontSize(deviceString.FontSize);
 						left--;
-						if (u>0xff) u=0xff;
+						if (textLength>0xff) textLength=0xff;
 						// When the text is longer than the budget, it is cut to one byte less than
 						// what remains. The 0xFF clamp comes first because the length must fit in
 						// a single byte.
-						if (u>left) u=left-1;
-						buffer[i++] = (byte)u;
+						if (textLength>left) textLength=left-1;
+						buffer[i++] = (byte)textLength;
 						left--;
-						for (int k=0;k<u;k++)
+						for (int k=0;k<textLength;k++)
 						{
-							buffer[i++] = b[k];
+							buffer[i++] = fieldBytes[k];
 							left--;
 						}
 					}
@@ -869,35 +869,35 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 			}
 			// This flag is set after the status byte placeholders have already been skipped. It
 			// only reaches the record because the status bytes are written at the very end.
-			if (b2ts) PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytCommodityStringCodeFlag;
+			if (textWritten) PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytCommodityStringCodeFlag;
 			
-			b2ts = false;
-			n = m.Ingredients.Count;
-			if (n > 0)
+			textWritten = false;
+			textCount = pluFile.Ingredients.Count;
+			if (textCount > 0)
 			{
-				for (int v=0;v<n;v++)
+				for (int v=0;v<textCount;v++)
 				{
 					if (left<4) break;
-					YapDigiDeviceString t = m.Ingredients[v];
-					if (t.Text != String.Empty)
+					YapDigiDeviceString deviceString = pluFile.Ingredients[v];
+					if (deviceString.Text != String.Empty)
 					{
-						b = EncodeHelper.StringToBytes(t.Text, this.CharacterEncoding);
-						int u = b.Length;
-						b2ts = true;
+						fieldBytes = EncodeHelper.StringToBytes(deviceString.Text, this.CharacterEncoding);
+						int textLength = fieldBytes.Length;
+						textWritten = true;
 						if (v>0)
 						{
 							buffer[i++] = (byte)0x0d;
 							left--;
 						}
-						buffer[i++] = (byte)GetFontSize(t.FontSize);
+						buffer[i++] = (byte)GetFontSize(deviceString.FontSize);
 						left--;
-						if (u>0xff) u=0xff;
-						if (u>left) u=left-1;
-						buffer[i++] = (byte)u;
+						if (textLength>0xff) textLength=0xff;
+						if (textLength>left) textLength=left-1;
+						buffer[i++] = (byte)textLength;
 						left--;
-						for (int k=0;k<u;k++)
+						for (int k=0;k<textLength;k++)
 						{
-							buffer[i++] = b[k];
+							buffer[i++] = fieldBytes[k];
 							left--;
 						}
 					}
@@ -905,51 +905,51 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				}
 				buffer[i++] = (byte)0x0c;
 			}
-			if (b2ts) PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytIngredientCodeFlag;
+			if (textWritten) PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytIngredientCodeFlag;
 			
-			b2ts = false;
-			n = m.SpecialMessages.Count;
-			if (n > 0)
+			textWritten = false;
+			textCount = pluFile.SpecialMessages.Count;
+			if (textCount > 0)
 			{
-				for (int v=0;v<n;v++)
+				for (int v=0;v<textCount;v++)
 				{
 					// Here the budget is checked before each message, unlike the commodity list above.
 					if (left<4) break;
-					YapDigiDeviceString t = m.SpecialMessages[v];
-					if (t.Text != String.Empty)
+					YapDigiDeviceString deviceString = pluFile.SpecialMessages[v];
+					if (deviceString.Text != String.Empty)
 					{
-						b = EncodeHelper.StringToBytes(t.Text, this.CharacterEncoding);
-						int u = b.Length;
-						b2ts = true;
+						fieldBytes = EncodeHelper.StringToBytes(deviceString.Text, this.CharacterEncoding);
+						int textLength = fieldBytes.Length;
+						textWritten = true;
 						if (v>0)
 						{
 							buffer[i++] = (byte)0x0d;
 							left--;
 						}
-						buffer[i++] = (byte)GetFontSize(t.FontSize);
+						buffer[i++] = (byte)GetFontSize(deviceString.FontSize);
 						left--;
-						if (u>0xff) u=0xff;
-						if (u>left) u=left-1;
-						buffer[i++] = (byte)u;
+						if (textLength>0xff) textLength=0xff;
+						if (textLength>left) textLength=left-1;
+						buffer[i++] = (byte)textLength;
 						left--;
-						for (int k=0;k<u;k++)
+						for (int k=0;k<textLength;k++)
 						{
-							buffer[i++] = b[k];
+							buffer[i++] = fieldBytes[k];
 							left--;
 						}
 					}
 				}
 				buffer[i++] = (byte)0x0c;
 			}
-			if (b2ts) PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytSpecialMessageCodeFlag;
+			if (textWritten) PLUStatus2_2ndByte |= YapPLUStatus2_2ndByte.BytSpecialMessageCodeFlag;
 			
 			if (PLUStatus2B_7thByte.HasFlag(YapPLUStatus2B_7thByte.BytContainerTableFlag))
 			{
-				b = EncodeHelper.IntToBCD(m.ContainerTableNumber, 4);
-				buffer[i++] =  b[0];
-				buffer[i++] =  b[1];
-				buffer[i++] =  b[2];
-				buffer[i++] =  b[3];
+				fieldBytes = EncodeHelper.IntToBCD(pluFile.ContainerTableNumber, 4);
+				buffer[i++] =  fieldBytes[0];
+				buffer[i++] =  fieldBytes[1];
+				buffer[i++] =  fieldBytes[2];
+				buffer[i++] =  fieldBytes[3];
 			}
 			
 			if (this.Device.DeviceType == "SM51002")
@@ -958,25 +958,25 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
 				i +=1; // Empty space (seems that 0xFF is close port field, 0x00 is open port field)
 				if (PLUStatus2B_8thByte.HasFlag(YapPLUStatus2B_8thByte.BytLinkedNutritionLabelNumberFlag))
 				{
-					b = EncodeHelper.IntToBCD(m.LinkedNutritionNumber, 4);
-					buffer[i++] = b[0];
-					buffer[i++] = b[1];
-					buffer[i++] = b[2];
-					buffer[i++] = b[3];
+					fieldBytes = EncodeHelper.IntToBCD(pluFile.LinkedNutritionNumber, 4);
+					buffer[i++] = fieldBytes[0];
+					buffer[i++] = fieldBytes[1];
+					buffer[i++] = fieldBytes[2];
+					buffer[i++] = fieldBytes[3];
 				}
 			}
 			
-			// The length covers the whole record from its start s, including the PLU number and
+			// The length covers the whole record from recordStart, including the PLU number and
 			// this length field itself. Example: a record spanning offsets 2 to 101 gives 100,
 			// written big-endian as 0x00 0x64.
-			b = EncodeHelper.IntToHexBigEndian(i-s, 2);
+			fieldBytes = EncodeHelper.IntToHexBigEndian(i-recordStart, 2);
 			
-			buffer[n3++] = b[0];
-			buffer[n3] = b[1];
+			buffer[lengthIndex++] = fieldBytes[0];
+			buffer[lengthIndex] = fieldBytes[1];
 			
 			// The status bytes are written last, at fixed offsets 8 to 12, because later steps
 			// still set flags (production code, commodity, ingredient and special message). These
-			// offsets equal s+6 to s+10 only when the record starts at offset 2, so the record is
+			// offsets equal recordStart+6 to +10 only when the record starts at offset 2, so the record is
 			// assumed to begin there.
 			buffer[8] = (byte)PLUStatus_1stByte;
 			buffer[9] = (byte)PLUStatus_2ndByte;
