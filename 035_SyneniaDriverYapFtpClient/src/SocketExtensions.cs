@@ -13,7 +13,7 @@ namespace Synenia.Driver.YapFtpClient {
       try {
         // Three fields in order: on/off flag, idle time, probe interval. A zero time or interval
         // sets the flag to 0, turning keep-alive values off.
-        ulong[] array = {
+        ulong[] keepAliveFields = {
           (time == 0) || (interval == 0) ? 0u : 1u,
           time,
           interval
@@ -23,11 +23,11 @@ namespace Synenia.Driver.YapFtpClient {
 
         // Each value is packed as 4 little-endian bytes; bits above 32 are dropped, so 4294967296
         // becomes 0.
-        for (int i = 0; i < array.Length; ++i) {
-          values[i * 4 + 3] = (byte)((array[i] >> 8 * 3) & 255);
-          values[i * 4 + 2] = (byte)((array[i] >> 8 * 2) & 255);
-          values[i * 4 + 1] = (byte)((array[i] >> 8 * 1) & 255);
-          values[i * 4 + 0] = (byte)((array[i] >> 8 * 0) & 255);
+        for (int i = 0; i < keepAliveFields.Length; ++i) {
+          values[i * 4 + 3] = (byte)((keepAliveFields[i] >> 8 * 3) & 255);
+          values[i * 4 + 2] = (byte)((keepAliveFields[i] >> 8 * 2) & 255);
+          values[i * 4 + 1] = (byte)((keepAliveFields[i] >> 8 * 1) & 255);
+          values[i * 4 + 0] = (byte)((keepAliveFields[i] >> 8 * 0) & 255);
         }
 
         byte[] optionOutVallue = BitConverter.GetBytes(0);
