@@ -1,6 +1,6 @@
 #!/usr/bin/python3
 """Stand-in for a DEL700 scale's XML socket (TCP port 11001), the one the DEL700 driver
-(Synenia.Driver.YapDigiDEL700Device, YapDigiDEL700Device) talks to. The scale's bitmaps go over FTP: that is the FTP
+(part 007, Synenia.Driver.YapDigiDEL700Device) talks to. The scale's bitmaps go over FTP: that is the FTP
 stand-in (stubs/ftp, user Del700).
 
 The scale keeps records per set (Customer, Department, Image, Ingredients, NewPlu, Shopname,
