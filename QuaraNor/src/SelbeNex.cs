@@ -50,7 +50,10 @@ namespace QuaraNor
                     X509Chain custom_chain = new X509Chain();
                     custom_chain.Build(new X509Certificate2(cert));
 
-                    return custom_chain.ChainElements[custom_chain.ChainElements.Count - 1].Certificate.Thumbprint == this.server_auth_cert.Thumbprint;
+                    // The pinned root need not be in the machine's store: its chain errors are left to the pin.
+                    return (sslerror & ~System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors) == System.Net.Security.SslPolicyErrors.None
+                        && custom_chain.ChainStatus.All(status => (status.Status & X509ChainStatusFlags.NotTimeValid) == 0)
+                        && custom_chain.ChainElements[custom_chain.ChainElements.Count - 1].Certificate.Thumbprint == this.server_auth_cert.Thumbprint;
                 };
 
         }
