@@ -46,9 +46,9 @@ namespace PePTerminalNet
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(_OBJ);
 				if (_plik_log != null)
 					_plik_log.Close();
+				System.Threading.Monitor.Exit(_OBJ);
 			}
 		}
 
@@ -76,9 +76,9 @@ namespace PePTerminalNet
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(_OBJ);
 				if (_plik_log != null)
 					_plik_log.Close();
+				System.Threading.Monitor.Exit(_OBJ);
 			}
 		}
 
@@ -115,9 +115,9 @@ namespace PePTerminalNet
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(_OBJ);
 				if (_plik_log != null)
 					_plik_log.Close();
+				System.Threading.Monitor.Exit(_OBJ);
 			}
 		}
 

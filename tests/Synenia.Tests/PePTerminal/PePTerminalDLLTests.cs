@@ -105,5 +105,18 @@ namespace Synenia.Tests.PePTerminal
             Assert.Equal(0, pep.REPORT_2(Param("T7000001"), out _, out string data, out _));
             Assert.Equal("", data);
         }
+
+        [Fact]
+        public void Log_WritesFromTwoThreadsAllReachTheFile()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pep-log-" + Guid.NewGuid().ToString("N"));
+            var write = typeof(PePTerminalDLL).Assembly.GetType("PePTerminalNet.LOG").GetMethod("Write");
+            Action writes = () => { for (int i = 0; i < 500; i++) write.Invoke(null, new object[] { folder, "wpis" }); };
+            var other = System.Threading.Tasks.Task.Run(writes);
+            writes();
+            other.Wait();
+            string file = System.IO.Directory.GetFiles(folder, "*.txt", System.IO.SearchOption.AllDirectories)[0];
+            Assert.Equal(1000, System.IO.File.ReadAllLines(file).Length);
+        }
     }
 }
