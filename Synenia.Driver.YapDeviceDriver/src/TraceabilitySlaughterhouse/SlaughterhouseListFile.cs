@@ -145,9 +145,9 @@ namespace TraceabilitySlaughterhouse
                         // throws otherwise, and the catch ends the whole loop.
                         dataFile.SlaughterhouseName = new YapDigiDeviceString(slaughterhouse.Text, (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), slaughterhouse.Font));
                         dataFile.SlaughterhouseNumber = index;
-                        // The link is the position of this entry in the country list, found or
-                        // appended by FindOrAddText.
-                        dataFile.LinkedSlaughterhouseCountry = TextListHelper.FindOrAddText(statusDatas, slaughterhouse);
+                        // The link is the number of this slaughterhouse's country, its position in
+                        // the country list plus one, as the country records are numbered from 1.
+                        dataFile.LinkedSlaughterhouseCountry = TextListHelper.FindOrAddText(statusDatas, ((IYapNET_File)YapDataObject).TraceabilityList.Find(item => item.SlaughterHouse == slaughterhouse).SlaughterHouseCountry) + 1;
                         
                         // Entries added before an exception stay in yapDataList, so a failure can
                         // leave a partial list.

@@ -116,6 +116,32 @@ namespace Synenia.Tests.YapNet
 
         const string Texts = "<Texts><Number>81</Number><Item><Text>Przechowywac w chlodzie</Text><Font>S3</Font></Item></Texts>";
 
+        // A traceability file links each slaughterhouse to the number of its own country in the country list.
+        [Fact]
+        public void Slaughterhouse_is_linked_to_its_country()
+        {
+            string dir = YapDriverRun.TempDir("yapnet_trace");
+            string file = Path.Combine(dir, "Traceability.xml");
+            File.WriteAllText(file, "<File><Type>Traceability</Type><CheckSum></CheckSum>" + Device("127.0.0.20") + "<Data>" + Trace("1", "PL", "Rzeznia A") + Trace("2", "DE", "Rzeznia B") + "</Data></File>");
+
+            YapDriverRun.Call(YapDriverRun.Controller(YapDataFileTypes.YapNET, YapDataActionTypes.Write, file, new YapArgs { ARGS = new[] { "1", file } }), "DataImport");
+
+            string records = _Scales.Records("127.0.0.20");
+            Assert.Contains("00000001002e0001" + "Rzeznia A".ToHex(), records);
+            Assert.Contains("00000002002e0002" + "Rzeznia B".ToHex(), records);
+        }
+
+        // A traceability item whose animal was born, raised and slaughtered in one country.
+        static string Trace(string number, string country, string slaughterhouse)
+        {
+            string c = "<Font>S1</Font><Text>" + country + "</Text>";
+            return "<Item><Number>" + number + "</Number><BornCountry>" + c + "</BornCountry><FattenCountries></FattenCountries><SlaughterHouse><Font>S1</Font><Text>" + slaughterhouse +
+                "</Text><Country>" + c + "</Country></SlaughterHouse><CuttingHalls></CuttingHalls><ReferenceCode>R" + number + "</ReferenceCode><ReferenceDate>05.03.2024</ReferenceDate>" +
+                "<CountryOfOrigin>" + c + "</CountryOfOrigin><GtinNumber></GtinNumber><LinkedGTINNumber></LinkedGTINNumber><Kind>Wolowina</Kind><Category>A</Category><Type>T</Type>" +
+                "<Breed><Font>S1</Font><Text>Simental</Text></Breed><LotNumber>L" + number + "</LotNumber><EarTag>PL00" + number + "</EarTag><EatDate>05.04.2024</EatDate><Weight>100</Weight>" +
+                "<ContactReference></ContactReference><SupplierName></SupplierName><SupplierAddress1></SupplierAddress1><SupplierAddress2></SupplierAddress2><SupplierCode></SupplierCode></Item>";
+        }
+
         // Y4: an SM_ETH import (Sm_Eth.ini / Wagi.ini beside the program, PLU text lines of layout T=1)
         // writes the PLU to the scale and leaves the report and the semaphore file.
         [Fact]
