@@ -260,6 +260,20 @@ namespace Synenia.Tests.YapNet
             Assert.Equal(2, bars.Count);
             Assert.All(bars, b => Assert.Equal(b.Maximum, b.Value));
         }
+
+        // A device's progress bar shows the progress its Value is set to, within its Maximum.
+        [Fact]
+        public void Progress_bar_shows_the_value_it_is_set_to()
+        {
+            using (Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel.YapProgressBarAndLabelUC bar = new Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel.YapProgressBarAndLabelUC())
+            {
+                bar.Maximum = 200;
+                bar.Value = 50;
+                System.Windows.Forms.ProgressBar inner = bar.Controls.OfType<System.Windows.Forms.ProgressBar>().Single();
+                Assert.Equal(200, inner.Maximum);
+                Assert.Equal(50, inner.Value);
+            }
+        }
     }
 
     static class HexText

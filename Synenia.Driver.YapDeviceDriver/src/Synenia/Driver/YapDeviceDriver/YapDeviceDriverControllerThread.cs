@@ -119,9 +119,9 @@ namespace Synenia.Driver.YapDeviceDriver
         }
 
         /// <summary>
-        /// Ustawienie paska postępu urządzenia z wątku urządzenia (przez wątek okna). Właściwości
-        /// kontrolki nie przechodzą do jej paska (LabelInfo zeruje go na 0..100), więc procent
-        /// trafia wprost do progressBarProcess, po opisie.
+        /// Ustawienie paska postępu urządzenia z wątku urządzenia (przez wątek okna). LabelInfo
+        /// ustawia pasek na Value kontrolki (tu zawsze 0 z 0..100), więc procent trafia wprost do
+        /// progressBarProcess, po opisie.
         /// </summary>
         private void UstawPasek(Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel.YapProgressBarAndLabelUC Pasek, string Info, int Procent)
         {

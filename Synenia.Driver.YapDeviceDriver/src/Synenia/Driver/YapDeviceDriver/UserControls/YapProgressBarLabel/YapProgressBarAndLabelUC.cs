@@ -7,12 +7,12 @@ namespace Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel
 {
     /// <summary>
     /// One labelled bar per device, with the label docked on top and the bar filling the rest. Its
-    /// properties keep their own values and never feed them to the inner ProgressBar.
+    /// Maximum, Minimum and Value are passed on to the inner ProgressBar.
     /// </summary>
     public class YapProgressBarAndLabelUC : UserControl
     {
         private String m_LabelInfo = "";
-        private Int32 m_Maximum = 0;
+        private Int32 m_Maximum = 100;
         private Int32 m_Minimum = 0;
         private Int32 m_Value = 0;
         private IContainer components = null;
@@ -30,8 +30,8 @@ namespace Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel
             set
             {
                 m_LabelInfo = value;
-                // Every setter goes through forClear, so setting Maximum, Minimum or Value resets
-                // the visible bar to 0 of 100 and only refreshes the label text.
+                // Every setter goes through forClear, which shows Maximum, Minimum and Value on the
+                // visible bar and refreshes the label text.
                 forClear();
             }
         }
@@ -70,9 +70,9 @@ namespace Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel
         {
             // Maximum is set before Minimum and Value, so the bar never holds a Value outside its
             // range while the three are being written.
-            progressBarProcess.Maximum = 100;
-            progressBarProcess.Minimum = 0;
-            progressBarProcess.Value = 0;
+            progressBarProcess.Maximum = m_Maximum;
+            progressBarProcess.Minimum = m_Minimum;
+            progressBarProcess.Value = m_Value;
 
             labelInfo.Text = m_LabelInfo;
         }
