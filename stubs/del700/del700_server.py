@@ -33,8 +33,8 @@ CODE_PAGE = "cp1250"
 # primary key field of a set until a Write names it (PARAMS PRIMARY_KEY)
 DEFAULT_KEYS = {"Customer": "CustomerNumber", "Image": "ID", "NewPlu": "PLUnumber"}
 DECLARATION = re.compile(r"<\?xml[^>]*\?>")
-# the scale's parser takes an "&" that starts no reference as itself (the driver sends image paths
-# like "logos & pictures")
+# the scale's parser takes an "&" that starts no reference as itself (an image path like
+# "logos & pictures" may come that way)
 BARE_AMPERSAND = re.compile(r"&(?!#[0-9]+;|#x[0-9a-fA-F]+;|amp;|lt;|gt;|quot;|apos;)")
 
 

@@ -27,14 +27,13 @@ namespace ImageEditing
             row.Add(new XAttribute("Index", imageFile.ImageNumber));
             // The file name comes from the number, e.g. image 12 becomes "12.bmp".
             row.Add(new XAttribute("ImageName", imageFile.ImageNumber.ToString() + ".bmp"));
-            // The "&" in the path is serialized as &amp;, and the "amp;" strip below turns it back
-            // into a bare ampersand.
+            // The "&" in the path is serialized as &amp;.
             row.Add(new XAttribute("ImagePath", @"C:\700_Console\Label\logos & pictures\" + imageFile.ImageNumber.ToString() + ".bmp"));
 
             editElement.Add(row);
 
             StreamWriter writer = new StreamWriter(dataStream, Encoding.GetEncoding((int)Device.EncodingCharacters));
-            writer.WriteLine(document.Declaration + document.ToString().Replace("amp;", string.Empty));
+            writer.WriteLine(document.Declaration + document.ToString());
             writer.Flush();
 		}
 	}

@@ -51,10 +51,9 @@ namespace ImageLabelJobs
             rowData.Add(row);
             // The text goes out in the device's code page, not the utf-8 the declaration names.
             StreamWriter writer = new StreamWriter(stream, Encoding.GetEncoding((Int32)this.Device.EncodingCharacters));
-            // The declaration is prepended by hand because ToString omits it. Removing "amp;"
-            // turns every escaped "&amp;" back into a bare "&", including the one in the path
-            // above.
-            writer.WriteLine(document.Declaration + document.ToString().Replace("amp;", String.Empty));
+            // The declaration is prepended by hand because ToString omits it. The "&" in the path
+            // above stays escaped as "&amp;".
+            writer.WriteLine(document.Declaration + document.ToString());
             writer.Flush();
         }
     }

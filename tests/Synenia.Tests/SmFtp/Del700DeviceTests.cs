@@ -69,5 +69,19 @@ namespace Synenia.Tests.SmFtp
                 Assert.Equal(new Size(16, 8), sent.Size);
             }
         }
+
+        [Fact]
+        public void Image_write_and_edit_requests_are_well_formed_xml()
+        {
+            foreach (var job in new[] { "ImageLabelJobs.ImageLabelXmlEncodeJob", "ImageEditing.ImageEditJob" })
+            {
+                var encode = (Synenia.Driver.YapDigiDEL700Device.Jobs.YapDigiDEL700AbstractEncodeJob)System.Activator.CreateInstance(typeof(YapDigiDEL700Device).Assembly.GetType(job), Device());
+                string request = null;
+                encode.ProcessJob(new YapDigiImageFile(7, new Bitmap(16, 8)), ref request);
+
+                var row = System.Xml.Linq.XDocument.Parse(request).Descendants("ROW").Single();
+                Assert.Equal(@"C:\700_Console\Label\logos & pictures\7.bmp", row.Attribute("ImagePath").Value);
+            }
+        }
     }
 }
