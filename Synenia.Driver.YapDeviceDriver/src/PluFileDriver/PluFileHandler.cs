@@ -1414,8 +1414,8 @@ namespace PluFileDriver
                                          _Plu.RabatDataZakonczenia.Day,
                                          _Plu.RabatGodzinaZakonczenia.Hour, _Plu.RabatGodzinaZakonczenia.Minute,
                                          _Plu.RabatGodzinaZakonczenia.Second);
-                        // The markdown mapping here is Tak to No and Zalezne to AdjustToDiscount.
-                        // Any other value stops the whole conversion.
+                        // No strike-through maps to NONE and a strike-through of both unit price and
+                        // amount to COMPLEX. Any other value stops the whole conversion.
                         switch (_Plu.RabatPrzekreslenieTyp)
                         {
                             case YapSmEth_RabatPrzekreslenieTypes.Bez_przekreslenia:
