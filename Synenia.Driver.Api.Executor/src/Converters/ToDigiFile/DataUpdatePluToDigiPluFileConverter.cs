@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Synenia.Driver.Api.Executor.Utils;
 using Synenia.Driver.Api.Extensions;
+using Synenia.Driver.Api.Models.DataUpdate;
 using Synenia.Driver.Api.Models.DataUpdate.Plus;
 using Synenia.Driver.YapDigiFiles;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes;
@@ -216,9 +217,9 @@ namespace Synenia.Driver.Api.Executor.Converters.ToDigiFile
             if (source.StorageTemperatureMax.HasValue)
                 file.StorageTemperatureSecondLimit = source.StorageTemperatureMax.Value;
             file.UnitPrice = source.UnitPrice;
-            // The check reads the target file's own unit setting before it is overwritten below.
+            // The check reads the unit the feed gives the price in.
             // With a 100 g base a price of 150 becomes 1500 per kg.
-            if (file.UnitPriceBased == YapUnitPriceBasedTypes.UnitPriceBased_100g)
+            if (source.UnitPriceBase == DataUpdateUnitPriceBase.PriceBasedPer100G)
                 file.UnitPrice *= 10;
             
             // The file always leaves here priced per kilogram.
