@@ -11,10 +11,10 @@ namespace Synenia.Driver.Api.Models.DataRead.ProductionPlaces
     public class DataReadProductionPlaces : DataReadDataSet
     {
         /// <summary>
-        /// Protected, so instances can only be created through derived types and callers cannot
-        /// construct this type directly. The type adds no members to the base.
+        /// Public, so callers can build a production places read like the other data sets. The
+        /// type adds no members to the base.
         /// </summary>
-        protected DataReadProductionPlaces()
+        public DataReadProductionPlaces()
         {
         }
     }
