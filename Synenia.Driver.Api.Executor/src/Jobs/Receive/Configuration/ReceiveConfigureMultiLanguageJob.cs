@@ -32,6 +32,8 @@ namespace Synenia.Driver.Api.Executor.Jobs.Receive.Configuration
 			List<DataUpdateMultipleLanguage> dataSet = ConvertFiles<YapDigiMultipleLanguage, DataUpdateMultipleLanguage>(languages, converter);
 
 			DataUpdateMultipleLanguages items = new DataUpdateMultipleLanguages {Items = dataSet};
+			output.Configuration = output.Configuration ?? new DataUpdateConfiguration();
+			output.Configuration.MultipleLanguage = items;
 
 			// Progress is added only after conversion finishes.
 			Context.CurrentProgress += MaxProgress;			

@@ -30,10 +30,10 @@ namespace Synenia.Driver.Api.Executor.Jobs.Recive.Configuration
             var secondConvert = ConvertFiles<YapDigiCharSizes, DataUpdateCharSize>(secondResults, converter);
 
 
-            // Neither result is written to the output, so this job leaves the data update
-            // unchanged.
-            var firstDataUpdate = new DataUpdateCharSizes { Items = firstConvert };
-            var secondDataUpdate = new DataUpdateCharSizes { Items = secondConvert };
+            // Both results go into the output's one char size set, the 200 group first.
+            output.Configuration = output.Configuration ?? new DataUpdateConfiguration();
+            output.Configuration.CharSizes = new DataUpdateCharSizes { Items = firstConvert };
+            output.Configuration.CharSizes.Items.AddRange(secondConvert);
 
             // Adds the full single step at once, since nothing is reported between the two reads.
             Context.CurrentProgress += MaxProgress;
