@@ -25,8 +25,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Reports
 		}
 
 		/// <summary>
-		/// MaxProgress can reach 2 with Clear set, but Execute below only ever adds 1 and never
-		/// clears.
+		/// One unit for download and save, plus one when Clear is set, e.g. 2 with clearing.
 		/// </summary>
 		public override double MaxProgress => 1 + (_report.Clear ? 1 : 0);
 
@@ -46,8 +45,16 @@ namespace Synenia.Driver.Api.Executor.Jobs.Reports
 				response.Items.AddRange(ConvertFiles(files, _converter));
 				SaveResultsFile(response);
 			}
-			// Counted whether or not files came back; no clearing step follows in this job.
+			// Counted whether or not files came back.
 			Context.CurrentProgress++;
+
+			// Totals are deleted only after a non-null download, so they are never erased unread.
+			if (_report.Clear && files != null)
+			{
+				Context.Info("Clearing report on scale");
+				DeleteAllFiles(device, YapDeviceSupportedFileTypes.TotalItemTotals);
+				Context.CurrentProgress++;
+			}
 		}
 	}
 }

@@ -56,8 +56,16 @@ namespace Synenia.Driver.Api.Executor.Jobs.Reports
                 SaveResultsFile(response);
             }
 
-            // Only the read step is counted here, so with Clear set progress stops at 1 of 2.
+            // Counts the read step; the clear step below counts its own.
             Context.CurrentProgress += 1;
+
+            // Totals are cleared only after a non-null download, so they are never erased unread.
+            if (_report.Clear && totalReports != null)
+            {
+                Context.Info("Clearing report on scale");
+                DeleteAllFiles(device, YapDeviceSupportedFileTypes.TotalPackReport);
+                Context.CurrentProgress += 1;
+            }
         }
     }
 }

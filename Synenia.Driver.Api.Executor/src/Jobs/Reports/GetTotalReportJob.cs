@@ -56,8 +56,16 @@ namespace Synenia.Driver.Api.Executor.Jobs.Reports
                 SaveResultsFile(response);
             }
 
-            // Counts the read step only; the extra clear step is not added here.
+            // Counts the read step; the clear step below counts its own.
             Context.CurrentProgress += 1;
+
+            // Totals are cleared only after a non-null download, so they are never erased unread.
+            if (_report.Clear && totalReports != null)
+            {
+                Context.Info("Clearing report on scale");
+                DeleteAllFiles(device, YapDeviceSupportedFileTypes.TotalReport);
+                Context.CurrentProgress += 1;
+            }
         }
     }
 }
