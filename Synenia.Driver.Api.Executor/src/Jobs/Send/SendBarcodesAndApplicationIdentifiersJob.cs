@@ -40,9 +40,7 @@ namespace Synenia.Driver.Api.Executor.Jobs.Send
             var converter2 = new DataUpdateApplicationIdentifierToDigiAICodeFileConverter();
             var files2 = ConvertFiles(records2, converter2).Cast<YapDigiAbstractFile>().ToList();
 
-            // This passes the barcode records and the BARCODE_FORMAT type, so the statuses updated
-            // here, and any wipe, refer to barcodes rather than application identifiers.
-            SendAllFiles(device, files2, _dataSet.ApplicationIdentifiers.DeleteExisting, records, YapDevice.Enums.YapDeviceSupportedFileTypes.BARCODE_FORMAT);
+            SendAllFiles(device, files2, _dataSet.ApplicationIdentifiers.DeleteExisting, records2, YapDevice.Enums.YapDeviceSupportedFileTypes.AICode);
 
             // Progress has already been incremented once above and MaxProgress is then added in
             // full, so the total can exceed MaxProgress.
