@@ -187,9 +187,6 @@ namespace Synenia.Driver.YapDigiDevice.Jobs
 			bmp.Dispose();
 			bmp = (Bitmap)Image.FromStream(ms);
 
-			ms.Close();
-			ms.Dispose();
-
 			byte[] bitmapStoreData = null;
 			BitmapData bitmapData = new BitmapData();
 			int retryCount = 10;
@@ -218,6 +215,8 @@ namespace Synenia.Driver.YapDigiDevice.Jobs
 				retryCount--;
 			}
 			bmp.Dispose();
+			ms.Close();
+			ms.Dispose();
 
 			return bitmapStoreData;
 		}
