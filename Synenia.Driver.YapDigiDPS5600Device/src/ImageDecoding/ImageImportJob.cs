@@ -38,10 +38,8 @@ namespace ImageDecoding
             YapDigiFiles.YapDigiImageFile hi = new YapDigiFiles.YapDigiImageFile();
             try
             {
-                // Reading the whole image first lets the input stream be closed straight away.
+                // The image read keeps needing the input stream, so it is closed only once the image is copied below.
                 System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)Bitmap.FromStream(input);
-                input.Close();
-                input.Dispose();
                 if (base.Device.DPI == 300)
                 {
                     // At 300 DPI the size is divided by 1.5, for example 300x150 becomes 200x100,
@@ -54,6 +52,8 @@ namespace ImageDecoding
                     // separate bitmap object.
                     bmp = new Bitmap(bmp);
                 }
+                input.Close();
+                input.Dispose();
                 hi.ImageData = bmp;
             }
             catch (Exception exc)

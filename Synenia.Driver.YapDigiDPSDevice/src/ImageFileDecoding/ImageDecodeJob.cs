@@ -31,19 +31,19 @@ namespace ImageFileDecoding
             {
                 Bitmap bmp = (Bitmap)Bitmap.FromStream(sourceStream);
 
-                sourceStream.Close();
-                sourceStream.Dispose();
-
                 if (Device.DPI == 300)
                 {
                     bmp = new Bitmap(bmp, new Size((int)(bmp.Width / 1.5), (int)(bmp.Height / 1.5)));
                 }
                 else
                 {
-                    // Copying detaches the bitmap from the closed source stream, which an image
+                    // Copying detaches the bitmap from the source stream, which an image
                     // loaded through FromStream otherwise keeps needing.
                     bmp = new Bitmap(bmp);
                 }
+
+                sourceStream.Close();
+                sourceStream.Dispose();
 
                 source.ImageData = bmp;
             }
