@@ -65,10 +65,9 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
 
                     // 商品名設定
                     CustomDataTypes.YapDigiDeviceString deviceString = shopNameFile.Names[i];
-                    // This writes the escaped text back into the caller's Names entry. Encoding
-                    // the same file again would double the quotes a second time.
-                    deviceString.Text = deviceString.Text.Replace("\"", "\"\"");
-                    int shopNameLength = deviceString.Text.Length;
+                    // Quotes are doubled in a local copy, so the caller's Names entry keeps its text.
+                    string shopName = deviceString.Text.Replace("\"", "\"\"");
+                    int shopNameLength = shopName.Length;
 
                     // The limit is 100 characters, counted after escaping.
                     if (shopNameLength > maximumLegthOfShopName)
@@ -82,7 +81,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                     int j;
                     for (j = 0; j < shopNameLength; j++)
                     {
-                        line += deviceString.Text[j];
+                        line += shopName[j];
                         maximumLegthOfShopName--;
                     }
 
