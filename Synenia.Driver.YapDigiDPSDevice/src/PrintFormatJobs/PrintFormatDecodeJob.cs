@@ -150,10 +150,9 @@ namespace PrintFormatJobs
                             case 3:
                                 fieldFile.Status = YapStatusTypes.Red;
                                 break;
-                            // An unknown status code advances the index an extra time, so later
-                            // values are read one slot further on than for codes 1 to 3.
+                            // An unknown status code sets no status; the index stays where the
+                            // status slot left it.
                             default:
-                                iterator++;
                                 break;
                         }
                         break;
@@ -163,12 +162,6 @@ namespace PrintFormatJobs
                         if (status == 1)
                         {
                             fieldFile.Status = YapStatusTypes.IntensiveGreen;
-                        }
-                        else
-                        {
-                            // Any status other than 1 also moves the index an extra slot, matching
-                            // the status branch above.
-                            iterator++;
                         }
                         break;
 

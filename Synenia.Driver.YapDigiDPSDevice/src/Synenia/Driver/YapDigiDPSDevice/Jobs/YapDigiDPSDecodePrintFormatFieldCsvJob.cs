@@ -167,11 +167,8 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs {
                                 break;
 
                             default:
-                                // For any status code other than 1, 2 or 3, this skips one column
-                                // on top of the status column already read. Every later column is
-                                // then read one position further on.
-                                i++;
-
+                                // Any status code other than 1, 2 or 3 sets no status. Only the
+                                // status column already read is consumed.
                                 break;
                         }
 
@@ -185,11 +182,6 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs {
                         // Only code 1 sets a status. The status otherwise keeps its default.
                         if ( t_Int32 == 1 ) {
                             f.Status = YapStatusTypes.Option1;
-
-                        } else {
-                            // For any value other than 1, this skips one column on top of the one
-                            // already read, so later columns shift by one.
-                            i++;
                         }
 
                         break;
