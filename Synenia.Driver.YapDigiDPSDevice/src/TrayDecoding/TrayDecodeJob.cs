@@ -47,31 +47,55 @@ namespace TrayDecoding
                 // Skips the column the encoder fills with TrayNumber.
                 ++i;
 
-                // An empty column leaves the property at its default and does not advance i, so
-                // the following settings are read from the same column.
+                // An empty column leaves the property at its default and is passed over, so each
+                // following setting is still read from its own column.
                 if (terms[i] != string.Empty)
                 {
                     result.TrayType = (YapTrayType)int.Parse(terms[i++]);
+                }
+                else
+                {
+                    ++i;
                 }
                 if (terms[i] != string.Empty)
                 {
                     result.TrayWidth = int.Parse(terms[i++]);
                 }
+                else
+                {
+                    ++i;
+                }
                 if (terms[i] != string.Empty)
                 {
                     result.TrayDepth = int.Parse(terms[i++]);
+                }
+                else
+                {
+                    ++i;
                 }
                 if (terms[i] != string.Empty)
                 {
                     result.TrayHeight = int.Parse(terms[i++]);
                 }
+                else
+                {
+                    ++i;
+                }
                 if (terms[i] != string.Empty)
                 {
                     result.FilmLength = (YapFilmLengthTypes)int.Parse(terms[i++]);
                 }
+                else
+                {
+                    ++i;
+                }
                 if (terms[i] != string.Empty)
                 {
                     result.FilmTension = (YapFilmTensionTypes)int.Parse(terms[i++]);
+                }
+                else
+                {
+                    ++i;
                 }
                 if (terms[i] != string.Empty)
                 {

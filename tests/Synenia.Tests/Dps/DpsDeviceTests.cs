@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using Synenia.Driver.YapDevice;
 using Synenia.Driver.YapDevice.Enums;
@@ -113,6 +114,17 @@ namespace Synenia.Tests.Dps
             Assert.Equal(60, read.PrintFormatWidth);
             Assert.Equal(40, read.PrintFormatHeight);
             Assert.Equal(YapFieldNames.CommodityName, read.Fields.First().Fieldname);
+        }
+
+        [Fact]
+        public void Dps_ReadsTraySettingsAfterAnEmptyOne()
+        {
+            // a tray kept on the scale without a tray type still has its sizes read
+            File.WriteAllText(Path.Combine(FtpScale.Root, "anonymous", "TRY0UALL.CSV"), "20240101,,0,4,0,\"BOX\",10,2,4,,120,80,30,1,2,3,\r\n");
+
+            var read = (YapDigiTrayFile)Run(Device("DPS"), d => d.GetRecord(4, YapDeviceSupportedFileTypes.Tray));
+            Assert.Equal(120, read.TrayWidth);
+            Assert.Equal(30, read.TrayHeight);
         }
 
         [Theory]
