@@ -123,9 +123,10 @@ namespace TraceabilitySlaughterhouse
             //Pobranie danych.
             aktywneSlaughterhouses = ZaladujListeSlaughterhouse(YapDataObject);
             // The country handler shares this writer's error list, so its failures land in the
-            // same collection.
+            // same collection. Its conversion stores on each traceability item the index of its
+            // slaughterhouse's country in the country list.
             ITextAndFontFileConverter countryConvert = new CountryListHandler(LogKontroler, KontrolerNazwa, Typ, Bledy, args_);
-            List<IYapDataTextAndFont> statusDatas = countryConvert.ConvertToTextAndFont(YapDataObject);
+            countryConvert.ConvertToTextAndFont(YapDataObject);
 
             YapDigiSlaughterhouseFile dataFile = null;
             string slaughterhouseLTextString = "";
@@ -145,9 +146,9 @@ namespace TraceabilitySlaughterhouse
                         // throws otherwise, and the catch ends the whole loop.
                         dataFile.SlaughterhouseName = new YapDigiDeviceString(slaughterhouse.Text, (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), slaughterhouse.Font));
                         dataFile.SlaughterhouseNumber = index;
-                        // The link is the number of this slaughterhouse's country, its position in
-                        // the country list plus one, as the country records are numbered from 1.
-                        dataFile.LinkedSlaughterhouseCountry = TextListHelper.FindOrAddText(statusDatas, ((IYapNET_File)YapDataObject).TraceabilityList.Find(item => item.SlaughterHouse == slaughterhouse).SlaughterHouseCountry) + 1;
+                        // The link is the number of this slaughterhouse's country, its index in the
+                        // country list plus one, as the country records are numbered from 1.
+                        dataFile.LinkedSlaughterhouseCountry = ((IYapNET_File)YapDataObject).TraceabilityList.Find(item => item.SlaughterHouse == slaughterhouse).SlaughterHouseCountryID + 1;
                         
                         // Entries added before an exception stay in yapDataList, so a failure can
                         // leave a partial list.
