@@ -16,7 +16,11 @@ chown root:root $ROOT && chmod 755 $ROOT
 id $SFTP_USER >/dev/null 2>&1 || useradd -M -d / -s /usr/sbin/nologin $SFTP_USER
 echo "$SFTP_USER:sftphaslo" | chpasswd
 chown $SFTP_USER $ROOT/upload
-[ -f $DIR/host_ed25519 ] || ssh-keygen -q -t ed25519 -N "" -C evrizo-sftp -f $DIR/host_ed25519
+# SSH.NET 2020.0.2 reads an ed25519 key as a signed number and so drops a first byte 00 or ff that only
+# carries the sign; such a key never verifies, so a new one is made until its first two bytes keep.
+until [ -f $DIR/host_ed25519 ] && ! awk '{print $2}' $DIR/host_ed25519.pub | base64 -d | od -An -tx1 -j19 -N2 | tr -d ' \n' | grep -qE '^(00[0-7]|ff[89a-f])'; do
+  rm -f $DIR/host_ed25519 $DIR/host_ed25519.pub; ssh-keygen -q -t ed25519 -N "" -C evrizo-sftp -f $DIR/host_ed25519
+done
 echo "ssh-ed25519 255 $(ssh-keygen -l -E sha256 -f $DIR/host_ed25519.pub | awk '{print $2}' | sed 's/^SHA256://')" > $DIR/fingerprint
 cat > $DIR/sshd_config <<CFG
 ListenAddress 127.0.0.1:$PORT
