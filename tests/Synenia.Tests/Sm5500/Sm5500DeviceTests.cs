@@ -67,8 +67,11 @@ namespace Synenia.Tests.Sm5500
             SmScale.Run(device, d => d.DeleteAllRecords(YapDeviceSupportedFileTypes.PresetKeyFile));
             var key = new YapDigiPresetKeyFile { KeyboardNumber = 1, GroupNumber = 2, PresetNumber = 5, PresetKeySwitch = 501, PresetStatus = YapPresetStatusTypes.PLUKey, PresetName = "APPLES" };
             SmScale.Run(device, d => d.SendRecord(key));
+            SmScale.Run(device, d => d.SendRecord(new YapDigiPresetKeyFile { KeyboardNumber = 1, GroupNumber = 2, PresetNumber = 6, PresetStatus = YapPresetStatusTypes.FunctionKey, PresetKeyFunction = YapPresetFunctionTypes.ForBarcodeFormatHash21, PresetName = "HASH21" }));
 
-            var read = (YapDigiPresetKeyFile)Assert.Single(SmScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.PresetKeyFile)));
+            var keys = SmScale.Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.PresetKeyFile)).Cast<YapDigiPresetKeyFile>().ToList();
+            Assert.Equal(YapPresetFunctionTypes.ForBarcodeFormatHash21, keys.Single(k => k.PresetName == "HASH21").PresetKeyFunction);
+            var read = keys.Single(k => k.PresetName == "APPLES");
 
             Assert.Equal(102005, read.PresetNumber);
             Assert.Equal(2, read.GroupNumber);
