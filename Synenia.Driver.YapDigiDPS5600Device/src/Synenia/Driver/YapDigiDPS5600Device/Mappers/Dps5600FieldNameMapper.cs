@@ -36,8 +36,8 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Mappers
         /// <summary>
         /// Generic-to-model table, built once per instance by the auto-property initializer. Keys
         /// must be unique. A repeated key makes the collection initializer throw ArgumentException
-        /// when the mapper is constructed, not when the lookup runs. Values may repeat. PackedDate
-        /// is reached from both PackedDate and PackedTimeSecond, and Unknown is reached from
+        /// when the mapper is constructed, not when the lookup runs. Values may repeat. PackedTime
+        /// is reached from both PackedTime and PackedTimeSecond, and Unknown is reached from
         /// TasteByTime. Several generic fields can share one model field, which is why this table
         /// cannot be produced by inverting ReverseMapping. Entry order has no effect on lookups;
         /// the nutrition rows, for example, are not in numeric order and still work. Each of
@@ -145,7 +145,7 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Mappers
                 {YapFieldNames.SecondaryUnitPrice, YapDigiDPS5600FieldNames.SecondaryUnitPrice},
                 {YapFieldNames.SellByDate, YapDigiDPS5600FieldNames.SellByDate},
                 {YapFieldNames.SellByTime, YapDigiDPS5600FieldNames.SellByTime},
-                {YapFieldNames.PackedTimeSecond, YapDigiDPS5600FieldNames.PackedDate},
+                {YapFieldNames.PackedTimeSecond, YapDigiDPS5600FieldNames.PackedTime},
                 {YapFieldNames.TasteByDate, YapDigiDPS5600FieldNames.TasteByDate},
                 {YapFieldNames.Tare, YapDigiDPS5600FieldNames.Tare},
                 {YapFieldNames.AveragePrice, YapDigiDPS5600FieldNames.AveragePrice},
