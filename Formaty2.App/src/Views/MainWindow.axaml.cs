@@ -576,7 +576,7 @@ namespace Formaty2.App.Views
             psi.CreateNoWindow = true;
             psi.FileName = path;
             psi.Verb = "runas";
-            psi.UseShellExecute = false;
+            psi.UseShellExecute = true;
             Process.Start(psi);
 
         }
