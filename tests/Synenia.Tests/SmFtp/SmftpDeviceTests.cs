@@ -86,5 +86,24 @@ namespace Synenia.Tests.SmFtp
             Assert.Equal(58, read.PrintFormatWidth);
             Assert.Equal(40, read.PrintFormatHeight);
         }
+
+        [Fact]
+        public void Nutrition_record_of_the_csv_job_set_ends_with_magnesium_and_phosphorus()
+        {
+            var job = typeof(YapDigiSMFTPDevice).Assembly.GetType("Synenia.Driver.YapDigiSMFTPDevice.Jobs.YapDigiSMFTPEncodeNutritionCsvJob");
+            var encode = (Synenia.Driver.YapDigiDevice.Jobs.DigiEncodeJob)System.Activator.CreateInstance(job, Device());
+            var item = new YapDigiNutritionFile { NutritionNumber = 5, ServingSize = "100 g", ServingContainer = "1" };
+            item.Fields.Add(new YapDigiNutritionField { FieldName = YapNutritionFieldNames.Biotin, NumericValue = 7, PercentageValue = 2 });
+            item.Fields.Add(new YapDigiNutritionField { FieldName = YapNutritionFieldNames.Magnesium, NumericValue = 12, PercentageValue = 3 });
+            item.Fields.Add(new YapDigiNutritionField { FieldName = YapNutritionFieldNames.Phosphorus, NumericValue = 2.5, PercentageValue = 4 });
+            string line = null;
+            encode.ProcessJob(item, ref line);
+
+            // 7 head columns, 7 energy columns (kcal and kJ with 3 each, one percentage), then 4 for each of 35 nutrients,
+            // biotin, magnesium and phosphorus last.
+            var columns = line.TrimEnd().TrimEnd(',').Split(',');
+            Assert.Equal(7 + 7 + 35 * 4, columns.Length);
+            Assert.Equal(new[] { "7", "0", "0", "2", "12", "0", "0", "3", "25", "1", "0", "4" }, columns.Skip(columns.Length - 12));
+        }
     }
 }

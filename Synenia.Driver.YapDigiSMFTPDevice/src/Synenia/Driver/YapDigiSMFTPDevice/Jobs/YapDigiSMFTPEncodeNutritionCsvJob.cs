@@ -991,7 +991,57 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
 
                 // Field: Biotin
                 fieldValue = item.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Biotin);
-                // Biotin is the last nutrient written here, and its percentage column ends with a
+                // Biotin uses the same four-column rules.
+                if (fieldValue != null)
+                {
+                    scale = Math.Round(fieldValue.NumericValue % 1, 3).ToString().Length - 2;
+                    scale = scale > 0 ? scale : 0;
+                    double value = fieldValue.NumericValue;
+                    int lenght = value.ToString().Length;
+                    if (lenght > 5)
+                    {
+                        scale = scale - (lenght - 5);
+                        scale = scale > 0 ? scale : 0;
+                        value = Math.Round(value, scale, MidpointRounding.ToEven);
+                    }
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
+                    body += scale.ToString() + ",";
+                    body += "0,"; // Rounding place
+                    body += ((int)fieldValue.PercentageValue).ToString() + ",";
+                }
+                else
+                {
+                    body += "0,0,0,0,";
+                }
+
+                // Field: Magnesium
+                fieldValue = item.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Magnesium);
+                // Magnesium uses the same four-column rules.
+                if (fieldValue != null)
+                {
+                    scale = Math.Round(fieldValue.NumericValue % 1, 3).ToString().Length - 2;
+                    scale = scale > 0 ? scale : 0;
+                    double value = fieldValue.NumericValue;
+                    int lenght = value.ToString().Length;
+                    if (lenght > 5)
+                    {
+                        scale = scale - (lenght - 5);
+                        scale = scale > 0 ? scale : 0;
+                        value = Math.Round(value, scale, MidpointRounding.ToEven);
+                    }
+                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
+                    body += scale.ToString() + ",";
+                    body += "0,"; // Rounding place
+                    body += ((int)fieldValue.PercentageValue).ToString() + ",";
+                }
+                else
+                {
+                    body += "0,0,0,0,";
+                }
+
+                // Field: Phosphorus
+                fieldValue = item.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Phosphorus);
+                // Phosphorus is the last nutrient written here, and its percentage column ends with a
                 // trailing comma like every other column.
                 if (fieldValue != null)
                 {
