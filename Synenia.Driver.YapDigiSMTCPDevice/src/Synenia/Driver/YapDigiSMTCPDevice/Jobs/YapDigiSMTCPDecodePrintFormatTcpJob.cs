@@ -35,9 +35,10 @@ namespace Synenia.Driver.YapDigiSMTCPDevice.Jobs
             var k = 104;
             var divx = Device.DotsHorizontal;
             var divy = Device.DotsVertical;
-            // f is freshly created, so PrintFormatNumber still holds its initial value when this
-            // is checked and the override depends on that value.
-            if (f.PrintFormatNumber > 1001 && f.PrintFormatNumber < 1101)
+            // The format number is the BCD label style in the record's first four bytes; it is
+            // read here because the width and height below are divided by the dot counts.
+            var formatNumber = EncodeHelper.BCDToInt(bytes, 0, 4);
+            if (formatNumber > 1001 && formatNumber < 1101)
             {
                 divx = 8;
                 divy = 8;
