@@ -141,15 +141,15 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
         {
             ConvertLabel(source, file.Label1Format, 1);
             ConvertLabel(source, file.Label2Format, 2);
-            ConvertLabel(source, file.LabelSubTotalFormat, 1);
-            ConvertLabel(source, file.LabelGrantTotalFormat, 1);
+            ConvertLabel(source, file.LabelSubTotalFormat, 1, LinkedLabelType.SubTotal);
+            ConvertLabel(source, file.LabelGrantTotalFormat, 1, LinkedLabelType.GrandTotal);
         }
 
         /// <summary>
         /// The label number comes from the enum member name with its first character dropped. If
         /// the rest is not an integer or is 0, TryParse leaves 0 and no label is added.
         /// </summary>
-        private void ConvertLabel(DataUpdatePlu source, YapLabelTypes yapLabelType, int number)
+        private void ConvertLabel(DataUpdatePlu source, YapLabelTypes yapLabelType, int number, LinkedLabelType type = LinkedLabelType.Standard)
         {
             var label = new LinkedLabel();
             
@@ -158,6 +158,7 @@ namespace Synenia.Driver.Api.Executor.Converters.FromDigiFile
             if (value != 0)
             {
                 label.Number = number;
+                label.Type = type;
                 label.Value = value;
                 source.LinkedLabels.Add(label);
             }
