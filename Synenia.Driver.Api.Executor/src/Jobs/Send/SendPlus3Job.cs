@@ -67,6 +67,9 @@ namespace Synenia.Driver.Api.Executor.Jobs.Send
             // With no chunks and no wipe the divisor is zero and the loop is skipped.
             if (totalUnitsToDivideInto > 0)
             {
+                // Holds the last failing chunk's exception; earlier ones are only logged.
+                Exception toThrow = null;
+
                 Context.Info("{0} records will be sent in {1} chunks", items.Count, chunker.TotalChunks);
                 foreach (var chunk in chunker.GetNextChunk())
                 {
@@ -83,17 +86,22 @@ namespace Synenia.Driver.Api.Executor.Jobs.Send
                     }
                     catch (YapDeviceConnectionFailedException)
                     {
-                        // A lost connection aborts the job; other failures are logged and the
-                        // remaining chunks still go out.
+                        // A lost connection aborts the job; other failures are logged, the
+                        // remaining chunks still go out and the last one is thrown after them.
                         throw;
                     }
                     catch (Exception e)
                     {
+                        toThrow = e;
                         Context.Error(e, "Exception while sending chunk");
                     }
                     Context.CurrentProgress += perChunkProportion;
                     Context.Sleep(Config.ChunkSleep);
                 }
+
+                // Raised after the loop so one bad chunk does not stop the others being sent.
+                if(toThrow != null)
+                    throw toThrow;
             }
 
             // Resets to the start value plus one unit, so rounding in the per-chunk sums is not
