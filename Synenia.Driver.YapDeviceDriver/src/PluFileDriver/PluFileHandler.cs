@@ -902,9 +902,10 @@ namespace PluFileDriver
                         }
                     }
 
-                    // The six-digit cut for these models applies to every item here, weighed or
-                    // not. Applying it twice leaves the first six digits unchanged.
-                    if (DeviceTmp.Model == "DPS5600LL" || DeviceTmp.Model == "DPS5600")
+                    // The six-digit cut for these models applies only to weighed EAN-13 items, as
+                    // above. Applying it twice leaves the first six digits unchanged.
+                    if ((DeviceTmp.Model == "DPS5600LL" || DeviceTmp.Model == "DPS5600") &&
+                        _Plik.IsWeighted && _Plik.BarcodeFormat == YapBarcodeFormatTypes.F1F2_CCCCC_XXXXX_CD)
                     {
                         _Plik.EANData = _Plik.EANData.Substring(0, 6);
                     }
