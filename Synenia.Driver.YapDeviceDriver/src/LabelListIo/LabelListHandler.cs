@@ -130,8 +130,8 @@ namespace LabelListIo
 
         /// <summary>
         /// Builds one common label per print-format file and attaches the whole list to the target
-        /// file. It requires a PrintFormat entry in yourList; without one, labelDigiList stays null
-        /// and the loop throws.
+        /// file. Without a Label entry in yourList, labelDigiList stays empty and no label is
+        /// read.
         /// </summary>
         private void ReadFileAndAddToCommonObject(Hashtable yourList, IYapDataObjectFile file)
         {
@@ -145,7 +145,7 @@ namespace LabelListIo
             List<IYapNETLabel> FileListLabels = new List<IYapNETLabel>();
 
 
-            IList<YapDigiAbstractFile> labelDigiList = null;
+            IList<YapDigiAbstractFile> labelDigiList = new List<YapDigiAbstractFile>();
             if (yourList.ContainsKey(YapDataTypes.Label))
                 labelDigiList = (List<YapDigiAbstractFile>)yourList[YapDataTypes.Label];
 

@@ -181,7 +181,7 @@ namespace PluFileDriver
             IYapNETPlu _Plu;
             YapDigiPLUFile _Zap = null;
             List<IYapNETPlu> _ListDataOut = new List<IYapNETPlu>();
-            IList<YapDigiAbstractFile> _ListDataIn = null;
+            IList<YapDigiAbstractFile> _ListDataIn = new List<YapDigiAbstractFile>();
 
             if (htbl.ContainsKey(YapDataTypes.PLU))
             {
@@ -190,7 +190,7 @@ namespace PluFileDriver
 
             InitDataInterfaceController();
 
-            // If the table has no PLU entry, _ListDataIn stays null and this loop throws.
+            // If the table has no PLU entry, _ListDataIn stays empty and no PLU is read.
             foreach (YapDigiAbstractFile _PluD in _ListDataIn)
             {
                 _Zap = (YapDigiPLUFile)_PluD;
