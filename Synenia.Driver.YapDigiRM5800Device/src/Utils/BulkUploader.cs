@@ -31,8 +31,8 @@ namespace Synenia.Driver.YapDigiRM5800Device.Utils
         }
 
         /// <summary>
-        /// Errors from upload or unpacking are logged and not rethrown, so callers get no signal of
-        /// failure; errors from building the archive propagate.
+        /// Errors from upload or unpacking are logged and rethrown to the caller; errors from
+        /// building the archive propagate.
         /// </summary>
         public void BulkUpload(List<FileToSend> files)
         {
@@ -48,6 +48,7 @@ namespace Synenia.Driver.YapDigiRM5800Device.Utils
             catch (Exception ex)
             {
                 _device.Log.Error("BulkUpload exeption: " + ex.Message);
+                throw;
             }
             finally
             {
