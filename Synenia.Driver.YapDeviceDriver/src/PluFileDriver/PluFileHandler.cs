@@ -181,7 +181,7 @@ namespace PluFileDriver
             IYapNETPlu _Plu;
             YapDigiPLUFile _Zap = null;
             List<IYapNETPlu> _ListDataOut = new List<IYapNETPlu>();
-            IList<YapDigiAbstractFile> _ListDataIn = null;
+            IList<YapDigiAbstractFile> _ListDataIn = new List<YapDigiAbstractFile>();
 
             if (htbl.ContainsKey(YapDataTypes.PLU))
             {
@@ -190,7 +190,7 @@ namespace PluFileDriver
 
             InitDataInterfaceController();
 
-            // If the table has no PLU entry, _ListDataIn stays null and this loop throws.
+            // If the table has no PLU entry, _ListDataIn stays empty and no PLU is read.
             foreach (YapDigiAbstractFile _PluD in _ListDataIn)
             {
                 _Zap = (YapDigiPLUFile)_PluD;
@@ -902,9 +902,10 @@ namespace PluFileDriver
                         }
                     }
 
-                    // The six-digit cut for these models applies to every item here, weighed or
-                    // not. Applying it twice leaves the first six digits unchanged.
-                    if (DeviceTmp.Model == "DPS5600LL" || DeviceTmp.Model == "DPS5600")
+                    // The six-digit cut for these models applies only to weighed EAN-13 items, as
+                    // above. Applying it twice leaves the first six digits unchanged.
+                    if ((DeviceTmp.Model == "DPS5600LL" || DeviceTmp.Model == "DPS5600") &&
+                        _Plik.IsWeighted && _Plik.BarcodeFormat == YapBarcodeFormatTypes.F1F2_CCCCC_XXXXX_CD)
                     {
                         _Plik.EANData = _Plik.EANData.Substring(0, 6);
                     }
