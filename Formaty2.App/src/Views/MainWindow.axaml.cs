@@ -576,7 +576,9 @@ namespace Formaty2.App.Views
             psi.CreateNoWindow = true;
             psi.FileName = path;
             psi.Verb = "runas";
-            psi.UseShellExecute = true;
+            // The runas verb takes effect only through the Windows shell; elsewhere the script is started
+            // directly.
+            psi.UseShellExecute = OperatingSystem.IsWindows();
             Process.Start(psi);
 
         }
