@@ -1014,55 +1014,32 @@ namespace Synenia.Driver.YapDigiSMFTPDevice.Jobs
                     body += "0,0,0,0,";
                 }
 
-                // Field: Magnesium
-                fieldValue = item.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Magnesium);
-                // Magnesium uses the same four-column rules.
-                if (fieldValue != null)
+                // Fields: Magnesium, then Phosphorus, the last nutrients written here, with the same
+                // four-column rules; the last percentage column also ends with a trailing comma.
+                foreach (YapNutritionFieldNames fieldName in new[] { YapNutritionFieldNames.Magnesium, YapNutritionFieldNames.Phosphorus })
                 {
-                    scale = Math.Round(fieldValue.NumericValue % 1, 3).ToString().Length - 2;
-                    scale = scale > 0 ? scale : 0;
-                    double value = fieldValue.NumericValue;
-                    int lenght = value.ToString().Length;
-                    if (lenght > 5)
+                    fieldValue = item.Fields.FirstOrDefault(x => x.FieldName == fieldName);
+                    if (fieldValue != null)
                     {
-                        scale = scale - (lenght - 5);
+                        scale = Math.Round(fieldValue.NumericValue % 1, 3).ToString().Length - 2;
                         scale = scale > 0 ? scale : 0;
-                        value = Math.Round(value, scale, MidpointRounding.ToEven);
+                        double value = fieldValue.NumericValue;
+                        int lenght = value.ToString().Length;
+                        if (lenght > 5)
+                        {
+                            scale = scale - (lenght - 5);
+                            scale = scale > 0 ? scale : 0;
+                            value = Math.Round(value, scale, MidpointRounding.ToEven);
+                        }
+                        body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
+                        body += scale.ToString() + ",";
+                        body += "0,"; // Rounding place
+                        body += ((int)fieldValue.PercentageValue).ToString() + ",";
                     }
-                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
-                    body += scale.ToString() + ",";
-                    body += "0,"; // Rounding place
-                    body += ((int)fieldValue.PercentageValue).ToString() + ",";
-                }
-                else
-                {
-                    body += "0,0,0,0,";
-                }
-
-                // Field: Phosphorus
-                fieldValue = item.Fields.FirstOrDefault(x => x.FieldName == YapNutritionFieldNames.Phosphorus);
-                // Phosphorus is the last nutrient written here, and its percentage column ends with a
-                // trailing comma like every other column.
-                if (fieldValue != null)
-                {
-                    scale = Math.Round(fieldValue.NumericValue % 1, 3).ToString().Length - 2;
-                    scale = scale > 0 ? scale : 0;
-                    double value = fieldValue.NumericValue;
-                    int lenght = value.ToString().Length;
-                    if (lenght > 5)
+                    else
                     {
-                        scale = scale - (lenght - 5);
-                        scale = scale > 0 ? scale : 0;
-                        value = Math.Round(value, scale, MidpointRounding.ToEven);
+                        body += "0,0,0,0,";
                     }
-                    body += Math.Round(value * Math.Pow(10, scale)).ToString(CultureInfo.InvariantCulture) + ",";
-                    body += scale.ToString() + ",";
-                    body += "0,"; // Rounding place
-                    body += ((int)fieldValue.PercentageValue).ToString() + ",";
-                }
-                else
-                {
-                    body += "0,0,0,0,";
                 }
             }
 
