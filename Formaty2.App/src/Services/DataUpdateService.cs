@@ -116,15 +116,15 @@ namespace Formaty2.App.Services
             Directory.CreateDirectory(localPath);
             doc.Save(destination);
 
-            // Placeholders are replaced in the saved text as raw strings. With key plu and value
-            // 12, {{plu}} becomes 12.
+            // Placeholders are replaced in the saved text by the XML-escaped value. With key plu and
+            // value 12, {{plu}} becomes 12; a value A&B is written as A&amp;B.
             if (parameters.Parameters != null && parameters.Parameters.Any())
             {
                 string content = File.ReadAllText(destination);
 
                 foreach (var param in parameters.Parameters)
                 {
-                    content = content.Replace("{{" + param.Key + "}}", param.Value);
+                    content = content.Replace("{{" + param.Key + "}}", System.Security.SecurityElement.Escape(param.Value));
                 }
 
                 File.WriteAllText(destination, content);

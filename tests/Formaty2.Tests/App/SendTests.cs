@@ -35,11 +35,11 @@ namespace Formaty2.Tests.App
             window.Close();
         }
 
-        // F4: the checked job with its parameter filled in reaches the scale, and success is shown.
+        // F4: the checked job with its parameter filled in (an ampersand kept as it is) reaches the scale, and success is shown.
         [AvaloniaFact]
         public void Send_WithParameter_PutsTheDataOnTheScale()
         {
-            var window = Prepare("127.0.0.11", "Sklep testowy 42");
+            var window = Prepare("127.0.0.11", "Sklep & syn 42");
 
             window.syncButton_OnClick(null, new RoutedEventArgs());
             WindowHelper.WaitFor(() => !window.ViewModel.IsSyncInProgress, 90);
@@ -47,7 +47,7 @@ namespace Formaty2.Tests.App
             Assert.True(window.ViewModel.ShowSyncSuccessText, window.ViewModel.SyncResults?.Logs);
             Assert.Equal(SyncResult.Success, window.ViewModel.SyncResults.ExitCode);
             // text record 2 (file code 0x38) as the scale keeps it
-            Assert.Contains("Sklep testowy 42", Encoding.ASCII.GetString(ReadRecord("127.0.0.11", 0x38, 2)));
+            Assert.Contains("Sklep & syn 42", Encoding.ASCII.GetString(ReadRecord("127.0.0.11", 0x38, 2)));
             window.Close();
         }
 
