@@ -65,10 +65,9 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
 
                     // 保管温度設定
                     CustomDataTypes.YapDigiDeviceString deviceString = storageTemperatureFile.TemperatureNames[i];
-                    // Assigning the escaped text changes the caller's entry, so repeated encodes
-                    // double the quotes again.
-                    deviceString.Text = deviceString.Text.Replace("\"", "\"\"");
-                    int storageTemperatureLength = deviceString.Text.Length;
+                    // Quotes are doubled in a local copy; the caller's entry keeps its text.
+                    string escapedText = deviceString.Text.Replace("\"", "\"\"");
+                    int storageTemperatureLength = escapedText.Length;
 
                     // The limit is 100 characters, counted after quotes are doubled.
                     if (storageTemperatureLength > maximumLegthOfStorageTemperature)
@@ -82,7 +81,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                     int j;
                     for (j = 0; j < storageTemperatureLength; j++)
                     {
-                        line += deviceString.Text[j];
+                        line += escapedText[j];
                         maximumLegthOfStorageTemperature--;
                     }
 
