@@ -443,23 +443,35 @@ namespace Synenia.Driver.YapFtpClient
             }
             else
             {
+                // Every failure below goes through Disconnect, which closes the socket and resets
+                // connected, so the setters are free again and Connect can be retried.
+                this.Disconnect();
                 throw new YapFtpClientConnectionFailedException();
             }
             this.ReceiveResponseFromServer();
             if (this.ftpResponse.ID != YapFtpResponseCodeTypes.ServiceReady)
+            {
+                this.Disconnect();
                 throw new YapFtpClientConnectionFailedException();
+            }
 
             this.SendCommand("USER " + this.ftpLogin);
             // Some servers answer USER with a login-success code directly. In that case PASS is
             // not sent.
             if (this.ftpResponse.ID != YapFtpResponseCodeTypes.NameAccepted && this.ftpResponse.ID != YapFtpResponseCodeTypes.LoginSuccess)//ZohoFTP ı da kapsar 230 kodunu dönüyor user komutuna...
+            {
+                this.Disconnect();
                 throw new YapFtpClientConnectionFailedException();
+            }
 
             if (this.ftpResponse.ID == YapFtpResponseCodeTypes.NameAccepted)
             {
                 this.SendCommand("PASS " + this.ftpPassword, this.delay);
                 if (this.ftpResponse.ID != YapFtpResponseCodeTypes.CommandNotImplemented && this.ftpResponse.ID != YapFtpResponseCodeTypes.LoginSuccess)
+                {
+                    this.Disconnect();
                     throw new YapFtpClientConnectionFailedException();
+                }
             }
 
             this.connected = true;
@@ -750,6 +762,7 @@ namespace Synenia.Driver.YapFtpClient
         public virtual void GetData(Stream dataStream, string remoteFileName)
         {
             int bytesReceived = 0;
+            Exception error = null;
             this.ConfigureDataSocket();
             this.SendCommand("RETR " + remoteFileName);
             // A fast server may send the transfer-start and the transfer-complete replies in one read;
@@ -778,8 +791,17 @@ namespace Synenia.Driver.YapFtpClient
                             lock (this.dataSocketSyncObject)
                             {
                                 handler = this.dataSocket.Accept();
-                                while ((bytesReceived = handler.Receive(this.buffer, this.buffer.Length, SocketFlags.None)) > 0)
-                                    dataStream.Write(this.buffer, 0, bytesReceived);
+                                try
+                                {
+                                    while ((bytesReceived = handler.Receive(this.buffer, this.buffer.Length, SocketFlags.None)) > 0)
+                                        dataStream.Write(this.buffer, 0, bytesReceived);
+                                }
+                                catch (Exception exp) when (!(exp is ThreadAbortException))
+                                {
+                                    // A receive or write failure is kept for the caller instead of
+                                    // ending the process on this thread.
+                                    error = exp;
+                                }
                                 handler.Shutdown(SocketShutdown.Both);
                                 handler.Close();
                                 handler = null;
@@ -811,16 +833,21 @@ namespace Synenia.Driver.YapFtpClient
                 // The stream is rewound after writing, so it must be seekable.
                 dataStream.Seek(0, SeekOrigin.Begin);
             }
-            catch
+            catch (Exception exp)
             {
+                error = exp;
             }
             finally
             {
                 this.dataSocket.Close();
             }
 
+            // The final reply is read even after a failure, so the next command gets its own
+            // reply; the failure is raised after it.
             if (!completed)
                 this.ReceiveResponseFromServer();
+            if (error != null)
+                throw new YapFtpClientException(error.Message, error);
             if (this.ftpResponse.ID != YapFtpResponseCodeTypes.ClosingConnection && this.ftpResponse.ID != YapFtpResponseCodeTypes.FileActionComplete)
                 throw new YapFtpClientException(this.ftpResponse.Text);
         }

@@ -57,6 +57,8 @@ namespace Synenia.Tests.FtpClient
 
                 Assert.Equal(new[] { "PLU0DALL.CSV" }, Directory.GetFiles(Path.Combine(Root, "admin", dir)).Select(Path.GetFileName));
                 Assert.Equal(data, Download(client, "PLU0DALL.CSV"));
+                // a local write that fails (read-only stream) fails the download
+                Assert.Throws<YapFtpClientException>(() => client.GetData(new MemoryStream(new byte[0], false), "PLU0DALL.CSV"));
 
                 client.RenameFile("PLU0DALL.CSV", "PLU0UALL.CSV");
                 Assert.Equal(data, Download(client, "PLU0UALL.CSV"));
@@ -80,6 +82,11 @@ namespace Synenia.Tests.FtpClient
             var client = NewClient(YapFtpModes.Passive, "wrong");
 
             Assert.Throws<YapFtpClientConnectionFailedException>(() => client.Connect());
+            // the failed login leaves the client closed: the password can be put right and connect again
+            client.Password = "admin";
+            client.Connect();
+            Assert.True(client.Connected);
+            client.Disconnect();
         }
     }
 }
