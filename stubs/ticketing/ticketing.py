@@ -54,7 +54,8 @@ START = {
     },
     "orders": {
         1001: {"customer": 1, "number": "ZAM/2025/1001", "storno": None,
-               "items": [{"id": 5001, "ticket": "BIL-5001", "subEvent": 11, "sector": "A", "row": "1", "place": "5", "storno": None}]},
+               "items": [{"id": 5001, "ticket": "BIL-5001", "subEvent": 11, "sector": "A", "row": "1", "place": "5", "storno": None},
+                         {"id": 5002, "ticket": "BIL-5002", "subEvent": 11, "sector": "A", "row": "1", "place": "6", "storno": None}]},
         1002: {"customer": 1, "number": "ZAM/2025/1002", "storno": None,
                "items": [{"id": 5003, "ticket": "BIL-5003", "subEvent": 12, "sector": "C", "row": "2", "place": "8", "storno": None}]},
         1003: {"customer": 2, "number": "ZAM/2025/1003", "storno": None,

@@ -965,8 +965,8 @@ namespace PritaRix
 					foreach(ServiceObject zam_obj in response.response)
 					{
 						ord = (Order)zam_obj;
-						oi = ord.orderItems;
-						if (oi != null && oi[0].idOrderItem == idOrderItem)
+						oi = ord.orderItems == null ? null : Array.FindAll(ord.orderItems, o => o.idOrderItem == idOrderItem);
+						if (oi != null && oi.Length > 0)
 						{
 							ticketNumber = oi[0].ticketNumber;
 							orderNumber = ord.orderNumber;
@@ -1153,7 +1153,7 @@ namespace PritaRix
 				{
 					Blad = string.Empty;
 					//tablica bajtów
-					byte[] daneB = System.Text.Encoding.ASCII.GetBytes(in_str);
+					byte[] daneB = System.Text.Encoding.UTF8.GetBytes(in_str);
 					//konwertowanie
 					out_str = System.Convert.ToBase64String(daneB);
 					return 0;
@@ -1177,8 +1177,8 @@ namespace PritaRix
 					Blad = string.Empty;
 					//base64String do tablicy bajtów
 					byte[] daneB = Convert.FromBase64String(in_str);
-					//konwertowanie odpowiedzi do ASCII
-					out_str = System.Text.Encoding.ASCII.GetString(daneB);
+					//konwertowanie odpowiedzi do UTF-8
+					out_str = System.Text.Encoding.UTF8.GetString(daneB);
 					return 0;
 				}
 				catch (Exception w)

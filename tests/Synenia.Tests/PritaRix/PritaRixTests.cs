@@ -194,6 +194,10 @@ namespace Synenia.Tests.PritaRix
             Assert.Equal("ZAM/2025/1002", zamowienie);
             Assert.Equal("BIL-5003", bilet);
             Assert.Equal("{\"sessions\":0,\"logouts\":1}", StanSerwisu());
+            // an item that is not the first of its order (order 1001: 5001, 5002)
+            Assert.Equal(0, Nowa().getCustomerTicketNumber(1, 5002, ref zamowienie, ref bilet, ref _blad));
+            Assert.Equal("ZAM/2025/1001", zamowienie);
+            Assert.Equal("BIL-5002", bilet);
         }
 
         [Fact]
@@ -206,6 +210,9 @@ namespace Synenia.Tests.PritaRix
             Assert.Equal("QklMLTUwMDE=", b64);
             Assert.Equal(0, b.ConvertFromBase64String(b64, ref tekst, ref _blad));
             Assert.Equal("BIL-5001", tekst);
+            Assert.Equal(0, b.ConvertToBase64String("Żółć ęą", ref b64, ref _blad));
+            Assert.Equal(0, b.ConvertFromBase64String(b64, ref tekst, ref _blad));
+            Assert.Equal("Żółć ęą", tekst);
             Assert.Equal(-1, b.ConvertFromBase64String("nie*base64", ref tekst, ref _blad));
         }
 
