@@ -43,8 +43,8 @@ namespace PePTerminalNet
 
         void Polacz(BrateVel pb)
         {
-            // Once a connection has matched the TID, later calls skip initialization and
-            // synchronization.
+            // Skips initialization and synchronization only when this bridge is already connected
+            // with a matching TID; PePCreate clears the flag for each new bridge.
             if (_polaczony)
             {
                 return;
@@ -588,6 +588,8 @@ namespace PePTerminalNet
             LOG.Write(LOGFolder, "BrateVel - create obj.");
             
             BrateVel pb = new BrateVel(ConfigCreate());
+            // A new bridge is not connected yet, whatever an earlier bridge of this form was.
+            _polaczony = false;
             if (eventadd)
             pb.ProccessInfo += new FnAppsProcessInfo(BrateVelOnProcessInfo);
             return pb;

@@ -55,6 +55,13 @@ namespace Synenia.Tests.PePTerminal
             var trx = XElement.Parse(data).Element("TrxDetails");
             Assert.Equal("SELL", trx.Element("trx_type").Value);
             Assert.Equal("1250", trx.Element("amount").Value);
+            // a second sale on the same form runs on a new bridge, which must be connected again
+            using (var form = new PePTerminalF("T3000001", "127.0.0.1"))
+                for (int i = 0; i < 2; i++)
+                {
+                    form.SALE(100, "Paragon 1", out var st, out _, 0, "M001", null);
+                    Assert.Equal("TRANSAKCJA_ZAAKCEPTOWANA", st.ToString());
+                }
         }
 
         [Fact]
