@@ -18,13 +18,14 @@ namespace ImageBitmapJobs
         public override void ProcessJob(YapDigiFiles.YapDigiAbstractFile file, Stream stream)
         {
             YapDigiFiles.YapDigiImageFile imageFile = file as YapDigiFiles.YapDigiImageFile;
-            // A factor of 1.5 truncates: 200x101 becomes 300x151. It replaces the file's
-            // ImageData, so each call on the same file enlarges it again.
+            // A factor of 1.5 truncates: 200x101 becomes 300x151. Only the sent copy is
+            // enlarged; the file's ImageData is left as it is.
+            Bitmap image = imageFile.ImageData;
             if (this.Device.DPI == 300)
             {
-                imageFile.ImageData = new Bitmap(imageFile.ImageData, new Size((int)((double)imageFile.ImageData.Width*1.5), (int)((double)imageFile.ImageData.Height*1.5)));
+                image = new Bitmap(image, new Size((int)((double)image.Width*1.5), (int)((double)image.Height*1.5)));
             }
-            Bitmap bitmap = (Bitmap)imageFile.ImageData.Clone();
+            Bitmap bitmap = (Bitmap)image.Clone();
             bitmap.Save(stream, ImageFormat.Bmp);
         }
 

@@ -51,6 +51,9 @@ namespace Synenia.Tests.DeviceCore
             byte[] bigEndian = EncodeHelper.IntToHexBigEndian(300, 2);
             Assert.Equal(new byte[] { 0x01, 0x2C }, bigEndian);
             Assert.Equal(300, EncodeHelper.HexBigEndianToInt(bigEndian));
+            // a single byte keeps its value in either byte order
+            Assert.Equal(0xAB, EncodeHelper.HexBigEndianToInt(new byte[] { 0xAB }));
+            Assert.Equal(0xAB, EncodeHelper.HexLittleEndianToInt(new byte[] { 0xAB }));
 
             // little endian fields of three and eight bytes keep all their bytes
             Assert.Equal(0x563412, EncodeHelper.HexLittleEndianToInt(new byte[] { 0x12, 0x34, 0x56 }));

@@ -68,6 +68,15 @@ namespace Synenia.Tests.SmFtp
             {
                 Assert.Equal(new Size(16, 8), sent.Size);
             }
+
+            // at 300 dpi the bitmap is sent half as large again, also when the same file is sent a second time
+            var image = new YapDigiImageFile(7, new Bitmap(16, 8));
+            device.DPI = 300;
+            FtpScale.Run(device, d => { d.SendRecord(image); d.SendRecord(image); });
+            using (var sent = new Bitmap(bmp))
+            {
+                Assert.Equal(new Size(24, 12), sent.Size);
+            }
         }
 
         [Fact]

@@ -283,9 +283,9 @@ namespace Synenia.Driver
         {
             string hex = HexBigEndianToString(bytes);
 
-            // The two-byte layout is swapped directly; longer ones have their byte pairs reversed
-            // in a loop.
-            if (hex.Length > 4)
+            // The two-byte layout is swapped directly; other lengths have their byte pairs
+            // reversed in a loop.
+            if (hex.Length != 4)
             {
                 string reversed = string.Empty;
                 for (int i = hex.Length - 2; i >= 0; i -= 2)
@@ -346,9 +346,9 @@ namespace Synenia.Driver
                 hex += b.ToString("X2");
             }
 
-            // A single byte is padded to four hex digits, so 0xAB reads as "AB00" and gives 0xAB00
-            // as a big-endian int.
-            if (hex.Length < 4)
+            // Only an empty array is padded, to "00", so it reads as zero; a single byte 0xAB
+            // stays "AB".
+            if (hex.Length < 2)
             {
                 hex += "00";
             }
