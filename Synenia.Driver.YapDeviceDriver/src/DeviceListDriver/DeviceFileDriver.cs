@@ -913,6 +913,24 @@ namespace DeviceListDriver
             _objectFile.Adres = devicesTmp.Address;
             _objectFile.Model = devicesTmp.Model;
             _objectFile.Nazwa = devicesTmp.Name;
+            _objectFile.Id = devicesTmp.Id;
+            _objectFile.OnLine = devicesTmp.OnLine;
+            _objectFile.EtykietyPlik = devicesTmp.LabelFilename;
+            _objectFile.KlawiaturaPlik = devicesTmp.KeyboardFilename;
+            _objectFile.GrupaLista = devicesTmp.GroupList;
+            _objectFile.Etykieta2Aktywna = devicesTmp.Label2Enable;
+            _objectFile.Etykieta1SkladnikiLinieMax = devicesTmp.Label1IngredientsLineMax;
+            _objectFile.DeleteBlankLine = devicesTmp.DeleteBlankLine;
+            _objectFile.TCPPort = devicesTmp.TCPPort;
+            _objectFile.FTPCommandPort = devicesTmp.FTPCommandPort;
+            _objectFile.FTPDataPortMAX = devicesTmp.FTPDataPortMAX;
+            _objectFile.FTPDataPortMIN = devicesTmp.FTPDataPortMIN;
+            _objectFile.FtpActiveModeIPAddressAutoMode = devicesTmp.FtpActiveModeIPAddressAutoMode;
+            _objectFile.FtpActiveModeIPAddress = devicesTmp.FtpActiveModeIPAddress;
+            _objectFile.FtpActiveModeGetExternalIPAddressUrl = devicesTmp.FtpActiveModeGetExternalIPAddressUrl;
+            _objectFile.DeviceID = devicesTmp.DeviceID;
+            _objectFile.DeviceTypeID = devicesTmp.DeviceTypeID;
+            _objectFile.DepartmentID = devicesTmp.DepartmentID;
             _objectFile.LabelsType = devicesTmp.LabelType;
 
             ((IYapLanvovo_File)dataObject).DeviceList.Add(_objectFile);
