@@ -416,10 +416,10 @@ namespace PluFileDriver
                             _ListItem.HtmlFile = sHtmlFile;
                             _ListItem.VideoFile = sVideoFile;
 
-                            // Prefixing eleven zeros lets the fixed offsets below work even for
+                            // Prefixing twelve zeros lets the fixed offsets below work even for
                             // short scanned codes. For a 13-digit code the prefix is at 12-13, so
                             // code digits one and two.
-                            sBarCode = "00000000000" + barCodeNode.SelectSingleNode("Item").InnerText;
+                            sBarCode = "000000000000" + barCodeNode.SelectSingleNode("Item").InnerText;
                             // The prefix is taken at offsets 12-13 and the four-digit PLU by
                             // default at 15-18. A code that is too short throws, and the empty
                             // catch below then drops the whole list.
