@@ -410,7 +410,7 @@ namespace PluFileDriver
 
                         IYapLanvovo_PlayListPLUItem _ListItem = null;
 
-                        foreach (XmlNode barCodeNode in itemNode.SelectNodes("BarCodeList"))
+                        foreach (XmlNode barCodeNode in itemNode.SelectNodes("BarcodeList/Item"))
                         {
                             _ListItem = new YapLanvovo_PlayListPLUItem();
                             _ListItem.HtmlFile = sHtmlFile;
@@ -419,7 +419,7 @@ namespace PluFileDriver
                             // Prefixing twelve zeros lets the fixed offsets below work even for
                             // short scanned codes. For a 13-digit code the prefix is at 12-13, so
                             // code digits one and two.
-                            sBarCode = "000000000000" + barCodeNode.SelectSingleNode("Item").InnerText;
+                            sBarCode = "000000000000" + barCodeNode.InnerText;
                             // The prefix is taken at offsets 12-13 and the four-digit PLU by
                             // default at 15-18. A code that is too short throws, and the empty
                             // catch below then drops the whole list.
