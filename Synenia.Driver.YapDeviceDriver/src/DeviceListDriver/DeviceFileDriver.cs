@@ -827,7 +827,7 @@ namespace DeviceListDriver
                         _eventTmp.Model = rec.Model;
                         _eventTmp.Name = rec.Description;
                         _eventTmp.OnLine = true;
-                        _eventTmp.DeleteBlankLine = _eventTmp.DeleteBlankLine;
+                        _eventTmp.DeleteBlankLine = rec.DeleteBlankLine;
 
                         if (_eventTmp.Interface == YapDeviceConnectionTypes.LAN && (_device.DeviceType == "DPS3600" || _device.DeviceType == "DPS5600" ||_device.DeviceType == "DPS5600LL" || _device.DeviceType == "DPS" || _device.DeviceType == "SMFTP"))
                         {
