@@ -99,6 +99,9 @@ namespace Synenia.Tests.Dps
             var read = (YapDigiPrintFormatFile)Run(device, d => d.GetAllRecords(YapDeviceSupportedFileTypes.PrintFormat)).Single();
             Assert.Equal(60, read.PrintFormatWidth);
             Assert.Equal(40, read.PrintFormatHeight);
+            // an underlined allergen reads back underlined, not framed
+            Run(device, d => { d.SendRecord(new YapDigiAllergenFile(3, false) { AllergenNumber = 3, OriginalText = "NUTS", FontStyle = YapFontStyleTypes.Underline }); return 0; });
+            Assert.Equal(YapFontStyleTypes.Underline, ((YapDigiAllergenFile)Run(device, d => d.GetRecord(3, YapDeviceSupportedFileTypes.Allergen))).FontStyle);
         }
 
         [Fact]

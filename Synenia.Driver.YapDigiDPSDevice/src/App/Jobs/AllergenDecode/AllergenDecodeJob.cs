@@ -41,16 +41,16 @@ namespace App.Jobs.AllergenDecode
                 // The field after the text is skipped. The encode side writes it empty.
                 index++;
 
-                // Only one style is kept from this field, checked in the order Frame, then Invert,
-                // then Underline. For example, a value holding both Frame and Underline yields
-                // Frame.
+                // Only one style is kept from this field, checked in the order Underline, then Invert,
+                // then Frame. Underline's code 3 holds the Frame and Invert bits, so it is checked
+                // first; the encode side writes Frame 1, Invert 2, Underline 3.
                 var stylePodzialki = (YapDigiDPSFontStyleTypes) int.Parse(csvs[index++]); //N
-                if ((stylePodzialki & YapDigiDPSFontStyleTypes.Frame) == YapDigiDPSFontStyleTypes.Frame)
-                    file.FontStyle = YapFontStyleTypes.Frame;
+                if ((stylePodzialki & YapDigiDPSFontStyleTypes.Underline) == YapDigiDPSFontStyleTypes.Underline)
+                    file.FontStyle = YapFontStyleTypes.Underline;
                 else if ((stylePodzialki & YapDigiDPSFontStyleTypes.Invert) == YapDigiDPSFontStyleTypes.Invert)
                     file.FontStyle = YapFontStyleTypes.Invert;
-                else if ((stylePodzialki & YapDigiDPSFontStyleTypes.Underline) == YapDigiDPSFontStyleTypes.Underline)
-                    file.FontStyle = YapFontStyleTypes.Underline;
+                else if ((stylePodzialki & YapDigiDPSFontStyleTypes.Frame) == YapDigiDPSFontStyleTypes.Frame)
+                    file.FontStyle = YapFontStyleTypes.Frame;
 
                 // The next field only adds Bold on top of the style chosen above. Any other flags
                 // in it are ignored.
