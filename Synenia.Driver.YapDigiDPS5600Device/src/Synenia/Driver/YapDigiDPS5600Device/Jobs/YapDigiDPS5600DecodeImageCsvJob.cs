@@ -23,14 +23,14 @@ namespace Synenia.Driver.YapDigiDPS5600Device.Jobs
       try
       {
         Bitmap bitmapTemp = (Bitmap)Image.FromStream(dataStream);
-        dataStream.Close();
-        dataStream.Dispose();
         // At 300 DPI the stored bitmap is scaled down by 1.5, so 600x300 pixels becomes 400x200;
         // other resolutions keep their size.
         if (this.Device.DPI == 300)
           bitmapTemp = new Bitmap(bitmapTemp, new Size((int)((double)bitmapTemp.Width / 1.5), (int)((double)bitmapTemp.Height / 1.5)));
         else
           bitmapTemp = new Bitmap(bitmapTemp);
+        dataStream.Close();
+        dataStream.Dispose();
         result.ImageData = bitmapTemp;
       }
       catch (Exception e)
