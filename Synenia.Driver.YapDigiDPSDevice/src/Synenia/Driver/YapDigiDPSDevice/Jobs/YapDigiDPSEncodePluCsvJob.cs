@@ -558,7 +558,7 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             line += ",,,";
 
             //Формат печати этикетки взвешиваемого товара - 203
-            line += (int)GetLabelType(plu.Label1Format) - 30 + ",";
+            line += (int)GetLabelType(plu.Label1Format) - (Device.DeviceType == "DPS3600" ? 0 : 30) + ",";
 
             //Unused - 204 - 228 (not used by device)
             line += ",,,,,,,,,,";
