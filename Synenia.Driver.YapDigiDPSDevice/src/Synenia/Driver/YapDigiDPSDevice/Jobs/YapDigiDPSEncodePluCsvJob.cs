@@ -72,23 +72,25 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                     int maxLit = 100;
                     YapDigiDeviceString textLine = plu.CommodityTexts[k];
                     // Embedded quotes are doubled so the text can sit inside a quoted CSV field,
-                    // and the doubling counts toward the 100-character cap.
-                    textLine.Text = textLine.Text.Replace("\"", "\"\"");
-                    int textLenght = textLine.Text.Length;
+                    // and the doubling counts toward the 100-character cap. The doubled text is a
+                    // local copy, so the caller's text is left as it is.
+                    string text = textLine.Text.Replace("\"", "\"\"");
+                    int textLenght = text.Length;
                     if (Device.DeviceType == "DPS3600")
                     {
                         // Only this model gets the degree sign replaced by an apostrophe; other
                         // models receive it unchanged.
-                        textLine.Text = textLine.Text.Replace('°', '\x27');
+                        text = text.Replace('°', '\x27');
                     }
                     // Text is cut at 100 characters, so a 120-character text keeps its first 100;
-                    // the cut can split a doubled quote pair.
+                    // the cut is one shorter where it would split a doubled quote pair.
                     if (textLenght > maxLit) textLenght = maxLit;
+                    if (text.Substring(0, textLenght).Split('"').Length % 2 == 0) textLenght--;
                     line += (int)GetFontSize(textLine.FontSize) + ",";
                     line += "\"";
                     for (int i = 0; i < textLenght; i++)
                     {
-                        line += textLine.Text[i];
+                        line += text[i];
                         // maxLit is only decremented here and never read again after the cap.
                         maxLit--;
                     }
