@@ -509,7 +509,7 @@ namespace PluFileEncoding
             lineToWrite += string.Empty + ",";
             lineToWrite += string.Empty + ",";
 
-            lineToWrite += (int)GetLabelType(source.Label1Format) - 30 + ",";
+            lineToWrite += (int)GetLabelType(source.Label1Format) - (Device.DeviceType == "DPS3600" ? 0 : 30) + ",";
 
             lineToWrite += string.Empty + ",";
             lineToWrite += string.Empty + ",";

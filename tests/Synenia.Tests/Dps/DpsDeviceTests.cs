@@ -56,6 +56,12 @@ namespace Synenia.Tests.Dps
             Assert.Equal(41, read.PLUNumber);
             Assert.Equal("PORK, SALT", read.Ingredients.Single().Text);
             Assert.Equal("100g", read.Nutritions.ServingSize);
+
+            // DPS3600 takes both label formats of the line (fields 48 and 203) unshifted
+            plu.Label1Format = YapLabelTypes.T1;
+            Run(Device("DPS3600"), d => { d.SendRecord(plu); return 0; });
+            var fields = File.ReadAllLines(Path.Combine(FtpScale.Root, "anonymous", "PLU0UALL.CSV")).Last().Split(',');
+            Assert.Equal(fields[47], fields[202]);
         }
 
         [Fact]
