@@ -34,14 +34,14 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 // Field 7 is an empty column left by the encoder.
                 i++;
                 YapDigiDPSFontStyleTypes tempDPSStyle = (YapDigiDPSFontStyleTypes)int.Parse(fields[i++]);
-                // Frame is checked first, then Invert, then Underline, so only one of them is kept
-                // when several bits are set.
-                if ((tempDPSStyle & YapDigiDPSFontStyleTypes.Frame) == YapDigiDPSFontStyleTypes.Frame)
-                    decodedFile.FontStyle = YapFontStyleTypes.Frame;
+                // Underline is checked first, then Invert, then Frame, so only one of them is kept;
+                // Underline's code 3 holds the Frame and Invert bits.
+                if ((tempDPSStyle & YapDigiDPSFontStyleTypes.Underline) == YapDigiDPSFontStyleTypes.Underline)
+                    decodedFile.FontStyle = YapFontStyleTypes.Underline;
                 else if ((tempDPSStyle & YapDigiDPSFontStyleTypes.Invert) == YapDigiDPSFontStyleTypes.Invert)
                     decodedFile.FontStyle = YapFontStyleTypes.Invert;
-                else if ((tempDPSStyle & YapDigiDPSFontStyleTypes.Underline) == YapDigiDPSFontStyleTypes.Underline)
-                    decodedFile.FontStyle = YapFontStyleTypes.Underline;
+                else if ((tempDPSStyle & YapDigiDPSFontStyleTypes.Frame) == YapDigiDPSFontStyleTypes.Frame)
+                    decodedFile.FontStyle = YapFontStyleTypes.Frame;
                 // Bold is combined with the style chosen above. Any other bits in this field are
                 // ignored.
                 tempDPSStyle = (YapDigiDPSFontStyleTypes)int.Parse(fields[i++]);

@@ -29,10 +29,6 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
             {
                 // Only the raw stream is accepted; the string overload throws.
                 Bitmap bitmap = (Bitmap)Image.FromStream(dataStream);
-                // Clean после копирования
-                dataStream.Close();
-                // The source stream is closed here, so the caller must not read it afterwards.
-                dataStream.Dispose();
 
                 // Коррекция графики по dpi
                 if (base.Device.DPI == 300)
@@ -42,9 +38,13 @@ namespace Synenia.Driver.YapDigiDPSDevice.Jobs
                 }
                 else
                 {
-                    // Copying into a new Bitmap detaches the result from the closed source stream.
+                    // Copying into a new Bitmap detaches the result from the source stream.
                     bitmap = new Bitmap(bitmap);
                 }
+                // Clean после копирования
+                dataStream.Close();
+                // The source stream is closed here, so the caller must not read it afterwards.
+                dataStream.Dispose();
                 information.ImageData = bitmap;
             }
             catch(Exception x)
